@@ -174,4 +174,30 @@ namespace DorraTra
 
         public string Dimension_Value_Name { get; set; }
     }
+    public class FOCurrencies
+    {
+        public string CurrencyCode { get; set; }
+
+        public string Name { get; set; }
+
+        public string Symbol { get; set; }
+
+        public string DecimalsCount_MX { get; set; }
+    }
+    public class FOBudgetEntries
+    {
+        public int Entry_No { get; set; }
+
+        public string Budget_Name { get; set; }
+
+        public string G_L_Account_No { get; set; }
+
+        public string Business_Unit_Code { get; set; }
+
+        public DateTime Date { get; set; }
+
+        public decimal Amount { get; set; }
+
+        public int Dimension_Set_ID { get; set; }
+    }
 }

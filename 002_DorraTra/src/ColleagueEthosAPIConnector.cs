@@ -1184,14 +1184,14 @@ namespace DorraTra
                     }
                     if (bOffSet == false)
                     {
-                        string command = response.Content.ToString();
-                        if (command.CompareTo("[]") == 0)
+                        string content = response.Content.ToString();
+                        if (content.CompareTo("[]") == 0)
                         {
                             theReturnedJson = "";
                             break;
                         }
                         iStart += iLimit;
-                        theReturnedJson = command;
+                        theReturnedJson = content;
                         integrateCommand.Parameters["@integrate_step"].Value = 985;
                         integrateCommand.Parameters["@json"].Value = theReturnedJson;
                         if (connection.State == ConnectionState.Closed)

@@ -150,4 +150,14 @@ namespace DorraTra
     }
 
 
+    public class IFSBudgetEntries
+    {
+        public int Entry_No { get; set; }
+        public string Budget_Name { get; set; }
+        public string G_L_Account_No { get; set; }
+        public string Business_Unit_Code { get; set; }
+        public DateTime Date { get; set; }
+        public decimal Amount { get; set; }
+        public Int32 Dimension_Set_ID { get; set; }
+    }
 }

@@ -13,7 +13,7 @@ namespace DalsaNex
 	/// <summary>
 	///  This class provides the Data Access methods for Books
 	/// </summary>   
-	public sealed class BookCodesDataAdapter : ProsperoDataAdapter
+	public sealed class BookCodesDataAdapter : GarvizaDataAdapter
 	{
 		/// <summary>
 		/// Constructors
@@ -30,6 +30,10 @@ namespace DalsaNex
 		private const string BookCodesInactiveField	= "inactive";
 		private const string BookCodesIDField		= "book_code_id";
 		private const string BookCodesRecordStatusField = "status";
+		private const int RecordUnchanged = OBJ_NO_CHANGE;
+		private const int RecordNew = OBJ_ADDED;
+		private const int RecordUpdated = OBJ_MODIFIED;
+		private const int RecordDeleted = OBJ_REMOVED;
 		private const string BookCodesIsDefaultField = "is_default";
         private const string BookCodesAllowDataEntryField = "allow_data_entry";
         private const string BookCodesOpenYearsField = "budget_open_years";

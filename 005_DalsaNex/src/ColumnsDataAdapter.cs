@@ -1430,7 +1430,7 @@ namespace DalsaNex {
                         System.Text.StringBuilder target = new System.Text.StringBuilder("", 5000);
                         NativeMethods.Mask(rowCurrent[ColumnsHeaderUnlockCodeField].ToString(), target, 5000);
 
-                        cmdUpdate.Parameters["@set_id"].Value = System.Data.SqlTypes.SqlInt32.Parse(rowCurrent[ColumnsHeaderSetIDField].ToString());
+                        cmdUpdate.Parameters["@set_id"].Value = System.Data.SqlTypes.SqlInt32.Parse(rowCurrent[ColumnHeadersSetIDField].ToString());
                         cmdUpdate.Parameters["@name"].Value = new System.Data.SqlTypes.SqlString(rowCurrent[ColumnsHeaderNameField].ToString());
                         cmdUpdate.Parameters["@label"].Value = new System.Data.SqlTypes.SqlString(rowCurrent[ColumnsHeaderLabelField].ToString());
                         cmdUpdate.Parameters["@segment_mask"].Value = new System.Data.SqlTypes.SqlString(rowCurrent[ColumnsHeaderSegmentMaskField].ToString());

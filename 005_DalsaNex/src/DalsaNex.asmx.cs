@@ -41,7 +41,7 @@ namespace DalsaNex
         public decimal KeepAlive(DataSet dSession, string host, int iUser)
         {
             decimal millisecondsToRestart =
-              ProsperoDataAdapter.KeepAlive(dSession, host, connection);
+              GarvizaDataAdapter.KeepAlive(dSession, host, connection);
             return millisecondsToRestart;
         }
 

@@ -13,7 +13,7 @@ namespace DalsaNex
 	/// - Reports
 	/// - Run scenarios
 	/// </summary>
-	public sealed partial class EntitiesDataAdapter : ProsperoDataAdapter
+	public sealed partial class EntitiesDataAdapter : GarvizaDataAdapter
 	{
 
         public static int ClearOrphanedLock(DataSet dSessionSet, int iSetType, int iSetID, SqlConnection connection)
@@ -24,7 +24,7 @@ namespace DalsaNex
 			if ((iSetType<=0) || (iSetType>6)) return 0;
 			if (iSetID < 0) return 0;
 
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
 			decimal sessionID;
 			int entityID;
@@ -73,15 +73,15 @@ namespace DalsaNex
 			}
 			catch(SqlException exUpdateSql)
 			{ string strErrMsg = exUpdateSql.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet, commandString, strErrMsg, "ClearOrphanedLock", connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet, commandString, strErrMsg, "ClearOrphanedLock", connection);
 			}
 			catch(ArgumentException exUpdateArg)
 			{ string strErrMsg = exUpdateArg.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet, commandString, strErrMsg, "ClearOrphanedLock", connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet, commandString, strErrMsg, "ClearOrphanedLock", connection);
 			}
 			catch(Exception exUpdate)
 			{ string strErrMsg = exUpdate.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet, commandString, strErrMsg, "ClearOrphanedLock", connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet, commandString, strErrMsg, "ClearOrphanedLock", connection);
 			}
 			finally
 			{ connection.Close(); }
@@ -92,7 +92,7 @@ namespace DalsaNex
 
         public static DataSet GetNumberFormats(DataSet dSessionSet, bool bActiveOnly, SqlConnection connection)
         {
-			ProsperoDataAdapter.KeepAlive(dSessionSet,connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet,connection);
 			decimal sessionID;
 			int entityID;
 			int editSession;
@@ -134,17 +134,17 @@ namespace DalsaNex
 			catch(SqlException exDataSql)
 			{
 				string strErrMsg = exDataSql.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"GetNumberFormats",connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"GetNumberFormats",connection);
 			}
 			catch(ArgumentException exDataArg)
 			{
 				string strErrMsg = exDataArg.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"GetNumberFormats",connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"GetNumberFormats",connection);
 			}
 			catch(Exception exData)
 			{
 				string strErrMsg = exData.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"GetNumberFormats",connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"GetNumberFormats",connection);
 			}
 			finally
 			{ connection.Close();}
@@ -164,7 +164,7 @@ namespace DalsaNex
 			if (updateSet.Tables[NumberFormatsTableName].Rows.Count==0)
 				return 0;
 
-			ProsperoDataAdapter.KeepAlive(dSessionSet,connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet,connection);
 			decimal sessionID;
 			int entityID;
 			int editSession;
@@ -222,14 +222,14 @@ namespace DalsaNex
 					// The item name is written into the session row so that LogActivity records
 					// which format was changed.
 					dSessionSet.Tables[SessionTableName].Rows[0][SessionActivityInfo1Field]=dr[NumberFormatsNameField].ToString();
-					ProsperoDataAdapter.LogActivity(dSessionSet,"Number Formats",2,connection,false);
+					GarvizaDataAdapter.LogActivity(dSessionSet,"Number Formats",2,connection,false);
 					dataAdapter.UpdateCommand.Connection.Close();
 
 				}
 				catch(SqlException exSql)
 				{
 					string strErrMsg = exSql.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"UpdateNumberFormats",connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"UpdateNumberFormats",connection);
 					// A SQL error replaces the running total with the SQL error number rather than
 					// adding to it, so the return value after a failure is that number plus any
 					// later successful rows.
@@ -238,12 +238,12 @@ namespace DalsaNex
 				catch(ArgumentException exArg)
 				{
 					string strErrMsg = exArg.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"UpdateNumberFormats",connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"UpdateNumberFormats",connection);
 				}
 				catch(Exception ex)
 				{
 					string strErrMsg = ex.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"UpdateNumberFormats",connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"UpdateNumberFormats",connection);
 				}
 				finally
 				{ connection.Close();
@@ -260,7 +260,7 @@ namespace DalsaNex
 			if (updateSet.Tables[NumberFormatsTableName].Rows.Count==0)
 				return 0;
 
-			ProsperoDataAdapter.KeepAlive(dSessionSet,connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet,connection);
 			decimal sessionID;
 			int entityID;
 			int editSession;
@@ -307,14 +307,14 @@ namespace DalsaNex
 					dataAdapter.InsertCommand.Connection.Open();
 					iChangedRows+=dataAdapter.InsertCommand.ExecuteNonQuery();
 					dSessionSet.Tables[SessionTableName].Rows[0][SessionActivityInfo1Field]=dr[NumberFormatsNameField].ToString();
-					ProsperoDataAdapter.LogActivity(dSessionSet,"Number Formats",1,connection,false);
+					GarvizaDataAdapter.LogActivity(dSessionSet,"Number Formats",1,connection,false);
 					dataAdapter.InsertCommand.Connection.Close();
 
 				}
 				catch(SqlException exSql)
 				{
 					string strErrMsg = exSql.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"InsertNumberFormats",connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"InsertNumberFormats",connection);
 					// As in the update path, a SQL error overwrites the count with the SQL error
 					// number and later rows keep adding to it.
 					iChangedRows=exSql.Number;
@@ -322,12 +322,12 @@ namespace DalsaNex
 				catch(ArgumentException exArg)
 				{
 					string strErrMsg = exArg.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"InsertNumberFormats",connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"InsertNumberFormats",connection);
 				}
 				catch(Exception ex)
 				{
 					string strErrMsg = ex.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"InsertNumberFormats",connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"InsertNumberFormats",connection);
 				}
 				finally
 				{ connection.Close();
@@ -344,7 +344,7 @@ namespace DalsaNex
 			if (deleteSet.Tables[NumberFormatsTableName].Rows.Count==0)
 				return 0;
 
-			ProsperoDataAdapter.KeepAlive(dSessionSet,connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet,connection);
 			decimal sessionID;
 			int entityID;
 			int editSession;
@@ -387,7 +387,7 @@ namespace DalsaNex
 					connection.Open();
 					sqlDeleteCommand.ExecuteNonQuery();
 					dSessionSet.Tables[SessionTableName].Rows[0][SessionActivityInfo1Field]=dr[NumberFormatsNameField].ToString();
-					ProsperoDataAdapter.LogActivity(dSessionSet,"Number Formats",3,connection,false);
+					GarvizaDataAdapter.LogActivity(dSessionSet,"Number Formats",3,connection,false);
 					sqlDeleteCommand.Connection.Close();
 
 					// The count goes up only after the procedure and the activity log both
@@ -398,17 +398,17 @@ namespace DalsaNex
 				catch(SqlException exSql)
 				{
 					string strErrMsg = exSql.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"DeleteNumberFormats",connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"DeleteNumberFormats",connection);
 				}
 				catch(ArgumentException exArg)
 				{
 					string strErrMsg = exArg.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"DeleteNumberFormats",connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"DeleteNumberFormats",connection);
 				}
 				catch(Exception ex)
 				{
 					string strErrMsg = ex.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"DeleteNumberFormats",connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet,commandString,strErrMsg,"DeleteNumberFormats",connection);
 				}
 				finally
 				{ connection.Close();
@@ -432,7 +432,7 @@ namespace DalsaNex
 				return 0;
 
 			// Parse the session set to check the permissions
-			ProsperoDataAdapter.KeepAlive(dSessionSet,connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet,connection);
 			decimal sessionID;
 			int entityID;
 			int editSession;
@@ -485,15 +485,15 @@ namespace DalsaNex
 			}
 			catch(SqlException exDataSql)
 			{ string strErrMsg = exDataSql.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"GetItemCount",connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"GetItemCount",connection);
 			}
 			catch(ArgumentException exDataArg)
 			{ string strErrMsg = exDataArg.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"GetItemCount",connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"GetItemCount",connection);
 			}
 			catch(Exception exData)
 			{ string strErrMsg = exData.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"GetItemCount",connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"GetItemCount",connection);
 			}
 			finally
 			{ connection.Close();}
@@ -521,25 +521,25 @@ namespace DalsaNex
 				{ sqlCommand.Connection.Open();
 				}
 				sqlCommand.ExecuteNonQuery();
-				ProsperoDataAdapter.LogActivity(dSessionSet,"Reindex",2,connection,false);
+				GarvizaDataAdapter.LogActivity(dSessionSet,"Reindex",2,connection,false);
 
 				return;
 			}
 			catch(SqlException exSql)
 			{ 
 				string strErrMsg = exSql.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"Reindex",connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"Reindex",connection);
 				int errorNum = exSql.Number;
 				return;
 			}
 			catch(ArgumentException exArg)
 			{ string strErrMsg = exArg.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"Reindex",connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"Reindex",connection);
 				return;
 			}
 			catch(Exception ex)
 			{ string strErrMsg = ex.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"Reindex",connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet,strCommand,strErrMsg,"Reindex",connection);
 				return;
 			}
 			finally

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DalsaNex
 {
-    public sealed partial class EntitiesDataAdapter : DalsaNex.ProsperoDataAdapter
+    public sealed partial class EntitiesDataAdapter : GarvizaDataAdapter
     {
         /////////////////////////////////////////////////////////////////////
         // GetGLEntityLinks
@@ -18,7 +18,7 @@ namespace DalsaNex
             decimal userID;
             int entityID;
             int resultCode;
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out userID, out entityID, out resultCode)) 
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out userID, out entityID, out resultCode)) 
             {
                 userID = 0;
                 entityID = 0;
@@ -87,7 +87,7 @@ namespace DalsaNex
             decimal userID;
             int entityID;
             int resultCode;
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out userID, out entityID, out resultCode)) 
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out userID, out entityID, out resultCode)) 
             {
                 userID = 0;
                 entityID = 0;
@@ -96,7 +96,7 @@ namespace DalsaNex
             SqlDataAdapter myDataAdapter = new SqlDataAdapter();
             string strLookupValue = strLookupUser;
             string sqlText = "select e.entity_id,e.entity_code,e.name,e.license_key,e.readonly,e.disabled,e.message,e.admin_role,e.is_gl_linked,e.gl_link_id,e.gl_entity,isnull(e.default_bgfile_name,'') default_bgfile_name, e.current_tree_scenario_id,e.archive_tree_scenario_id,gl_entity_code,convert(nvarchar(36),dbeid) dbeid,gl_segment_separator,custom_separator,use_company,helpdesk_role,";
-            sqlText += ((int) DalsaNex.Utilities.EntityStatus.Active).ToString();
+            sqlText += ((int) Utilities.EntityStatus.Active).ToString();
             sqlText += " ";
             sqlText += "status";
             sqlText += ",isnull(locked,0) locked, isnull(lock_message,'') lock_message, isnull(message_enabled,0) message_enabled,c.code currency_default from entities e ";
@@ -160,7 +160,7 @@ namespace DalsaNex
 
                 // This is an old N suite DB, so some columns may not exist. Simply use what exists...
                 sqlText = "select e.entity_id,e.entity_code,e.name,e.license_key,e.readonly,e.disabled,e.message,e.admin_role,e.is_gl_linked,e.gl_link_id,e.gl_entity,isnull(e.default_bgfile_name,'') default_bgfile_name, e.current_tree_scenario_id,e.archive_tree_scenario_id,gl_entity_code,convert(nvarchar(36),dbeid) dbeid,gl_segment_separator,custom_separator,convert(smallint,1) use_company,helpdesk_role,";
-                sqlText += ((int) DalsaNex.Utilities.EntityStatus.Active).ToString();
+                sqlText += ((int) Utilities.EntityStatus.Active).ToString();
                 sqlText += " ";
                 sqlText += "status";
                 sqlText += ",isnull(locked,0) locked, isnull(lock_message,'') lock_message, isnull(message_enabled,0) message_enabled from entities e ";
@@ -234,7 +234,7 @@ namespace DalsaNex
             decimal userID;
             int entityID;
             int resultCode;
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out userID, out entityID, out resultCode)) 
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out userID, out entityID, out resultCode)) 
             {
                 userID = 0;	
                 entityID = 0;

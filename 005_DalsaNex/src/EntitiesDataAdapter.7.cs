@@ -4,13 +4,10 @@ using System.Data.SqlClient;
 
 namespace DalsaNex
 {
-	public sealed class EntitiesDataAdapter : ProsperoDataAdapter
+	public sealed partial class EntitiesDataAdapter : GarvizaDataAdapter
 	{
 		#region Constants
 
-		private const string EntitiesGLCompanyItemField	=	"company_item";			
-		private const string ImportSpecNumericValueField = "numeric_value";
-		private const string ImportSpecStringValueField	=	"string_value";
 
 		#endregion
 		#region Public interface

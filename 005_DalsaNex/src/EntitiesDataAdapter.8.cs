@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Web;
-using Utilities;
-using GarvizaConnectorUtilities;
 using DorraTra;
 
 namespace DalsaNex
@@ -13,7 +11,7 @@ namespace DalsaNex
 	/// Data adapter for the general-ledger integration run. It works on the session and options
 	/// DataSets passed in and on the shared SqlConnection, which it opens and closes itself.
 	/// </summary>
-	public sealed class EntitiesDataAdapter : GarvizaDataAdapter
+	public sealed partial class EntitiesDataAdapter : GarvizaDataAdapter
 	{ 
         #region Integration
         /// <summary>

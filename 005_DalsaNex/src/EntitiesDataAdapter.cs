@@ -7,7 +7,7 @@ using NorneNia;
 namespace DalsaNex
 {
 
-	public sealed partial class EntitiesDataAdapter : ProsperoDataAdapter
+	public sealed partial class EntitiesDataAdapter : GarvizaDataAdapter
 	{
 		//constants for entities
 		//entity gl tables

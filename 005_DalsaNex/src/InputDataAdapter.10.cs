@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using NorneNia;
 
 namespace DalsaNex {
-    public sealed class InputDataAdapter : ProsperoDataAdapter {
+    public sealed partial class InputDataAdapter : GarvizaDataAdapter {
 
         #region public methods used by business logic
         /// <summary>

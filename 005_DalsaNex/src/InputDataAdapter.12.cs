@@ -7,7 +7,7 @@ using NorneNia;
 
 namespace DalsaNex
 {
-	public sealed partial class InputDataAdapter : ProsperoDataAdapter
+	public sealed partial class InputDataAdapter : GarvizaDataAdapter
 	{
         #region ReleaseInputData
         /// <summary>

@@ -6,17 +6,14 @@ using System.Net;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Prospero.Utilities;
 
-using Prospero.KeyReader;
-using Meta = Prospero.Contracts;
 
 namespace DalsaNex
 {
     /// <summary>
     /// Data access for input screens: working definitions, annotations and saving input data.
     /// </summary>
-    public sealed partial class InputDataAdapter : ProsperoDataAdapter
+    public sealed partial class InputDataAdapter : GarvizaDataAdapter
     {
         #region Prepare Input definitions
         /// <summary>
@@ -58,7 +55,7 @@ namespace DalsaNex
             // When the session set cannot be parsed, the procedure still runs with entity 0, user
             // -1 and session 0 rather than being refused, so a bad session prepares a definition
             // under those values.
-            if(!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionGUID, out entityID, out userID))
+            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionGUID, out entityID, out userID))
             {
                 sessionGUID = 0m;
                 entityID = 0;
@@ -201,7 +198,7 @@ namespace DalsaNex
             decimal sessionGUID;
             int entityID;
             int userID;
-            if(!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionGUID, out entityID, out userID))
+            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionGUID, out entityID, out userID))
             {
                 sessionGUID = 0m;
                 entityID = 0;
@@ -302,7 +299,7 @@ namespace DalsaNex
             decimal sessionGUID;
             int entityID;
             int userID;
-            if(!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionGUID, out entityID, out userID))
+            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionGUID, out entityID, out userID))
             {
                 sessionGUID = 0m;
                 entityID = 0;
@@ -479,7 +476,7 @@ namespace DalsaNex
             decimal sessionGUID;
             int entityID;
             int userID;
-            if(!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionGUID, out entityID, out userID))
+            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionGUID, out entityID, out userID))
             {
                 sessionGUID = 0m;
                 entityID = 0;
@@ -604,7 +601,7 @@ namespace DalsaNex
             decimal sessionGUID;
             int entityID;
             int userID;
-            if(!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionGUID, out entityID, out userID))
+            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionGUID, out entityID, out userID))
             {
                 sessionGUID = 0m;
                 entityID = 0;
@@ -755,7 +752,7 @@ namespace DalsaNex
                         // Delete flag 1 is always passed to PostData for input saves.
                         short iDeleteFlag = 1;
                         short iReverseSigns = short.Parse(dr["reverse_signs"].ToString());
-                        iValid = ProsperoDataAdapter.PostData(
+                        iValid = GarvizaDataAdapter.PostData(
                             dSessionSet, batchName, interfaceName,
                             iDeleteFlag, iReverseSigns, 1, iInput, bHist, 0,
                             "Save", "Save", "Save", connection);
@@ -780,13 +777,13 @@ namespace DalsaNex
                     }
                     // Activity is logged only when the try block reaches this point, so failed
                     // saves are not logged as activity.
-                    ProsperoDataAdapter.LogActivity(dSessionSet, "Input Screen Save", 1, connection, false);
+                    GarvizaDataAdapter.LogActivity(dSessionSet, "Input Screen Save", 1, connection, false);
                     command.Connection.Close();
                 }
                 catch (System.Data.SqlClient.SqlException sqle)
                 {
                     string strError = sqle.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, strError, InputSaveDataTable, connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, strError, InputSaveDataTable, connection);
                     // Only SQL errors set IntegrationError; argument and other exceptions are
                     // logged but leave the result at its last value, which is usually 0.
                     result = IntegrationError;
@@ -794,12 +791,12 @@ namespace DalsaNex
                 catch (System.ArgumentException argex)
                 {
                     string strError = argex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, strError, InputSaveDataTable, connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, strError, InputSaveDataTable, connection);
                 }
                 catch (Exception e)
                 {
                     string strError = e.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, strError, InputSaveDataTable, connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, strError, InputSaveDataTable, connection);
                 }
                 finally
                 {

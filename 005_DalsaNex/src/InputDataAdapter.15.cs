@@ -12,45 +12,15 @@ namespace DalsaNex
 	/// public method refreshes the session with KeepAlive first, logs any exception through
 	/// LogEvent instead of rethrowing it, and closes the connection it was given before returning.
 	/// </summary>
-	public sealed class InputDataAdapter : GarvizaDataAdapter
+	public sealed partial class InputDataAdapter : GarvizaDataAdapter
 	{
 		// supporting names for different tables used for Input Processing
-		private const string InputVisibilityTableName = "Visibility";
-		private const string InputVisibilityInputIDField = "item_id";
-		private const string InputVisibilityUserIDField = "user_id";
-		private const string InputVisibilityCanGenerateField = "can_generate";
-		/// <summary>
-		/// Prefix for the per-segment id columns in the line item rows; a two-digit index is
-		/// appended, so index 3 reads "segment_id03".
-		/// </summary>
-		private const string InputScreenCustomSegmentSegmentField = "segment_id";
 
 		// supporting strings for input Line Integration
-		private const string InputSaveAmountField = "Amount";
-		private const string InputSavePeriodField = "Period";
-		private const string InputSaveYearField = "Year";
-		private const string InputSaveBookCodeIDField = "BookID";
-		private const string InputSaveBookCodeField = "BookCode";
-		private const string InputSaveCurrencyCodeField = "CurrencyCode";
-		private const string InputSaveOptionsTable = "InputSaveOptions";
-		private const string InputSaveLineItemsDataTable = "InputSaveLineItems";
-		/// <summary>
-		/// Column in the line item table that holds a GUID for each line; it is parsed with
-		/// SqlGuid.Parse, so every row must carry a well-formed GUID string.
-		/// </summary>
-		private const string InputSaveInternalIDFlag = "line_item_id";
 
 		#region Saving of Line Item Contents
 
 		// supporting table and field names for input custom parameters
-		private const string InputCustomEntryTypesTableName = "custom_entry_types";
-		private const string InputCustomInfoListsTableName = "custom_info_lists";
-		private const string InputCustomEntryValuesTableName = "custom_entry_values";
-		private const string InputPayGradeMasterTableName = "pay_grade_master";
-		private const string InputPayGradeDefTableName = "paygrade_def";
-		private const string InputPayTypesTableName = "paytypes_def";
-		private const string InputHRBenefitsDefTableName = "hr_benefits";
-		private const string InputHRBenefitFilterMapTableName = "hr_benefit_filter_map";
 		
 		/// <summary>
 		/// this method receives a dataset from the input save screen,

@@ -15,7 +15,7 @@ namespace DalsaNex {
     /// This object is responsible uploading, downloading, and modifying
     /// benefit user input (currently custom and HR only).
     /// </remarks>
-    public sealed partial class InputDataAdapter : ProsperoDataAdapter {
+    public sealed partial class InputDataAdapter : GarvizaDataAdapter {
         /// <summary>
         /// This method takes an input reference ID and returns a data set
         /// containing the available filter objects for the specified benefit.
@@ -48,14 +48,14 @@ namespace DalsaNex {
         public static DataSet GetBenefitFilters(DataSet dSessionSet, int iInputID, int iFilterField, SqlConnection connection) {
             // Refreshes the session before anything else, so a call that fails later still counts
             // as activity for this session.
-            ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+            GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
             int entityID = 0, status = -1;
 
             // When the session set cannot be parsed the values are reset to entity 0, so the query
             // returns only rows stored under entity 0 rather than failing.
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status)) {
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status)) {
                 sessionId = 0;
                 entityID = 0;
                 status = -1;
@@ -89,15 +89,15 @@ namespace DalsaNex {
             }
             catch (SqlException exSql) {
                 String error = exSql.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetBenefitFilters", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetBenefitFilters", connection);
             }
             catch (ArgumentException exArg) {
                 string error = exArg.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetBenefitFilters", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetBenefitFilters", connection);
             }
             catch (Exception ex) {
                 String error = ex.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetBenefitFilters", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetBenefitFilters", connection);
             }
             finally {
                 // The connection is closed on every path, including when the caller passed it in
@@ -158,12 +158,12 @@ namespace DalsaNex {
 
             // The keep-alive runs only after the early exits, so a call with no rows does not
             // refresh the session.
-            ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+            GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
             int entityID = 0, status = -1;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status))
             {
                 sessionId = 0;
                 entityID = 0;
@@ -241,7 +241,7 @@ namespace DalsaNex {
                         iReturnCode += dbAdapter.DeleteCommand.ExecuteNonQuery();
                         // Logs the action code 3 for a delete; the insert and update branches log
                         // 1 and 2 to match the status values.
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "HR Benefit Filter", 3, connection, false);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "HR Benefit Filter", 3, connection, false);
                     }
                     else if (int.Parse(drIF["status"].ToString()) == 1)
                     {
@@ -278,7 +278,7 @@ namespace DalsaNex {
                         }
 
                         iReturnCode += dbAdapter.InsertCommand.ExecuteNonQuery();
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "HR Benefit Filter", 1, connection, false);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "HR Benefit Filter", 1, connection, false);
                     }
                     else if (int.Parse(drIF["status"].ToString()) == 2)
                     {
@@ -311,7 +311,7 @@ namespace DalsaNex {
                         }
 
                         iReturnCode += dbAdapter.UpdateCommand.ExecuteNonQuery();
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "HR Benefit Filter", 2, connection, false);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "HR Benefit Filter", 2, connection, false);
                     }
                 }
                 catch (SqlException exSql)
@@ -319,17 +319,17 @@ namespace DalsaNex {
                     // Each catch logs the error and carries on with the next row; nothing is
                     // rethrown, so callers see a failure only as a lower count.
                     string error = exSql.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefBenefitFilters", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefBenefitFilters", connection);
                 }
                 catch (ArgumentException exArg)
                 {
                     string error = exArg.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefBenefitFilters", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefBenefitFilters", connection);
                 }
                 catch (Exception ex)
                 {
                     string error = ex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefBenefitFilters", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefBenefitFilters", connection);
                 }
                 finally
                 {
@@ -378,12 +378,12 @@ namespace DalsaNex {
         {
             // Like GetBenefitFilters, iFilterField is not part of the query, and an unparsed
             // session falls back to entity 0.
-            ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+            GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
             int entityID = 0, status = -1;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status))
             {
                 sessionId = 0;
                 entityID = 0;
@@ -417,17 +417,17 @@ namespace DalsaNex {
             catch (SqlException exSql)
             {
                 String error = exSql.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilterMap", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilterMap", connection);
             }
             catch (ArgumentException exArg)
             {
                 string error = exArg.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilterMap", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilterMap", connection);
             }
             catch (Exception ex)
             {
                 String error = ex.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilterMap", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilterMap", connection);
             }
             finally
             {
@@ -476,12 +476,12 @@ namespace DalsaNex {
         {
             // This works the same way as GetRateFilterMap but reads custom_value_filters into the
             // table named by InputCustomRateFiltersDefTableName.
-            ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+            GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
             int entityID = 0, status = -1;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status))
             {
                 sessionId = 0;
                 entityID = 0;
@@ -512,17 +512,17 @@ namespace DalsaNex {
             catch (SqlException exSql)
             {
                 String error = exSql.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilters", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilters", connection);
             }
             catch (ArgumentException exArg)
             {
                 string error = exArg.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilters", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilters", connection);
             }
             catch (Exception ex)
             {
                 String error = ex.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilters", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "GetRateFilters", connection);
             }
             finally
             {
@@ -551,12 +551,12 @@ namespace DalsaNex {
                 return 0;
             }
 
-            ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+            GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
             int entityID = 0, status = -1;
 
-            if(!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status)) {
+            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status)) {
                 sessionId = 0;
                 entityID = 0;
                 status = -1;
@@ -612,7 +612,7 @@ namespace DalsaNex {
                         iReturnCode += dbAdapter.DeleteCommand.ExecuteNonQuery();
                         // Activity is logged under "Rate Filter" with the same action codes as the
                         // status values.
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "Rate Filter", 3, connection, false);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "Rate Filter", 3, connection, false);
                     }
                     else if(int.Parse(drIF["status"].ToString()) == 1) {
                         // Now setup the parameters.
@@ -642,7 +642,7 @@ namespace DalsaNex {
                         }
 
                         iReturnCode += dbAdapter.InsertCommand.ExecuteNonQuery();
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "Rate Filter", 1, connection, false);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "Rate Filter", 1, connection, false);
                     }
                     else if(int.Parse(drIF["status"].ToString()) == 2) {
                         // Now setup the parameters.
@@ -672,20 +672,20 @@ namespace DalsaNex {
                         }
 
                         iReturnCode += dbAdapter.UpdateCommand.ExecuteNonQuery();
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "Rate Filter", 2, connection, false);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "Rate Filter", 2, connection, false);
                     }
                 }
                 catch(SqlException exSql) {
                     string error = exSql.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefRateFilters", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefRateFilters", connection);
                 }
                 catch(ArgumentException exArg) {
                     string error = exArg.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefRateFilters", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefRateFilters", connection);
                 }
                 catch(Exception ex) {
                     string error = ex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefRateFilters", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateInputDefRateFilters", connection);
                 }
                 finally {
                     // The connection is closed after every row, and the branches above reopen it
@@ -714,12 +714,12 @@ namespace DalsaNex {
                 return 0;
             }
 
-            ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+            GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
             int entityID = 0, status = -1;
 
-            if(!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status)) {
+            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status)) {
                 sessionId = 0;
                 entityID = 0;
                 status = -1;
@@ -777,15 +777,15 @@ namespace DalsaNex {
             }
             catch(SqlException exSql) {
                 string error = exSql.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
             }
             catch(ArgumentException exArg) {
                 string error = exArg.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
             }
             catch(Exception ex) {
                 string error = ex.Message;
-                ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
             }
             finally {
                 connection.Close();
@@ -836,15 +836,15 @@ namespace DalsaNex {
                 }
                 catch(SqlException exSql) {
                     string error = exSql.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
                 }
                 catch(ArgumentException exArg) {
                     string error = exArg.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
                 }
                 catch(Exception ex) {
                     string error = ex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sqlString, error, "UpdateBenefitFilterMap", connection);
                 }
                 finally {
                     // The connection is closed after each map row; rows that do not match only

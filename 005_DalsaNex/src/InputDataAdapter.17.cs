@@ -8,7 +8,7 @@ namespace DalsaNex
 	/// <summary>
 	/// Main Input DataAdapter class
 	/// </summary>
-	public sealed partial class InputDataAdapter : ProsperoDataAdapter
+	public sealed partial class InputDataAdapter : GarvizaDataAdapter
 	{
 		//if user selected certain filter fields to be included, map those fields to the
 		//given custom value and corresponding table
@@ -27,7 +27,7 @@ namespace DalsaNex
 				return 0;
 
 			// check to see if the connection is still open or stale
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 			
 			decimal dclEntityID;
 			int iEntityID; 
@@ -100,17 +100,17 @@ namespace DalsaNex
 			catch(SqlException e1)
 			{
 				string strErrorMessage = e1.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
 			}
 			catch(System.ArgumentException e2)
 			{
 				string strErrorMessage = e2.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
 			}
 			catch(System.Exception e3)
 			{
 				string strErrorMessage = e3.Message;
-				ProsperoDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
+				GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
 			}
 			finally
 			{
@@ -179,7 +179,7 @@ namespace DalsaNex
 				catch (SqlException e4)
 				{
 					string strErrorMessage = e4.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
 					// A failing map row is logged and skipped, and the remaining rows are still
 					// inserted.
 					continue;
@@ -187,13 +187,13 @@ namespace DalsaNex
 				catch(System.ArgumentException e5)
 				{
 					string strErrorMessage = e5.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
 					continue;
 				}
 				catch(System.Exception e6)
 				{
 					string strErrorMessage = e6.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "UpdateRateFilterMap", connection);
 					continue;
 				}
 				finally
@@ -230,7 +230,7 @@ namespace DalsaNex
 				return IntegrationNoData;
 
 			// check to see if the connection is still open or stale
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
 			decimal dclEntityID;
 			int iEntityID; 
@@ -427,7 +427,7 @@ namespace DalsaNex
 				catch (SqlException e14)
 				{
 					string strErrorMessage = e14.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "SaveHRData", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "SaveHRData", connection);
 					// A failing row is logged and skipped. If its delete already ran, the earlier
 					// rows for that id stay removed.
 					continue;
@@ -435,13 +435,13 @@ namespace DalsaNex
                 catch (System.ArgumentException e15)
 				{
 					string strErrorMessage = e15.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "SaveHRData", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "SaveHRData", connection);
 					continue;
 				}
 				catch (System.Exception e16)
 				{
 					string strErrorMessage = e16.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "SaveHRData", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "SaveHRData", connection);
 					continue;
 				}
 				finally

@@ -7,7 +7,7 @@ namespace DalsaNex
 	/// <summary>
 	/// Data adapter enabling access to input information from the Prosper database
 	/// </summary>
-	public sealed partial class InputDataAdapter: ProsperoDataAdapter
+	public sealed partial class InputDataAdapter: GarvizaDataAdapter
 	{
 		#region public member functions
 		/// <summary>

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace DalsaNex
 {
-	public sealed partial class InputDataAdapter	: DalsaNex.GarvizaDataAdapter
+	public sealed partial class InputDataAdapter	: GarvizaDataAdapter
 	{
 		#region ImportHRFile
 		/// <summary>
@@ -21,33 +21,33 @@ namespace DalsaNex
 			// Holds the text of the statement currently running, so every failure path below can
 			// log the SQL that failed along with the message.
 			string strSql = "";
-			int ret = DalsaNex.GarvizaDataAdapter.IntegrationNoError;
+			int ret = GarvizaDataAdapter.IntegrationOK;
 
 			// Check if the options DataSet is empty or invalid.
 			if(dOptionsSet.Tables[0].TableName != "IntegrationOptions")
 			{
 				// Only the first table is checked by name; the options set must have
 				// IntegrationOptions at index 0 with at least one row.
-				return DalsaNex.GarvizaDataAdapter.IntegrationInvalidOptions; 
+				return GarvizaDataAdapter.IntegrationInvalidOptions; 
 			}
 			if(dOptionsSet.Tables["IntegrationOptions"].Rows.Count == 0)
 			{
-				return DalsaNex.GarvizaDataAdapter.IntegrationInvalidOptions;
+				return GarvizaDataAdapter.IntegrationInvalidOptions;
 			}
 			
 			// The import set must likewise have the HR table first and non-empty, or nothing is
 			// cleared or loaded.
 			if(dImport.Tables[0].TableName != ImportHRDataTableName)
 			{
-				return DalsaNex.GarvizaDataAdapter.IntegrationNoData;
+				return GarvizaDataAdapter.IntegrationNoData;
 			}
 
 			if(dImport.Tables[ImportHRDataTableName].Rows.Count == 0)
 			{
-				return DalsaNex.GarvizaDataAdapter.IntegrationNoData;
+				return GarvizaDataAdapter.IntegrationNoData;
 			}
 
-			DalsaNex.GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
 			decimal currencyID;
 			int entityID, userID;
@@ -495,21 +495,21 @@ namespace DalsaNex
 						string message = ex2.Message;
 						LogEvent(dSessionSet, strSql, message,  "ImportHRFile", connection);
 
-						errorNumber = DalsaNex.GarvizaDataAdapter.IntegrationError;
+						errorNumber = GarvizaDataAdapter.IntegrationError;
 					}
 					catch(System.ArgumentException ex2)
 					{
 						string message = ex2.Message;
 						LogEvent(dSessionSet, strSql, message,  "ImportHRFile", connection);
 
-						errorNumber = DalsaNex.GarvizaDataAdapter.IntegrationError;
+						errorNumber = GarvizaDataAdapter.IntegrationError;
 					}
 					catch(Exception ex3)
 					{
 						string message = ex3.Message;
 						LogEvent(dSessionSet, strSql, message,  "ImportHRFile", connection);
 
-						errorNumber =  DalsaNex.GarvizaDataAdapter.IntegrationError;
+						errorNumber =  GarvizaDataAdapter.IntegrationError;
 					}
 				}
 				
@@ -605,21 +605,21 @@ namespace DalsaNex
 							string message = ex2.Message;
 							LogEvent(dSessionSet, strSql, message,  "ImportHRFile", connection);
 
-							errorNumber = DalsaNex.GarvizaDataAdapter.IntegrationError;
+							errorNumber = GarvizaDataAdapter.IntegrationError;
 						}
 						catch(System.ArgumentException ex2)
 						{
 							string message = ex2.Message;
 							LogEvent(dSessionSet, strSql, message,  "ImportHRFile", connection);
 
-							errorNumber = DalsaNex.GarvizaDataAdapter.IntegrationError;
+							errorNumber = GarvizaDataAdapter.IntegrationError;
 						}
 						catch(Exception ex3)
 						{
 							string message = ex3.Message;
 							LogEvent(dSessionSet, strSql, message,  "ImportHRFile", connection);
 
-							errorNumber = DalsaNex.GarvizaDataAdapter.IntegrationError;
+							errorNumber = GarvizaDataAdapter.IntegrationError;
 						}
 					}
 				}
@@ -682,7 +682,7 @@ namespace DalsaNex
 				string message = ex.Message;
 	
 				LogEvent(dSessionSet, strSql, message, "ImportHRFile", connection);
-				errorNumber = DalsaNex.GarvizaDataAdapter.IntegrationError;
+				errorNumber = GarvizaDataAdapter.IntegrationError;
 			}
 			catch(System.ArgumentException ex)
 			{

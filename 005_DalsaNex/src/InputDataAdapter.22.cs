@@ -15,7 +15,7 @@ namespace DalsaNex
     /// Wraps plan-level input operations that call stored procedures on a connection the caller
     /// supplies.
     /// </summary>
-    public sealed class InputDataAdapter : ProsperoDataAdapter
+    public sealed partial class InputDataAdapter : GarvizaDataAdapter
     {
         // procedure which copies a plan between books, input forms and years
         public static int CopyPlan(DataSet dSessionSet, int iSourceBook, int iSourceDef, int iSourceYear, int iDestBook, int iDestDef, int iDestYear,

@@ -12,7 +12,6 @@ using System.Web.Services;
 
 
 using DorraTra;
-using GarvizaPlanningServices;
 
 namespace DalsaNex{
 	/// <summary>

@@ -10,7 +10,7 @@ namespace DalsaNex
 	/// connection it is given and always closes it before returning. Exceptions are logged through
 	/// LogEvent and never rethrown, so callers see only the return value.
 	/// </summary>
-	public sealed class InputDataAdapter : GarvizaDataAdapter
+	public sealed partial class InputDataAdapter : GarvizaDataAdapter
 	{
 		#region Folder Methods
 

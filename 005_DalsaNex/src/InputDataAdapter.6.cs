@@ -9,11 +9,10 @@ using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using DorraTra;
-using DorraTra.DataAccess;
 
 namespace DalsaNex
 {
-  public sealed partial class InputDataAdapter:ProsperoDataAdapter
+  public sealed partial class InputDataAdapter:GarvizaDataAdapter
   {
     #region UpdateInputDefCapitalTypes
     static public int UpdateInputDefCapitalTypes(DataSet dSessionSet,

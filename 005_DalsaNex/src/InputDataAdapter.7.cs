@@ -1,7 +1,6 @@
 namespace DalsaNex
 {
     using NorneNia;
-    using DalsaNex;
     using System;
     using System.Data;
     using System.Data.SqlClient;
@@ -9,56 +8,12 @@ namespace DalsaNex
     /// <summary>
     /// Data adapter class for the screens in the input workbook.
     /// </summary>
-    public sealed class InputDataAdapter : ProsperoDataAdapter
+    public sealed partial class InputDataAdapter : GarvizaDataAdapter
     {
         /// Constants with the table names that are common between more than one input screen.
 
-        /// <name>DataAdapter.InputOverridesTableName</name>
-        /// <type>Constant String</type>
-        /// <purpose>Table in the input definition dataset with the input overrides.
-        private const string InputOverridesTableName = "InputOverrides";
-        /// <name>DataAdapter.InputOverrideIDField</name>
-        /// <type>Constant String</type>
-        /// <purpose>Field in the input overrides table with the unique identifier.
-        /// This field is used in the condition clause when deleting a record.
-        private const string InputOverrideIDField = "override_id";
-        /// <name>DataAdapter.InputOverridesAltLinesField</name>
-        /// <type>Constant String</type>
-        /// <purpose>Field in the input overrides table that indicates the n
-        /// umber of additional lines added to a table when overriding the input.
-        private const string InputOverridesAltLinesField = "alt_lines";
 
-        /// <name>InputDataAdapter.InputScreenCustomSegmentTableName</name>
-        /// <type>Constant String</type>
-        /// <purpose>Table in the input definition DataSet object with the
-        /// information about the currently selected custom segments.
-        private const string InputScreenCustomSegmentTableName = "custom_seg";
-        /// <name>InputDataAdapter.InputScreenCustomSegmentSegmentField</name>
-        /// <type>Constant String</type>
-        /// <purpose>Field in the input custom segment table with the id
-        /// for the segment input for which the custom attrubute is added.
-        private const string InputScreenCustomSegmentSegmentField = "segment_id";
 
-        /// ---------------------------------------------------------------------
-        /// Definition of the constants associated with the Custom Rates input.
-        /// ---------------------------------------------------------------------
-        /// <name>InputDataAdapter.InputScreenCustomRatesTableName</name>
-        /// <type>Constant String</type>
-        /// <purpose>Custom rates input table name in the input screen dataset object.
-        private const string InputScreenCustomRatesTableName = "custom_rates";
-        /// <name>InputDataAdapter.InputScreenCustomRatesLockedField</name>
-        /// <type>Constant String</type>
-        /// <purpose>Locked field in the custom rates input table in the input screen 
-        /// dataset object.
-        private const string InputScreenCustomRatesLockedField = "locked";
-        /// <name>InputDataAdapter.InputScreenCustomRateUIDField</name>
-        /// <type>Constant String</type>
-        /// <purpose>Custom rates input unique id field in the input screen dataset object.
-        private const string InputScreenCustomRateUIDField = "custom_rate_uid";
-        /// <name>InputDataAdapter.InputScreenCustomRatesValueField</name>
-        /// <type>Constant String</type>
-        /// <purpose>Custom rates value field in the input screen dataset object.
-        private const string InputScreenCustomRatesValueField = "amount";
 
         /// <name>InputDataAdapter.UpdateInputDefCustomRates</name>
         /// <type>Static Method</type>
@@ -99,7 +54,7 @@ namespace DalsaNex
             int updated = 0;
 
             // Keep connection alive
-            ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+            GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             // Set-up the SQL Queries
             SqlDataAdapter sqlAdapter = new SqlDataAdapter();
@@ -125,7 +80,7 @@ namespace DalsaNex
             int SetupID;
 
             // Retrieve the session, entity and setup values	
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out SessionID, out EntityID, out SetupID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out SessionID, out EntityID, out SetupID))
             {
                 // When the session set cannot be parsed, the method still runs. Inserts are then
                 // written with entity_id 0.
@@ -175,7 +130,7 @@ namespace DalsaNex
                         // The row count is added before the activity is logged. If logging throws,
                         // this write still counts in the total.
                         updated += sqlAdapter.DeleteCommand.ExecuteNonQuery();
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "Custom Rates", 3, connection);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "Custom Rates", 3, connection);
 
                     }
                     ///Insert operation
@@ -221,7 +176,7 @@ namespace DalsaNex
                         // Reading segment_id happens after the insert has run. If that value is
                         // missing or not numeric, the row is already saved and counted, but the
                         // activity is not logged for it.
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "Custom Rates", 1, connection);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "Custom Rates", 1, connection);
 
                     }
                     ///Update operation
@@ -265,7 +220,7 @@ namespace DalsaNex
                         int isegment = int.Parse(dr[InputScreenCustomSegmentSegmentField].ToString());
 
                         // Update tracking
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "Custom Rates", 2, connection);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "Custom Rates", 2, connection);
 
                     }
                 }
@@ -274,17 +229,17 @@ namespace DalsaNex
                     // qrylog holds the command text of the operation in progress. It is stored
                     // with the error message so the failed statement can be identified.
                     string Err1 = ex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, qrylog, Err1, "UpdateInputDefCustomRates", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, qrylog, Err1, "UpdateInputDefCustomRates", connection);
                 }
                 catch (ArgumentException ex)
                 {
                     string Err2 = ex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, qrylog, Err2, "UpdateInputDefCustomRates", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, qrylog, Err2, "UpdateInputDefCustomRates", connection);
                 }
                 catch (Exception ex)
                 {
                     string Err3 = ex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, qrylog, Err3, "UpdateInputDefCustomRates", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, qrylog, Err3, "UpdateInputDefCustomRates", connection);
                 }
                 finally
                 {
@@ -319,7 +274,7 @@ namespace DalsaNex
                 return 0;
 
             // Keep connection alive
-            ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+            GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             //Parse the session sets.
             decimal SessionID;
@@ -327,7 +282,7 @@ namespace DalsaNex
             int SetupID;
 
             // Retrieve the session, entity and setup values	
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out SessionID, out EntityID, out SetupID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out SessionID, out EntityID, out SetupID))
             {
                 // When the session set cannot be parsed, inserts are written with entity_id 0.
                 SessionID = 0;
@@ -426,7 +381,7 @@ namespace DalsaNex
                         updated += sqlAdapter.DeleteCommand.ExecuteNonQuery();
 
                         // For tracking purposes:
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "Input Overrides", 3, connection, true);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "Input Overrides", 3, connection, true);
 
                     }
                     ///Insert operation
@@ -487,7 +442,7 @@ namespace DalsaNex
 
                         // Logging here passes an extra true flag that the custom rates path does
                         // not pass.
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "Input Overrides", 1, connection, true);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "Input Overrides", 1, connection, true);
 
                     }
                     ///Update operation
@@ -537,24 +492,24 @@ namespace DalsaNex
                         }
                         updated += sqlAdapter.UpdateCommand.ExecuteNonQuery();
 
-                        ProsperoDataAdapter.LogActivity(dSessionSet, "Input Overrides", 2, connection, true);
+                        GarvizaDataAdapter.LogActivity(dSessionSet, "Input Overrides", 2, connection, true);
 
                     }
                 }
                 catch (SqlException ex)
                 {
                     string Err1 = ex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, qrylog, Err1, "UpdateInputOverrides", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, qrylog, Err1, "UpdateInputOverrides", connection);
                 }
                 catch (ArgumentException ex)
                 {
                     string Err2 = ex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, qrylog, Err2, "UpdateInputOverrides", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, qrylog, Err2, "UpdateInputOverrides", connection);
                 }
                 catch (Exception ex)
                 {
                     string Err3 = ex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, qrylog, Err3, "UpdateInputOverrides", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, qrylog, Err3, "UpdateInputOverrides", connection);
                 }
                 finally
                 {

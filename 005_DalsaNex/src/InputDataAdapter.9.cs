@@ -4,23 +4,9 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 namespace DalsaNex
 {
-    public sealed class InputDataAdapter : GarvizaDataAdapter
+    public sealed partial class InputDataAdapter : GarvizaDataAdapter
     {
         // Input Definition table & column name constants
-        private const string InputSpreadMethodsTableName = "SpreadMethods";
-        private const string InputScreenFormatsTableName = "InputScreenFormatsTableName";
-        private const string InputScreenFormatsFormatIDFieldName = "format_id";
-        private const string InputScreenFormatsEditabilityFieldName = "editability";
-        private const string InputSpreadMethodValueField = "value";
-        private const string InputSpreadMethodsNumPeriodsField = "num_periods";
-        private const string InputSpreadMethodUseForHRField = "use_for_hr";
-        private const string InputBenefitTypesTableName = "benefit_types";
-        private const string InputBenefitTypesBasePayField = "base_pay";
-        private const string InputBenefitTypesBonusPayField = "bonus_pay";
-        private const string InputBenefitTypesOvertimePayField = "overtime_pay";
-        private const string InputBenefitTypesCommissionPayField = "commission_pay";
-        private const string InputScreenLayoutFieldIDField = "field_id";
-        private const string InputScreenLayoutScreenIDField = "screen_id";
 
  
         /// <summary>

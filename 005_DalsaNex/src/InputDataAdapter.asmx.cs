@@ -5,25 +5,8 @@ using System.Data.SqlTypes;
 
 namespace DalsaNex
 {
-    public sealed class InputDataAdapter : GarvizaDataAdapter
+    public sealed partial class InputDataAdapter : GarvizaDataAdapter
     {
-        /// <summary>
-        /// The detail and capital insert statements build column names from this prefix plus a
-        /// two-digit suffix, segment_id00 through segment_id10.
-        /// </summary>
-        private const string InputScreenCustomSegmentSegmentField = "segment_id";
-        /// <summary>
-        /// Detail rows read their amount from this column, not from a column named after the target
-        /// field.
-        /// </summary>
-        private const string InputScreenCustomRatesValueField = "amount";
-        private const string InputSaveBookCodeIDField = "BookID";
-        private const string InputSaveCapitalDetailTable = "InputSaveCapitalDetailItems";
-        private const string InputSaveCapitalDataTable = "InputSaveCapitalData";
-        private const string InputSaveCapitalPurchaseDate = "purchase_date";
-        private const string InputSaveCapitalDepreciationStart = "depreciation_start";
-        private const string InputSaveCapitalPurchaseNum = "purchase_num";
-        private const string InputSaveCapitalUseDefault = "use_default";
 
         /// <summary>
         /// Saves the hr_periods table of dInput row by row, choosing delete, insert or update from

@@ -18,7 +18,7 @@ namespace DalsaNex
     /// caller's connection and closes that connection before it returns, so callers must not expect
     /// it to stay open.
     /// </summary>
-    public sealed class ReportDataDataAdapter : ProsperoDataAdapter
+    public sealed class ReportDataDataAdapter : GarvizaDataAdapter
     {
         #region Configuration
 

@@ -7,7 +7,7 @@ namespace DalsaNex
 	/// <summary>
 	/// Contains logic for manipulating report groups.
 	/// </summary>
-	public sealed partial class ReportsDataAdapter : ProsperoDataAdapter
+	public sealed partial class ReportsDataAdapter : GarvizaDataAdapter
 	{
 		/// <summary>
 		/// Retrieves a report collection with its details, optionally locking it for the current session.
@@ -16,7 +16,7 @@ namespace DalsaNex
 		{
 			// Refreshes the session's activity before any work, so a long edit does not look
 			// orphaned.
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
 			decimal sessionID;
 			int  iEntity;
@@ -84,7 +84,7 @@ namespace DalsaNex
 				{
 					//release any any sessions which are
 					//already attached
-					ProsperoDataAdapter.CheckForOrphanedSessions(connection);
+					GarvizaDataAdapter.CheckForOrphanedSessions(connection);
 					if(bLock)
 					{
 					
@@ -143,7 +143,7 @@ namespace DalsaNex
 		/// </summary>
 		public static DataSet GetReportGroupDetail(DataSet dSessionSet, int iGroupID, SqlConnection connection)
 		{
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 			decimal sessionID;
 			int  iEntity;
 			int iCurrentUser;
@@ -214,7 +214,7 @@ namespace DalsaNex
 			// An empty name is rejected before any database work and returns 0. A failed insert
 			// instead returns -1, so callers can tell the two apart.
 			if(strName.Length==0) return 0;
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 			int iID=-1;
 			int iRows=0;
 			string strCommand="";		
@@ -266,7 +266,7 @@ namespace DalsaNex
 					// no value before then.
 					iID=(int)cmd.Parameters["@report_group_id"].Value;
 					//log this activity
-					ProsperoDataAdapter.LogActivity(dSessionSet,"Report Collection",1,connection);
+					GarvizaDataAdapter.LogActivity(dSessionSet,"Report Collection",1,connection);
 				}
 				catch(SqlException sqlEx1) 
 				{
@@ -322,7 +322,7 @@ namespace DalsaNex
 			// or with an empty save table, returns 0 without touching the stored details.
 			if((dDetails.Tables[1].TableName!=ReportGroupDetailSaveTableName)&&(dDetails.Tables[2].TableName!=ReportGroupDetailSaveTableName)) return 0;
 			if(dDetails.Tables[ReportGroupDetailSaveTableName].Rows.Count==0) return 0;
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 			int  iEntity;
 			int iCurrentUser;
 			decimal iSessionToken;
@@ -451,7 +451,7 @@ namespace DalsaNex
 		public static int DeleteReportGroup(DataSet dSessionSet, int iGroup, SqlConnection connection) {
 			// Negative ids are refused before any database work, with 0 rows reported.
 			if(iGroup<0) return 0;
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 			decimal sessionID;
 			int  iEntity;
 			int iCurrentUser;
@@ -490,7 +490,7 @@ namespace DalsaNex
 				// iRows is overwritten here, so the return value counts only deleted collection
 				// rows: 1 when the group existed, 0 when it did not.
 				iRows=da.DeleteCommand.ExecuteNonQuery();	
-				ProsperoDataAdapter.LogActivity(dSessionSet,"Report Collection",3,connection);
+				GarvizaDataAdapter.LogActivity(dSessionSet,"Report Collection",3,connection);
 
 			}
 
@@ -520,7 +520,7 @@ namespace DalsaNex
 		/// </summary>
 		public static DataSet GetReportCollectionTree(DataSet dSessionSet, int iRole , SqlConnection connection)
 		{
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 			decimal sessionID;
 			int  iEntity;
 			int iCurrentUser;
@@ -665,7 +665,7 @@ namespace DalsaNex
 		/// the delete succeeds or not.
 		/// </summary>
 		public static int DeleteCollectionFolder(DataSet dSessionSet,int iFolder, SqlConnection connection) {
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 			int iResult=-1;
 			int iRows=0;
 			string strCommand="";		
@@ -751,7 +751,7 @@ namespace DalsaNex
 		/// <returns> id of the folder which matches the given criteria; -1 otherwise.</returns>
 		public static int FindCollectionFolder(DataSet dSessionSet, int iParentFolder, string strFolderName, SqlConnection connection)
 		{
-			ProsperoDataAdapter.KeepAlive(dSessionSet, connection);
+			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 			int iFolderID=-1;
 			int iRows=0;
 			string strCommand="";

@@ -6,15 +6,13 @@ using System.Text;
 using System.Web;
 using System.Web.Services;
 using System.Web.Mail;
-using Modulus.Prospero.Connector;
-using of_security;
 
 namespace DalsaNex
 {
     /// <summary>
 	/// Summary description for ReportsDataAdapter.
 	/// </summary>
-    public sealed partial class ReportsDataAdapter : ProsperoDataAdapter
+    public sealed partial class ReportsDataAdapter : GarvizaDataAdapter
     {
         /// <summary>
         /// Insert a folder

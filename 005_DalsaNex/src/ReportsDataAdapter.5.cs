@@ -8,7 +8,7 @@ namespace DalsaNex
 	///	Class ReportsDataAdapter.
 	/// Implements business rules that access the report definitions
 	/// </summary>
-	public sealed partial class ReportsDataAdapter : ProsperoDataAdapter
+	public sealed partial class ReportsDataAdapter : GarvizaDataAdapter
 	{
 		/// <summary>
 		/// This links a new report or folder to its parent folder. bLibrary chooses the library

@@ -6,79 +6,8 @@ using System.Text;
 
 namespace DalsaNex
 {
-    public sealed class ReportsDataAdapter : GarvizaDataAdapter
+    public sealed partial class ReportsDataAdapter : GarvizaDataAdapter
     {
-        private const string ReportsTableName = "Reports";
-        private const string ReportsLinesIDField = "lines_id";
-        private const string ReportsColumnsIDField = "columns_id";
-        private const string ReportsTreeIDField = "tree_id";
-        private const string ReportsIsPublicField = "is_public";
-        private const string ReportsInactiveField = "inactive";
-        private const string ReportsUnlockCodeField = "unlock_code";
-        private const string ReportsFontField = "font";
-        private const string ReportsForecolorField = "forecolor";
-        private const string ReportsBackcolorField = "backcolor";
-        private const string ReportsAllowChartField = "allow_chart";
-        private const string ReportsDefaultChartField = "default_chart";
-        private const string ReportsChartTypeField = "chart_type";
-        private const string ReportsChartIs3DField = "chart_is_3d";
-        private const string ReportsDrillOrderField = "drill_order";
-        private const string ReportsNumberFormatField = "number_format";
-        private const string ReportsDecimalsField = "decimals";
-        private const string ReportsDefaultYearField = "rpt_year";
-        private const string ReportsDefaultPeriodField = "rpt_period";
-        private const string ReportsUseCurrentYearField = "rpt_use_current_year";
-        private const string ReportsUseCurrentPeriodField = "rpt_use_current_period";
-        private const string ReportUseDefaultYearPeriodField = "rpt_use_default_yr_per";
-        private const string ReportReverseSignField = "rpt_reverse_signs";
-        private const string ReportSuppressZeroLinesField = "rpt_suppress";
-        private const string ReportSuppressZeroColumnsField = "rpt_suppress_cols";
-        private const string ReportAllowShowHiddenColumnsField = "rpt_allow_show_hidden";
-        private const string ReportsLeftMarginField = "left_margin";
-        private const string ReportsRightMarginField = "right_margin";
-        private const string ReportsTopMarginField = "top_margin";
-        private const string ReportsBottomMarginField = "bottom_margin";
-        private const string ReportsOrientationField = "page_orientation";
-        private const string ReportsUseDefaultFontField = "use_default_font";
-        private const string ReportsCalcOrderField = "calc_order";
-        private const string ReportsPaperSizeField = "paper_size";
-        private const string ReportsRoundingField = "rounding";
-        private const string ReportsChartLegendField = "chart_legend";
-        private const string ReportsChartDataLabelsField = "chart_data_labels";
-        private const string ReportsPeriodCoveredSingleField = "covered_single";
-        private const string ReportsPeriodCoveredPluralField = "covered_plural";
-        private const string ReportsPeriodUseDefaultCovered = "use_default_covered";
-        private const string ReportsFormatOrderField = "format_order";
-        private const string ReportsNoPromptOverrideField = "no_prompt_override";
-        private const string ReportsNoRuntimeOptionsField = "no_runtime_options";
-        private const string ReportsExtraColumnSpaceField = "extra_column_space";
-        private const string ReportsExtraLineSpaceField = "extra_line_space";
-        private const string ReportsDefaultLibraryFolder = "default_library_folder";
-        private const string ReportsUseAltLabelField = "use_alt_label";
-        private const string ReportsDrillDownTypeField = "drilldown_type";
-        private const string ReportsIncludeTransDetailField = "include_trans";
-        private const string ReportsAllowExpandField = "allow_expand";
-        private const string ReportsPrintScalingField = "print_scaling";
-        private const string ReportsExcelOptionsField = "excel_options";
-        private const string ReportsOutputDeviceField = "output_device";
-        private const string ReportsOutputFilenameField = "output_filename";
-        private const string ReportsShowCodeOnDrilldownField = "show_code_on_drilldown";
-        private const string ReportsShowCodeOnFullAccountField = "show_code_on_fullaccount";
-        private const string ReportsSwitchToAccountDrilldownField = "switch_to_account_drill";
-        private const string ReportsPromptLinesField = "prompt_lines";
-        private const string ReportsShowLabelOnDrilldownField = "show_drill_label";
-        private const string ReportsIncludeDetailRowsField = "include_detail_rows";
-        private const string ReportsAllowDetailDrillDownField = "allow_detail_drilldown";
-        private const string ReportsUseFullAccountLabelField = "use_full_account_label";
-        private const string ReportsShowElapsedTimeField = "show_elapsed_time";
-        private const string ReportsFreezeColumnsField = "freeze_columns";
-        private const string ReportsTabPrefixField = "tab_prefix";
-        private const string ReportsAllowSidebarField = "allow_sidebar";
-        private const string ReportsInputDefFilterField = "input_def_filter";
-        private const string ReportsShowEmptyField = "show_empty";
-        private const string ReportsRoundingOrder = "rounding_order";
-        private const string ReportsSuppressDPR = "suppress_dpr_on_drilldown";
-        private const string ReportsAllowBudDetails = "allow_bud_details";
 
         /// <summary>
         /// Writes each row of the Reports table back to its report by report_id within the
@@ -533,7 +462,7 @@ namespace DalsaNex
                     GarvizaDataAdapter.LogActivity( dSessionSet, "Report Definition", 3, connection, false );
                 }
                 //get rid of any report folder entries
-                GarvizaDataAdapter.DeleteFolderRelationship( iEntity, iUser, iReport, false, bLibrary, connection );
+                DeleteFolderRelationship( iEntity, iUser, iReport, false, bLibrary, connection );
             }
             catch (SqlException sqlEx)
             {

@@ -5,7 +5,7 @@ namespace DalsaNex
     using System.Data.SqlClient;
     using System.Data.SqlTypes;
 
-    public sealed partial class ReportsDataAdapter : DalsaNex.GarvizaDataAdapter
+    public sealed partial class ReportsDataAdapter : GarvizaDataAdapter
     {
         /// <summary>
         /// Replaces the user-level access entries (assign_type 1) for the reports in
@@ -17,7 +17,7 @@ namespace DalsaNex
         public static int StoreReportVisibility(System.Data.DataSet dSessionSet, System.Data.DataSet dReportVisibility, SqlConnection connection)
         {
             // check it is one of our datasets
-            if (dReportVisibility.Tables[0].TableName != GarvizaDataAdapter.ReportVisibilityTableName)
+            if (dReportVisibility.Tables[0].TableName != ReportVisibilityTableName)
                 return 0;
 
             // if there are no records, return
@@ -170,7 +170,7 @@ namespace DalsaNex
         public static int AddRoleReportVisibility(System.Data.DataSet dSessionSet, System.Data.DataSet dReportVisibility, SqlConnection connection)
         {
             // check it is one of our datasets
-            if (dReportVisibility.Tables[0].TableName != GarvizaDataAdapter.ReportVisibilityTableName)
+            if (dReportVisibility.Tables[0].TableName != ReportVisibilityTableName)
                 return 0;
 
             // if there are no records, return
@@ -461,7 +461,7 @@ namespace DalsaNex
         public static int StoreReportHeader(System.Data.DataSet dSessionSet, System.Data.DataSet dReportHeaders, SqlConnection connection)
         {
             // check it is one of our datasets
-            if (dReportHeaders.Tables[0].TableName != GarvizaDataAdapter.ReportsHeaderTableName)
+            if (dReportHeaders.Tables[0].TableName != ReportsHeaderTableName)
                 return 0;
 
             // if there are no records, return

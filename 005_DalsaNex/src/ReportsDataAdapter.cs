@@ -9,7 +9,7 @@ namespace DalsaNex
 	/// session with KeepAlive, reads session, entity and user from the session set, and logs errors
 	/// instead of throwing them. Each method also closes the passed connection before it returns.
 	/// </summary>
-	public sealed class ReportsDataAdapter: GarvizaDataAdapter
+	public sealed partial class ReportsDataAdapter: GarvizaDataAdapter
 	{
 		#region Constants
 

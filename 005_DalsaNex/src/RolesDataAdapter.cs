@@ -13,7 +13,7 @@ namespace DalsaNex
 	/// The DataAdapter for roles
 	/// All methods are static. Dependancies are passed into every method call.
 	/// </summary>
-	public sealed class RolesDataAdapter:ProsperoDataAdapter	
+	public sealed class RolesDataAdapter:GarvizaDataAdapter	
 	{
 		#region RolesDataAdapter Table Name
 		/// <summary>

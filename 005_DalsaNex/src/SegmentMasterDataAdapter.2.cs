@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace DalsaNex
 {
-    public sealed partial class SegmentMasterDataAdapter : ProsperoDataAdapter
+    public sealed partial class SegmentMasterDataAdapter : GarvizaDataAdapter
     {
         # region Public methods
 

@@ -6,7 +6,7 @@ namespace DalsaNex
 	using System.Data.SqlTypes;
 	using System.Data.Common;
 
-	public sealed partial class SegmentMasterDataAdapter : ProsperoDataAdapter
+	public sealed partial class SegmentMasterDataAdapter : GarvizaDataAdapter
 	{
 		#region Custom Methods
 
@@ -50,7 +50,7 @@ namespace DalsaNex
             int entityId;
             int screenId;
 			// If the session set cannot be parsed, work continues with entity 0 and screen -1.
-			if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityId, out screenId))
+			if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityId, out screenId))
             {
                 sessionId = 0;
                 entityId = 0;
@@ -96,19 +96,19 @@ namespace DalsaNex
 					catch (SqlException objExcep)
 					{
 						string sErrMessage = objExcep.Message;
-						ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
+						GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
 						continue;
 					}
 					catch (ArgumentException objRE)
 					{
                         string sErrMessage = objRE.Message;
-						ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
+						GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
 						continue;
 					}
 					catch (Exception ex)
 					{
                         string sErrMessage = ex.Message;
-						ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
+						GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
 						continue;
 					}
 					finally
@@ -161,19 +161,19 @@ namespace DalsaNex
 					catch (SqlException objExcep)
 					{
 						string sErrMessage = objExcep.Message;
-						ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
+						GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
 						continue;
 					}
 					catch (ArgumentException objRE)
 					{
 						string sErrMessage = objRE.Message;
-						ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
+						GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
 						continue;
 					}
 					catch (Exception ex)
 					{
 						string sErrMessage = ex.Message;
-						ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
+						GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
 						continue;
 					}
 					finally
@@ -293,19 +293,19 @@ namespace DalsaNex
 				{
 					string sErrMessage = objExcep.Message;
 
-					ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
 				}
 				catch (ArgumentException objRE)
 				{
 					string sErrMessage = objRE.Message;
 
-					ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
 				}
 				catch (Exception ex)
 				{
 					string sErrMessage = ex.Message;
 
-					ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "SaveTree", connection);
 				}
 				finally
 				{
@@ -329,7 +329,7 @@ namespace DalsaNex
             decimal sessionId;
             int entityId;
             int screenId;
-			if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityId, out screenId))
+			if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityId, out screenId))
             {
                 sessionId = 0;
                 entityId = 0;
@@ -379,19 +379,19 @@ namespace DalsaNex
             {
                 string sErrMessage = objExcep.Message;
 
-                ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "GetAccountTypes", connection);
+                GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "GetAccountTypes", connection);
             }
             catch (ArgumentException objRE)
             {
                 string sErrMessage = objRE.Message;
 
-                ProsperoDataAdapter.LogEvent(entityId, screenId, sQuery, sErrMessage, "GetAccountTypes", connection);
+                GarvizaDataAdapter.LogEvent(entityId, screenId, sQuery, sErrMessage, "GetAccountTypes", connection);
             }
             catch (Exception ex)
             {
 				string sErrMessage = ex.Message;
 
-				ProsperoDataAdapter.LogEvent(entityId, screenId, sQuery, sErrMessage, "GetAccountTypes", connection);
+				GarvizaDataAdapter.LogEvent(entityId, screenId, sQuery, sErrMessage, "GetAccountTypes", connection);
             }
             finally
             {
@@ -480,7 +480,7 @@ namespace DalsaNex
             decimal sessionId;
             int entityId;
             int screenId;
-			if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityId, out screenId))
+			if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityId, out screenId))
             {
                 sessionId = 0;
                 entityId = 0;
@@ -644,19 +644,19 @@ namespace DalsaNex
                 catch (SqlException objExcep)
                 {
                     string sErrMessage = objExcep.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sNonQuery, sErrMessage, "ImportSummaryItems", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sNonQuery, sErrMessage, "ImportSummaryItems", connection);
                     continue;
                 }
                 catch (ArgumentException objRE)
                 {
                     string sErrMessage = objRE.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sNonQuery, sErrMessage, "ImportSummaryItems", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sNonQuery, sErrMessage, "ImportSummaryItems", connection);
                     continue;
                 }
                 catch (Exception ex)
                 {
                     string sErrMessage = ex.Message;
-                    ProsperoDataAdapter.LogEvent(dSessionSet, sNonQuery, sErrMessage, "ImportSummaryItems", connection);
+                    GarvizaDataAdapter.LogEvent(dSessionSet, sNonQuery, sErrMessage, "ImportSummaryItems", connection);
                     continue;
                 }
                 finally
@@ -710,7 +710,7 @@ namespace DalsaNex
 				decimal sessionId;
 				int entityId;
 				int screenId;
-				if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityId, out screenId))
+				if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityId, out screenId))
 				{
 					sessionId = 0;
 					entityId = 0;
@@ -758,17 +758,17 @@ namespace DalsaNex
 				catch (SqlException objExcep)
 				{
 					string sErrMessage = objExcep.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
 				}
 				catch (ArgumentException objRE)
 				{
 					string sErrMessage = objRE.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
 				}
 				catch (Exception ex)
 				{
 					string sErrMessage = ex.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
 				}
 				finally
 				{
@@ -835,19 +835,19 @@ namespace DalsaNex
 				catch (SqlException objExcep)
 				{
 					string sErrMessage = objExcep.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
 					continue;
 				}
 				catch (ArgumentException objRE)
 				{
 					string sErrMessage = objRE.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
 					continue;
 				}
 				catch (Exception ex)
 				{
 					string sErrMessage = ex.Message;
-					ProsperoDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
+					GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, sErrMessage, "CleanupImportedSummaryItems", connection);
 					continue;
 				}
 				finally

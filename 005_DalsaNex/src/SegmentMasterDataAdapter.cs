@@ -4,8 +4,6 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Web;
 using Microsoft.Win32;
-using GarvizaFinance;
-using GarvizaSecurity;
 
 namespace DalsaNex
 {

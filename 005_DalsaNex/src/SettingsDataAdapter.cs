@@ -8,7 +8,7 @@ using System.Web;
 
 namespace DalsaNex
 {
-   public sealed class SettingsDataAdapter : ProsperoDataAdapter
+   public sealed class SettingsDataAdapter : GarvizaDataAdapter
    {
       const string SettingsTableName="Settings"; 
       const string SettingsSettingField="setting"; 
@@ -54,7 +54,7 @@ namespace DalsaNex
          int iEntityID;
          int iUserID;
 
-         if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+         if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
          {
             dSessionID = (decimal)0;
             iEntityID = 0;
@@ -62,7 +62,7 @@ namespace DalsaNex
          }
          if (dSessionID != (decimal)0)
          {
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
          }
         string strSQL = "select * from settings where setting= @Setting and entity_id=@Entity" ;
         SqlDataAdapter dataAdapter = new SqlDataAdapter() ;
@@ -114,12 +114,12 @@ namespace DalsaNex
       }
       public static DataSet GetSettings(DataSet dSessionSet,SqlConnection connection)
             {
-                ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+                GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
                 decimal dSessionID;
                 int iEntityID;
                 int iUserID;
 
-                if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+                if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
                 {
                     dSessionID = (decimal)0;
                     iEntityID = 0;
@@ -171,12 +171,12 @@ namespace DalsaNex
       public static int StoreSetting(DataSet dSessionSet,int iSetting,bool bEnable, int iValue, int iTargetEntity, SqlConnection connection)
         {
 
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
             {
                 dSessionID = (decimal)0;
                 iEntityID = 0;
@@ -283,12 +283,12 @@ namespace DalsaNex
       }
         public static int StoreSetting(DataSet dSessionSet,int iSetting,bool bEnable, string strValue, int iTargetEntity, SqlConnection connection)
         {
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
             {
                 dSessionID = (decimal)0;
                 iEntityID = 0;
@@ -351,7 +351,7 @@ namespace DalsaNex
             {
                 return 0;
             }
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             int rows=0;
 
             SqlDataAdapter dataAdapter=new SqlDataAdapter() ;
@@ -413,7 +413,7 @@ namespace DalsaNex
             {
                 return 0;
             }
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             int rows=0;
 
             SqlDataAdapter dataAdapter=new SqlDataAdapter() ;
@@ -474,7 +474,7 @@ namespace DalsaNex
             {
                 return 0;
             }
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             int rows=0;
 
             SqlDataAdapter dataAdapter=new SqlDataAdapter() ;
@@ -523,12 +523,12 @@ namespace DalsaNex
         #region "System Lock/Version"
         public static DataSet CheckSystemLock(DataSet dSessionSet,  SqlConnection connection)
         {
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
             {
                 dSessionID = (decimal)0;
                 iEntityID = 0;
@@ -576,12 +576,12 @@ namespace DalsaNex
 
         public static decimal CheckVersionsTable(DataSet dSessionSet, string strVal, SqlConnection connection)
         {
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
             {
                 dSessionID = (decimal)0;
                 iEntityID = 0;
@@ -727,12 +727,12 @@ namespace DalsaNex
         public static int ClearEvents(DataSet dSessionSet, bool bClearAll, decimal deleteFromDate, SqlConnection connection)
         {
             int rows = 0;
-            ProsperoDataAdapter.KeepAlive(dSessionSet, connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet, connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out dSessionID, out iEntityID, out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out dSessionID, out iEntityID, out iUserID))
             {
                 return 0 ;
             }
@@ -803,12 +803,12 @@ namespace DalsaNex
         }
         public static DataSet GetEvents(DataSet dSessionSet, SqlConnection connection)
         {
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
             {
                 dSessionID = (decimal)0;
                 iEntityID = 0;
@@ -871,12 +871,12 @@ namespace DalsaNex
         public static int ClearActivities(DataSet dSessionSet, bool bClearAll, decimal deleteFromDate, SqlConnection connection)
         {
             int rows = 0;
-            ProsperoDataAdapter.KeepAlive(dSessionSet, connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet, connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet, out dSessionID, out iEntityID, out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out dSessionID, out iEntityID, out iUserID))
             {
                 return 0 ;
             }
@@ -945,12 +945,12 @@ namespace DalsaNex
         }
         public static DataSet GetActivities(DataSet dSessionSet, SqlConnection connection)
         {
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
             {
                 dSessionID = (decimal)0;
                 iEntityID = 0;
@@ -1016,12 +1016,12 @@ namespace DalsaNex
 
         public static DataSet GetUserPreferences(DataSet dSessionSet, SqlConnection connection)
         {
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
             {
                 dSessionID = (decimal)0;
                 iEntityID = 0;
@@ -1071,12 +1071,12 @@ namespace DalsaNex
 
         public static DataSet GetDashboard(DataSet dSessionSet, int iType, int iRole, SqlConnection connection)
             {
-                ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+                GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
                 decimal dSessionID;
                 int iEntityID;
                 int iUserID;
 
-                if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+                if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
                 {
                     dSessionID = (decimal)0;
                     iEntityID = 0;
@@ -1138,12 +1138,12 @@ namespace DalsaNex
        
         public static int SaveDashboard(DataSet dSessionSet,int iType,DataSet dDashboard, SqlConnection connection)
             {
-                ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+                GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
                 decimal dSessionID;
                 int iEntityID;
                 int iUserID;
 
-                if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
+                if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID,out iEntityID,out iUserID))
                 {
                     dSessionID = (decimal)0;
                     iEntityID = 0;
@@ -1167,7 +1167,7 @@ namespace DalsaNex
                 rows = dataAdapter.DeleteCommand.ExecuteNonQuery();
                 dataAdapter.DeleteCommand.Connection.Close();
 
-                ProsperoDataAdapter.LogActivity(dSessionSet, "Save Quick Launch", (int)Audit_Item_Type.Update, connection, false);
+                GarvizaDataAdapter.LogActivity(dSessionSet, "Save Quick Launch", (int)Audit_Item_Type.Update, connection, false);
 
 
                 strSQL = "insert into user_dashboard (entity_id,user_id,report_id,dashboard_id,dashboard_type,source,use_latest,u.tile_size) values (@entity_id,@user_id,@report_id,@dashboard_id,@type,@source,@use_latest,@tile_size)";
@@ -1244,12 +1244,12 @@ namespace DalsaNex
                 {
                     return 0;
                 }
-                ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+                GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
                 decimal dSessionID;
                 int iEntityID;
                 int iUserID;
 
-                if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID, out iEntityID,out iUserID))
+                if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID, out iEntityID,out iUserID))
                 {
                     dSessionID = (decimal)0;
                     iEntityID = 0;
@@ -1314,12 +1314,12 @@ namespace DalsaNex
 
         public static string PrepareFeedbackSubmission(DataSet dSessionSet, DataSet dReport, SqlConnection connection)
         {
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID, out iEntityID,out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID, out iEntityID,out iUserID))
             {
                 dSessionID = (decimal)0;
                 iEntityID = 0;
@@ -1361,12 +1361,12 @@ namespace DalsaNex
         public static int SubmitABug(DataSet dSessionSet, DataSet dReport, int iBugReport, SqlConnection connection)
         {
             int rows=0;
-            ProsperoDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
+            GarvizaDataAdapter.KeepAlive(dSessionSet,connection); //keep alive the session
             decimal dSessionID;
             int iEntityID;
             int iUserID;
 
-            if (!ProsperoDataAdapter.ParseSessionSet(dSessionSet,out dSessionID, out iEntityID,out iUserID))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet,out dSessionID, out iEntityID,out iUserID))
             {
                 dSessionID = (decimal)0;
                 iEntityID = 0;

@@ -1,0 +1,9 @@
+namespace DorraTra
+{
+    /// <summary>
+    /// The company's nested address object; none of its fields are read.
+    /// </summary>
+    public class ColleagueEthosAddress
+    {
+    }
+}

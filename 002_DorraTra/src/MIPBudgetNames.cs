@@ -1,0 +1,9 @@
+namespace DorraTra
+{
+    public class MIPBudgetNames
+    {
+        public string displayName { get; set; }
+        public string description { get; set; }
+    }
+
+}
