@@ -622,6 +622,13 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
                         dSession,
                         bEnabledOnly}, this.GetEntityGLLinkListOperationCompleted, userState);
         }
+        
+        private void OnGetEntityGLLinkListOperationCompleted(object arg) {
+            if ((this.GetEntityGLLinkListCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetEntityGLLinkListCompleted(this, new GetEntityGLLinkListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
     }
 }
 

@@ -3,7 +3,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
     public partial class DalsaNex : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/UpdatePermissions", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdatePermissions", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdatePermissions(System.Data.DataSet dSession, System.Data.DataSet updateSet) {
             // This blocks the calling thread until the reply arrives or the client Timeout
             // elapses. A SOAP fault from the service comes back as a SoapException and is not
@@ -62,7 +62,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/GetPreferences", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetPreferences", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetPreferences(System.Data.DataSet dSession) {
             object[] results = this.Invoke("GetPreferences", new object[] {
                         dSession});
@@ -100,7 +100,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/StorePreferences", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/StorePreferences", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int StorePreferences(System.Data.DataSet dSession, System.Data.DataSet dPreferences) {
             // The preferences DataSet is serialized as sent. A null or empty set goes to the
             // service unchanged, and what the service does with it is up to the service.
@@ -139,7 +139,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/GetSystemLock", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetSystemLock", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetSystemLock(System.Data.DataSet dSession) {
             // This is a blocking call that takes no lock on the client side. It only returns the
             // service's DataSet describing the lock.
@@ -176,7 +176,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/GetSetting", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetSetting", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetSetting(System.Data.DataSet dSession, int iSettingToGet) {
             // The setting number is sent as a raw int. The client does not check that it is a
             // known setting.
@@ -214,7 +214,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/GetEntitySetting", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetEntitySetting", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetEntitySetting(System.Data.DataSet dSession, int iSettingToGet, int iTargetEntity) {
             // Setting number and target entity go in that order. Swapping the two ints compiles
             // fine but asks the service for a different setting.
@@ -253,7 +253,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/GetSettings", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetSettings", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetSettings(System.Data.DataSet dSession) {
             // All settings come back in one DataSet, and its size is bounded only by the service.
             object[] results = this.Invoke("GetSettings", new object[] {
@@ -286,7 +286,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/StoreEntityIntSetting", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/StoreEntityIntSetting", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int StoreEntityIntSetting(System.Data.DataSet dSession, int iSetting, bool bEnable, int iValue, int iTargetEntity) {
             // There are five parameters in a fixed order: session, setting, enable flag, value,
             // target entity. The two setting-related ints and the entity int are easy to
@@ -331,7 +331,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/StoreIntSetting", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/StoreIntSetting", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int StoreIntSetting(System.Data.DataSet dSession, int iSetting, bool bEnable, int iValue) {
             // The enable flag and the value are sent separately. The value travels even when the
             // flag is false.
@@ -371,7 +371,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/StoreStringSetting", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/StoreStringSetting", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int StoreStringSetting(System.Data.DataSet dSession, int iSetting, bool bEnable, string strValue) {
             // A null strValue is still placed in the request array. Its serialized form is left to
             // the SOAP serializer.
@@ -411,7 +411,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/StoreEntityStringSetting", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/StoreEntityStringSetting", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int StoreEntityStringSetting(System.Data.DataSet dSession, int iSetting, bool bEnable, string strValue, int iTargetEntity) {
             // The string value comes before the target entity int. This order must match the
             // service's request element order.
@@ -453,7 +453,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/DeleteSetting", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteSetting", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteSetting(System.Data.DataSet dSession, System.Data.DataSet updateSet) {
             // Deletion is driven by the rows in updateSet, so which settings are removed depends
             // wholly on that DataSet's contents.
@@ -489,7 +489,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/GetDatabaseVersion", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetDatabaseVersion", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public decimal GetDatabaseVersion(System.Data.DataSet dSession) {
             // The version arrives as a decimal, so fractional versions keep their exact digits,
             // with no floating-point rounding.
@@ -525,7 +525,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/GetAccountTypes", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetAccountTypes", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetAccountTypes(System.Data.DataSet dSession) {
             // This is a blocking fetch of the account types DataSet. A null reply passes the cast.
             object[] results = this.Invoke("GetAccountTypes", new object[] {
@@ -558,7 +558,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/GetBookCodes", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetBookCodes", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetBookCodes(System.Data.DataSet dSession, bool bActiveOnly) {
             // The bActiveOnly flag is passed to the service, which does the filtering. No
             // filtering happens on the client.
@@ -594,7 +594,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/UpdateBookCodes", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateBookCodes", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateBookCodes(System.Data.DataSet dSession, System.Data.DataSet updateSet) {
             // The int status is unboxed from the first reply element. What it means is set by the
             // service.
@@ -630,7 +630,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/FindInTree", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/FindInTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool FindInTree(System.Data.DataSet dSession, int iSegmentSet, int iParent, int iChild) {
             // iParent and iChild are both ints in the same scope. Passing them the other way round
             // compiles but asks the reverse question.
@@ -673,7 +673,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/GetSegments", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetSegments", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetSegments(System.Data.DataSet dSession, int iSegmentSet, int iFilter) {
             // iFilter is sent as a raw int and is not checked by the client.
             object[] results = this.Invoke("GetSegments", new object[] {
@@ -710,7 +710,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning-vendor.example/GetPublishedReportProperties", RequestNamespace="http://planning-vendor.example", ResponseNamespace="http://planning-vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetPublishedReportProperties", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetPublishedReportProperties(System.Data.DataSet dSession, int iNumSegs, int iReportID) {
             // iNumSegs is sent before iReportID, and both are ints. Keep this order in line with
             // the service's request.

@@ -697,7 +697,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         public event PublishReportCompletedEventHandler PublishReportCompleted;
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reportingvendor.example/StoreWorkingLines", RequestNamespace="http://reportingvendor.example", ResponseNamespace="http://reportingvendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/StoreWorkingLines", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int StoreWorkingLines(System.Data.DataSet dSession, System.Data.DataSet dLines, int iNumSegments, int iReportID, decimal rundate) {
             // The argument array must keep this exact order, because Invoke builds the wrapped
             // SOAP request from it by position and maps each entry to the matching parameter of
@@ -764,7 +764,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reportingvendor.example/Integrate", RequestNamespace="http://reportingvendor.example", ResponseNamespace="http://reportingvendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/Integrate", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int Integrate(System.Data.DataSet dSession, System.Data.DataSet dOptionsSet) {
             // Session and options are sent in this order and become the two wrapped SOAP
             // parameters. The options DataSet is serialized with its schema, so its tables and
@@ -813,7 +813,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reportingvendor.example/AutoIntegrate", RequestNamespace="http://reportingvendor.example", ResponseNamespace="http://reportingvendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/AutoIntegrate", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int AutoIntegrate() {
             // This operation takes no parameters, so an empty array is sent and the request
             // carries no session DataSet. The integer result is the first entry of the result
@@ -855,7 +855,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reportingvendor.example/GetIntegrationSettings", RequestNamespace="http://reportingvendor.example", ResponseNamespace="http://reportingvendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetIntegrationSettings", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetIntegrationSettings(System.Data.DataSet dSession, int iLink) {
             // iLink is sent as a plain int with no client-side validation. Any range rule belongs
             // to the server.
@@ -902,7 +902,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reportingvendor.example/GetIntegrationMapping", RequestNamespace="http://reportingvendor.example", ResponseNamespace="http://reportingvendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetIntegrationMapping", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetIntegrationMapping(System.Data.DataSet dSession, int iLink) {
             // The argument order is session first, then iLink, matching the wrapped SOAP
             // parameters.
@@ -945,7 +945,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reportingvendor.example/StoreIntegrationMapping", RequestNamespace="http://reportingvendor.example", ResponseNamespace="http://reportingvendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/StoreIntegrationMapping", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int StoreIntegrationMapping(System.Data.DataSet dSession, System.Data.DataSet dMappingSet) {
             // The mapping DataSet is serialized as passed, including rows in any row state.
             // Whether the server applies only changed rows is decided there, not by this client.
@@ -989,7 +989,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reportingvendor.example/ImportData", RequestNamespace="http://reportingvendor.example", ResponseNamespace="http://reportingvendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/ImportData", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int ImportData(System.Data.DataSet dSession, System.Data.DataSet dOptionsSet, System.Data.DataSet dImport) {
             // Three DataSets are sent in order: session, options, then the import data. Swapping
             // the options and import sets still compiles, because both are DataSet, but it sends

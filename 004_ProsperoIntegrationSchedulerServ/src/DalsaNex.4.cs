@@ -7,47 +7,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="DalsaNexSoap", Namespace="http://vendor.example")]
     public partial class DalsaNex : System.Web.Services.Protocols.SoapHttpClientProtocol {
-        
-        private System.Threading.SendOrPostCallback UpdateReportLibraryFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DeleteReportLibraryFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DeleteReportLibraryReportOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetPublishedReportDefinitionsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetLatestPublishedReportIDOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback AnnotateReportOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback RemoveReportAnnotationOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback FindReportsFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback InsertReportsFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UpdateReportsFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DeleteReportFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DeleteReportOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback FindCollectionFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback InsertCollectionFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UpdateCollectionFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DeleteCollectionFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DeleteReportCollectionOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback CheckReportGenerationOperationCompleted;
 
         /// <remarks/>
         public void UpdateReportLibraryFolderAsync(System.Data.DataSet dSession, int iNewChildFolder, int iNewParentFolder, int isChildFolder, object userState) {
@@ -69,7 +29,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DeleteReportLibraryFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteReportLibraryFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteReportLibraryFolder(System.Data.DataSet dSession, int iFolder) {
             object[] results = this.Invoke("DeleteReportLibraryFolder", new object[] {
                         dSession,
@@ -100,7 +60,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DeleteReportLibraryReport", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteReportLibraryReport", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteReportLibraryReport(System.Data.DataSet dSession, int iReportID) {
             object[] results = this.Invoke("DeleteReportLibraryReport", new object[] {
                         dSession,
@@ -131,7 +91,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetPublishedReportDefinitions", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetPublishedReportDefinitions", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetPublishedReportDefinitions(System.Data.DataSet dSession, int iNumSegs, int iSetID, bool bLock, bool bLatest) {
             object[] results = this.Invoke("GetPublishedReportDefinitions", new object[] {
                         dSession,
@@ -168,7 +128,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetLatestPublishedReportID", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetLatestPublishedReportID", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int GetLatestPublishedReportID(System.Data.DataSet dSession, int iSetID) {
             object[] results = this.Invoke("GetLatestPublishedReportID", new object[] {
                         dSession,
@@ -199,7 +159,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/AnnotateReport", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/AnnotateReport", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int AnnotateReport(System.Data.DataSet dSession, System.Data.DataSet dAnnotationInfo) {
             object[] results = this.Invoke("AnnotateReport", new object[] {
                         dSession,
@@ -230,7 +190,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/RemoveReportAnnotation", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RemoveReportAnnotation", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RemoveReportAnnotation(System.Data.DataSet dSession, System.Data.DataSet dAnnotationInfo) {
             object[] results = this.Invoke("RemoveReportAnnotation", new object[] {
                         dSession,
@@ -261,7 +221,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/FindReportsFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/FindReportsFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int FindReportsFolder(System.Data.DataSet dSession, int iParentFolder, string strFolderName) {
             object[] results = this.Invoke("FindReportsFolder", new object[] {
                         dSession,
@@ -294,7 +254,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/InsertReportsFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/InsertReportsFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int InsertReportsFolder(System.Data.DataSet dSession, int iParentFolder, string strNewFolderName) {
             object[] results = this.Invoke("InsertReportsFolder", new object[] {
                         dSession,
@@ -327,7 +287,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/UpdateReportsFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateReportsFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateReportsFolder(System.Data.DataSet dSession, int iNewChildFolder, int iNewParentFolder, int isChildFolder) {
             object[] results = this.Invoke("UpdateReportsFolder", new object[] {
                         dSession,
@@ -362,7 +322,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DeleteReportFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteReportFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteReportFolder(System.Data.DataSet dSession, int iFolder) {
             object[] results = this.Invoke("DeleteReportFolder", new object[] {
                         dSession,
@@ -393,7 +353,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DeleteReport", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteReport", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteReport(System.Data.DataSet dSession, int iReportID) {
             object[] results = this.Invoke("DeleteReport", new object[] {
                         dSession,
@@ -424,7 +384,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/FindCollectionFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/FindCollectionFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int FindCollectionFolder(System.Data.DataSet dSession, int iParentFolder, string strFolderName) {
             object[] results = this.Invoke("FindCollectionFolder", new object[] {
                         dSession,
@@ -457,7 +417,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/InsertCollectionFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/InsertCollectionFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int InsertCollectionFolder(System.Data.DataSet dSession, int iParentFolder, string strNewFolderName) {
             object[] results = this.Invoke("InsertCollectionFolder", new object[] {
                         dSession,
@@ -490,7 +450,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/UpdateCollectionFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateCollectionFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateCollectionFolder(System.Data.DataSet dSession, int iNewChildFolder, int iNewParentFolder, int isChildFolder) {
             object[] results = this.Invoke("UpdateCollectionFolder", new object[] {
                         dSession,
@@ -525,7 +485,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DeleteCollectionFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteCollectionFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteCollectionFolder(System.Data.DataSet dSession, int iFolder) {
             object[] results = this.Invoke("DeleteCollectionFolder", new object[] {
                         dSession,
@@ -556,7 +516,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DeleteReportCollection", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteReportCollection", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteReportCollection(System.Data.DataSet dSession, int iReportID) {
             object[] results = this.Invoke("DeleteReportCollection", new object[] {
                         dSession,
@@ -587,7 +547,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/CheckReportGeneration", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/CheckReportGeneration", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int CheckReportGeneration(System.Data.DataSet dSession, int iSetID, int iRole) {
             object[] results = this.Invoke("CheckReportGeneration", new object[] {
                         dSession,
@@ -620,7 +580,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
 
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetReportDefinitions", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetReportDefinitions", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetReportDefinitions(System.Data.DataSet dSession, int iNumSegs, int iSetID, bool bLock) {
             object[] results = this.Invoke("GetReportDefinitions", new object[] {
                         dSession,

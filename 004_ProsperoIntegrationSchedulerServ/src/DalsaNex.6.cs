@@ -54,7 +54,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/RemoveAllReportHeaders", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RemoveAllReportHeaders", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RemoveAllReportHeaders(System.Data.DataSet dSession, int iReportID) {
             // This blocks the calling thread until the reply arrives or the client Timeout
             // expires. A SOAP fault from the server surfaces here as a SoapException.
@@ -97,7 +97,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/UpdateReportFooters", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateReportFooters", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateReportFooters(System.Data.DataSet dSession, System.Data.DataSet dReportFooters) {
             // dSession and dReportFooters are only serialized out. Changes the server makes to
             // them never flow back into the caller's objects, and only the int result returns.
@@ -131,7 +131,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/RemoveAllReportFooters", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RemoveAllReportFooters", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RemoveAllReportFooters(System.Data.DataSet dSession, int iReportID) {
             // The report is addressed by iReportID alone. The int that comes back is whatever the
             // server reports.
@@ -170,7 +170,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/GetTreessWhereUsed", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetTreessWhereUsed", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetTreessWhereUsed(System.Data.DataSet dSession, int iSegment, int iSetID, int iRole) {
             // The operation name is spelled exactly as the server action, "GetTreessWhereUsed".
             // The request string and the SOAP action must stay identical to that spelling.
@@ -214,7 +214,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/GetRollupsTree2", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetRollupsTree2", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetRollupsTree2(System.Data.DataSet dSession, int iNumSegments, bool bSortByName) {
             // iNumSegments and bSortByName travel as xsd int and boolean values. No range check
             // happens on this side.
@@ -251,7 +251,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/DeleteTreeRoot", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteTreeRoot", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteTreeRoot(System.Data.DataSet dSession, int iTreeID, string strTreeName, int iScenario, int iSegment, bool bUseCompany) {
             // Both iTreeID and strTreeName are sent. A null strTreeName is serialized as an absent
             // or nil element rather than rejected here.
@@ -294,7 +294,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/InsertTreeSet", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/InsertTreeSet", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int InsertTreeSet(System.Data.DataSet dSession, int iCopySet, string strNewTreeName) {
             // iCopySet and strNewTreeName are sent unchecked. Any validation of the name happens
             // on the server.
@@ -330,7 +330,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/LockTree", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/LockTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet LockTree(System.Data.DataSet dSession, int iScenario, bool bLock) {
             // The same operation both sets and clears the lock, depending on bLock. The reply is a
             // DataSet, unlike ReleaseTreeLock, which returns an int.
@@ -367,7 +367,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/ReleaseTreeLock", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/ReleaseTreeLock", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int ReleaseTreeLock(System.Data.DataSet dSession, int iTree) {
             // This takes a tree id, whereas LockTree takes a scenario. The two calls are not
             // symmetric in their arguments.
@@ -400,7 +400,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/GetTree", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetTree(System.Data.DataSet dSession, int iScenario, int iSegment, int iRoot, bool bCheckAssignments, int iCompany) {
             // Six arguments are sent in signature order. bCheckAssignments and iCompany are
             // forwarded as given.
@@ -442,7 +442,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/GetPublishedTree", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetPublishedTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetPublishedTree(System.Data.DataSet dSession, int iScenario, int iSegment, int iRoot, int iReport, bool bCheckAssignments, int iCompany) {
             // Like GetTree, with iReport inserted between iRoot and bCheckAssignments. The
             // position matters for serialization.
@@ -486,7 +486,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/GetSubTree", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetSubTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetSubTree(System.Data.DataSet dSession, int iScenario, int iSegment, int iRoot) {
             // Only scenario, segment and root are sent, with no company or assignment flags.
             object[] results = this.Invoke("GetSubTree", new object[] {
@@ -522,7 +522,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/GetTreeScenario", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetTreeScenario", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetTreeScenario(System.Data.DataSet dSession, int iScenario) {
             // Returns the scenario DataSet for one id. A null reply is not turned into an
             // exception.
@@ -555,7 +555,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/LookupTreeScenario", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/LookupTreeScenario", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int LookupTreeScenario(System.Data.DataSet dSession, string strTreeName) {
             // A string name is mapped to an int by the server. What value signals "not found" is
             // decided there.
@@ -589,7 +589,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/UpdateWildcardSummary", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateWildcardSummary", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateWildcardSummary(System.Data.DataSet dSession, int iTree, int iSegment, int iID, string strCode, string strLabel, int iType) {
             // Seven arguments are sent. strCode and strLabel go as strings, and a null goes as a
             // nil or missing element.
@@ -634,7 +634,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/AddRangeExceptions", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/AddRangeExceptions", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int AddRangeExceptions(System.Data.DataSet dSession, int iTree, int iSegment, int iID, System.Data.DataTable dExceptions) {
             // dExceptions is a bare DataTable. XML serialization of a DataTable fails when its
             // TableName is empty, so the caller must name the table first.
@@ -675,7 +675,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://planning.example/StoreTree", RequestNamespace="http://planning.example", ResponseNamespace="http://planning.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/StoreTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int StoreTree(System.Data.DataSet dSession, int iTree, int iSegment, int iRoot, System.Data.DataSet TreeData, bool bUseCompany) {
             // TreeData is serialized whole with its schema. Large trees make the request large,
             // and the call blocks until the store is finished or Timeout elapses.

@@ -25,7 +25,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         /// mismatch gives a SOAP fault or an empty response, not a compile error. Every operation
         /// in this class uses the same namespace and the literal, wrapped style.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/GetLinesWhereUsed", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetLinesWhereUsed", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetLinesWhereUsed(System.Data.DataSet dSession, int iSetID, int iRole) {
             // Invoke matches "GetLinesWhereUsed" to the method that carries the SoapDocumentMethod
             // attribute. It serialises the array by position, so the element order must match the
@@ -74,7 +74,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/GetLines", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetLines", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetLines(System.Data.DataSet dSession, int iSetID, int iNumSegments) {
             // The array order must match the signature: dSession, then iSetID, then iNumSegments.
             // Two ints swapped here would still compile and serialise, but they would reach the
@@ -115,7 +115,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/GetExpandedLines", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetExpandedLines", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetExpandedLines(System.Data.DataSet dSession, int iSetID, int iNumSegments, string strLineMask) {
             // strLineMask is passed as given. A null string is serialised as an absent or nil
             // element, not as an empty one, so the service may read the two differently.
@@ -155,7 +155,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/LookupConvertedAcctSet", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/LookupConvertedAcctSet", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string LookupConvertedAcctSet(System.Data.DataSet dSession, string strLookup, int iSegment, int iTree, int iType) {
             // Five arguments in signature order. iSegment, iTree and iType are all ints, so the
             // compiler cannot catch a swap between them.
@@ -197,7 +197,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/UpdateLineRangeFormula", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateLineRangeFormula", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateLineRangeFormula(System.Data.DataSet dSession, int iTree, int iSegment, int iID, string strCode, System.Data.DataTable dTable, int iParentSet) {
             // dTable is sent as a DataTable. XML serialisation of a DataTable needs a table name
             // set, or the call throws before any request leaves. The ints iTree, iSegment, iID and
@@ -242,7 +242,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/UpdateLines", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateLines", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateLines(System.Data.DataSet dSession, System.Data.DataSet dLines, int iNumSegments) {
             // dLines is serialised as a whole DataSet, pending row changes included. The result is
             // the int in slot 0.
@@ -275,7 +275,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/RemoveAllLines", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RemoveAllLines", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RemoveAllLines(System.Data.DataSet dSession, int iLineSetID) {
             // Sends only the session and the line set ID. What gets removed is decided by the
             // service.
@@ -306,7 +306,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/DeleteLines", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteLines", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteLines(System.Data.DataSet dSession, int iLines) {
             // The call passes the int argument as it stands. Its meaning is defined by the
             // service.
@@ -337,7 +337,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/GetLibraryFolders", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetLibraryFolders", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetLibraryFolders(System.Data.DataSet dSession) {
             // The only argument is the session DataSet.
             object[] results = this.Invoke("GetLibraryFolders", new object[] {
@@ -365,7 +365,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/PreCheckReportData", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/PreCheckReportData", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int PreCheckReportData(System.Data.DataSet dSession, int iReport, int iYear, int iPeriod, int scenario, int seg00, int seg01, int seg02, int seg03, int seg04, int seg05, int seg06, int seg07, int seg08, int seg09, int seg10, int iTransSupport) {
             // Seventeen positional arguments. seg00 to seg10 are eleven ints in a row, and moving
             // one shifts every later segment with no compile error. iTransSupport must stay last.
@@ -427,7 +427,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/LogReportActivity", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/LogReportActivity", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void LogReportActivity(System.Data.DataSet dSession, string strReportID, bool bPublished) {
             // One-way in effect: no return value is read. Service faults still throw from Invoke,
             // so a logging failure interrupts the caller unless it is caught.
@@ -462,7 +462,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/GetReportData", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetReportData", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetReportData(System.Data.DataSet dSession, int iReportID, int iColumns, int iLines, int iTree, int iPrompt0, int iPrompt1, int iPrompt2, int iPrompt3, int iPrompt4, int iPrompt5, int iPrompt6, int iPrompt7, int iPrompt8, int iPrompt9, int iPrompt10, int iYear, int iPeriod, int iBook, int iReverse, int iRounding, int iSuppressColumns, int iSuppressLines, decimal runDate, bool bPublished, int iIncludeTrans, int iDrillType, int iLabel, int iAllowExpand, bool bNew, bool bDrillToDetail, bool bUseFullAccountLabel, decimal genDate, bool bShowCodeOnDrilldown, bool bShowCodeOnFullAccountView, int iSwitchToFull) {
             // Thirty-six positional arguments. The ints iPrompt0 to iPrompt10 and the later int
             // flags share one type, so a dropped or swapped entry still compiles. Every entry must
@@ -569,7 +569,7 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/DirectPublish", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DirectPublish", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void DirectPublish(System.Data.DataSet dSession, int iReportID, int iColumns, int iLines, int iTree, int iPrompt0, int iPrompt1, int iPrompt2, int iPrompt3, int iPrompt4, int iPrompt5, int iPrompt6, int iPrompt7, int iPrompt8, int iPrompt9, int iPrompt10, int iYear, int iPeriod, int iBook, int iReverse, int iRounding, int iSuppressColumns, int iSuppressLines, decimal runDate, bool bPublished, int iIncludeTrans, int iDrillType, int iLabel, int iAllowExpand, bool bNew, bool bDrillToDetail, bool bUseFullAccountLabel, int iPublishFolder, bool bViewChart, decimal genDate, bool bShowCodeOnDrilldown, bool bShowCodeOnFullAccountView, int iSwitchToFull) {
             // Shares the first thirty-two arguments with GetReportData. It then adds
             // iPublishFolder and bViewChart, which come before genDate, so the tail order differs

@@ -765,5 +765,18 @@ namespace ProsperoIntegrationSchedulerService.TorviTo {
         public event PreviewExpandLinesCompletedEventHandler PreviewExpandLinesCompleted;
         
         public event ReleaseReportLockCompletedEventHandler ReleaseReportLockCompleted;
+        
+        private bool IsLocalFileSystemWebService(string url) {
+            if (((url == null) 
+                        || (url == string.Empty))) {
+                return false;
+            }
+            System.Uri wsUri = new System.Uri(url);
+            if (((wsUri.Port >= 1024) 
+                        && (string.Compare(wsUri.Host, "localHost", System.StringComparison.OrdinalIgnoreCase) == 0))) {
+                return true;
+            }
+            return false;
+        }
     }
 }
