@@ -15,9 +15,9 @@ namespace TorviTo {
             // remove in this class shares one lock. Code that also locks the proxy will contend
             // with event subscription.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eiu = (GetUsersCompletedEventHandler)Delegate.Combine(eiu, value); }
+            add { getUsersCompleted = (GetUsersCompletedEventHandler)Delegate.Combine(getUsersCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eiu = (GetUsersCompletedEventHandler)Delegate.Remove(eiu, value); }
+            remove { getUsersCompleted = (GetUsersCompletedEventHandler)Delegate.Remove(getUsersCompleted, value); }
         }
         
         /// <summary>
@@ -28,7 +28,7 @@ namespace TorviTo {
         protected void raise_GetUsersCompleted(object sender, GetUsersCompletedEventArgs e) {
             // Delegates are immutable, so this local keeps the list as it was at this moment even
             // if add or remove replaces the field.
-            GetUsersCompletedEventHandler handler = eiu;
+            GetUsersCompletedEventHandler handler = getUsersCompleted;
             // With no subscribers the completion is dropped silently, and nothing is queued for
             // handlers added later.
             if (handler != null) {
@@ -43,9 +43,9 @@ namespace TorviTo {
             // Shares the lock on this with every other accessor in the class, so subscribing here
             // briefly blocks subscription to any other event on the same proxy.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eiv = (AdminPasswordResetCompletedEventHandler)Delegate.Combine(eiv, value); }
+            add { adminPasswordResetCompleted = (AdminPasswordResetCompletedEventHandler)Delegate.Combine(adminPasswordResetCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eiv = (AdminPasswordResetCompletedEventHandler)Delegate.Remove(eiv, value); }
+            remove { adminPasswordResetCompleted = (AdminPasswordResetCompletedEventHandler)Delegate.Remove(adminPasswordResetCompleted, value); }
         }
         
         /// <summary>
@@ -53,7 +53,7 @@ namespace TorviTo {
         /// with this call cannot cause a null invocation.
         /// </summary>
         protected void raise_AdminPasswordResetCompleted(object sender, AdminPasswordResetCompletedEventArgs e) {
-            AdminPasswordResetCompletedEventHandler handler = eiv;
+            AdminPasswordResetCompletedEventHandler handler = adminPasswordResetCompleted;
             // When no one is subscribed, the completion result of the reset is not seen by any
             // caller.
             if (handler != null) {
@@ -65,9 +65,9 @@ namespace TorviTo {
         public event UpdateUsersCompletedEventHandler UpdateUsersCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eiw = (UpdateUsersCompletedEventHandler)Delegate.Combine(eiw, value); }
+            add { updateUsersCompleted = (UpdateUsersCompletedEventHandler)Delegate.Combine(updateUsersCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eiw = (UpdateUsersCompletedEventHandler)Delegate.Remove(eiw, value); }
+            remove { updateUsersCompleted = (UpdateUsersCompletedEventHandler)Delegate.Remove(updateUsersCompleted, value); }
         }
         
         /// <summary>
@@ -75,7 +75,7 @@ namespace TorviTo {
         /// running.
         /// </summary>
         protected void raise_UpdateUsersCompleted(object sender, UpdateUsersCompletedEventArgs e) {
-            UpdateUsersCompletedEventHandler handler = eiw;
+            UpdateUsersCompletedEventHandler handler = updateUsersCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -85,9 +85,9 @@ namespace TorviTo {
         public event GetUserMappingCompletedEventHandler GetUserMappingCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eix = (GetUserMappingCompletedEventHandler)Delegate.Combine(eix, value); }
+            add { getUserMappingCompleted = (GetUserMappingCompletedEventHandler)Delegate.Combine(getUserMappingCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eix = (GetUserMappingCompletedEventHandler)Delegate.Remove(eix, value); }
+            remove { getUserMappingCompleted = (GetUserMappingCompletedEventHandler)Delegate.Remove(getUserMappingCompleted, value); }
         }
         
         /// <summary>
@@ -95,7 +95,7 @@ namespace TorviTo {
         /// call.
         /// </summary>
         protected void raise_GetUserMappingCompleted(object sender, GetUserMappingCompletedEventArgs e) {
-            GetUserMappingCompletedEventHandler handler = eix;
+            GetUserMappingCompletedEventHandler handler = getUserMappingCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -105,9 +105,9 @@ namespace TorviTo {
         public event UpdateUserMappingCompletedEventHandler UpdateUserMappingCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eiy = (UpdateUserMappingCompletedEventHandler)Delegate.Combine(eiy, value); }
+            add { updateUserMappingCompleted = (UpdateUserMappingCompletedEventHandler)Delegate.Combine(updateUserMappingCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eiy = (UpdateUserMappingCompletedEventHandler)Delegate.Remove(eiy, value); }
+            remove { updateUserMappingCompleted = (UpdateUserMappingCompletedEventHandler)Delegate.Remove(updateUserMappingCompleted, value); }
         }
         
         /// <summary>
@@ -115,7 +115,7 @@ namespace TorviTo {
         /// the list was captured first.
         /// </summary>
         protected void raise_UpdateUserMappingCompleted(object sender, UpdateUserMappingCompletedEventArgs e) {
-            UpdateUserMappingCompletedEventHandler handler = eiy;
+            UpdateUserMappingCompletedEventHandler handler = updateUserMappingCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -125,16 +125,16 @@ namespace TorviTo {
         public event GetUserAssignmentsCompletedEventHandler GetUserAssignmentsCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eiz = (GetUserAssignmentsCompletedEventHandler)Delegate.Combine(eiz, value); }
+            add { getUserAssignmentsCompleted = (GetUserAssignmentsCompletedEventHandler)Delegate.Combine(getUserAssignmentsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eiz = (GetUserAssignmentsCompletedEventHandler)Delegate.Remove(eiz, value); }
+            remove { getUserAssignmentsCompleted = (GetUserAssignmentsCompletedEventHandler)Delegate.Remove(getUserAssignmentsCompleted, value); }
         }
         
         /// <summary>
         /// With no subscribers the result of the call is discarded.
         /// </summary>
         protected void raise_GetUserAssignmentsCompleted(object sender, GetUserAssignmentsCompletedEventArgs e) {
-            GetUserAssignmentsCompletedEventHandler handler = eiz;
+            GetUserAssignmentsCompletedEventHandler handler = getUserAssignmentsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -144,16 +144,16 @@ namespace TorviTo {
         public event CheckUserAssignmentsCompletedEventHandler CheckUserAssignmentsCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eja = (CheckUserAssignmentsCompletedEventHandler)Delegate.Combine(eja, value); }
+            add { checkUserAssignmentsCompleted = (CheckUserAssignmentsCompletedEventHandler)Delegate.Combine(checkUserAssignmentsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eja = (CheckUserAssignmentsCompletedEventHandler)Delegate.Remove(eja, value); }
+            remove { checkUserAssignmentsCompleted = (CheckUserAssignmentsCompletedEventHandler)Delegate.Remove(checkUserAssignmentsCompleted, value); }
         }
         
         /// <summary>
         /// Runs the handlers synchronously; a slow handler delays the raising thread.
         /// </summary>
         protected void raise_CheckUserAssignmentsCompleted(object sender, CheckUserAssignmentsCompletedEventArgs e) {
-            CheckUserAssignmentsCompletedEventHandler handler = eja;
+            CheckUserAssignmentsCompletedEventHandler handler = checkUserAssignmentsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -163,16 +163,16 @@ namespace TorviTo {
         public event SetUserAssignmentsCompletedEventHandler SetUserAssignmentsCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejb = (SetUserAssignmentsCompletedEventHandler)Delegate.Combine(ejb, value); }
+            add { setUserAssignmentsCompleted = (SetUserAssignmentsCompletedEventHandler)Delegate.Combine(setUserAssignmentsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejb = (SetUserAssignmentsCompletedEventHandler)Delegate.Remove(ejb, value); }
+            remove { setUserAssignmentsCompleted = (SetUserAssignmentsCompletedEventHandler)Delegate.Remove(setUserAssignmentsCompleted, value); }
         }
         
         /// <summary>
         /// Captures the list before testing it, as every raise method here does.
         /// </summary>
         protected void raise_SetUserAssignmentsCompleted(object sender, SetUserAssignmentsCompletedEventArgs e) {
-            SetUserAssignmentsCompletedEventHandler handler = ejb;
+            SetUserAssignmentsCompletedEventHandler handler = setUserAssignmentsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -182,9 +182,9 @@ namespace TorviTo {
         public event FlattenAssignmentsCompletedEventHandler FlattenAssignmentsCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejc = (FlattenAssignmentsCompletedEventHandler)Delegate.Combine(ejc, value); }
+            add { flattenAssignmentsCompleted = (FlattenAssignmentsCompletedEventHandler)Delegate.Combine(flattenAssignmentsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejc = (FlattenAssignmentsCompletedEventHandler)Delegate.Remove(ejc, value); }
+            remove { flattenAssignmentsCompleted = (FlattenAssignmentsCompletedEventHandler)Delegate.Remove(flattenAssignmentsCompleted, value); }
         }
         
         /// <summary>
@@ -192,7 +192,7 @@ namespace TorviTo {
         /// handlers get only error, cancellation and user state, with no result value.
         /// </summary>
         protected void raise_FlattenAssignmentsCompleted(object sender, AsyncCompletedEventArgs e) {
-            FlattenAssignmentsCompletedEventHandler handler = ejc;
+            FlattenAssignmentsCompletedEventHandler handler = flattenAssignmentsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -202,9 +202,9 @@ namespace TorviTo {
         public event GetRolesWithPermissionsCompletedEventHandler GetRolesWithPermissionsCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejd = (GetRolesWithPermissionsCompletedEventHandler)Delegate.Combine(ejd, value); }
+            add { getRolesWithPermissionsCompleted = (GetRolesWithPermissionsCompletedEventHandler)Delegate.Combine(getRolesWithPermissionsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejd = (GetRolesWithPermissionsCompletedEventHandler)Delegate.Remove(ejd, value); }
+            remove { getRolesWithPermissionsCompleted = (GetRolesWithPermissionsCompletedEventHandler)Delegate.Remove(getRolesWithPermissionsCompleted, value); }
         }
         
         /// <summary>
@@ -212,7 +212,7 @@ namespace TorviTo {
         /// completion.
         /// </summary>
         protected void raise_GetRolesWithPermissionsCompleted(object sender, GetRolesWithPermissionsCompletedEventArgs e) {
-            GetRolesWithPermissionsCompletedEventHandler handler = ejd;
+            GetRolesWithPermissionsCompletedEventHandler handler = getRolesWithPermissionsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -222,16 +222,16 @@ namespace TorviTo {
         public event UpdateRolesCompletedEventHandler UpdateRolesCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eje = (UpdateRolesCompletedEventHandler)Delegate.Combine(eje, value); }
+            add { updateRolesCompleted = (UpdateRolesCompletedEventHandler)Delegate.Combine(updateRolesCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eje = (UpdateRolesCompletedEventHandler)Delegate.Remove(eje, value); }
+            remove { updateRolesCompleted = (UpdateRolesCompletedEventHandler)Delegate.Remove(updateRolesCompleted, value); }
         }
         
         /// <summary>
         /// An exception from an earlier handler stops the later handlers for this notice.
         /// </summary>
         protected void raise_UpdateRolesCompleted(object sender, UpdateRolesCompletedEventArgs e) {
-            UpdateRolesCompletedEventHandler handler = eje;
+            UpdateRolesCompletedEventHandler handler = updateRolesCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -241,16 +241,16 @@ namespace TorviTo {
         public event UpdatePermissionsCompletedEventHandler UpdatePermissionsCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejf = (UpdatePermissionsCompletedEventHandler)Delegate.Combine(ejf, value); }
+            add { updatePermissionsCompleted = (UpdatePermissionsCompletedEventHandler)Delegate.Combine(updatePermissionsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejf = (UpdatePermissionsCompletedEventHandler)Delegate.Remove(ejf, value); }
+            remove { updatePermissionsCompleted = (UpdatePermissionsCompletedEventHandler)Delegate.Remove(updatePermissionsCompleted, value); }
         }
         
         /// <summary>
         /// With no subscribers the completion is dropped without error.
         /// </summary>
         protected void raise_UpdatePermissionsCompleted(object sender, UpdatePermissionsCompletedEventArgs e) {
-            UpdatePermissionsCompletedEventHandler handler = ejf;
+            UpdatePermissionsCompletedEventHandler handler = updatePermissionsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -260,16 +260,16 @@ namespace TorviTo {
         public event GetPreferencesCompletedEventHandler GetPreferencesCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejg = (GetPreferencesCompletedEventHandler)Delegate.Combine(ejg, value); }
+            add { getPreferencesCompleted = (GetPreferencesCompletedEventHandler)Delegate.Combine(getPreferencesCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejg = (GetPreferencesCompletedEventHandler)Delegate.Remove(ejg, value); }
+            remove { getPreferencesCompleted = (GetPreferencesCompletedEventHandler)Delegate.Remove(getPreferencesCompleted, value); }
         }
         
         /// <summary>
         /// Captures the list once to avoid a race with remove.
         /// </summary>
         protected void raise_GetPreferencesCompleted(object sender, GetPreferencesCompletedEventArgs e) {
-            GetPreferencesCompletedEventHandler handler = ejg;
+            GetPreferencesCompletedEventHandler handler = getPreferencesCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -279,16 +279,16 @@ namespace TorviTo {
         public event StorePreferencesCompletedEventHandler StorePreferencesCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejh = (StorePreferencesCompletedEventHandler)Delegate.Combine(ejh, value); }
+            add { storePreferencesCompleted = (StorePreferencesCompletedEventHandler)Delegate.Combine(storePreferencesCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejh = (StorePreferencesCompletedEventHandler)Delegate.Remove(ejh, value); }
+            remove { storePreferencesCompleted = (StorePreferencesCompletedEventHandler)Delegate.Remove(storePreferencesCompleted, value); }
         }
         
         /// <summary>
         /// Runs handlers in subscription order on the calling thread.
         /// </summary>
         protected void raise_StorePreferencesCompleted(object sender, StorePreferencesCompletedEventArgs e) {
-            StorePreferencesCompletedEventHandler handler = ejh;
+            StorePreferencesCompletedEventHandler handler = storePreferencesCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -298,16 +298,16 @@ namespace TorviTo {
         public event GetSystemLockCompletedEventHandler GetSystemLockCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eji = (GetSystemLockCompletedEventHandler)Delegate.Combine(eji, value); }
+            add { getSystemLockCompleted = (GetSystemLockCompletedEventHandler)Delegate.Combine(getSystemLockCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eji = (GetSystemLockCompletedEventHandler)Delegate.Remove(eji, value); }
+            remove { getSystemLockCompleted = (GetSystemLockCompletedEventHandler)Delegate.Remove(getSystemLockCompleted, value); }
         }
         
         /// <summary>
         /// With no subscribers the lock state that was read is not delivered to anyone.
         /// </summary>
         protected void raise_GetSystemLockCompleted(object sender, GetSystemLockCompletedEventArgs e) {
-            GetSystemLockCompletedEventHandler handler = eji;
+            GetSystemLockCompletedEventHandler handler = getSystemLockCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -317,16 +317,16 @@ namespace TorviTo {
         public event GetSettingCompletedEventHandler GetSettingCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejj = (GetSettingCompletedEventHandler)Delegate.Combine(ejj, value); }
+            add { getSettingCompleted = (GetSettingCompletedEventHandler)Delegate.Combine(getSettingCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejj = (GetSettingCompletedEventHandler)Delegate.Remove(ejj, value); }
+            remove { getSettingCompleted = (GetSettingCompletedEventHandler)Delegate.Remove(getSettingCompleted, value); }
         }
         
         /// <summary>
         /// Captures the list once before the null test.
         /// </summary>
         protected void raise_GetSettingCompleted(object sender, GetSettingCompletedEventArgs e) {
-            GetSettingCompletedEventHandler handler = ejj;
+            GetSettingCompletedEventHandler handler = getSettingCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -336,16 +336,16 @@ namespace TorviTo {
         public event GetEntitySettingCompletedEventHandler GetEntitySettingCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejk = (GetEntitySettingCompletedEventHandler)Delegate.Combine(ejk, value); }
+            add { getEntitySettingCompleted = (GetEntitySettingCompletedEventHandler)Delegate.Combine(getEntitySettingCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejk = (GetEntitySettingCompletedEventHandler)Delegate.Remove(ejk, value); }
+            remove { getEntitySettingCompleted = (GetEntitySettingCompletedEventHandler)Delegate.Remove(getEntitySettingCompleted, value); }
         }
         
         /// <summary>
         /// A duplicate subscription is invoked once per occurrence.
         /// </summary>
         protected void raise_GetEntitySettingCompleted(object sender, GetEntitySettingCompletedEventArgs e) {
-            GetEntitySettingCompletedEventHandler handler = ejk;
+            GetEntitySettingCompletedEventHandler handler = getEntitySettingCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -355,16 +355,16 @@ namespace TorviTo {
         public event GetSettingsCompletedEventHandler GetSettingsCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejl = (GetSettingsCompletedEventHandler)Delegate.Combine(ejl, value); }
+            add { getSettingsCompleted = (GetSettingsCompletedEventHandler)Delegate.Combine(getSettingsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejl = (GetSettingsCompletedEventHandler)Delegate.Remove(ejl, value); }
+            remove { getSettingsCompleted = (GetSettingsCompletedEventHandler)Delegate.Remove(getSettingsCompleted, value); }
         }
         
         /// <summary>
         /// Captures the list once before the null test.
         /// </summary>
         protected void raise_GetSettingsCompleted(object sender, GetSettingsCompletedEventArgs e) {
-            GetSettingsCompletedEventHandler handler = ejl;
+            GetSettingsCompletedEventHandler handler = getSettingsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -374,16 +374,16 @@ namespace TorviTo {
         public event StoreEntityIntSettingCompletedEventHandler StoreEntityIntSettingCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejm = (StoreEntityIntSettingCompletedEventHandler)Delegate.Combine(ejm, value); }
+            add { storeEntityIntSettingCompleted = (StoreEntityIntSettingCompletedEventHandler)Delegate.Combine(storeEntityIntSettingCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejm = (StoreEntityIntSettingCompletedEventHandler)Delegate.Remove(ejm, value); }
+            remove { storeEntityIntSettingCompleted = (StoreEntityIntSettingCompletedEventHandler)Delegate.Remove(storeEntityIntSettingCompleted, value); }
         }
         
         /// <summary>
         /// With no subscribers the store result is dropped silently.
         /// </summary>
         protected void raise_StoreEntityIntSettingCompleted(object sender, StoreEntityIntSettingCompletedEventArgs e) {
-            StoreEntityIntSettingCompletedEventHandler handler = ejm;
+            StoreEntityIntSettingCompletedEventHandler handler = storeEntityIntSettingCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -393,16 +393,16 @@ namespace TorviTo {
         public event StoreIntSettingCompletedEventHandler StoreIntSettingCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejn = (StoreIntSettingCompletedEventHandler)Delegate.Combine(ejn, value); }
+            add { storeIntSettingCompleted = (StoreIntSettingCompletedEventHandler)Delegate.Combine(storeIntSettingCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejn = (StoreIntSettingCompletedEventHandler)Delegate.Remove(ejn, value); }
+            remove { storeIntSettingCompleted = (StoreIntSettingCompletedEventHandler)Delegate.Remove(storeIntSettingCompleted, value); }
         }
         
         /// <summary>
         /// Captures the list once before the null test.
         /// </summary>
         protected void raise_StoreIntSettingCompleted(object sender, StoreIntSettingCompletedEventArgs e) {
-            StoreIntSettingCompletedEventHandler handler = ejn;
+            StoreIntSettingCompletedEventHandler handler = storeIntSettingCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -412,16 +412,16 @@ namespace TorviTo {
         public event StoreStringSettingCompletedEventHandler StoreStringSettingCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejo = (StoreStringSettingCompletedEventHandler)Delegate.Combine(ejo, value); }
+            add { storeStringSettingCompleted = (StoreStringSettingCompletedEventHandler)Delegate.Combine(storeStringSettingCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejo = (StoreStringSettingCompletedEventHandler)Delegate.Remove(ejo, value); }
+            remove { storeStringSettingCompleted = (StoreStringSettingCompletedEventHandler)Delegate.Remove(storeStringSettingCompleted, value); }
         }
         
         /// <summary>
         /// A throwing handler stops the ones after it.
         /// </summary>
         protected void raise_StoreStringSettingCompleted(object sender, StoreStringSettingCompletedEventArgs e) {
-            StoreStringSettingCompletedEventHandler handler = ejo;
+            StoreStringSettingCompletedEventHandler handler = storeStringSettingCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -431,16 +431,16 @@ namespace TorviTo {
         public event StoreEntityStringSettingCompletedEventHandler StoreEntityStringSettingCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejp = (StoreEntityStringSettingCompletedEventHandler)Delegate.Combine(ejp, value); }
+            add { storeEntityStringSettingCompleted = (StoreEntityStringSettingCompletedEventHandler)Delegate.Combine(storeEntityStringSettingCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejp = (StoreEntityStringSettingCompletedEventHandler)Delegate.Remove(ejp, value); }
+            remove { storeEntityStringSettingCompleted = (StoreEntityStringSettingCompletedEventHandler)Delegate.Remove(storeEntityStringSettingCompleted, value); }
         }
         
         /// <summary>
         /// Captures the list once before the null test.
         /// </summary>
         protected void raise_StoreEntityStringSettingCompleted(object sender, StoreEntityStringSettingCompletedEventArgs e) {
-            StoreEntityStringSettingCompletedEventHandler handler = ejp;
+            StoreEntityStringSettingCompletedEventHandler handler = storeEntityStringSettingCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -450,16 +450,16 @@ namespace TorviTo {
         public event DeleteSettingCompletedEventHandler DeleteSettingCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejq = (DeleteSettingCompletedEventHandler)Delegate.Combine(ejq, value); }
+            add { deleteSettingCompleted = (DeleteSettingCompletedEventHandler)Delegate.Combine(deleteSettingCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejq = (DeleteSettingCompletedEventHandler)Delegate.Remove(ejq, value); }
+            remove { deleteSettingCompleted = (DeleteSettingCompletedEventHandler)Delegate.Remove(deleteSettingCompleted, value); }
         }
         
         /// <summary>
         /// With no subscribers the delete result is dropped silently.
         /// </summary>
         protected void raise_DeleteSettingCompleted(object sender, DeleteSettingCompletedEventArgs e) {
-            DeleteSettingCompletedEventHandler handler = ejq;
+            DeleteSettingCompletedEventHandler handler = deleteSettingCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -469,16 +469,16 @@ namespace TorviTo {
         public event GetDatabaseVersionCompletedEventHandler GetDatabaseVersionCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejr = (GetDatabaseVersionCompletedEventHandler)Delegate.Combine(ejr, value); }
+            add { getDatabaseVersionCompleted = (GetDatabaseVersionCompletedEventHandler)Delegate.Combine(getDatabaseVersionCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejr = (GetDatabaseVersionCompletedEventHandler)Delegate.Remove(ejr, value); }
+            remove { getDatabaseVersionCompleted = (GetDatabaseVersionCompletedEventHandler)Delegate.Remove(getDatabaseVersionCompleted, value); }
         }
         
         /// <summary>
         /// Captures the list once before the null test.
         /// </summary>
         protected void raise_GetDatabaseVersionCompleted(object sender, GetDatabaseVersionCompletedEventArgs e) {
-            GetDatabaseVersionCompletedEventHandler handler = ejr;
+            GetDatabaseVersionCompletedEventHandler handler = getDatabaseVersionCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -488,16 +488,16 @@ namespace TorviTo {
         public event GetAccountTypesCompletedEventHandler GetAccountTypesCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejs = (GetAccountTypesCompletedEventHandler)Delegate.Combine(ejs, value); }
+            add { getAccountTypesCompleted = (GetAccountTypesCompletedEventHandler)Delegate.Combine(getAccountTypesCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejs = (GetAccountTypesCompletedEventHandler)Delegate.Remove(ejs, value); }
+            remove { getAccountTypesCompleted = (GetAccountTypesCompletedEventHandler)Delegate.Remove(getAccountTypesCompleted, value); }
         }
         
         /// <summary>
         /// Handlers run synchronously in subscription order.
         /// </summary>
         protected void raise_GetAccountTypesCompleted(object sender, GetAccountTypesCompletedEventArgs e) {
-            GetAccountTypesCompletedEventHandler handler = ejs;
+            GetAccountTypesCompletedEventHandler handler = getAccountTypesCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -507,16 +507,16 @@ namespace TorviTo {
         public event GetBookCodesCompletedEventHandler GetBookCodesCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejt = (GetBookCodesCompletedEventHandler)Delegate.Combine(ejt, value); }
+            add { getBookCodesCompleted = (GetBookCodesCompletedEventHandler)Delegate.Combine(getBookCodesCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejt = (GetBookCodesCompletedEventHandler)Delegate.Remove(ejt, value); }
+            remove { getBookCodesCompleted = (GetBookCodesCompletedEventHandler)Delegate.Remove(getBookCodesCompleted, value); }
         }
         
         /// <summary>
         /// Captures the list once before the null test.
         /// </summary>
         protected void raise_GetBookCodesCompleted(object sender, GetBookCodesCompletedEventArgs e) {
-            GetBookCodesCompletedEventHandler handler = ejt;
+            GetBookCodesCompletedEventHandler handler = getBookCodesCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -526,16 +526,16 @@ namespace TorviTo {
         public event UpdateBookCodesCompletedEventHandler UpdateBookCodesCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eju = (UpdateBookCodesCompletedEventHandler)Delegate.Combine(eju, value); }
+            add { updateBookCodesCompleted = (UpdateBookCodesCompletedEventHandler)Delegate.Combine(updateBookCodesCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eju = (UpdateBookCodesCompletedEventHandler)Delegate.Remove(eju, value); }
+            remove { updateBookCodesCompleted = (UpdateBookCodesCompletedEventHandler)Delegate.Remove(updateBookCodesCompleted, value); }
         }
         
         /// <summary>
         /// With no subscribers the update result is dropped silently.
         /// </summary>
         protected void raise_UpdateBookCodesCompleted(object sender, UpdateBookCodesCompletedEventArgs e) {
-            UpdateBookCodesCompletedEventHandler handler = eju;
+            UpdateBookCodesCompletedEventHandler handler = updateBookCodesCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -545,16 +545,16 @@ namespace TorviTo {
         public event FindInTreeCompletedEventHandler FindInTreeCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejv = (FindInTreeCompletedEventHandler)Delegate.Combine(ejv, value); }
+            add { findInTreeCompleted = (FindInTreeCompletedEventHandler)Delegate.Combine(findInTreeCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejv = (FindInTreeCompletedEventHandler)Delegate.Remove(ejv, value); }
+            remove { findInTreeCompleted = (FindInTreeCompletedEventHandler)Delegate.Remove(findInTreeCompleted, value); }
         }
         
         /// <summary>
         /// Captures the list once before the null test.
         /// </summary>
         protected void raise_FindInTreeCompleted(object sender, FindInTreeCompletedEventArgs e) {
-            FindInTreeCompletedEventHandler handler = ejv;
+            FindInTreeCompletedEventHandler handler = findInTreeCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -564,16 +564,16 @@ namespace TorviTo {
         public event GetSegmentsCompletedEventHandler GetSegmentsCompleted {
             // Same instance lock as the other accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ejw = (GetSegmentsCompletedEventHandler)Delegate.Combine(ejw, value); }
+            add { getSegmentsCompleted = (GetSegmentsCompletedEventHandler)Delegate.Combine(getSegmentsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ejw = (GetSegmentsCompletedEventHandler)Delegate.Remove(ejw, value); }
+            remove { getSegmentsCompleted = (GetSegmentsCompletedEventHandler)Delegate.Remove(getSegmentsCompleted, value); }
         }
         
         /// <summary>
         /// Captures the list once; a handler that throws stops the rest.
         /// </summary>
         protected void raise_GetSegmentsCompleted(object sender, GetSegmentsCompletedEventArgs e) {
-            GetSegmentsCompletedEventHandler handler = ejw;
+            GetSegmentsCompletedEventHandler handler = getSegmentsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }

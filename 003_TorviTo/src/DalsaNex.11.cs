@@ -12,15 +12,15 @@ namespace TorviTo {
             // Synchronized makes add and remove lock the instance, so concurrent subscribers
             // cannot lose each other's handler when Delegate.Combine replaces the field.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ejx = ((GetPublishedReportPropertiesCompletedEventHandler)(System.Delegate.Combine(this.ejx, value))); }
+            add { this.getPublishedReportPropertiesCompleted = ((GetPublishedReportPropertiesCompletedEventHandler)(System.Delegate.Combine(this.getPublishedReportPropertiesCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ejx = ((GetPublishedReportPropertiesCompletedEventHandler)(System.Delegate.Remove(this.ejx, value))); }
+            remove { this.getPublishedReportPropertiesCompleted = ((GetPublishedReportPropertiesCompletedEventHandler)(System.Delegate.Remove(this.getPublishedReportPropertiesCompleted, value))); }
         }
         
         protected void raise_GetPublishedReportPropertiesCompleted(object sender, GetPublishedReportPropertiesCompletedEventArgs e) {
             // The handler is copied to a local first so that a remove on another thread between
             // the null check and the call cannot make the call hit null.
-            GetPublishedReportPropertiesCompletedEventHandler handler = this.ejx;
+            GetPublishedReportPropertiesCompletedEventHandler handler = this.getPublishedReportPropertiesCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -28,13 +28,13 @@ namespace TorviTo {
         
         public event GetPublishedSegmentIDsCompletedEventHandler GetPublishedSegmentIDsCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ejy = ((GetPublishedSegmentIDsCompletedEventHandler)(System.Delegate.Combine(this.ejy, value))); }
+            add { this.getPublishedSegmentIDsCompleted = ((GetPublishedSegmentIDsCompletedEventHandler)(System.Delegate.Combine(this.getPublishedSegmentIDsCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ejy = ((GetPublishedSegmentIDsCompletedEventHandler)(System.Delegate.Remove(this.ejy, value))); }
+            remove { this.getPublishedSegmentIDsCompleted = ((GetPublishedSegmentIDsCompletedEventHandler)(System.Delegate.Remove(this.getPublishedSegmentIDsCompleted, value))); }
         }
         
         protected void raise_GetPublishedSegmentIDsCompleted(object sender, GetPublishedSegmentIDsCompletedEventArgs e) {
-            GetPublishedSegmentIDsCompletedEventHandler handler = this.ejy;
+            GetPublishedSegmentIDsCompletedEventHandler handler = this.getPublishedSegmentIDsCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -42,13 +42,13 @@ namespace TorviTo {
         
         public event GetSegmentIDsCompletedEventHandler GetSegmentIDsCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ejz = ((GetSegmentIDsCompletedEventHandler)(System.Delegate.Combine(this.ejz, value))); }
+            add { this.getSegmentIDsCompleted = ((GetSegmentIDsCompletedEventHandler)(System.Delegate.Combine(this.getSegmentIDsCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ejz = ((GetSegmentIDsCompletedEventHandler)(System.Delegate.Remove(this.ejz, value))); }
+            remove { this.getSegmentIDsCompleted = ((GetSegmentIDsCompletedEventHandler)(System.Delegate.Remove(this.getSegmentIDsCompleted, value))); }
         }
         
         protected void raise_GetSegmentIDsCompleted(object sender, GetSegmentIDsCompletedEventArgs e) {
-            GetSegmentIDsCompletedEventHandler handler = this.ejz;
+            GetSegmentIDsCompletedEventHandler handler = this.getSegmentIDsCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -56,13 +56,13 @@ namespace TorviTo {
         
         public event GetSegmentIDListCompletedEventHandler GetSegmentIDListCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.eka = ((GetSegmentIDListCompletedEventHandler)(System.Delegate.Combine(this.eka, value))); }
+            add { this.getSegmentIDListCompleted = ((GetSegmentIDListCompletedEventHandler)(System.Delegate.Combine(this.getSegmentIDListCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.eka = ((GetSegmentIDListCompletedEventHandler)(System.Delegate.Remove(this.eka, value))); }
+            remove { this.getSegmentIDListCompleted = ((GetSegmentIDListCompletedEventHandler)(System.Delegate.Remove(this.getSegmentIDListCompleted, value))); }
         }
         
         protected void raise_GetSegmentIDListCompleted(object sender, GetSegmentIDListCompletedEventArgs e) {
-            GetSegmentIDListCompletedEventHandler handler = this.eka;
+            GetSegmentIDListCompletedEventHandler handler = this.getSegmentIDListCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -70,13 +70,13 @@ namespace TorviTo {
         
         public event GetEntitySegmentIDsCompletedEventHandler GetEntitySegmentIDsCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ekb = ((GetEntitySegmentIDsCompletedEventHandler)(System.Delegate.Combine(this.ekb, value))); }
+            add { this.getEntitySegmentIDsCompleted = ((GetEntitySegmentIDsCompletedEventHandler)(System.Delegate.Combine(this.getEntitySegmentIDsCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ekb = ((GetEntitySegmentIDsCompletedEventHandler)(System.Delegate.Remove(this.ekb, value))); }
+            remove { this.getEntitySegmentIDsCompleted = ((GetEntitySegmentIDsCompletedEventHandler)(System.Delegate.Remove(this.getEntitySegmentIDsCompleted, value))); }
         }
         
         protected void raise_GetEntitySegmentIDsCompleted(object sender, GetEntitySegmentIDsCompletedEventArgs e) {
-            GetEntitySegmentIDsCompletedEventHandler handler = this.ekb;
+            GetEntitySegmentIDsCompletedEventHandler handler = this.getEntitySegmentIDsCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -84,13 +84,13 @@ namespace TorviTo {
         
         public event GetSegmentCodesCompletedEventHandler GetSegmentCodesCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ekc = ((GetSegmentCodesCompletedEventHandler)(System.Delegate.Combine(this.ekc, value))); }
+            add { this.getSegmentCodesCompleted = ((GetSegmentCodesCompletedEventHandler)(System.Delegate.Combine(this.getSegmentCodesCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ekc = ((GetSegmentCodesCompletedEventHandler)(System.Delegate.Remove(this.ekc, value))); }
+            remove { this.getSegmentCodesCompleted = ((GetSegmentCodesCompletedEventHandler)(System.Delegate.Remove(this.getSegmentCodesCompleted, value))); }
         }
         
         protected void raise_GetSegmentCodesCompleted(object sender, GetSegmentCodesCompletedEventArgs e) {
-            GetSegmentCodesCompletedEventHandler handler = this.ekc;
+            GetSegmentCodesCompletedEventHandler handler = this.getSegmentCodesCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -98,13 +98,13 @@ namespace TorviTo {
         
         public event GetSegmentRangeCompletedEventHandler GetSegmentRangeCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ekd = ((GetSegmentRangeCompletedEventHandler)(System.Delegate.Combine(this.ekd, value))); }
+            add { this.getSegmentRangeCompleted = ((GetSegmentRangeCompletedEventHandler)(System.Delegate.Combine(this.getSegmentRangeCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ekd = ((GetSegmentRangeCompletedEventHandler)(System.Delegate.Remove(this.ekd, value))); }
+            remove { this.getSegmentRangeCompleted = ((GetSegmentRangeCompletedEventHandler)(System.Delegate.Remove(this.getSegmentRangeCompleted, value))); }
         }
         
         protected void raise_GetSegmentRangeCompleted(object sender, GetSegmentRangeCompletedEventArgs e) {
-            GetSegmentRangeCompletedEventHandler handler = this.ekd;
+            GetSegmentRangeCompletedEventHandler handler = this.getSegmentRangeCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -112,13 +112,13 @@ namespace TorviTo {
         
         public event CanSelectAllPromptCompletedEventHandler CanSelectAllPromptCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.eke = ((CanSelectAllPromptCompletedEventHandler)(System.Delegate.Combine(this.eke, value))); }
+            add { this.canSelectAllPromptCompleted = ((CanSelectAllPromptCompletedEventHandler)(System.Delegate.Combine(this.canSelectAllPromptCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.eke = ((CanSelectAllPromptCompletedEventHandler)(System.Delegate.Remove(this.eke, value))); }
+            remove { this.canSelectAllPromptCompleted = ((CanSelectAllPromptCompletedEventHandler)(System.Delegate.Remove(this.canSelectAllPromptCompleted, value))); }
         }
         
         protected void raise_CanSelectAllPromptCompleted(object sender, CanSelectAllPromptCompletedEventArgs e) {
-            CanSelectAllPromptCompletedEventHandler handler = this.eke;
+            CanSelectAllPromptCompletedEventHandler handler = this.canSelectAllPromptCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -126,13 +126,13 @@ namespace TorviTo {
         
         public event ImportSegmentItemsCompletedEventHandler ImportSegmentItemsCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ekf = ((ImportSegmentItemsCompletedEventHandler)(System.Delegate.Combine(this.ekf, value))); }
+            add { this.importSegmentItemsCompleted = ((ImportSegmentItemsCompletedEventHandler)(System.Delegate.Combine(this.importSegmentItemsCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ekf = ((ImportSegmentItemsCompletedEventHandler)(System.Delegate.Remove(this.ekf, value))); }
+            remove { this.importSegmentItemsCompleted = ((ImportSegmentItemsCompletedEventHandler)(System.Delegate.Remove(this.importSegmentItemsCompleted, value))); }
         }
         
         protected void raise_ImportSegmentItemsCompleted(object sender, ImportSegmentItemsCompletedEventArgs e) {
-            ImportSegmentItemsCompletedEventHandler handler = this.ekf;
+            ImportSegmentItemsCompletedEventHandler handler = this.importSegmentItemsCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -140,13 +140,13 @@ namespace TorviTo {
         
         public event UpdateSegmentsCompletedEventHandler UpdateSegmentsCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ekg = ((UpdateSegmentsCompletedEventHandler)(System.Delegate.Combine(this.ekg, value))); }
+            add { this.updateSegmentsCompleted = ((UpdateSegmentsCompletedEventHandler)(System.Delegate.Combine(this.updateSegmentsCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ekg = ((UpdateSegmentsCompletedEventHandler)(System.Delegate.Remove(this.ekg, value))); }
+            remove { this.updateSegmentsCompleted = ((UpdateSegmentsCompletedEventHandler)(System.Delegate.Remove(this.updateSegmentsCompleted, value))); }
         }
         
         protected void raise_UpdateSegmentsCompleted(object sender, UpdateSegmentsCompletedEventArgs e) {
-            UpdateSegmentsCompletedEventHandler handler = this.ekg;
+            UpdateSegmentsCompletedEventHandler handler = this.updateSegmentsCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -154,13 +154,13 @@ namespace TorviTo {
         
         public event GetSegmentDefinitionsCompletedEventHandler GetSegmentDefinitionsCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ekh = ((GetSegmentDefinitionsCompletedEventHandler)(System.Delegate.Combine(this.ekh, value))); }
+            add { this.getSegmentDefinitionsCompleted = ((GetSegmentDefinitionsCompletedEventHandler)(System.Delegate.Combine(this.getSegmentDefinitionsCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ekh = ((GetSegmentDefinitionsCompletedEventHandler)(System.Delegate.Remove(this.ekh, value))); }
+            remove { this.getSegmentDefinitionsCompleted = ((GetSegmentDefinitionsCompletedEventHandler)(System.Delegate.Remove(this.getSegmentDefinitionsCompleted, value))); }
         }
         
         protected void raise_GetSegmentDefinitionsCompleted(object sender, GetSegmentDefinitionsCompletedEventArgs e) {
-            GetSegmentDefinitionsCompletedEventHandler handler = this.ekh;
+            GetSegmentDefinitionsCompletedEventHandler handler = this.getSegmentDefinitionsCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -168,13 +168,13 @@ namespace TorviTo {
         
         public event UpdateSegmentDefinitionsCompletedEventHandler UpdateSegmentDefinitionsCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.eki = ((UpdateSegmentDefinitionsCompletedEventHandler)(System.Delegate.Combine(this.eki, value))); }
+            add { this.updateSegmentDefinitionsCompleted = ((UpdateSegmentDefinitionsCompletedEventHandler)(System.Delegate.Combine(this.updateSegmentDefinitionsCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.eki = ((UpdateSegmentDefinitionsCompletedEventHandler)(System.Delegate.Remove(this.eki, value))); }
+            remove { this.updateSegmentDefinitionsCompleted = ((UpdateSegmentDefinitionsCompletedEventHandler)(System.Delegate.Remove(this.updateSegmentDefinitionsCompleted, value))); }
         }
         
         protected void raise_UpdateSegmentDefinitionsCompleted(object sender, UpdateSegmentDefinitionsCompletedEventArgs e) {
-            UpdateSegmentDefinitionsCompletedEventHandler handler = this.eki;
+            UpdateSegmentDefinitionsCompletedEventHandler handler = this.updateSegmentDefinitionsCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -182,13 +182,13 @@ namespace TorviTo {
         
         public event RunCalculationCompletedEventHandler RunCalculationCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ekj = ((RunCalculationCompletedEventHandler)(System.Delegate.Combine(this.ekj, value))); }
+            add { this.runCalculationCompleted = ((RunCalculationCompletedEventHandler)(System.Delegate.Combine(this.runCalculationCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ekj = ((RunCalculationCompletedEventHandler)(System.Delegate.Remove(this.ekj, value))); }
+            remove { this.runCalculationCompleted = ((RunCalculationCompletedEventHandler)(System.Delegate.Remove(this.runCalculationCompleted, value))); }
         }
         
         protected void raise_RunCalculationCompleted(object sender, RunCalculationCompletedEventArgs e) {
-            RunCalculationCompletedEventHandler handler = this.ekj;
+            RunCalculationCompletedEventHandler handler = this.runCalculationCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }
@@ -196,13 +196,13 @@ namespace TorviTo {
         
         public event PublishReportCompletedEventHandler PublishReportCompleted {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.ekk = ((PublishReportCompletedEventHandler)(System.Delegate.Combine(this.ekk, value))); }
+            add { this.publishReportCompleted = ((PublishReportCompletedEventHandler)(System.Delegate.Combine(this.publishReportCompleted, value))); }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.ekk = ((PublishReportCompletedEventHandler)(System.Delegate.Remove(this.ekk, value))); }
+            remove { this.publishReportCompleted = ((PublishReportCompletedEventHandler)(System.Delegate.Remove(this.publishReportCompleted, value))); }
         }
         
         protected void raise_PublishReportCompleted(object sender, PublishReportCompletedEventArgs e) {
-            PublishReportCompletedEventHandler handler = this.ekk;
+            PublishReportCompletedEventHandler handler = this.publishReportCompleted;
             if ((handler != null)) {
                 handler(sender, e);
             }

@@ -57,7 +57,7 @@ namespace TorviTo
         /// therefore changes the XML sent to the server. The action URI must also match the
         /// server's exactly.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/ImportCapitalData", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/ImportCapitalData", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int ImportCapitalData(System.Data.DataSet dSession, System.Data.DataSet dOptionsSet, System.Data.DataSet dImport) {
             // The array elements must keep the same order as the method parameters. The serializer
             // pairs values with parameters by position, not by name, so swapping two DataSets
@@ -129,7 +129,7 @@ namespace TorviTo
         /// and response elements. A change on the server side must be mirrored in all of them
         /// together.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetImportSpecificationList", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetImportSpecificationList", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetImportSpecificationList(System.Data.DataSet dSession, int iType) {
             // The DataSet comes back as XML with its schema and is rebuilt on the client. Changes
             // the caller makes to the returned DataSet have no effect on the server.
@@ -184,7 +184,7 @@ namespace TorviTo
         /// strName is sent as-is. A null string is serialized as an omitted or nil element, not as
         /// an empty one, so the server may treat null and "" differently.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/LookupImportSpecification", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/LookupImportSpecification", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet LookupImportSpecification(System.Data.DataSet dSession, int iType, string strName) {
             // The position of strName after iType is part of the contract with the server.
             object[] results = this.Invoke("LookupImportSpecification", new object[] {
@@ -231,7 +231,7 @@ namespace TorviTo
         /// A Guid is serialized in its standard string form. An all-zero Guid is sent like any
         /// other value, and this code does not check it.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetImportSpecification", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetImportSpecification", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetImportSpecification(System.Data.DataSet dSession, System.Guid pgUID) {
             // pgUID is the second argument and must stay in that position.
             object[] results = this.Invoke("GetImportSpecification", new object[] {
@@ -273,7 +273,7 @@ namespace TorviTo
         /// StoreImportSpecification sends four values. dOptionsSet must come before pgUID and iType
         /// to keep the positions of the synchronous signature.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/StoreImportSpecification", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/StoreImportSpecification", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int StoreImportSpecification(System.Data.DataSet dSession, System.Data.DataSet dOptionsSet, System.Guid pgUID, int iType) {
             // This array must list the same four values, in the same order, as the Begin and Async
             // variants below.
@@ -330,7 +330,7 @@ namespace TorviTo
         /// DeleteImportBatch identifies the batch only by strName. The caller must pass the exact
         /// name the server knows.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DeleteImportBatch", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteImportBatch", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteImportBatch(System.Data.DataSet dSession, string strName) {
             // dSession comes first here, as in every operation in this class.
             object[] results = this.Invoke("DeleteImportBatch", new object[] {
@@ -373,7 +373,7 @@ namespace TorviTo
         /// <summary>
         /// GetImportBatch uses the same name-based lookup as DeleteImportBatch.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetImportBatch", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetImportBatch", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetImportBatch(System.Data.DataSet dSession, string strName) {
             object[] results = this.Invoke("GetImportBatch", new object[] {
                         dSession,
@@ -414,7 +414,7 @@ namespace TorviTo
         /// This operation takes only the session DataSet, so its argument array has a single
         /// element.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetImportBatchNames", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetImportBatchNames", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetImportBatchNames(System.Data.DataSet dSession) {
             object[] results = this.Invoke("GetImportBatchNames", new object[] {
                         dSession});
@@ -453,7 +453,7 @@ namespace TorviTo
         /// matched by position, swapping iYear and iNumSegs would compile and still send the wrong
         /// values.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/RecalculateLineItems", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RecalculateLineItems", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RecalculateLineItems(System.Data.DataSet dSession, System.Data.DataSet dRecalc, int iInputDef, int iYear, int iNumSegs) {
             // The order must stay dSession, dRecalc, iInputDef, iYear, iNumSegs in all three call
             // styles.
@@ -511,7 +511,7 @@ namespace TorviTo
         /// <summary>
         /// GetMyDashboardSettings takes an int type selector alongside the session.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetMyDashboardSettings", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetMyDashboardSettings", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetMyDashboardSettings(System.Data.DataSet dSession, int iType) {
             object[] results = this.Invoke("GetMyDashboardSettings", new object[] {
                         dSession,
@@ -552,7 +552,7 @@ namespace TorviTo
         /// SetupMyDashboard sends the whole dDashboard DataSet as XML. The serialized size grows
         /// with its row count.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/SetupMyDashboard", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/SetupMyDashboard", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int SetupMyDashboard(System.Data.DataSet dSession, System.Data.DataSet dDashboard) {
             object[] results = this.Invoke("SetupMyDashboard", new object[] {
                         dSession,
@@ -592,7 +592,7 @@ namespace TorviTo
         /// <summary>
         /// iEntity is sent unchanged as the second element of the request.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetCurrentUsers", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetCurrentUsers", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetCurrentUsers(System.Data.DataSet dSession, int iEntity) {
             object[] results = this.Invoke("GetCurrentUsers", new object[] {
                         dSession,
@@ -632,7 +632,7 @@ namespace TorviTo
         /// <summary>
         /// Like GetImportBatchNames, this operation takes only the session DataSet.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetUsersByLicenseType", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetUsersByLicenseType", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetUsersByLicenseType(System.Data.DataSet dSession) {
             object[] results = this.Invoke("GetUsersByLicenseType", new object[] {
                         dSession});

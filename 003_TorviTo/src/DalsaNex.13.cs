@@ -4,28 +4,6 @@ namespace TorviTo {
     
     public partial class DalsaNex : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        private System.Threading.SendOrPostCallback GetCatalogViewOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetCatlogExportDataOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback RawDataViewOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback InputSaveOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetInputLockOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetHRManagementLockOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetCustomManagementLockOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetCollectionsTreeOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetCollectionsListOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback LookupCollectionHeaderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetReportLibraryTreeOperationCompleted;
-        
         /// <summary>
         /// Begin and End must be paired. The name string must match the method that carries this
         /// operation's SOAP attribute.

@@ -43,7 +43,7 @@ namespace TorviTo {
         /// each child element is named after a C# parameter. Renaming a parameter here therefore
         /// changes the XML sent, unless an explicit element name is added.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetReportList", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetReportList", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetReportList(System.Data.DataSet dSession, int iRole) {
             // Invoke finds this method by the string name and reads its SOAP attribute. The string
             // must stay equal to the method name. The array must list the arguments in the same
@@ -103,7 +103,7 @@ namespace TorviTo {
         /// Takes the same arguments as the full report list but calls a separate server operation.
         /// The two differ only in the name string and action URI.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetPublishedReportList", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetPublishedReportList", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetPublishedReportList(System.Data.DataSet dSession, int iRole) {
             object[] results = this.Invoke("GetPublishedReportList", new object[] {
                         dSession,
@@ -144,7 +144,7 @@ namespace TorviTo {
         /// The return is a plain int. Any meaning of particular values, such as zero or negatives,
         /// is set by the server and not checked on this side.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetItemCount", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetItemCount", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int GetItemCount(System.Data.DataSet dSession, int iType, string strReport) {
             object[] results = this.Invoke("GetItemCount", new object[] {
                         dSession,
@@ -193,7 +193,7 @@ namespace TorviTo {
         /// lookup and its result code happen on the server. Nothing is validated locally, and null
         /// or empty names are sent as they are.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/FindReportLibraryFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/FindReportLibraryFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int FindReportLibraryFolder(System.Data.DataSet dSession, int iParentFolder, string strFolderName) {
             object[] results = this.Invoke("FindReportLibraryFolder", new object[] {
                         dSession,
@@ -243,7 +243,7 @@ namespace TorviTo {
         /// Creates a folder under the given parent. Calling it twice with the same name sends two
         /// independent requests. Any duplicate handling is up to the server.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/InsertReportLibraryFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/InsertReportLibraryFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int InsertReportLibraryFolder(System.Data.DataSet dSession, int iParentFolder, string strNewFolderName) {
             object[] results = this.Invoke("InsertReportLibraryFolder", new object[] {
                         dSession,
@@ -288,7 +288,7 @@ namespace TorviTo {
         /// flag. Reordering the parameters changes both the element names and the positions sent.
         /// The flag is an int on the wire, not a bool, so callers pass numbers.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/UpdateReportLibraryFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateReportLibraryFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateReportLibraryFolder(System.Data.DataSet dSession, int iNewChildFolder, int iNewParentFolder, int isChildFolder) {
             // The array order must match the four parameters above exactly. Otherwise the child
             // and parent identifiers are swapped silently, with no type error because all are
@@ -339,7 +339,7 @@ namespace TorviTo {
         /// server's int result. It raises no exception for a folder that does not exist unless the
         /// server sends a fault.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DeleteReportLibraryFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteReportLibraryFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteReportLibraryFolder(System.Data.DataSet dSession, int iFolder) {
             object[] results = this.Invoke("DeleteReportLibraryFolder", new object[] {
                         dSession,
@@ -384,7 +384,7 @@ namespace TorviTo {
         /// Removes a single report by its identifier. The int result is passed back unchanged from
         /// the server.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DeleteReportLibraryReport", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteReportLibraryReport", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteReportLibraryReport(System.Data.DataSet dSession, int iReportID) {
             object[] results = this.Invoke("DeleteReportLibraryReport", new object[] {
                         dSession,
@@ -425,7 +425,7 @@ namespace TorviTo {
         /// Five arguments go in signature order, with the two flags last. Swapping the two bools,
         /// or the two ints, compiles without error but sends different values.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetPublishedReportDefinitions", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetPublishedReportDefinitions", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetPublishedReportDefinitions(System.Data.DataSet dSession, int iNumSegs, int iSetID, bool bLock, bool bLatest) {
             object[] results = this.Invoke("GetPublishedReportDefinitions", new object[] {
                         dSession,
@@ -477,7 +477,7 @@ namespace TorviTo {
         /// Returns the server's identifier for the latest published report of the given set,
         /// unboxed from the reply.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetLatestPublishedReportID", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetLatestPublishedReportID", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int GetLatestPublishedReportID(System.Data.DataSet dSession, int iSetID) {
             object[] results = this.Invoke("GetLatestPublishedReportID", new object[] {
                         dSession,
@@ -522,7 +522,7 @@ namespace TorviTo {
         /// Both arguments are DataSets, which are serialized with their schema and data into the
         /// request body. Large annotation sets therefore grow the message directly.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/AnnotateReport", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/AnnotateReport", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int AnnotateReport(System.Data.DataSet dSession, System.Data.DataSet dAnnotationInfo) {
             object[] results = this.Invoke("AnnotateReport", new object[] {
                         dSession,
@@ -564,7 +564,7 @@ namespace TorviTo {
         /// operation name and action URI, so a wrong name string here would silently perform the
         /// other operation.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/RemoveReportAnnotation", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RemoveReportAnnotation", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RemoveReportAnnotation(System.Data.DataSet dSession, System.Data.DataSet dAnnotationInfo) {
             // The operation name must match this method exactly. Invoke resolves the SOAP
             // attribute through it.

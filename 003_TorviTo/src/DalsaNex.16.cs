@@ -14,11 +14,11 @@ namespace TorviTo {
         /// without notice.
         /// </summary>
         private void OnPreviewExpandLinesOperationCompleted(object arg) {
-            if ((this.PreviewExpandLinesCompleted != null)) {
+            if ((this.previewExpandLinesCompleted != null)) {
                 // The base class always passes an InvokeCompletedEventArgs here, so this cast does
                 // not fail for callbacks started by InvokeAsync.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.PreviewExpandLinesCompleted(this, new PreviewExpandLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_PreviewExpandLinesCompleted(this, new PreviewExpandLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -27,7 +27,7 @@ namespace TorviTo {
         /// puts the arguments inside one element named after the operation. Literal use sends them
         /// without SOAP encoding type attributes.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/PreviewBudgetDetailLines", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/PreviewBudgetDetailLines", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int PreviewBudgetDetailLines(System.Data.DataSet dSession, int iSetID) {
             // The operation name passed to Invoke has to match this method's name, because the
             // base class finds the SOAP attribute and parameter list by that name. The array order
@@ -86,16 +86,16 @@ namespace TorviTo {
         /// If no handler is attached, the outcome of the call, including any error, is discarded.
         /// </summary>
         private void OnPreviewBudgetDetailLinesOperationCompleted(object arg) {
-            if ((this.PreviewBudgetDetailLinesCompleted != null)) {
+            if ((this.previewBudgetDetailLinesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.PreviewBudgetDetailLinesCompleted(this, new PreviewBudgetDetailLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_PreviewBudgetDetailLinesCompleted(this, new PreviewBudgetDetailLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
         /// <summary>
         /// Same binding as the other operations. Only the action URI and the element name differ.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/ReleaseReportLock", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/ReleaseReportLock", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int ReleaseReportLock(System.Data.DataSet dSession, int iSetID) {
             // The argument order here must stay dSession then iSetID to match the declared
             // parameters.
@@ -143,9 +143,9 @@ namespace TorviTo {
         /// If no handler is attached, the outcome of the release call is lost.
         /// </summary>
         private void OnReleaseReportLockOperationCompleted(object arg) {
-            if ((this.ReleaseReportLockCompleted != null)) {
+            if ((this.releaseReportLockCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ReleaseReportLockCompleted(this, new ReleaseReportLockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_ReleaseReportLockCompleted(this, new ReleaseReportLockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -153,7 +153,7 @@ namespace TorviTo {
         /// This operation takes four values. Their order in every invoke array below must match
         /// this signature.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/InsertReportDefinitionHeader", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/InsertReportDefinitionHeader", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int InsertReportDefinitionHeader(System.Data.DataSet dSession, int iParentFolder, string strNewReportID, string strNewReportName) {
             // The folder, the ID string and the name string are sent exactly as given. No check
             // for null or empty strings is made on this side.
@@ -206,9 +206,9 @@ namespace TorviTo {
         /// Without a subscriber, the outcome of the header insert is discarded.
         /// </summary>
         private void OnInsertReportDefinitionHeaderOperationCompleted(object arg) {
-            if ((this.InsertReportDefinitionHeaderCompleted != null)) {
+            if ((this.insertReportDefinitionHeaderCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.InsertReportDefinitionHeaderCompleted(this, new InsertReportDefinitionHeaderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_InsertReportDefinitionHeaderCompleted(this, new InsertReportDefinitionHeaderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -216,7 +216,7 @@ namespace TorviTo {
         /// iReportToCopy comes last, after the new ID and name. Moving it in any of the argument
         /// arrays would send the values under the wrong parameter elements.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/DuplicateReport", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DuplicateReport", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DuplicateReport(System.Data.DataSet dSession, int iParentFolder, string strNewReportID, string strNewReportName, int iReportToCopy) {
             // This keeps the same five-value order as the method signature.
             object[] results = this.Invoke("DuplicateReport", new object[] {
@@ -271,9 +271,9 @@ namespace TorviTo {
         /// If no handler is attached, the result of the copy is dropped.
         /// </summary>
         private void OnDuplicateReportOperationCompleted(object arg) {
-            if ((this.DuplicateReportCompleted != null)) {
+            if ((this.duplicateReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DuplicateReportCompleted(this, new DuplicateReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_DuplicateReportCompleted(this, new DuplicateReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -281,7 +281,7 @@ namespace TorviTo {
         /// This mirrors DuplicateReport, but the parameter names are strNewID and strNewName, and
         /// the wire element names follow them. A rename here would change the request XML.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/DuplicateReportCollection", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DuplicateReportCollection", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DuplicateReportCollection(System.Data.DataSet dSession, int iParentFolder, string strNewID, string strNewName, int iCollectionToCopy) {
             // The order is dSession, iParentFolder, strNewID, strNewName, iCollectionToCopy, as
             // declared.
@@ -337,9 +337,9 @@ namespace TorviTo {
         /// Without a subscriber, the outcome is discarded.
         /// </summary>
         private void OnDuplicateReportCollectionOperationCompleted(object arg) {
-            if ((this.DuplicateReportCollectionCompleted != null)) {
+            if ((this.duplicateReportCollectionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DuplicateReportCollectionCompleted(this, new DuplicateReportCollectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_DuplicateReportCollectionCompleted(this, new DuplicateReportCollectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -347,7 +347,7 @@ namespace TorviTo {
         /// This operation sends both strItemName and strItemLabel. The folder rename operations
         /// send only a label.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/RenameReport", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RenameReport", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RenameReport(System.Data.DataSet dSession, int iItemID, string strItemName, string strItemLabel) {
             // strItemName must come before strItemLabel to match the declared parameters.
             object[] results = this.Invoke("RenameReport", new object[] {
@@ -396,16 +396,16 @@ namespace TorviTo {
         /// If no handler is attached, the rename outcome is dropped.
         /// </summary>
         private void OnRenameReportOperationCompleted(object arg) {
-            if ((this.RenameReportCompleted != null)) {
+            if ((this.renameReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RenameReportCompleted(this, new RenameReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_RenameReportCompleted(this, new RenameReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
         /// <summary>
         /// Only a label is sent, with no name argument, unlike RenameReport.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/RenameReportFolder", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RenameReportFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RenameReportFolder(System.Data.DataSet dSession, int iItemID, string strItemLabel) {
             // The order is dSession, iItemID, strItemLabel.
             object[] results = this.Invoke("RenameReportFolder", new object[] {
@@ -451,16 +451,16 @@ namespace TorviTo {
         /// Without a subscriber, the outcome is discarded.
         /// </summary>
         private void OnRenameReportFolderOperationCompleted(object arg) {
-            if ((this.RenameReportFolderCompleted != null)) {
+            if ((this.renameReportFolderCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RenameReportFolderCompleted(this, new RenameReportFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_RenameReportFolderCompleted(this, new RenameReportFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
         /// <summary>
         /// Same shape as RenameReportFolder, but it goes to a separate server operation.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/RenameReportLibraryFolder", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RenameReportLibraryFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RenameReportLibraryFolder(System.Data.DataSet dSession, int iItemID, string strItemLabel) {
             // The order is dSession, iItemID, strItemLabel.
             object[] results = this.Invoke("RenameReportLibraryFolder", new object[] {
@@ -506,9 +506,9 @@ namespace TorviTo {
         /// Without a subscriber, the outcome is discarded.
         /// </summary>
         private void OnRenameReportLibraryFolderOperationCompleted(object arg) {
-            if ((this.RenameReportLibraryFolderCompleted != null)) {
+            if ((this.renameReportLibraryFolderCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RenameReportLibraryFolderCompleted(this, new RenameReportLibraryFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_RenameReportLibraryFolderCompleted(this, new RenameReportLibraryFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -516,7 +516,7 @@ namespace TorviTo {
         /// rundate is declared as decimal, so it is serialized as an XML decimal. Changing its type
         /// would change the request schema the server expects.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/RenameReportLibraryReport", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RenameReportLibraryReport", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RenameReportLibraryReport(System.Data.DataSet dSession, int iItemID, string strItemLabel, decimal rundate) {
             // rundate goes last, after the label.
             object[] results = this.Invoke("RenameReportLibraryReport", new object[] {
@@ -566,16 +566,16 @@ namespace TorviTo {
         /// Without a subscriber, the outcome is discarded.
         /// </summary>
         private void OnRenameReportLibraryReportOperationCompleted(object arg) {
-            if ((this.RenameReportLibraryReportCompleted != null)) {
+            if ((this.renameReportLibraryReportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RenameReportLibraryReportCompleted(this, new RenameReportLibraryReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_RenameReportLibraryReportCompleted(this, new RenameReportLibraryReportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
         /// <summary>
         /// Same argument shape as ReleaseReportLock, but it goes to a separate server operation.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/ReleaseCollectionLock", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/ReleaseCollectionLock", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int ReleaseCollectionLock(System.Data.DataSet dSession, int iSetID) {
             // The order is dSession, iSetID.
             object[] results = this.Invoke("ReleaseCollectionLock", new object[] {
@@ -618,9 +618,9 @@ namespace TorviTo {
         /// If no handler is attached, the outcome of the release is lost.
         /// </summary>
         private void OnReleaseCollectionLockOperationCompleted(object arg) {
-            if ((this.ReleaseCollectionLockCompleted != null)) {
+            if ((this.releaseCollectionLockCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ReleaseCollectionLockCompleted(this, new ReleaseCollectionLockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_ReleaseCollectionLockCompleted(this, new ReleaseCollectionLockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -628,7 +628,7 @@ namespace TorviTo {
         /// Both arguments are DataSets and are serialized in full into the request. Large
         /// collection sets make the message larger.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/UpdateReportCollection", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateReportCollection", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateReportCollection(System.Data.DataSet dSession, System.Data.DataSet dCollectionSet) {
             // dSession comes first and dCollectionSet second, matching the declaration.
             object[] results = this.Invoke("UpdateReportCollection", new object[] {
@@ -672,16 +672,16 @@ namespace TorviTo {
         /// Without a subscriber, the outcome of the update is discarded.
         /// </summary>
         private void OnUpdateReportCollectionOperationCompleted(object arg) {
-            if ((this.UpdateReportCollectionCompleted != null)) {
+            if ((this.updateReportCollectionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.UpdateReportCollectionCompleted(this, new UpdateReportCollectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_UpdateReportCollectionCompleted(this, new UpdateReportCollectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
         /// <summary>
         /// Same argument shape as RenameReport, with both a name and a label.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/RenameCollection", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RenameCollection", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RenameCollection(System.Data.DataSet dSession, int iItemID, string strItemName, string strItemLabel) {
             // strItemName must come before strItemLabel.
             object[] results = this.Invoke("RenameCollection", new object[] {
@@ -730,16 +730,16 @@ namespace TorviTo {
         /// Without a subscriber, the outcome is discarded.
         /// </summary>
         private void OnRenameCollectionOperationCompleted(object arg) {
-            if ((this.RenameCollectionCompleted != null)) {
+            if ((this.renameCollectionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RenameCollectionCompleted(this, new RenameCollectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_RenameCollectionCompleted(this, new RenameCollectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
         /// <summary>
         /// Only a label is sent, as with the other folder renames.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reports.example/RenameCollectionFolder", RequestNamespace="http://reports.example", ResponseNamespace="http://reports.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RenameCollectionFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RenameCollectionFolder(System.Data.DataSet dSession, int iItemID, string strItemLabel) {
             // The order is dSession, iItemID, strItemLabel.
             object[] results = this.Invoke("RenameCollectionFolder", new object[] {

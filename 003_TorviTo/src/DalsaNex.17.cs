@@ -11,35 +11,6 @@ namespace TorviTo {
     
     public partial class DalsaNex : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        /// <summary>
-        /// Each completion delegate is cached so that repeated asynchronous calls to the same
-        /// operation share one instance. These stay null until the first Async call to that
-        /// operation.
-        /// </summary>
-        private System.Threading.SendOrPostCallback RenameCollectionFolderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UpdateReportDefinitionHeaderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UpdateReportVisibilityOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback RemoveAllReportVisibilityOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UpdateReportOverridesOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UpdateReportHeadersOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback RemoveAllReportHeadersOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UpdateReportFootersOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback RemoveAllReportFootersOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetTreessWhereUsedOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetReportSideTreeOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetRollupsTree2OperationCompleted;
-        
         /// <remarks/>
         public int EndRenameCollectionFolder(System.IAsyncResult asyncResult) {
             // This is the End half of the Begin/End pair for RenameCollectionFolder. Results
@@ -72,7 +43,7 @@ namespace TorviTo {
         /// </summary>
         private void OnRenameCollectionFolderOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.RenameCollectionFolderCompleted?.Invoke(this, new RenameCollectionFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_RenameCollectionFolderCompleted(this, new RenameCollectionFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
         /// <summary>
@@ -82,7 +53,7 @@ namespace TorviTo {
         /// such as dReportSet therefore changes the message the service receives, not just the
         /// local code.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/UpdateReportDefinitionHeader", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateReportDefinitionHeader", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateReportDefinitionHeader(System.Data.DataSet dSession, System.Data.DataSet dReportSet) {
             // Invoke finds this method's serialization metadata by the name string, so the string
             // must match the name of a method carrying the SoapDocumentMethod attribute. The array
@@ -148,12 +119,12 @@ namespace TorviTo {
         /// </summary>
         private void OnUpdateReportDefinitionHeaderOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            // With no subscribers the null-conditional drops the completion silently, and the
+            // With no subscribers raise_ drops the completion silently, and the
             // returned value is lost.
-            this.UpdateReportDefinitionHeaderCompleted?.Invoke(this, new UpdateReportDefinitionHeaderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_UpdateReportDefinitionHeaderCompleted(this, new UpdateReportDefinitionHeaderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/UpdateReportVisibility", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateReportVisibility", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateReportVisibility(System.Data.DataSet dSession, System.Data.DataSet dReportVisibility) {
             object[] results = this.Invoke("UpdateReportVisibility", new object[] {
                         dSession,
@@ -191,10 +162,10 @@ namespace TorviTo {
         
         private void OnUpdateReportVisibilityOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.UpdateReportVisibilityCompleted?.Invoke(this, new UpdateReportVisibilityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_UpdateReportVisibilityCompleted(this, new UpdateReportVisibilityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/RemoveAllReportVisibility", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RemoveAllReportVisibility", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RemoveAllReportVisibility(System.Data.DataSet dSession, int iReportID) {
             // iReportID is sent as-is. The proxy does not check it, so zero or a negative id
             // reaches the service unchanged.
@@ -234,10 +205,10 @@ namespace TorviTo {
         
         private void OnRemoveAllReportVisibilityOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.RemoveAllReportVisibilityCompleted?.Invoke(this, new RemoveAllReportVisibilityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_RemoveAllReportVisibilityCompleted(this, new RemoveAllReportVisibilityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/UpdateReportOverrides", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateReportOverrides", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateReportOverrides(System.Data.DataSet dSession, System.Data.DataSet dReportOverrides) {
             object[] results = this.Invoke("UpdateReportOverrides", new object[] {
                         dSession,
@@ -275,10 +246,10 @@ namespace TorviTo {
         
         private void OnUpdateReportOverridesOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.UpdateReportOverridesCompleted?.Invoke(this, new UpdateReportOverridesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_UpdateReportOverridesCompleted(this, new UpdateReportOverridesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/UpdateReportHeaders", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateReportHeaders", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateReportHeaders(System.Data.DataSet dSession, System.Data.DataSet dReportHeaders) {
             object[] results = this.Invoke("UpdateReportHeaders", new object[] {
                         dSession,
@@ -316,10 +287,10 @@ namespace TorviTo {
         
         private void OnUpdateReportHeadersOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.UpdateReportHeadersCompleted?.Invoke(this, new UpdateReportHeadersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_UpdateReportHeadersCompleted(this, new UpdateReportHeadersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/RemoveAllReportHeaders", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RemoveAllReportHeaders", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RemoveAllReportHeaders(System.Data.DataSet dSession, int iReportID) {
             object[] results = this.Invoke("RemoveAllReportHeaders", new object[] {
                         dSession,
@@ -357,10 +328,10 @@ namespace TorviTo {
         
         private void OnRemoveAllReportHeadersOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.RemoveAllReportHeadersCompleted?.Invoke(this, new RemoveAllReportHeadersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_RemoveAllReportHeadersCompleted(this, new RemoveAllReportHeadersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/UpdateReportFooters", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateReportFooters", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateReportFooters(System.Data.DataSet dSession, System.Data.DataSet dReportFooters) {
             object[] results = this.Invoke("UpdateReportFooters", new object[] {
                         dSession,
@@ -398,10 +369,10 @@ namespace TorviTo {
         
         private void OnUpdateReportFootersOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.UpdateReportFootersCompleted?.Invoke(this, new UpdateReportFootersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_UpdateReportFootersCompleted(this, new UpdateReportFootersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/RemoveAllReportFooters", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RemoveAllReportFooters", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RemoveAllReportFooters(System.Data.DataSet dSession, int iReportID) {
             object[] results = this.Invoke("RemoveAllReportFooters", new object[] {
                         dSession,
@@ -439,10 +410,10 @@ namespace TorviTo {
         
         private void OnRemoveAllReportFootersOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.RemoveAllReportFootersCompleted?.Invoke(this, new RemoveAllReportFootersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_RemoveAllReportFootersCompleted(this, new RemoveAllReportFootersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/GetTreessWhereUsed", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetTreessWhereUsed", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetTreessWhereUsed(System.Data.DataSet dSession, int iSegment, int iSetID, int iRole) {
             // The result is a DataSet deserialized from the reply's inline schema and data. It is
             // a new object, separate from any DataSet passed in.
@@ -492,7 +463,7 @@ namespace TorviTo {
         
         private void OnGetTreessWhereUsedOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.GetTreessWhereUsedCompleted?.Invoke(this, new GetTreessWhereUsedCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_GetTreessWhereUsedCompleted(this, new GetTreessWhereUsedCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
         /// <summary>
@@ -500,7 +471,7 @@ namespace TorviTo {
         /// attribute on them does not affect the message. rundate goes out as an xs:decimal in the
         /// invariant number format, whatever the caller's culture.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/GetReportSideTree", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetReportSideTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetReportSideTree(System.Data.DataSet dSession, int iNumSegments, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool bSortByName, int iReportID, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool bPublished, decimal rundate) {
             // The six values must stay in signature order: session, segment count, sort flag,
             // report id, published flag, then run date.
@@ -554,14 +525,14 @@ namespace TorviTo {
         
         private void OnGetReportSideTreeOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.GetReportSideTreeCompleted?.Invoke(this, new GetReportSideTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_GetReportSideTreeCompleted(this, new GetReportSideTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
         /// <summary>
         /// GetRollupsTree2 is a separate operation on the service, not an overload. The "2" is part
         /// of the wire name and must be kept.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/GetRollupsTree2", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetRollupsTree2", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetRollupsTree2(System.Data.DataSet dSession, int iNumSegments, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool bSortByName) {
             object[] results = this.Invoke("GetRollupsTree2", new object[] {
                         dSession,
@@ -604,14 +575,14 @@ namespace TorviTo {
         
         private void OnGetRollupsTree2OperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.GetRollupsTree2Completed?.Invoke(this, new GetRollupsTree2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.raise_GetRollupsTree2Completed(this, new GetRollupsTree2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
         /// <summary>
         /// This call deletes on the server. A synchronous proxy call is not retried, so a timeout
         /// leaves the outcome unknown to the caller.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://reporting.example/DeleteTreeRoot", RequestNamespace="http://reporting.example", ResponseNamespace="http://reporting.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteTreeRoot", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteTreeRoot(System.Data.DataSet dSession, int iTreeID, string strTreeName, int iScenario, int iSegment, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool bUseCompany) {
             // strTreeName may be null; the serializer then omits the element, which the service
             // may treat differently from an empty string.

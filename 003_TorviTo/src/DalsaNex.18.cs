@@ -45,12 +45,12 @@ namespace TorviTo {
         /// are dropped silently, so subscribe before starting the call.
         /// </summary>
         private void OnDeleteTreeRootOperationCompleted(object arg) {
-            if ((this.DeleteTreeRootCompleted != null)) {
+            if ((this.deleteTreeRootCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are passed through unchanged. A handler
                 // must check Error and Cancelled before reading the result, or the typed Result
                 // getter will throw.
-                this.DeleteTreeRootCompleted(this, new DeleteTreeRootCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_DeleteTreeRootCompleted(this, new DeleteTreeRootCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -59,7 +59,7 @@ namespace TorviTo {
         /// publishes. If they differ, the server rejects the call or the response reply cannot be
         /// read.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/InsertTreeSet", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/InsertTreeSet", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int InsertTreeSet(System.Data.DataSet dSession, int iCopySet, string strNewTreeName) {
             // Invoke finds this method by the name string and maps the array by position onto its
             // parameters. Renaming the method, or reordering the array without reordering the
@@ -117,9 +117,9 @@ namespace TorviTo {
         /// The completed event fires only if a handler was attached before the reply arrived.
         /// </summary>
         private void OnInsertTreeSetOperationCompleted(object arg) {
-            if ((this.InsertTreeSetCompleted != null)) {
+            if ((this.insertTreeSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.InsertTreeSetCompleted(this, new InsertTreeSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_InsertTreeSetCompleted(this, new InsertTreeSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -127,7 +127,7 @@ namespace TorviTo {
         /// The call takes a scenario but no tree id. It returns a DataSet rather than a status, so
         /// the caller reads the lock outcome from the returned tables.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/LockTree", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/LockTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet LockTree(System.Data.DataSet dSession, int iScenario, bool bLock) {
             // bLock is sent as given, so the same call serves both lock and unlock on the server.
             object[] results = this.Invoke("LockTree", new object[] {
@@ -172,9 +172,9 @@ namespace TorviTo {
         }
         
         private void OnLockTreeOperationCompleted(object arg) {
-            if ((this.LockTreeCompleted != null)) {
+            if ((this.lockTreeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.LockTreeCompleted(this, new LockTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_LockTreeCompleted(this, new LockTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -182,7 +182,7 @@ namespace TorviTo {
         /// The lock is released per tree id, while LockTree works per scenario. Callers must track
         /// which ids they hold.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/ReleaseTreeLock", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/ReleaseTreeLock", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int ReleaseTreeLock(System.Data.DataSet dSession, int iTree) {
             object[] results = this.Invoke("ReleaseTreeLock", new object[] {
                         dSession,
@@ -220,9 +220,9 @@ namespace TorviTo {
         }
         
         private void OnReleaseTreeLockOperationCompleted(object arg) {
-            if ((this.ReleaseTreeLockCompleted != null)) {
+            if ((this.releaseTreeLockCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ReleaseTreeLockCompleted(this, new ReleaseTreeLockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_ReleaseTreeLockCompleted(this, new ReleaseTreeLockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -230,7 +230,7 @@ namespace TorviTo {
         /// iRoot, iSegment and iCompany are passed untouched. This client applies no range or
         /// default checks, so zero or negative values reach the server as they are.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetTree", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetTree(System.Data.DataSet dSession, int iScenario, int iSegment, int iRoot, bool bCheckAssignments, int iCompany) {
             // The array order must stay scenario, segment, root, flag, company to line up with the
             // parameter list.
@@ -284,9 +284,9 @@ namespace TorviTo {
         }
         
         private void OnGetTreeOperationCompleted(object arg) {
-            if ((this.GetTreeCompleted != null)) {
+            if ((this.getTreeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetTreeCompleted(this, new GetTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetTreeCompleted(this, new GetTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -294,7 +294,7 @@ namespace TorviTo {
         /// This differs from GetTree only by the extra iReport argument, which sits between iRoot
         /// and bCheckAssignments. Keep that position in all three call forms.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetPublishedTree", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetPublishedTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetPublishedTree(System.Data.DataSet dSession, int iScenario, int iSegment, int iRoot, int iReport, bool bCheckAssignments, int iCompany) {
             // The array element order must mirror the parameter list exactly.
             object[] results = this.Invoke("GetPublishedTree", new object[] {
@@ -343,16 +343,16 @@ namespace TorviTo {
         }
         
         private void OnGetPublishedTreeOperationCompleted(object arg) {
-            if ((this.GetPublishedTreeCompleted != null)) {
+            if ((this.getPublishedTreeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetPublishedTreeCompleted(this, new GetPublishedTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetPublishedTreeCompleted(this, new GetPublishedTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
         /// <summary>
         /// Unlike GetTree and GetPublishedTree, no assignment check flag or company is sent.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetSubTree", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetSubTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetSubTree(System.Data.DataSet dSession, int iScenario, int iSegment, int iRoot) {
             object[] results = this.Invoke("GetSubTree", new object[] {
                         dSession,
@@ -391,9 +391,9 @@ namespace TorviTo {
         }
         
         private void OnGetSubTreeOperationCompleted(object arg) {
-            if ((this.GetSubTreeCompleted != null)) {
+            if ((this.getSubTreeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetSubTreeCompleted(this, new GetSubTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetSubTreeCompleted(this, new GetSubTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -401,7 +401,7 @@ namespace TorviTo {
         /// This returns a DataSet for one scenario id. A null reply is passed back to the caller
         /// unchanged.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetTreeScenario", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetTreeScenario", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetTreeScenario(System.Data.DataSet dSession, int iScenario) {
             object[] results = this.Invoke("GetTreeScenario", new object[] {
                         dSession,
@@ -434,9 +434,9 @@ namespace TorviTo {
         }
         
         private void OnGetTreeScenarioOperationCompleted(object arg) {
-            if ((this.GetTreeScenarioCompleted != null)) {
+            if ((this.getTreeScenarioCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetTreeScenarioCompleted(this, new GetTreeScenarioCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetTreeScenarioCompleted(this, new GetTreeScenarioCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -444,7 +444,7 @@ namespace TorviTo {
         /// The lookup is by tree name only. Whatever integer the server gives for no match or
         /// several matches is returned without interpretation.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/LookupTreeScenario", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/LookupTreeScenario", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int LookupTreeScenario(System.Data.DataSet dSession, string strTreeName) {
             object[] results = this.Invoke("LookupTreeScenario", new object[] {
                         dSession,
@@ -482,9 +482,9 @@ namespace TorviTo {
         }
         
         private void OnLookupTreeScenarioOperationCompleted(object arg) {
-            if ((this.LookupTreeScenarioCompleted != null)) {
+            if ((this.lookupTreeScenarioCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.LookupTreeScenarioCompleted(this, new LookupTreeScenarioCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_LookupTreeScenarioCompleted(this, new LookupTreeScenarioCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -492,7 +492,7 @@ namespace TorviTo {
         /// strCode and strLabel are sent as given, including null or empty strings. The server
         /// alone decides whether they are valid.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/UpdateWildcardSummary", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateWildcardSummary", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateWildcardSummary(System.Data.DataSet dSession, int iTree, int iSegment, int iID, string strCode, string strLabel, int iType) {
             // iID and iType are positional, so swapping any two ints here compiles but sends wrong
             // values.
@@ -559,7 +559,7 @@ namespace TorviTo {
         /// The exceptions travel as a whole DataTable. The table must have a name, or the DataTable
         /// cannot be serialized.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/AddRangeExceptions", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/AddRangeExceptions", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int AddRangeExceptions(System.Data.DataSet dSession, int iTree, int iSegment, int iID, System.Data.DataTable dExceptions) {
             // The DataTable is serialized when the call is made, so changes made to it after
             // Invoke returns are not sent.
@@ -620,7 +620,7 @@ namespace TorviTo {
         /// TreeData carries the full tree to store. Serialization happens during Invoke, so the
         /// caller must not change the DataSet from another thread while the call runs.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/StoreTree", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/StoreTree", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int StoreTree(System.Data.DataSet dSession, int iTree, int iSegment, int iRoot, System.Data.DataSet TreeData, bool bUseCompany) {
             // The server receives both iTree and iRoot, and this client does not check them
             // against the contents of TreeData.

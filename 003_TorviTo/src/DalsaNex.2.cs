@@ -9,11 +9,32 @@ namespace TorviTo {
         /// <remarks/>
         public event GetMyDashboardSettingsCompletedEventHandler GetMyDashboardSettingsCompleted;
         
+        protected void raise_GetMyDashboardSettingsCompleted(object sender, GetMyDashboardSettingsCompletedEventArgs e) {
+            GetMyDashboardSettingsCompletedEventHandler handler = this.GetMyDashboardSettingsCompleted;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event SetupMyDashboardCompletedEventHandler SetupMyDashboardCompleted;
         
+        protected void raise_SetupMyDashboardCompleted(object sender, SetupMyDashboardCompletedEventArgs e) {
+            SetupMyDashboardCompletedEventHandler handler = this.SetupMyDashboardCompleted;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event GetCurrentUsersCompletedEventHandler GetCurrentUsersCompleted;
+        
+        protected void raise_GetCurrentUsersCompleted(object sender, GetCurrentUsersCompletedEventArgs e) {
+            GetCurrentUsersCompletedEventHandler handler = this.GetCurrentUsersCompleted;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
         
         /// <remarks/>
         public event GetUsersByLicenseTypeCompletedEventHandler GetUsersByLicenseTypeCompleted;
@@ -92,6 +113,13 @@ namespace TorviTo {
         
         /// <remarks/>
         public event GetReportsTreeCompletedEventHandler GetReportsTreeCompleted;
+        
+        protected void raise_GetReportsTreeCompleted(object sender, GetReportsTreeCompletedEventArgs e) {
+            GetReportsTreeCompletedEventHandler handler = this.GetReportsTreeCompleted;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
         
         /// <remarks/>
         public event GetReportListCompletedEventHandler GetReportListCompleted;

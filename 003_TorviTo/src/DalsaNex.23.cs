@@ -49,7 +49,7 @@ namespace TorviTo {
         /// strFolderName in this signature therefore changes the message on the wire, even though
         /// the C# still compiles. The first attribute argument is the SOAPAction header value.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/FindColumnsFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/FindColumnsFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int FindColumnsFolder(System.Data.DataSet dSession, int iParentFolder, string strFolderName) {
             // Invoke finds the operation by the method-name string, and the string must name a
             // method on this class that carries SoapDocumentMethodAttribute. The array elements
@@ -117,7 +117,7 @@ namespace TorviTo {
         /// Parameter names form the request elements here too. strNewFolderName must stay named as
         /// it is, or the server no longer finds its value.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/InsertColumnsFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/InsertColumnsFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int InsertColumnsFolder(System.Data.DataSet dSession, int iParentFolder, string strNewFolderName) {
             // Argument order must follow the signature: session, parent folder id, then the new
             // name.
@@ -170,7 +170,7 @@ namespace TorviTo {
         /// ids are positional in the argument array below, so swapping them sends a child id where
         /// the server expects a parent id.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/UpdateColumnsFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateColumnsFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateColumnsFolder(System.Data.DataSet dSession, int iNewChildFolder, int iNewParentFolder, int isChildFolder) {
             // Four arguments in signature order. iNewChildFolder comes before iNewParentFolder in
             // the wrapped request.
@@ -221,7 +221,7 @@ namespace TorviTo {
         /// DeleteColumnsFolder returns only the int from the server. The meaning of that int is
         /// decided by the server, and callers must interpret it there.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DeleteColumnsFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DeleteColumnsFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DeleteColumnsFolder(System.Data.DataSet dSession, int iFolder) {
             // Two arguments: the session DataSet and the folder id.
             object[] results = this.Invoke("DeleteColumnsFolder", new object[] {
@@ -267,7 +267,7 @@ namespace TorviTo {
         /// is only forwarded. Any lock it takes is released by a separate ReleaseColumnLock call
         /// with the same iSetID, so keep the two paired on every path, including failures.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/GetColumnHeader", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetColumnHeader", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetColumnHeader(System.Data.DataSet dSession, int iSetID, bool bLock) {
             object[] results = this.Invoke("GetColumnHeader", new object[] {
                         dSession,
@@ -325,7 +325,7 @@ namespace TorviTo {
         /// in literal XML: null omits the element, while empty sends an empty element. The server
         /// may treat them differently.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/LookupColumnHeader", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/LookupColumnHeader", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int LookupColumnHeader(System.Data.DataSet dSession, string strColumnName) {
             // The lookup is by name, and the int in results[0] is returned as it comes.
             object[] results = this.Invoke("LookupColumnHeader", new object[] {
@@ -370,7 +370,7 @@ namespace TorviTo {
         /// this call, nothing in this proxy releases the lock. Calling it after a failed or
         /// cancelled GetColumnHeader leaves the outcome to the server.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/ReleaseColumnLock", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/ReleaseColumnLock", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int ReleaseColumnLock(System.Data.DataSet dSession, int iSetID) {
             object[] results = this.Invoke("ReleaseColumnLock", new object[] {
                         dSession,
@@ -418,7 +418,7 @@ namespace TorviTo {
         /// Both ids and the name are strings on the wire. strNewColumnID precedes strNewColumnName,
         /// so a positional swap sends the name as the id.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/InsertColumnHeader", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/InsertColumnHeader", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int InsertColumnHeader(System.Data.DataSet dSession, int iParentFolder, string strNewColumnID, string strNewColumnName) {
             // Keep this order: session, parent folder, new id, new name.
             object[] results = this.Invoke("InsertColumnHeader", new object[] {
@@ -468,7 +468,7 @@ namespace TorviTo {
         /// DuplicateColumns takes the same leading arguments as InsertColumnHeader, plus
         /// iColumnToCopy last. Keep that last position in all three call forms below.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/DuplicateColumns", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/DuplicateColumns", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int DuplicateColumns(System.Data.DataSet dSession, int iParentFolder, string strNewColumnID, string strNewColumnName, int iColumnToCopy) {
             // Five arguments, with the source column id at the end.
             object[] results = this.Invoke("DuplicateColumns", new object[] {
@@ -521,7 +521,7 @@ namespace TorviTo {
         /// RenameColumnSet sends both strItemName and strItemLabel. RenameColumnFolder sends only a
         /// label. Do not route one through the other.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/RenameColumnSet", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RenameColumnSet", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RenameColumnSet(System.Data.DataSet dSession, int iItemID, string strItemName, string strItemLabel) {
             object[] results = this.Invoke("RenameColumnSet", new object[] {
                         dSession,
@@ -570,7 +570,7 @@ namespace TorviTo {
         /// This is the folder rename counterpart of RenameColumnSet. It has no name argument, only
         /// iItemID and strItemLabel.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/RenameColumnFolder", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/RenameColumnFolder", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int RenameColumnFolder(System.Data.DataSet dSession, int iItemID, string strItemLabel) {
             object[] results = this.Invoke("RenameColumnFolder", new object[] {
                         dSession,
@@ -619,7 +619,7 @@ namespace TorviTo {
         /// pending edits on dColumnHeaderSet first if only the intended changes should reach the
         /// server.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/UpdateColumnHeader", RequestNamespace="http://vendor.example", ResponseNamespace="http://vendor.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/UpdateColumnHeader", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int UpdateColumnHeader(System.Data.DataSet dSession, System.Data.DataSet dColumnHeaderSet) {
             // The session comes first and the header set second, matching the signature.
             object[] results = this.Invoke("UpdateColumnHeader", new object[] {

@@ -53,11 +53,11 @@ namespace TorviTo {
         private void OnGetInputDetailPeriodCountOperationCompleted(object arg) {
             // With no subscriber the result, and any error it carries, is dropped without notice.
             // The check must stay because raising a null event would throw.
-            if ((this.GetInputDetailPeriodCountCompleted != null)) {
+            if ((this.getInputDetailPeriodCountCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // A fault is not thrown here. It travels in Error, and reading Result on the event
                 // arguments then rethrows it to the handler.
-                this.GetInputDetailPeriodCountCompleted(this, new GetInputDetailPeriodCountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetInputDetailPeriodCountCompleted(this, new GetInputDetailPeriodCountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -124,9 +124,9 @@ namespace TorviTo {
         }
         
         private void OnGetInputDefinitionsOperationCompleted(object arg) {
-            if ((this.GetInputDefinitionsCompleted != null)) {
+            if ((this.getInputDefinitionsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetInputDefinitionsCompleted(this, new GetInputDefinitionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetInputDefinitionsCompleted(this, new GetInputDefinitionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -178,9 +178,9 @@ namespace TorviTo {
         }
         
         private void OnGetBasicInputDefinitionOperationCompleted(object arg) {
-            if ((this.GetBasicInputDefinitionCompleted != null)) {
+            if ((this.getBasicInputDefinitionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetBasicInputDefinitionCompleted(this, new GetBasicInputDefinitionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetBasicInputDefinitionCompleted(this, new GetBasicInputDefinitionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -281,9 +281,9 @@ namespace TorviTo {
         }
         
         private void OnGetAuditHistoryOperationCompleted(object arg) {
-            if ((this.GetAuditHistoryCompleted != null)) {
+            if ((this.getAuditHistoryCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetAuditHistoryCompleted(this, new GetAuditHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetAuditHistoryCompleted(this, new GetAuditHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -336,9 +336,9 @@ namespace TorviTo {
         }
         
         private void OnClearAuditHistoryOperationCompleted(object arg) {
-            if ((this.ClearAuditHistoryCompleted != null)) {
+            if ((this.clearAuditHistoryCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ClearAuditHistoryCompleted(this, new ClearAuditHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_ClearAuditHistoryCompleted(this, new ClearAuditHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -392,9 +392,9 @@ namespace TorviTo {
         }
         
         private void OnZapOperationCompleted(object arg) {
-            if ((this.ZapCompleted != null)) {
+            if ((this.zapCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ZapCompleted(this, new ZapCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_ZapCompleted(this, new ZapCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -444,9 +444,9 @@ namespace TorviTo {
         }
         
         private void OnPrepareInputForImportOperationCompleted(object arg) {
-            if ((this.PrepareInputForImportCompleted != null)) {
+            if ((this.prepareInputForImportCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.PrepareInputForImportCompleted(this, new PrepareInputForImportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_PrepareInputForImportCompleted(this, new PrepareInputForImportCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -489,9 +489,9 @@ namespace TorviTo {
         }
         
         private void OnLookupInputDefinitionOperationCompleted(object arg) {
-            if ((this.LookupInputDefinitionCompleted != null)) {
+            if ((this.lookupInputDefinitionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.LookupInputDefinitionCompleted(this, new LookupInputDefinitionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_LookupInputDefinitionCompleted(this, new LookupInputDefinitionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -532,9 +532,9 @@ namespace TorviTo {
         }
         
         private void OnLookupInputDefinitionLabelOperationCompleted(object arg) {
-            if ((this.LookupInputDefinitionLabelCompleted != null)) {
+            if ((this.lookupInputDefinitionLabelCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.LookupInputDefinitionLabelCompleted(this, new LookupInputDefinitionLabelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_LookupInputDefinitionLabelCompleted(this, new LookupInputDefinitionLabelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -574,9 +574,9 @@ namespace TorviTo {
         }
         
         private void OnGetEmployeeListOperationCompleted(object arg) {
-            if ((this.GetEmployeeListCompleted != null)) {
+            if ((this.getEmployeeListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetEmployeeListCompleted(this, new GetEmployeeListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetEmployeeListCompleted(this, new GetEmployeeListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -9,21 +9,7 @@ namespace TorviTo {
     using System.ComponentModel;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.3928.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="DalsaNexSoap", Namespace="http://soapservice.example")]
     public partial class DalsaNex : System.Web.Services.Protocols.SoapHttpClientProtocol {
-        
-        private System.Threading.SendOrPostCallback PreCheckInputDataOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetInputDataOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback LookupInputDataOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetHRMasterDataOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetHRDetailDataOperationCompleted;
         
         public System.IAsyncResult BeginPreCheckInputData(System.Data.DataSet dSession, int iType, int iInputDefID, int iYear, int iPeriod, int scenario, int seg00, int seg01, int seg02, int seg03, int seg04, int seg05, int seg06, int seg07, int seg08, int seg09, int seg10, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("PreCheckInputData", new object[] {
@@ -80,13 +66,13 @@ namespace TorviTo {
         }
         
         private void OnPreCheckInputDataOperationCompleted(object arg) {
-            if ((this.PreCheckInputDataCompleted != null)) {
+            if ((this.preCheckInputDataCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.PreCheckInputDataCompleted(this, new PreCheckInputDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_PreCheckInputDataCompleted(this, new PreCheckInputDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://soapservice.example/GetInputData", RequestNamespace="http://soapservice.example", ResponseNamespace="http://soapservice.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetInputData", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetInputData(System.Data.DataSet dSession, int iInputID, int iColumns, int iLines, int iTree, int iPrompt0, int iPrompt1, int iPrompt2, int iPrompt3, int iPrompt4, int iPrompt5, int iPrompt6, int iPrompt7, int iPrompt8, int iPrompt9, int iPrompt10, int iYear, int iPeriod, int iBook, int iReverse, int iRounding, int iSuppressLines, decimal runDate, int iLabel, int iAllowExpand, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool bNew) {
             object[] results = this.Invoke("GetInputData", new object[] {
                         dSession,
@@ -191,13 +177,13 @@ namespace TorviTo {
         }
         
         private void OnGetInputDataOperationCompleted(object arg) {
-            if ((this.GetInputDataCompleted != null)) {
+            if ((this.getInputDataCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetInputDataCompleted(this, new GetInputDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetInputDataCompleted(this, new GetInputDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://soapservice.example/LookupInputData", RequestNamespace="http://soapservice.example", ResponseNamespace="http://soapservice.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/LookupInputData", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet LookupInputData(System.Data.DataSet dSession, int iInputID, int iColumns, int iLines, int iTree, int iYear, int iPeriod, int iBook, int iReverse, int iRounding, decimal runDate, string strLookupSet, int rowSeg, int numSegs) {
             object[] results = this.Invoke("LookupInputData", new object[] {
                         dSession,
@@ -266,13 +252,13 @@ namespace TorviTo {
         }
         
         private void OnLookupInputDataOperationCompleted(object arg) {
-            if ((this.LookupInputDataCompleted != null)) {
+            if ((this.lookupInputDataCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.LookupInputDataCompleted(this, new LookupInputDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_LookupInputDataCompleted(this, new LookupInputDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://soapservice.example/GetHRMasterData", RequestNamespace="http://soapservice.example", ResponseNamespace="http://soapservice.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetHRMasterData", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetHRMasterData(System.Data.DataSet dSession, int iInputID, int iColumns, int iLines, int iTree, int iPrompt0, int iPrompt1, int iPrompt2, int iPrompt3, int iPrompt4, int iPrompt5, int iPrompt6, int iPrompt7, int iPrompt8, int iPrompt9, int iPrompt10, int iYear, int iPeriod, int iBook, int iReverse, int iRounding, int iSuppressLines, decimal runDate, int iLabel, int iAllowExpand, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool bNew, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool bLoadMaster) {
             object[] results = this.Invoke("GetHRMasterData", new object[] {
                         dSession,
@@ -380,13 +366,13 @@ namespace TorviTo {
         }
         
         private void OnGetHRMasterDataOperationCompleted(object arg) {
-            if ((this.GetHRMasterDataCompleted != null)) {
+            if ((this.getHRMasterDataCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetHRMasterDataCompleted(this, new GetHRMasterDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetHRMasterDataCompleted(this, new GetHRMasterDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://soapservice.example/GetHRDetailData", RequestNamespace="http://soapservice.example", ResponseNamespace="http://soapservice.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://brivebex.com/GetHRDetailData", RequestNamespace="http://brivebex.com", ResponseNamespace="http://brivebex.com", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetHRDetailData(System.Data.DataSet dSession, System.Guid hr_uid, int iInputID, int iColumns, int iLines, int iTree, int iPrompt0, int iPrompt1, int iPrompt2, int iPrompt3, int iPrompt4, int iPrompt5, int iPrompt6, int iPrompt7, int iPrompt8, int iPrompt9, int iPrompt10, int iYear, int iPeriod, int iBook, int iReverse, int iRounding, int iSuppressLines, decimal runDate, int iLabel, int iAllowExpand, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool bNew, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] bool bLoadMaster) {
             object[] results = this.Invoke("GetHRDetailData", new object[] {
                         dSession,
@@ -497,9 +483,9 @@ namespace TorviTo {
         }
         
         private void OnGetHRDetailDataOperationCompleted(object arg) {
-            if ((this.GetHRDetailDataCompleted != null)) {
+            if ((this.getHRDetailDataCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetHRDetailDataCompleted(this, new GetHRDetailDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetHRDetailDataCompleted(this, new GetHRDetailDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

@@ -146,11 +146,11 @@ namespace TorviTo {
         /// Subscribe before starting the call.
         /// </summary>
         private void OnGetHRDataOperationCompleted(object arg) {
-            if ((this.GetHRDataCompleted != null)) {
+            if ((this.getHRDataCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error, Cancelled and UserState come straight from the invoke arguments. Handlers
                 // should check Error before they read Result.
-                this.GetHRDataCompleted(this, new GetHRDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetHRDataCompleted(this, new GetHRDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -281,9 +281,9 @@ namespace TorviTo {
         /// Nothing is raised if no handler is attached, so the result is lost.
         /// </summary>
         private void OnGetCapitalDataOperationCompleted(object arg) {
-            if ((this.GetCapitalDataCompleted != null)) {
+            if ((this.getCapitalDataCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetCapitalDataCompleted(this, new GetCapitalDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetCapitalDataCompleted(this, new GetCapitalDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -411,9 +411,9 @@ namespace TorviTo {
         /// Dropped quietly when there are no subscribers.
         /// </summary>
         private void OnGetCustomEntryDataOperationCompleted(object arg) {
-            if ((this.GetCustomEntryDataCompleted != null)) {
+            if ((this.getCustomEntryDataCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetCustomEntryDataCompleted(this, new GetCustomEntryDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetCustomEntryDataCompleted(this, new GetCustomEntryDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -474,9 +474,9 @@ namespace TorviTo {
         /// If no handler is attached, the returned DataSet and any error are both discarded.
         /// </summary>
         private void OnSaveHRManagementOperationCompleted(object arg) {
-            if ((this.SaveHRManagementCompleted != null)) {
+            if ((this.saveHRManagementCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SaveHRManagementCompleted(this, new SaveHRManagementCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_SaveHRManagementCompleted(this, new SaveHRManagementCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -535,11 +535,11 @@ namespace TorviTo {
         /// Error, Cancelled and UserState.
         /// </summary>
         private void OnSaveCustomManagementOperationCompleted(object arg) {
-            if ((this.SaveCustomManagementCompleted != null)) {
+            if ((this.saveCustomManagementCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // A failed save is reported only through Error. Handlers must check it, because
                 // nothing else signals the failure.
-                this.SaveCustomManagementCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_SaveCustomManagementCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

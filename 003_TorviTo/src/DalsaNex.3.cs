@@ -18,7 +18,7 @@ namespace TorviTo {
         protected void raise_GetReportListCompleted(object sender, GetReportListCompletedEventArgs e) {
             // The local copy is required: delegates are immutable, so the snapshot stays valid
             // even if add or remove replaces the field on another thread right after this line.
-            GetReportListCompletedEventHandler handler = eay;
+            GetReportListCompletedEventHandler handler = this.GetReportListCompleted;
             if (handler != null) {
                 // Handlers run synchronously on the calling thread, in the order they were added;
                 // an exception from one handler stops the rest and propagates to the caller of
@@ -38,7 +38,7 @@ namespace TorviTo {
                 // Delegate.Combine returns a new delegate rather than changing the old one, which
                 // is why readers holding a snapshot are unaffected. Combining with a null field
                 // yields just the value; adding the same handler twice makes it run twice.
-                eaz = (GetPublishedReportListCompletedEventHandler)Delegate.Combine(eaz, value);
+                getPublishedReportListCompleted = (GetPublishedReportListCompletedEventHandler)Delegate.Combine(getPublishedReportListCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
@@ -46,7 +46,7 @@ namespace TorviTo {
                 // added twice must be removed twice. Removing a handler that was never added
                 // leaves the field unchanged, and removing the last one sets the field to null,
                 // which the raise method checks for.
-                eaz = (GetPublishedReportListCompletedEventHandler)Delegate.Remove(eaz, value);
+                getPublishedReportListCompleted = (GetPublishedReportListCompletedEventHandler)Delegate.Remove(getPublishedReportListCompleted, value);
             }
         }
         
@@ -55,7 +55,7 @@ namespace TorviTo {
         /// is listening and the event is skipped.
         /// </summary>
         protected void raise_GetPublishedReportListCompleted(object sender, GetPublishedReportListCompletedEventArgs e) {
-            GetPublishedReportListCompletedEventHandler handler = eaz;
+            GetPublishedReportListCompletedEventHandler handler = getPublishedReportListCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -69,11 +69,11 @@ namespace TorviTo {
         public event GetItemCountCompletedEventHandler GetItemCountCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                eba = (GetItemCountCompletedEventHandler)Delegate.Combine(eba, value);
+                getItemCountCompleted = (GetItemCountCompletedEventHandler)Delegate.Combine(getItemCountCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                eba = (GetItemCountCompletedEventHandler)Delegate.Remove(eba, value);
+                getItemCountCompleted = (GetItemCountCompletedEventHandler)Delegate.Remove(getItemCountCompleted, value);
             }
         }
         
@@ -82,7 +82,7 @@ namespace TorviTo {
         /// unsubscribes itself during the call still completes this round.
         /// </summary>
         protected void raise_GetItemCountCompleted(object sender, GetItemCountCompletedEventArgs e) {
-            GetItemCountCompletedEventHandler handler = eba;
+            GetItemCountCompletedEventHandler handler = getItemCountCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -95,11 +95,11 @@ namespace TorviTo {
         public event FindReportLibraryFolderCompletedEventHandler FindReportLibraryFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebb = (FindReportLibraryFolderCompletedEventHandler)Delegate.Combine(ebb, value);
+                findReportLibraryFolderCompleted = (FindReportLibraryFolderCompletedEventHandler)Delegate.Combine(findReportLibraryFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebb = (FindReportLibraryFolderCompletedEventHandler)Delegate.Remove(ebb, value);
+                findReportLibraryFolderCompleted = (FindReportLibraryFolderCompletedEventHandler)Delegate.Remove(findReportLibraryFolderCompleted, value);
             }
         }
         
@@ -108,7 +108,7 @@ namespace TorviTo {
         /// simply not delivered.
         /// </summary>
         protected void raise_FindReportLibraryFolderCompleted(object sender, FindReportLibraryFolderCompletedEventArgs e) {
-            FindReportLibraryFolderCompletedEventHandler handler = ebb;
+            FindReportLibraryFolderCompletedEventHandler handler = findReportLibraryFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -117,11 +117,11 @@ namespace TorviTo {
         public event InsertReportLibraryFolderCompletedEventHandler InsertReportLibraryFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebc = (InsertReportLibraryFolderCompletedEventHandler)Delegate.Combine(ebc, value);
+                insertReportLibraryFolderCompleted = (InsertReportLibraryFolderCompletedEventHandler)Delegate.Combine(insertReportLibraryFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebc = (InsertReportLibraryFolderCompletedEventHandler)Delegate.Remove(ebc, value);
+                insertReportLibraryFolderCompleted = (InsertReportLibraryFolderCompletedEventHandler)Delegate.Remove(insertReportLibraryFolderCompleted, value);
             }
         }
         
@@ -130,7 +130,7 @@ namespace TorviTo {
         /// remove.
         /// </summary>
         protected void raise_InsertReportLibraryFolderCompleted(object sender, InsertReportLibraryFolderCompletedEventArgs e) {
-            InsertReportLibraryFolderCompletedEventHandler handler = ebc;
+            InsertReportLibraryFolderCompletedEventHandler handler = insertReportLibraryFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -139,11 +139,11 @@ namespace TorviTo {
         public event UpdateReportLibraryFolderCompletedEventHandler UpdateReportLibraryFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebd = (UpdateReportLibraryFolderCompletedEventHandler)Delegate.Combine(ebd, value);
+                updateReportLibraryFolderCompleted = (UpdateReportLibraryFolderCompletedEventHandler)Delegate.Combine(updateReportLibraryFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebd = (UpdateReportLibraryFolderCompletedEventHandler)Delegate.Remove(ebd, value);
+                updateReportLibraryFolderCompleted = (UpdateReportLibraryFolderCompletedEventHandler)Delegate.Remove(updateReportLibraryFolderCompleted, value);
             }
         }
         
@@ -152,7 +152,7 @@ namespace TorviTo {
         /// in unchanged.
         /// </summary>
         protected void raise_UpdateReportLibraryFolderCompleted(object sender, UpdateReportLibraryFolderCompletedEventArgs e) {
-            UpdateReportLibraryFolderCompletedEventHandler handler = ebd;
+            UpdateReportLibraryFolderCompletedEventHandler handler = updateReportLibraryFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -161,11 +161,11 @@ namespace TorviTo {
         public event DeleteReportLibraryFolderCompletedEventHandler DeleteReportLibraryFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebe = (DeleteReportLibraryFolderCompletedEventHandler)Delegate.Combine(ebe, value);
+                deleteReportLibraryFolderCompleted = (DeleteReportLibraryFolderCompletedEventHandler)Delegate.Combine(deleteReportLibraryFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebe = (DeleteReportLibraryFolderCompletedEventHandler)Delegate.Remove(ebe, value);
+                deleteReportLibraryFolderCompleted = (DeleteReportLibraryFolderCompletedEventHandler)Delegate.Remove(deleteReportLibraryFolderCompleted, value);
             }
         }
         
@@ -173,7 +173,7 @@ namespace TorviTo {
         /// Raises DeleteReportLibraryFolderCompleted using the snapshot read of its field.
         /// </summary>
         protected void raise_DeleteReportLibraryFolderCompleted(object sender, DeleteReportLibraryFolderCompletedEventArgs e) {
-            DeleteReportLibraryFolderCompletedEventHandler handler = ebe;
+            DeleteReportLibraryFolderCompletedEventHandler handler = deleteReportLibraryFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -182,11 +182,11 @@ namespace TorviTo {
         public event DeleteReportLibraryReportCompletedEventHandler DeleteReportLibraryReportCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebf = (DeleteReportLibraryReportCompletedEventHandler)Delegate.Combine(ebf, value);
+                deleteReportLibraryReportCompleted = (DeleteReportLibraryReportCompletedEventHandler)Delegate.Combine(deleteReportLibraryReportCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebf = (DeleteReportLibraryReportCompletedEventHandler)Delegate.Remove(ebf, value);
+                deleteReportLibraryReportCompleted = (DeleteReportLibraryReportCompletedEventHandler)Delegate.Remove(deleteReportLibraryReportCompleted, value);
             }
         }
         
@@ -194,7 +194,7 @@ namespace TorviTo {
         /// Raises DeleteReportLibraryReportCompleted; an exception in a handler is not caught here.
         /// </summary>
         protected void raise_DeleteReportLibraryReportCompleted(object sender, DeleteReportLibraryReportCompletedEventArgs e) {
-            DeleteReportLibraryReportCompletedEventHandler handler = ebf;
+            DeleteReportLibraryReportCompletedEventHandler handler = deleteReportLibraryReportCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -203,11 +203,11 @@ namespace TorviTo {
         public event GetPublishedReportDefinitionsCompletedEventHandler GetPublishedReportDefinitionsCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebg = (GetPublishedReportDefinitionsCompletedEventHandler)Delegate.Combine(ebg, value);
+                getPublishedReportDefinitionsCompleted = (GetPublishedReportDefinitionsCompletedEventHandler)Delegate.Combine(getPublishedReportDefinitionsCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebg = (GetPublishedReportDefinitionsCompletedEventHandler)Delegate.Remove(ebg, value);
+                getPublishedReportDefinitionsCompleted = (GetPublishedReportDefinitionsCompletedEventHandler)Delegate.Remove(getPublishedReportDefinitionsCompleted, value);
             }
         }
         
@@ -215,7 +215,7 @@ namespace TorviTo {
         /// Raises GetPublishedReportDefinitionsCompleted through one read of the field.
         /// </summary>
         protected void raise_GetPublishedReportDefinitionsCompleted(object sender, GetPublishedReportDefinitionsCompletedEventArgs e) {
-            GetPublishedReportDefinitionsCompletedEventHandler handler = ebg;
+            GetPublishedReportDefinitionsCompletedEventHandler handler = getPublishedReportDefinitionsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -224,11 +224,11 @@ namespace TorviTo {
         public event GetLatestPublishedReportIDCompletedEventHandler GetLatestPublishedReportIDCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebh = (GetLatestPublishedReportIDCompletedEventHandler)Delegate.Combine(ebh, value);
+                getLatestPublishedReportIDCompleted = (GetLatestPublishedReportIDCompletedEventHandler)Delegate.Combine(getLatestPublishedReportIDCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebh = (GetLatestPublishedReportIDCompletedEventHandler)Delegate.Remove(ebh, value);
+                getLatestPublishedReportIDCompleted = (GetLatestPublishedReportIDCompletedEventHandler)Delegate.Remove(getLatestPublishedReportIDCompleted, value);
             }
         }
         
@@ -237,7 +237,7 @@ namespace TorviTo {
         /// and nothing happens.
         /// </summary>
         protected void raise_GetLatestPublishedReportIDCompleted(object sender, GetLatestPublishedReportIDCompletedEventArgs e) {
-            GetLatestPublishedReportIDCompletedEventHandler handler = ebh;
+            GetLatestPublishedReportIDCompletedEventHandler handler = getLatestPublishedReportIDCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -250,11 +250,11 @@ namespace TorviTo {
         public event AnnotateReportCompletedEventHandler AnnotateReportCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebi = (AnnotateReportCompletedEventHandler)Delegate.Combine(ebi, value);
+                annotateReportCompleted = (AnnotateReportCompletedEventHandler)Delegate.Combine(annotateReportCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebi = (AnnotateReportCompletedEventHandler)Delegate.Remove(ebi, value);
+                annotateReportCompleted = (AnnotateReportCompletedEventHandler)Delegate.Remove(annotateReportCompleted, value);
             }
         }
         
@@ -262,7 +262,7 @@ namespace TorviTo {
         /// Raises AnnotateReportCompleted through the local snapshot.
         /// </summary>
         protected void raise_AnnotateReportCompleted(object sender, AnnotateReportCompletedEventArgs e) {
-            AnnotateReportCompletedEventHandler handler = ebi;
+            AnnotateReportCompletedEventHandler handler = annotateReportCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -271,11 +271,11 @@ namespace TorviTo {
         public event RemoveReportAnnotationCompletedEventHandler RemoveReportAnnotationCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebj = (RemoveReportAnnotationCompletedEventHandler)Delegate.Combine(ebj, value);
+                removeReportAnnotationCompleted = (RemoveReportAnnotationCompletedEventHandler)Delegate.Combine(removeReportAnnotationCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebj = (RemoveReportAnnotationCompletedEventHandler)Delegate.Remove(ebj, value);
+                removeReportAnnotationCompleted = (RemoveReportAnnotationCompletedEventHandler)Delegate.Remove(removeReportAnnotationCompleted, value);
             }
         }
         
@@ -283,7 +283,7 @@ namespace TorviTo {
         /// Raises RemoveReportAnnotationCompleted through the local snapshot.
         /// </summary>
         protected void raise_RemoveReportAnnotationCompleted(object sender, RemoveReportAnnotationCompletedEventArgs e) {
-            RemoveReportAnnotationCompletedEventHandler handler = ebj;
+            RemoveReportAnnotationCompletedEventHandler handler = removeReportAnnotationCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -292,11 +292,11 @@ namespace TorviTo {
         public event FindReportsFolderCompletedEventHandler FindReportsFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebk = (FindReportsFolderCompletedEventHandler)Delegate.Combine(ebk, value);
+                findReportsFolderCompleted = (FindReportsFolderCompletedEventHandler)Delegate.Combine(findReportsFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebk = (FindReportsFolderCompletedEventHandler)Delegate.Remove(ebk, value);
+                findReportsFolderCompleted = (FindReportsFolderCompletedEventHandler)Delegate.Remove(findReportsFolderCompleted, value);
             }
         }
         
@@ -305,7 +305,7 @@ namespace TorviTo {
         /// called for this completion.
         /// </summary>
         protected void raise_FindReportsFolderCompleted(object sender, FindReportsFolderCompletedEventArgs e) {
-            FindReportsFolderCompletedEventHandler handler = ebk;
+            FindReportsFolderCompletedEventHandler handler = findReportsFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -314,11 +314,11 @@ namespace TorviTo {
         public event InsertReportsFolderCompletedEventHandler InsertReportsFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebl = (InsertReportsFolderCompletedEventHandler)Delegate.Combine(ebl, value);
+                insertReportsFolderCompleted = (InsertReportsFolderCompletedEventHandler)Delegate.Combine(insertReportsFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebl = (InsertReportsFolderCompletedEventHandler)Delegate.Remove(ebl, value);
+                insertReportsFolderCompleted = (InsertReportsFolderCompletedEventHandler)Delegate.Remove(insertReportsFolderCompleted, value);
             }
         }
         
@@ -326,7 +326,7 @@ namespace TorviTo {
         /// Raises InsertReportsFolderCompleted through the local snapshot.
         /// </summary>
         protected void raise_InsertReportsFolderCompleted(object sender, InsertReportsFolderCompletedEventArgs e) {
-            InsertReportsFolderCompletedEventHandler handler = ebl;
+            InsertReportsFolderCompletedEventHandler handler = insertReportsFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -335,11 +335,11 @@ namespace TorviTo {
         public event UpdateReportsFolderCompletedEventHandler UpdateReportsFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebm = (UpdateReportsFolderCompletedEventHandler)Delegate.Combine(ebm, value);
+                updateReportsFolderCompleted = (UpdateReportsFolderCompletedEventHandler)Delegate.Combine(updateReportsFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebm = (UpdateReportsFolderCompletedEventHandler)Delegate.Remove(ebm, value);
+                updateReportsFolderCompleted = (UpdateReportsFolderCompletedEventHandler)Delegate.Remove(updateReportsFolderCompleted, value);
             }
         }
         
@@ -347,7 +347,7 @@ namespace TorviTo {
         /// Raises UpdateReportsFolderCompleted through the local snapshot.
         /// </summary>
         protected void raise_UpdateReportsFolderCompleted(object sender, UpdateReportsFolderCompletedEventArgs e) {
-            UpdateReportsFolderCompletedEventHandler handler = ebm;
+            UpdateReportsFolderCompletedEventHandler handler = updateReportsFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -356,11 +356,11 @@ namespace TorviTo {
         public event DeleteReportFolderCompletedEventHandler DeleteReportFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebn = (DeleteReportFolderCompletedEventHandler)Delegate.Combine(ebn, value);
+                deleteReportFolderCompleted = (DeleteReportFolderCompletedEventHandler)Delegate.Combine(deleteReportFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebn = (DeleteReportFolderCompletedEventHandler)Delegate.Remove(ebn, value);
+                deleteReportFolderCompleted = (DeleteReportFolderCompletedEventHandler)Delegate.Remove(deleteReportFolderCompleted, value);
             }
         }
         
@@ -368,7 +368,7 @@ namespace TorviTo {
         /// Raises DeleteReportFolderCompleted through the local snapshot.
         /// </summary>
         protected void raise_DeleteReportFolderCompleted(object sender, DeleteReportFolderCompletedEventArgs e) {
-            DeleteReportFolderCompletedEventHandler handler = ebn;
+            DeleteReportFolderCompletedEventHandler handler = deleteReportFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -377,11 +377,11 @@ namespace TorviTo {
         public event DeleteReportCompletedEventHandler DeleteReportCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebo = (DeleteReportCompletedEventHandler)Delegate.Combine(ebo, value);
+                deleteReportCompleted = (DeleteReportCompletedEventHandler)Delegate.Combine(deleteReportCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebo = (DeleteReportCompletedEventHandler)Delegate.Remove(ebo, value);
+                deleteReportCompleted = (DeleteReportCompletedEventHandler)Delegate.Remove(deleteReportCompleted, value);
             }
         }
         
@@ -389,7 +389,7 @@ namespace TorviTo {
         /// Raises DeleteReportCompleted through the local snapshot.
         /// </summary>
         protected void raise_DeleteReportCompleted(object sender, DeleteReportCompletedEventArgs e) {
-            DeleteReportCompletedEventHandler handler = ebo;
+            DeleteReportCompletedEventHandler handler = deleteReportCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -398,11 +398,11 @@ namespace TorviTo {
         public event FindCollectionFolderCompletedEventHandler FindCollectionFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebp = (FindCollectionFolderCompletedEventHandler)Delegate.Combine(ebp, value);
+                findCollectionFolderCompleted = (FindCollectionFolderCompletedEventHandler)Delegate.Combine(findCollectionFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebp = (FindCollectionFolderCompletedEventHandler)Delegate.Remove(ebp, value);
+                findCollectionFolderCompleted = (FindCollectionFolderCompletedEventHandler)Delegate.Remove(findCollectionFolderCompleted, value);
             }
         }
         
@@ -410,7 +410,7 @@ namespace TorviTo {
         /// Raises FindCollectionFolderCompleted through the local snapshot.
         /// </summary>
         protected void raise_FindCollectionFolderCompleted(object sender, FindCollectionFolderCompletedEventArgs e) {
-            FindCollectionFolderCompletedEventHandler handler = ebp;
+            FindCollectionFolderCompletedEventHandler handler = findCollectionFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -419,11 +419,11 @@ namespace TorviTo {
         public event InsertCollectionFolderCompletedEventHandler InsertCollectionFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebq = (InsertCollectionFolderCompletedEventHandler)Delegate.Combine(ebq, value);
+                insertCollectionFolderCompleted = (InsertCollectionFolderCompletedEventHandler)Delegate.Combine(insertCollectionFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebq = (InsertCollectionFolderCompletedEventHandler)Delegate.Remove(ebq, value);
+                insertCollectionFolderCompleted = (InsertCollectionFolderCompletedEventHandler)Delegate.Remove(insertCollectionFolderCompleted, value);
             }
         }
         
@@ -431,7 +431,7 @@ namespace TorviTo {
         /// Raises InsertCollectionFolderCompleted through the local snapshot.
         /// </summary>
         protected void raise_InsertCollectionFolderCompleted(object sender, InsertCollectionFolderCompletedEventArgs e) {
-            InsertCollectionFolderCompletedEventHandler handler = ebq;
+            InsertCollectionFolderCompletedEventHandler handler = insertCollectionFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -440,11 +440,11 @@ namespace TorviTo {
         public event UpdateCollectionFolderCompletedEventHandler UpdateCollectionFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebr = (UpdateCollectionFolderCompletedEventHandler)Delegate.Combine(ebr, value);
+                updateCollectionFolderCompleted = (UpdateCollectionFolderCompletedEventHandler)Delegate.Combine(updateCollectionFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebr = (UpdateCollectionFolderCompletedEventHandler)Delegate.Remove(ebr, value);
+                updateCollectionFolderCompleted = (UpdateCollectionFolderCompletedEventHandler)Delegate.Remove(updateCollectionFolderCompleted, value);
             }
         }
         
@@ -452,7 +452,7 @@ namespace TorviTo {
         /// Raises UpdateCollectionFolderCompleted through the local snapshot.
         /// </summary>
         protected void raise_UpdateCollectionFolderCompleted(object sender, UpdateCollectionFolderCompletedEventArgs e) {
-            UpdateCollectionFolderCompletedEventHandler handler = ebr;
+            UpdateCollectionFolderCompletedEventHandler handler = updateCollectionFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -461,11 +461,11 @@ namespace TorviTo {
         public event DeleteCollectionFolderCompletedEventHandler DeleteCollectionFolderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebs = (DeleteCollectionFolderCompletedEventHandler)Delegate.Combine(ebs, value);
+                deleteCollectionFolderCompleted = (DeleteCollectionFolderCompletedEventHandler)Delegate.Combine(deleteCollectionFolderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebs = (DeleteCollectionFolderCompletedEventHandler)Delegate.Remove(ebs, value);
+                deleteCollectionFolderCompleted = (DeleteCollectionFolderCompletedEventHandler)Delegate.Remove(deleteCollectionFolderCompleted, value);
             }
         }
         
@@ -473,7 +473,7 @@ namespace TorviTo {
         /// Raises DeleteCollectionFolderCompleted through the local snapshot.
         /// </summary>
         protected void raise_DeleteCollectionFolderCompleted(object sender, DeleteCollectionFolderCompletedEventArgs e) {
-            DeleteCollectionFolderCompletedEventHandler handler = ebs;
+            DeleteCollectionFolderCompletedEventHandler handler = deleteCollectionFolderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -482,11 +482,11 @@ namespace TorviTo {
         public event DeleteReportCollectionCompletedEventHandler DeleteReportCollectionCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebt = (DeleteReportCollectionCompletedEventHandler)Delegate.Combine(ebt, value);
+                deleteReportCollectionCompleted = (DeleteReportCollectionCompletedEventHandler)Delegate.Combine(deleteReportCollectionCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebt = (DeleteReportCollectionCompletedEventHandler)Delegate.Remove(ebt, value);
+                deleteReportCollectionCompleted = (DeleteReportCollectionCompletedEventHandler)Delegate.Remove(deleteReportCollectionCompleted, value);
             }
         }
         
@@ -494,7 +494,7 @@ namespace TorviTo {
         /// Raises DeleteReportCollectionCompleted through the local snapshot.
         /// </summary>
         protected void raise_DeleteReportCollectionCompleted(object sender, DeleteReportCollectionCompletedEventArgs e) {
-            DeleteReportCollectionCompletedEventHandler handler = ebt;
+            DeleteReportCollectionCompletedEventHandler handler = deleteReportCollectionCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -503,11 +503,11 @@ namespace TorviTo {
         public event CheckReportGenerationCompletedEventHandler CheckReportGenerationCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebu = (CheckReportGenerationCompletedEventHandler)Delegate.Combine(ebu, value);
+                checkReportGenerationCompleted = (CheckReportGenerationCompletedEventHandler)Delegate.Combine(checkReportGenerationCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebu = (CheckReportGenerationCompletedEventHandler)Delegate.Remove(ebu, value);
+                checkReportGenerationCompleted = (CheckReportGenerationCompletedEventHandler)Delegate.Remove(checkReportGenerationCompleted, value);
             }
         }
         
@@ -515,7 +515,7 @@ namespace TorviTo {
         /// Raises CheckReportGenerationCompleted through the local snapshot.
         /// </summary>
         protected void raise_CheckReportGenerationCompleted(object sender, CheckReportGenerationCompletedEventArgs e) {
-            CheckReportGenerationCompletedEventHandler handler = ebu;
+            CheckReportGenerationCompletedEventHandler handler = checkReportGenerationCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -524,11 +524,11 @@ namespace TorviTo {
         public event GetReportDefinitionsCompletedEventHandler GetReportDefinitionsCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebv = (GetReportDefinitionsCompletedEventHandler)Delegate.Combine(ebv, value);
+                getReportDefinitionsCompleted = (GetReportDefinitionsCompletedEventHandler)Delegate.Combine(getReportDefinitionsCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebv = (GetReportDefinitionsCompletedEventHandler)Delegate.Remove(ebv, value);
+                getReportDefinitionsCompleted = (GetReportDefinitionsCompletedEventHandler)Delegate.Remove(getReportDefinitionsCompleted, value);
             }
         }
         
@@ -536,7 +536,7 @@ namespace TorviTo {
         /// Raises GetReportDefinitionsCompleted through the local snapshot.
         /// </summary>
         protected void raise_GetReportDefinitionsCompleted(object sender, GetReportDefinitionsCompletedEventArgs e) {
-            GetReportDefinitionsCompletedEventHandler handler = ebv;
+            GetReportDefinitionsCompletedEventHandler handler = getReportDefinitionsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -545,11 +545,11 @@ namespace TorviTo {
         public event PreviewExpandLinesCompletedEventHandler PreviewExpandLinesCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebw = (PreviewExpandLinesCompletedEventHandler)Delegate.Combine(ebw, value);
+                previewExpandLinesCompleted = (PreviewExpandLinesCompletedEventHandler)Delegate.Combine(previewExpandLinesCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebw = (PreviewExpandLinesCompletedEventHandler)Delegate.Remove(ebw, value);
+                previewExpandLinesCompleted = (PreviewExpandLinesCompletedEventHandler)Delegate.Remove(previewExpandLinesCompleted, value);
             }
         }
         
@@ -557,7 +557,7 @@ namespace TorviTo {
         /// Raises PreviewExpandLinesCompleted through the local snapshot.
         /// </summary>
         protected void raise_PreviewExpandLinesCompleted(object sender, PreviewExpandLinesCompletedEventArgs e) {
-            PreviewExpandLinesCompletedEventHandler handler = ebw;
+            PreviewExpandLinesCompletedEventHandler handler = previewExpandLinesCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -566,11 +566,11 @@ namespace TorviTo {
         public event PreviewBudgetDetailLinesCompletedEventHandler PreviewBudgetDetailLinesCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebx = (PreviewBudgetDetailLinesCompletedEventHandler)Delegate.Combine(ebx, value);
+                previewBudgetDetailLinesCompleted = (PreviewBudgetDetailLinesCompletedEventHandler)Delegate.Combine(previewBudgetDetailLinesCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebx = (PreviewBudgetDetailLinesCompletedEventHandler)Delegate.Remove(ebx, value);
+                previewBudgetDetailLinesCompleted = (PreviewBudgetDetailLinesCompletedEventHandler)Delegate.Remove(previewBudgetDetailLinesCompleted, value);
             }
         }
         
@@ -578,7 +578,7 @@ namespace TorviTo {
         /// Raises PreviewBudgetDetailLinesCompleted through the local snapshot.
         /// </summary>
         protected void raise_PreviewBudgetDetailLinesCompleted(object sender, PreviewBudgetDetailLinesCompletedEventArgs e) {
-            PreviewBudgetDetailLinesCompletedEventHandler handler = ebx;
+            PreviewBudgetDetailLinesCompletedEventHandler handler = previewBudgetDetailLinesCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -591,11 +591,11 @@ namespace TorviTo {
         public event ReleaseReportLockCompletedEventHandler ReleaseReportLockCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                eby = (ReleaseReportLockCompletedEventHandler)Delegate.Combine(eby, value);
+                releaseReportLockCompleted = (ReleaseReportLockCompletedEventHandler)Delegate.Combine(releaseReportLockCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                eby = (ReleaseReportLockCompletedEventHandler)Delegate.Remove(eby, value);
+                releaseReportLockCompleted = (ReleaseReportLockCompletedEventHandler)Delegate.Remove(releaseReportLockCompleted, value);
             }
         }
         
@@ -603,7 +603,7 @@ namespace TorviTo {
         /// Raises ReleaseReportLockCompleted through the local snapshot.
         /// </summary>
         protected void raise_ReleaseReportLockCompleted(object sender, ReleaseReportLockCompletedEventArgs e) {
-            ReleaseReportLockCompletedEventHandler handler = eby;
+            ReleaseReportLockCompletedEventHandler handler = releaseReportLockCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -612,11 +612,11 @@ namespace TorviTo {
         public event InsertReportDefinitionHeaderCompletedEventHandler InsertReportDefinitionHeaderCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                ebz = (InsertReportDefinitionHeaderCompletedEventHandler)Delegate.Combine(ebz, value);
+                insertReportDefinitionHeaderCompleted = (InsertReportDefinitionHeaderCompletedEventHandler)Delegate.Combine(insertReportDefinitionHeaderCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                ebz = (InsertReportDefinitionHeaderCompletedEventHandler)Delegate.Remove(ebz, value);
+                insertReportDefinitionHeaderCompleted = (InsertReportDefinitionHeaderCompletedEventHandler)Delegate.Remove(insertReportDefinitionHeaderCompleted, value);
             }
         }
         
@@ -624,7 +624,7 @@ namespace TorviTo {
         /// Raises InsertReportDefinitionHeaderCompleted through the local snapshot.
         /// </summary>
         protected void raise_InsertReportDefinitionHeaderCompleted(object sender, InsertReportDefinitionHeaderCompletedEventArgs e) {
-            InsertReportDefinitionHeaderCompletedEventHandler handler = ebz;
+            InsertReportDefinitionHeaderCompletedEventHandler handler = insertReportDefinitionHeaderCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -633,11 +633,11 @@ namespace TorviTo {
         public event DuplicateReportCompletedEventHandler DuplicateReportCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add {
-                eca = (DuplicateReportCompletedEventHandler)Delegate.Combine(eca, value);
+                duplicateReportCompleted = (DuplicateReportCompletedEventHandler)Delegate.Combine(duplicateReportCompleted, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove {
-                eca = (DuplicateReportCompletedEventHandler)Delegate.Remove(eca, value);
+                duplicateReportCompleted = (DuplicateReportCompletedEventHandler)Delegate.Remove(duplicateReportCompleted, value);
             }
         }
         
@@ -646,7 +646,7 @@ namespace TorviTo {
         /// it is protected, so only this class or a subclass can fire the event.
         /// </summary>
         protected void raise_DuplicateReportCompleted(object sender, DuplicateReportCompletedEventArgs e) {
-            DuplicateReportCompletedEventHandler handler = eca;
+            DuplicateReportCompletedEventHandler handler = duplicateReportCompleted;
             if (handler != null) {
                 handler(sender, e);
             }

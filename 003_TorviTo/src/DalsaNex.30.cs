@@ -16,10 +16,10 @@ namespace TorviTo {
             // InvokeAsync hands this callback an InvokeCompletedEventArgs, so the cast holds as
             // long as the callback is only registered through InvokeAsync below.
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.GetCurrencyDefCompleted != null)) {
+            if ((this.getCurrencyDefCompletedHandler != null)) {
                 // With no handler attached the outcome is dropped, including any error the call
                 // produced, so an unobserved GetCurrencyDefAsync failure goes unreported.
-                this.GetCurrencyDefCompleted(this, new GetCurrencyDefCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetCurrencyDefCompleted(this, new GetCurrencyDefCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -82,8 +82,8 @@ namespace TorviTo {
             // the typed args read slot 0.
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
             // Without a subscriber the server's integer result and any error are both lost.
-            if ((this.UpdateCurrencyDefCompleted != null)) {
-                this.UpdateCurrencyDefCompleted(this, new UpdateCurrencyDefCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.updateCurrencyDefCompletedHandler != null)) {
+                this.raise_UpdateCurrencyDefCompleted(this, new UpdateCurrencyDefCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -133,8 +133,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnGetExchangeRatesOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.GetExchangeRatesCompleted != null)) {
-                this.GetExchangeRatesCompleted(this, new GetExchangeRatesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.getExchangeRatesCompletedHandler != null)) {
+                this.raise_GetExchangeRatesCompleted(this, new GetExchangeRatesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -186,8 +186,8 @@ namespace TorviTo {
         private void OnUpdateExchangeRatesOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
             // No subscriber means the update outcome is silently discarded.
-            if ((this.UpdateExchangeRatesCompleted != null)) {
-                this.UpdateExchangeRatesCompleted(this, new UpdateExchangeRatesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.updateExchangeRatesCompleted != null)) {
+                this.raise_UpdateExchangeRatesCompleted(this, new UpdateExchangeRatesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -230,8 +230,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnGetDetailColumnsOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.GetDetailColumnsCompleted != null)) {
-                this.GetDetailColumnsCompleted(this, new GetDetailColumnsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.getDetailColumnsCompleted != null)) {
+                this.raise_GetDetailColumnsCompleted(this, new GetDetailColumnsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -272,8 +272,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnGetColorsOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.GetColorsCompleted != null)) {
-                this.GetColorsCompleted(this, new GetColorsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.getColorsCompleted != null)) {
+                this.raise_GetColorsCompleted(this, new GetColorsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -318,8 +318,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnUpdateColorsOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.UpdateColorsCompleted != null)) {
-                this.UpdateColorsCompleted(this, new UpdateColorsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.updateColorsCompleted != null)) {
+                this.raise_UpdateColorsCompleted(this, new UpdateColorsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -365,8 +365,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnResetColorsOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.ResetColorsCompleted != null)) {
-                this.ResetColorsCompleted(this, new ResetColorsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.resetColorsCompleted != null)) {
+                this.raise_ResetColorsCompleted(this, new ResetColorsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -411,8 +411,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnSetDefaultColorsOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.SetDefaultColorsCompleted != null)) {
-                this.SetDefaultColorsCompleted(this, new SetDefaultColorsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.setDefaultColorsCompleted != null)) {
+                this.raise_SetDefaultColorsCompleted(this, new SetDefaultColorsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -453,8 +453,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnGetCalendarOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.GetCalendarCompleted != null)) {
-                this.GetCalendarCompleted(this, new GetCalendarCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.getCalendarCompleted != null)) {
+                this.raise_GetCalendarCompleted(this, new GetCalendarCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -498,8 +498,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnUpdateCalendarOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.UpdateCalendarCompleted != null)) {
-                this.UpdateCalendarCompleted(this, new UpdateCalendarCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.updateCalendarCompleted != null)) {
+                this.raise_UpdateCalendarCompleted(this, new UpdateCalendarCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -550,8 +550,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnUpdateDefaultPeriodOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.UpdateDefaultPeriodCompleted != null)) {
-                this.UpdateDefaultPeriodCompleted(this, new UpdateDefaultPeriodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.updateDefaultPeriodCompleted != null)) {
+                this.raise_UpdateDefaultPeriodCompleted(this, new UpdateDefaultPeriodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -595,8 +595,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnRemoveAllCalendarItemsOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.RemoveAllCalendarItemsCompleted != null)) {
-                this.RemoveAllCalendarItemsCompleted(this, new RemoveAllCalendarItemsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.removeAllCalendarItemsCompleted != null)) {
+                this.raise_RemoveAllCalendarItemsCompleted(this, new RemoveAllCalendarItemsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -642,8 +642,8 @@ namespace TorviTo {
         /// <remarks/>
         private void OnResetCodeOperationCompleted(object arg) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            if ((this.ResetCodeCompleted != null)) {
-                this.ResetCodeCompleted(this, new ResetCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            if ((this.resetCodeCompleted != null)) {
+                this.raise_ResetCodeCompleted(this, new ResetCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -38,9 +38,9 @@ namespace TorviTo {
         /// InvokeCompletedEventArgs built by the base class for this operation.
         /// </summary>
         private void OnGetAdminUserPanelOperationCompleted(object arg) {
-            if ((this.GetAdminUserPanelCompleted != null)) {
+            if ((this.getAdminUserPanelCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetAdminUserPanelCompleted(this, new GetAdminUserPanelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetAdminUserPanelCompleted(this, new GetAdminUserPanelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -116,11 +116,11 @@ namespace TorviTo {
         private void OnUpdateAdminUserPanelOperationCompleted(object arg) {
             // When nothing is subscribed, the result and any error of the call are dropped without
             // notice. Callers that need failures must attach a handler before starting the call.
-            if ((this.UpdateAdminUserPanelCompleted != null)) {
+            if ((this.updateAdminUserPanelCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The error, cancellation flag and user state are handed to the event args as they
                 // are. Handlers must check Error and Cancelled before reading the result.
-                this.UpdateAdminUserPanelCompleted(this, new UpdateAdminUserPanelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_UpdateAdminUserPanelCompleted(this, new UpdateAdminUserPanelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -178,9 +178,9 @@ namespace TorviTo {
         }
         
         private void OnAdminUserUpdateOperationCompleted(object arg) {
-            if ((this.AdminUserUpdateCompleted != null)) {
+            if ((this.adminUserUpdateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AdminUserUpdateCompleted(this, new AdminUserUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_AdminUserUpdateCompleted(this, new AdminUserUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -225,9 +225,9 @@ namespace TorviTo {
         }
         
         private void OnGetGLLinksOperationCompleted(object arg) {
-            if ((this.GetGLLinksCompleted != null)) {
+            if ((this.getGLLinksCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetGLLinksCompleted(this, new GetGLLinksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetGLLinksCompleted(this, new GetGLLinksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -268,9 +268,9 @@ namespace TorviTo {
         }
         
         private void OnGetGLIntegrationsOperationCompleted(object arg) {
-            if ((this.GetGLIntegrationsCompleted != null)) {
+            if ((this.getGLIntegrationsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetGLIntegrationsCompleted(this, new GetGLIntegrationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetGLIntegrationsCompleted(this, new GetGLIntegrationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -348,9 +348,9 @@ namespace TorviTo {
         }
         
         private void OnCreateGLLinkOperationCompleted(object arg) {
-            if ((this.CreateGLLinkCompleted != null)) {
+            if ((this.createGLLinkCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CreateGLLinkCompleted(this, new CreateGLLinkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_CreateGLLinkCompleted(this, new CreateGLLinkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -430,9 +430,9 @@ namespace TorviTo {
         }
         
         private void OnUpdateGLLinkOperationCompleted(object arg) {
-            if ((this.UpdateGLLinkCompleted != null)) {
+            if ((this.updateGLLinkCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.UpdateGLLinkCompleted(this, new UpdateGLLinkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_UpdateGLLinkCompleted(this, new UpdateGLLinkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -476,9 +476,9 @@ namespace TorviTo {
         }
         
         private void OnRemoveGLLinkOperationCompleted(object arg) {
-            if ((this.RemoveGLLinkCompleted != null)) {
+            if ((this.removeGLLinkCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RemoveGLLinkCompleted(this, new RemoveGLLinkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_RemoveGLLinkCompleted(this, new RemoveGLLinkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -521,9 +521,9 @@ namespace TorviTo {
         }
         
         private void OnGetEntitiesOperationCompleted(object arg) {
-            if ((this.GetEntitiesCompleted != null)) {
+            if ((this.getEntitiesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetEntitiesCompleted(this, new GetEntitiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetEntitiesCompleted(this, new GetEntitiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -567,9 +567,9 @@ namespace TorviTo {
         }
         
         private void OnGetEntityGLLinkListOperationCompleted(object arg) {
-            if ((this.GetEntityGLLinkListCompleted != null)) {
+            if ((this.getEntityGLLinkListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetEntityGLLinkListCompleted(this, new GetEntityGLLinkListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetEntityGLLinkListCompleted(this, new GetEntityGLLinkListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -616,9 +616,9 @@ namespace TorviTo {
         }
         
         private void OnGetUserEntitiesOperationCompleted(object arg) {
-            if ((this.GetUserEntitiesCompleted != null)) {
+            if ((this.getUserEntitiesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetUserEntitiesCompleted(this, new GetUserEntitiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetUserEntitiesCompleted(this, new GetUserEntitiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

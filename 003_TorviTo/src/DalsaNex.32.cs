@@ -59,13 +59,13 @@ namespace TorviTo {
         /// moment, the result, including any error, is dropped with no exception raised.
         /// </summary>
         private void OnStoreStringSettingOperationCompleted(object arg) {
-            if ((this.StoreStringSettingCompleted != null)) {
+            if ((this.storeStringSettingCompleted != null)) {
                 // The arg posted by InvokeAsync is always an InvokeCompletedEventArgs, so this
                 // cast holds for every completion routed through this method.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are passed through unchanged; reading Result on the event
                 // args when Error is set throws, so handlers should check Error first.
-                this.StoreStringSettingCompleted(this, new StoreStringSettingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_StoreStringSettingCompleted(this, new StoreStringSettingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -129,9 +129,9 @@ namespace TorviTo {
         /// into the typed args for StoreEntityStringSettingCompleted.
         /// </summary>
         private void OnStoreEntityStringSettingOperationCompleted(object arg) {
-            if ((this.StoreEntityStringSettingCompleted != null)) {
+            if ((this.storeEntityStringSettingCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.StoreEntityStringSettingCompleted(this, new StoreEntityStringSettingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_StoreEntityStringSettingCompleted(this, new StoreEntityStringSettingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -178,9 +178,9 @@ namespace TorviTo {
         }
 
         private void OnDeleteSettingOperationCompleted(object arg) {
-            if ((this.DeleteSettingCompleted != null)) {
+            if ((this.deleteSettingCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DeleteSettingCompleted(this, new DeleteSettingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_DeleteSettingCompleted(this, new DeleteSettingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -226,9 +226,9 @@ namespace TorviTo {
         }
 
         private void OnGetDatabaseVersionOperationCompleted(object arg) {
-            if ((this.GetDatabaseVersionCompleted != null)) {
+            if ((this.getDatabaseVersionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetDatabaseVersionCompleted(this, new GetDatabaseVersionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetDatabaseVersionCompleted(this, new GetDatabaseVersionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -271,9 +271,9 @@ namespace TorviTo {
         }
 
         private void OnGetAccountTypesOperationCompleted(object arg) {
-            if ((this.GetAccountTypesCompleted != null)) {
+            if ((this.getAccountTypesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetAccountTypesCompleted(this, new GetAccountTypesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetAccountTypesCompleted(this, new GetAccountTypesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -319,9 +319,9 @@ namespace TorviTo {
         }
 
         private void OnGetBookCodesOperationCompleted(object arg) {
-            if ((this.GetBookCodesCompleted != null)) {
+            if ((this.getBookCodesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetBookCodesCompleted(this, new GetBookCodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetBookCodesCompleted(this, new GetBookCodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -365,9 +365,9 @@ namespace TorviTo {
         }
 
         private void OnUpdateBookCodesOperationCompleted(object arg) {
-            if ((this.UpdateBookCodesCompleted != null)) {
+            if ((this.updateBookCodesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.UpdateBookCodesCompleted(this, new UpdateBookCodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_UpdateBookCodesCompleted(this, new UpdateBookCodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -420,9 +420,9 @@ namespace TorviTo {
         }
 
         private void OnFindInTreeOperationCompleted(object arg) {
-            if ((this.FindInTreeCompleted != null)) {
+            if ((this.findInTreeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.FindInTreeCompleted(this, new FindInTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_FindInTreeCompleted(this, new FindInTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -469,9 +469,9 @@ namespace TorviTo {
         }
 
         private void OnGetSegmentsOperationCompleted(object arg) {
-            if ((this.GetSegmentsCompleted != null)) {
+            if ((this.getSegmentsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetSegmentsCompleted(this, new GetSegmentsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetSegmentsCompleted(this, new GetSegmentsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -518,9 +518,9 @@ namespace TorviTo {
         }
 
         private void OnGetPublishedReportPropertiesOperationCompleted(object arg) {
-            if ((this.GetPublishedReportPropertiesCompleted != null)) {
+            if ((this.getPublishedReportPropertiesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetPublishedReportPropertiesCompleted(this, new GetPublishedReportPropertiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetPublishedReportPropertiesCompleted(this, new GetPublishedReportPropertiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -601,9 +601,9 @@ namespace TorviTo {
         /// nothing is raised if none are attached.
         /// </summary>
         private void OnGetPublishedSegmentIDsOperationCompleted(object arg) {
-            if ((this.GetPublishedSegmentIDsCompleted != null)) {
+            if ((this.getPublishedSegmentIDsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetPublishedSegmentIDsCompleted(this, new GetPublishedSegmentIDsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetPublishedSegmentIDsCompleted(this, new GetPublishedSegmentIDsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

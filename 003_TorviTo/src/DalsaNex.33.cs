@@ -114,11 +114,11 @@ namespace TorviTo {
         /// If nothing subscribes to the event, the result and any error are dropped without notice.
         /// </summary>
         private void OnGetSegmentIDsOperationCompleted(object arg) {
-            if ((this.GetSegmentIDsCompleted != null)) {
+            if ((this.getSegmentIDsCompleted != null)) {
                 // The argument is always the InvokeCompletedEventArgs that InvokeAsync supplies,
                 // so the cast holds.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetSegmentIDsCompleted(this, new GetSegmentIDsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetSegmentIDsCompleted(this, new GetSegmentIDsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -221,9 +221,9 @@ namespace TorviTo {
         /// Without a subscriber, both the result and any error are dropped.
         /// </summary>
         private void OnGetSegmentIDListOperationCompleted(object arg) {
-            if ((this.GetSegmentIDListCompleted != null)) {
+            if ((this.getSegmentIDListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetSegmentIDListCompleted(this, new GetSegmentIDListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetSegmentIDListCompleted(this, new GetSegmentIDListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -325,9 +325,9 @@ namespace TorviTo {
         /// The result is lost if no handler is attached.
         /// </summary>
         private void OnGetEntitySegmentIDsOperationCompleted(object arg) {
-            if ((this.GetEntitySegmentIDsCompleted != null)) {
+            if ((this.getEntitySegmentIDsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetEntitySegmentIDsCompleted(this, new GetEntitySegmentIDsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetEntitySegmentIDsCompleted(this, new GetEntitySegmentIDsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -429,9 +429,9 @@ namespace TorviTo {
         /// The result is lost if no handler is attached.
         /// </summary>
         private void OnGetSegmentCodesOperationCompleted(object arg) {
-            if ((this.GetSegmentCodesCompleted != null)) {
+            if ((this.getSegmentCodesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetSegmentCodesCompleted(this, new GetSegmentCodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetSegmentCodesCompleted(this, new GetSegmentCodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -502,9 +502,9 @@ namespace TorviTo {
         /// The result is lost if no handler is attached.
         /// </summary>
         private void OnGetSegmentRangeOperationCompleted(object arg) {
-            if ((this.GetSegmentRangeCompleted != null)) {
+            if ((this.getSegmentRangeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetSegmentRangeCompleted(this, new GetSegmentRangeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetSegmentRangeCompleted(this, new GetSegmentRangeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -563,9 +563,9 @@ namespace TorviTo {
         /// The result is lost if no handler is attached.
         /// </summary>
         private void OnCanSelectAllPromptOperationCompleted(object arg) {
-            if ((this.CanSelectAllPromptCompleted != null)) {
+            if ((this.canSelectAllPromptCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CanSelectAllPromptCompleted(this, new CanSelectAllPromptCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_CanSelectAllPromptCompleted(this, new CanSelectAllPromptCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

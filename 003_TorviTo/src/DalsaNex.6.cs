@@ -18,11 +18,32 @@ namespace TorviTo {
         /// <remarks/>
         public event RemoveReportReferenceCompletedEventHandler RemoveReportReferenceCompleted;
         
+        protected void raise_RemoveReportReferenceCompleted(object sender, RemoveReportReferenceCompletedEventArgs e) {
+            RemoveReportReferenceCompletedEventHandler handler = this.RemoveReportReferenceCompleted;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event RemoveInputReferenceCompletedEventHandler RemoveInputReferenceCompleted;
         
+        protected void raise_RemoveInputReferenceCompleted(object sender, RemoveInputReferenceCompletedEventArgs e) {
+            RemoveInputReferenceCompletedEventHandler handler = this.RemoveInputReferenceCompleted;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event GetDetailDrillDownDataCompletedEventHandler GetDetailDrillDownDataCompleted;
+        
+        protected void raise_GetDetailDrillDownDataCompleted(object sender, GetDetailDrillDownDataCompletedEventArgs e) {
+            GetDetailDrillDownDataCompletedEventHandler handler = this.GetDetailDrillDownDataCompleted;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
         
         /// <remarks/>
         public event GetColumnsTreeCompletedEventHandler GetColumnsTreeCompleted;
@@ -101,6 +122,13 @@ namespace TorviTo {
         
         /// <remarks/>
         public event UpdateLinesHeaderCompletedEventHandler UpdateLinesHeaderCompleted;
+        
+        protected void raise_UpdateLinesHeaderCompleted(object sender, UpdateLinesHeaderCompletedEventArgs e) {
+            UpdateLinesHeaderCompletedEventHandler handler = this.UpdateLinesHeaderCompleted;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
     }
 }
 

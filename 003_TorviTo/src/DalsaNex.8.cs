@@ -90,6 +90,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_CopyPlanCompleted(object sender, CopyPlanCompletedEventArgs e) {
+            CopyPlanCompletedEventHandler handler = this.copyPlanCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event DuplicateInputCompletedEventHandler DuplicateInputCompleted {
             add {
@@ -102,6 +109,13 @@ namespace TorviTo {
                 // occurrence. Unsubscribing once after subscribing twice leaves one copy that
                 // still runs. For example, after two adds and one remove, the handler fires once.
                 this.duplicateInputCompletedHandler = ((DuplicateInputCompletedEventHandler)(System.Delegate.Remove(this.duplicateInputCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_DuplicateInputCompleted(object sender, DuplicateInputCompletedEventArgs e) {
+            DuplicateInputCompletedEventHandler handler = this.duplicateInputCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -119,6 +133,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_RenameInputCompleted(object sender, RenameInputCompletedEventArgs e) {
+            RenameInputCompletedEventHandler handler = this.renameInputCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event RenameInputFolderCompletedEventHandler RenameInputFolderCompleted {
             add {
@@ -129,6 +150,13 @@ namespace TorviTo {
             remove {
                 // Removing a null value likewise returns the current field unchanged.
                 this.renameInputFolderCompletedHandler = ((RenameInputFolderCompletedEventHandler)(System.Delegate.Remove(this.renameInputFolderCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_RenameInputFolderCompleted(object sender, RenameInputFolderCompletedEventArgs e) {
+            RenameInputFolderCompletedEventHandler handler = this.renameInputFolderCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -145,6 +173,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_PreCheckInputDataCompleted(object sender, PreCheckInputDataCompletedEventArgs e) {
+            PreCheckInputDataCompletedEventHandler handler = this.preCheckInputDataCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event GetInputDataCompletedEventHandler GetInputDataCompleted {
             add {
@@ -154,6 +189,13 @@ namespace TorviTo {
             }
             remove {
                 this.getInputDataCompletedHandler = ((GetInputDataCompletedEventHandler)(System.Delegate.Remove(this.getInputDataCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_GetInputDataCompleted(object sender, GetInputDataCompletedEventArgs e) {
+            GetInputDataCompletedEventHandler handler = this.getInputDataCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -169,6 +211,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_LookupInputDataCompleted(object sender, LookupInputDataCompletedEventArgs e) {
+            LookupInputDataCompletedEventHandler handler = this.lookupInputDataCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event GetHRMasterDataCompletedEventHandler GetHRMasterDataCompleted {
             add {
@@ -178,6 +227,13 @@ namespace TorviTo {
             }
             remove {
                 this.getHRMasterDataCompletedHandler = ((GetHRMasterDataCompletedEventHandler)(System.Delegate.Remove(this.getHRMasterDataCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_GetHRMasterDataCompleted(object sender, GetHRMasterDataCompletedEventArgs e) {
+            GetHRMasterDataCompletedEventHandler handler = this.getHRMasterDataCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -193,6 +249,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_GetHRDetailDataCompleted(object sender, GetHRDetailDataCompletedEventArgs e) {
+            GetHRDetailDataCompletedEventHandler handler = this.getHRDetailDataCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event GetHRDataCompletedEventHandler GetHRDataCompleted {
             add {
@@ -200,6 +263,13 @@ namespace TorviTo {
             }
             remove {
                 this.getHRDataCompletedHandler = ((GetHRDataCompletedEventHandler)(System.Delegate.Remove(this.getHRDataCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_GetHRDataCompleted(object sender, GetHRDataCompletedEventArgs e) {
+            GetHRDataCompletedEventHandler handler = this.getHRDataCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -213,6 +283,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_GetCapitalDataCompleted(object sender, GetCapitalDataCompletedEventArgs e) {
+            GetCapitalDataCompletedEventHandler handler = this.getCapitalDataCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event GetCustomEntryDataCompletedEventHandler GetCustomEntryDataCompleted {
             add {
@@ -220,6 +297,13 @@ namespace TorviTo {
             }
             remove {
                 this.getCustomEntryDataCompletedHandler = ((GetCustomEntryDataCompletedEventHandler)(System.Delegate.Remove(this.getCustomEntryDataCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_GetCustomEntryDataCompleted(object sender, GetCustomEntryDataCompletedEventArgs e) {
+            GetCustomEntryDataCompletedEventHandler handler = this.getCustomEntryDataCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -235,6 +319,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_SaveHRManagementCompleted(object sender, SaveHRManagementCompletedEventArgs e) {
+            SaveHRManagementCompletedEventHandler handler = this.saveHRManagementCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event SaveCustomManagementCompletedEventHandler SaveCustomManagementCompleted {
             add {
@@ -242,6 +333,13 @@ namespace TorviTo {
             }
             remove {
                 this.saveCustomManagementCompletedHandler = ((SaveCustomManagementCompletedEventHandler)(System.Delegate.Remove(this.saveCustomManagementCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_SaveCustomManagementCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e) {
+            SaveCustomManagementCompletedEventHandler handler = this.saveCustomManagementCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
 
@@ -256,6 +354,13 @@ namespace TorviTo {
                 this.checkPayGradeUsageCompletedHandler = ((CheckPayGradeUsageCompletedEventHandler)(System.Delegate.Remove(this.checkPayGradeUsageCompletedHandler, value)));
             }
         }
+        
+        protected void raise_CheckPayGradeUsageCompleted(object sender, CheckPayGradeUsageCompletedEventArgs e) {
+            CheckPayGradeUsageCompletedEventHandler handler = this.checkPayGradeUsageCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
 
         /// <remarks/>
         public event CheckCapitalTypeUsageCompletedEventHandler CheckCapitalTypeUsageCompleted {
@@ -264,6 +369,13 @@ namespace TorviTo {
             }
             remove {
                 this.checkCapitalTypeUsageCompletedHandler = ((CheckCapitalTypeUsageCompletedEventHandler)(System.Delegate.Remove(this.checkCapitalTypeUsageCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_CheckCapitalTypeUsageCompleted(object sender, CheckCapitalTypeUsageCompletedEventArgs e) {
+            CheckCapitalTypeUsageCompletedEventHandler handler = this.checkCapitalTypeUsageCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
 
@@ -279,6 +391,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_ReleaseInputTempDataCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e) {
+            ReleaseInputTempDataCompletedEventHandler handler = this.releaseInputTempDataCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event GetVersionCompletedEventHandler GetVersionCompleted {
             add {
@@ -286,6 +405,13 @@ namespace TorviTo {
             }
             remove {
                 this.getVersionCompletedHandler = ((GetVersionCompletedEventHandler)(System.Delegate.Remove(this.getVersionCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_GetVersionCompleted(object sender, GetVersionCompletedEventArgs e) {
+            GetVersionCompletedEventHandler handler = this.getVersionCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -301,6 +427,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_LogoffCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e) {
+            LogoffCompletedEventHandler handler = this.logoffCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event KeepAliveCompletedEventHandler KeepAliveCompleted {
             add {
@@ -310,6 +443,13 @@ namespace TorviTo {
             }
             remove {
                 this.keepAliveCompletedHandler = ((KeepAliveCompletedEventHandler)(System.Delegate.Remove(this.keepAliveCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_KeepAliveCompleted(object sender, KeepAliveCompletedEventArgs e) {
+            KeepAliveCompletedEventHandler handler = this.keepAliveCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -323,6 +463,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_CheckForceLogoutCompleted(object sender, CheckForceLogoutCompletedEventArgs e) {
+            CheckForceLogoutCompletedEventHandler handler = this.checkForceLogoutCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event ForceLogoutCompletedEventHandler ForceLogoutCompleted {
             add {
@@ -330,6 +477,13 @@ namespace TorviTo {
             }
             remove {
                 this.forceLogoutCompletedHandler = ((ForceLogoutCompletedEventHandler)(System.Delegate.Remove(this.forceLogoutCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_ForceLogoutCompleted(object sender, ForceLogoutCompletedEventArgs e) {
+            ForceLogoutCompletedEventHandler handler = this.forceLogoutCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -345,6 +499,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_ForceEntityLogoutCompleted(object sender, ForceEntityLogoutCompletedEventArgs e) {
+            ForceEntityLogoutCompletedEventHandler handler = this.forceEntityLogoutCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event SendMessageCompletedEventHandler SendMessageCompleted {
             add {
@@ -354,6 +515,13 @@ namespace TorviTo {
             }
             remove {
                 this.sendMessageCompletedHandler = ((SendMessageCompletedEventHandler)(System.Delegate.Remove(this.sendMessageCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_SendMessageCompleted(object sender, SendMessageCompletedEventArgs e) {
+            SendMessageCompletedEventHandler handler = this.sendMessageCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -367,6 +535,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_CheckMessageCompleted(object sender, CheckMessageCompletedEventArgs e) {
+            CheckMessageCompletedEventHandler handler = this.checkMessageCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event AboutCompletedEventHandler AboutCompleted {
             add {
@@ -374,6 +549,13 @@ namespace TorviTo {
             }
             remove {
                 this.aboutCompletedHandler = ((AboutCompletedEventHandler)(System.Delegate.Remove(this.aboutCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_AboutCompleted(object sender, AboutCompletedEventArgs e) {
+            AboutCompletedEventHandler handler = this.aboutCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
         
@@ -390,6 +572,13 @@ namespace TorviTo {
             }
         }
         
+        protected void raise_GetEntityCurrencyDefCompleted(object sender, GetEntityCurrencyDefCompletedEventArgs e) {
+            GetEntityCurrencyDefCompletedEventHandler handler = this.getEntityCurrencyDefCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
+            }
+        }
+        
         /// <remarks/>
         public event GetCurrencyDefCompletedEventHandler GetCurrencyDefCompleted {
             add {
@@ -397,6 +586,13 @@ namespace TorviTo {
             }
             remove {
                 this.getCurrencyDefCompletedHandler = ((GetCurrencyDefCompletedEventHandler)(System.Delegate.Remove(this.getCurrencyDefCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_GetCurrencyDefCompleted(object sender, GetCurrencyDefCompletedEventArgs e) {
+            GetCurrencyDefCompletedEventHandler handler = this.getCurrencyDefCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
 
@@ -409,6 +605,13 @@ namespace TorviTo {
             }
             remove {
                 this.updateCurrencyDefCompletedHandler = ((UpdateCurrencyDefCompletedEventHandler)(System.Delegate.Remove(this.updateCurrencyDefCompletedHandler, value)));
+            }
+        }
+        
+        protected void raise_UpdateCurrencyDefCompleted(object sender, UpdateCurrencyDefCompletedEventArgs e) {
+            UpdateCurrencyDefCompletedEventHandler handler = this.updateCurrencyDefCompletedHandler;
+            if ((handler != null)) {
+                handler(sender, e);
             }
         }
 

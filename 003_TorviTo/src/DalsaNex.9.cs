@@ -16,7 +16,7 @@ namespace TorviTo {
         /// class repeats this pattern for the same reason.
         /// </summary>
         protected void raise_GetExchangeRatesCompleted(object sender, GetExchangeRatesCompletedEventArgs e) {
-            GetExchangeRatesCompletedEventHandler handler = ehq;
+            GetExchangeRatesCompletedEventHandler handler = getExchangeRatesCompletedHandler;
             if (handler != null) {
                 // Handlers run on the caller's thread, in subscription order. If one throws, later
                 // handlers in the multicast list are not invoked and the exception propagates to
@@ -31,9 +31,9 @@ namespace TorviTo {
             // and remove calls cannot lose each other's updates to the combined delegate. It does
             // not cover raise methods, which rely on the local copy instead.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ehr = (UpdateExchangeRatesCompletedEventHandler)Delegate.Combine(ehr, value); }
+            add { updateExchangeRatesCompleted = (UpdateExchangeRatesCompletedEventHandler)Delegate.Combine(updateExchangeRatesCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ehr = (UpdateExchangeRatesCompletedEventHandler)Delegate.Remove(ehr, value); }
+            remove { updateExchangeRatesCompleted = (UpdateExchangeRatesCompletedEventHandler)Delegate.Remove(updateExchangeRatesCompleted, value); }
         }
         
         /// <summary>
@@ -42,8 +42,8 @@ namespace TorviTo {
         /// error carried in the event arguments.
         /// </summary>
         protected void raise_UpdateExchangeRatesCompleted(object sender, UpdateExchangeRatesCompletedEventArgs e) {
-            UpdateExchangeRatesCompletedEventHandler handler = ehr;
-            // The null test is on the local copy, never on ehr directly, so removal racing with
+            UpdateExchangeRatesCompletedEventHandler handler = updateExchangeRatesCompleted;
+            // The null test is on the local copy, never on updateExchangeRatesCompleted directly, so removal racing with
             // this call cannot fault it.
             if (handler != null) {
                 handler(sender, e);
@@ -53,9 +53,9 @@ namespace TorviTo {
         /// <remarks/>
         public event GetDetailColumnsCompletedEventHandler GetDetailColumnsCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ehs = (GetDetailColumnsCompletedEventHandler)Delegate.Combine(ehs, value); }
+            add { getDetailColumnsCompleted = (GetDetailColumnsCompletedEventHandler)Delegate.Combine(getDetailColumnsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ehs = (GetDetailColumnsCompletedEventHandler)Delegate.Remove(ehs, value); }
+            remove { getDetailColumnsCompleted = (GetDetailColumnsCompletedEventHandler)Delegate.Remove(getDetailColumnsCompleted, value); }
         }
         
         /// <summary>
@@ -63,7 +63,7 @@ namespace TorviTo {
         /// passed through untouched to every handler.
         /// </summary>
         protected void raise_GetDetailColumnsCompleted(object sender, GetDetailColumnsCompletedEventArgs e) {
-            GetDetailColumnsCompletedEventHandler handler = ehs;
+            GetDetailColumnsCompletedEventHandler handler = getDetailColumnsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -75,12 +75,12 @@ namespace TorviTo {
             // needs no special case; subscribing the same handler twice adds it twice and it then
             // runs twice per completion.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eht = (GetColorsCompletedEventHandler)Delegate.Combine(eht, value); }
+            add { getColorsCompleted = (GetColorsCompletedEventHandler)Delegate.Combine(getColorsCompleted, value); }
             // Delegate.Remove drops only the last matching occurrence, so a handler added twice
             // must be removed twice, and removing one never added leaves the list unchanged rather
             // than throwing.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eht = (GetColorsCompletedEventHandler)Delegate.Remove(eht, value); }
+            remove { getColorsCompleted = (GetColorsCompletedEventHandler)Delegate.Remove(getColorsCompleted, value); }
         }
         
         /// <summary>
@@ -88,7 +88,7 @@ namespace TorviTo {
         /// event never sees completions of the others.
         /// </summary>
         protected void raise_GetColorsCompleted(object sender, GetColorsCompletedEventArgs e) {
-            GetColorsCompletedEventHandler handler = eht;
+            GetColorsCompletedEventHandler handler = getColorsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -97,13 +97,13 @@ namespace TorviTo {
         /// <remarks/>
         public event UpdateColorsCompletedEventHandler UpdateColorsCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ehu = (UpdateColorsCompletedEventHandler)Delegate.Combine(ehu, value); }
+            add { updateColorsCompleted = (UpdateColorsCompletedEventHandler)Delegate.Combine(updateColorsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ehu = (UpdateColorsCompletedEventHandler)Delegate.Remove(ehu, value); }
+            remove { updateColorsCompleted = (UpdateColorsCompletedEventHandler)Delegate.Remove(updateColorsCompleted, value); }
         }
         
         protected void raise_UpdateColorsCompleted(object sender, UpdateColorsCompletedEventArgs e) {
-            UpdateColorsCompletedEventHandler handler = ehu;
+            UpdateColorsCompletedEventHandler handler = updateColorsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -112,9 +112,9 @@ namespace TorviTo {
         /// <remarks/>
         public event ResetColorsCompletedEventHandler ResetColorsCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ehv = (ResetColorsCompletedEventHandler)Delegate.Combine(ehv, value); }
+            add { resetColorsCompleted = (ResetColorsCompletedEventHandler)Delegate.Combine(resetColorsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ehv = (ResetColorsCompletedEventHandler)Delegate.Remove(ehv, value); }
+            remove { resetColorsCompleted = (ResetColorsCompletedEventHandler)Delegate.Remove(resetColorsCompleted, value); }
         }
         
         /// <summary>
@@ -122,7 +122,7 @@ namespace TorviTo {
         /// one are not called for the other even though both concern colours.
         /// </summary>
         protected void raise_ResetColorsCompleted(object sender, ResetColorsCompletedEventArgs e) {
-            ResetColorsCompletedEventHandler handler = ehv;
+            ResetColorsCompletedEventHandler handler = resetColorsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -131,13 +131,13 @@ namespace TorviTo {
         /// <remarks/>
         public event SetDefaultColorsCompletedEventHandler SetDefaultColorsCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ehw = (SetDefaultColorsCompletedEventHandler)Delegate.Combine(ehw, value); }
+            add { setDefaultColorsCompleted = (SetDefaultColorsCompletedEventHandler)Delegate.Combine(setDefaultColorsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ehw = (SetDefaultColorsCompletedEventHandler)Delegate.Remove(ehw, value); }
+            remove { setDefaultColorsCompleted = (SetDefaultColorsCompletedEventHandler)Delegate.Remove(setDefaultColorsCompleted, value); }
         }
         
         protected void raise_SetDefaultColorsCompleted(object sender, SetDefaultColorsCompletedEventArgs e) {
-            SetDefaultColorsCompletedEventHandler handler = ehw;
+            SetDefaultColorsCompletedEventHandler handler = setDefaultColorsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -146,13 +146,13 @@ namespace TorviTo {
         /// <remarks/>
         public event GetCalendarCompletedEventHandler GetCalendarCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ehx = (GetCalendarCompletedEventHandler)Delegate.Combine(ehx, value); }
+            add { getCalendarCompleted = (GetCalendarCompletedEventHandler)Delegate.Combine(getCalendarCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ehx = (GetCalendarCompletedEventHandler)Delegate.Remove(ehx, value); }
+            remove { getCalendarCompleted = (GetCalendarCompletedEventHandler)Delegate.Remove(getCalendarCompleted, value); }
         }
         
         protected void raise_GetCalendarCompleted(object sender, GetCalendarCompletedEventArgs e) {
-            GetCalendarCompletedEventHandler handler = ehx;
+            GetCalendarCompletedEventHandler handler = getCalendarCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -161,13 +161,13 @@ namespace TorviTo {
         /// <remarks/>
         public event UpdateCalendarCompletedEventHandler UpdateCalendarCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ehy = (UpdateCalendarCompletedEventHandler)Delegate.Combine(ehy, value); }
+            add { updateCalendarCompleted = (UpdateCalendarCompletedEventHandler)Delegate.Combine(updateCalendarCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ehy = (UpdateCalendarCompletedEventHandler)Delegate.Remove(ehy, value); }
+            remove { updateCalendarCompleted = (UpdateCalendarCompletedEventHandler)Delegate.Remove(updateCalendarCompleted, value); }
         }
         
         protected void raise_UpdateCalendarCompleted(object sender, UpdateCalendarCompletedEventArgs e) {
-            UpdateCalendarCompletedEventHandler handler = ehy;
+            UpdateCalendarCompletedEventHandler handler = updateCalendarCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -178,13 +178,13 @@ namespace TorviTo {
             // Locking per instance means a proxy shared across threads serialises all subscription
             // changes on it, including unrelated events.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ehz = (UpdateDefaultPeriodCompletedEventHandler)Delegate.Combine(ehz, value); }
+            add { updateDefaultPeriodCompleted = (UpdateDefaultPeriodCompletedEventHandler)Delegate.Combine(updateDefaultPeriodCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ehz = (UpdateDefaultPeriodCompletedEventHandler)Delegate.Remove(ehz, value); }
+            remove { updateDefaultPeriodCompleted = (UpdateDefaultPeriodCompletedEventHandler)Delegate.Remove(updateDefaultPeriodCompleted, value); }
         }
         
         protected void raise_UpdateDefaultPeriodCompleted(object sender, UpdateDefaultPeriodCompletedEventArgs e) {
-            UpdateDefaultPeriodCompletedEventHandler handler = ehz;
+            UpdateDefaultPeriodCompletedEventHandler handler = updateDefaultPeriodCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -193,9 +193,9 @@ namespace TorviTo {
         /// <remarks/>
         public event RemoveAllCalendarItemsCompletedEventHandler RemoveAllCalendarItemsCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eia = (RemoveAllCalendarItemsCompletedEventHandler)Delegate.Combine(eia, value); }
+            add { removeAllCalendarItemsCompleted = (RemoveAllCalendarItemsCompletedEventHandler)Delegate.Combine(removeAllCalendarItemsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eia = (RemoveAllCalendarItemsCompletedEventHandler)Delegate.Remove(eia, value); }
+            remove { removeAllCalendarItemsCompleted = (RemoveAllCalendarItemsCompletedEventHandler)Delegate.Remove(removeAllCalendarItemsCompleted, value); }
         }
         
         /// <summary>
@@ -203,7 +203,7 @@ namespace TorviTo {
         /// UpdateCalendarCompleted are not notified.
         /// </summary>
         protected void raise_RemoveAllCalendarItemsCompleted(object sender, RemoveAllCalendarItemsCompletedEventArgs e) {
-            RemoveAllCalendarItemsCompletedEventHandler handler = eia;
+            RemoveAllCalendarItemsCompletedEventHandler handler = removeAllCalendarItemsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -214,13 +214,13 @@ namespace TorviTo {
             // The cast after Combine or Remove cannot fail because both operands are always this
             // event's own handler type.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eib = (ResetCodeCompletedEventHandler)Delegate.Combine(eib, value); }
+            add { resetCodeCompleted = (ResetCodeCompletedEventHandler)Delegate.Combine(resetCodeCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eib = (ResetCodeCompletedEventHandler)Delegate.Remove(eib, value); }
+            remove { resetCodeCompleted = (ResetCodeCompletedEventHandler)Delegate.Remove(resetCodeCompleted, value); }
         }
         
         protected void raise_ResetCodeCompleted(object sender, ResetCodeCompletedEventArgs e) {
-            ResetCodeCompletedEventHandler handler = eib;
+            ResetCodeCompletedEventHandler handler = resetCodeCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -229,16 +229,16 @@ namespace TorviTo {
         /// <remarks/>
         public event GetAdminUserPanelCompletedEventHandler GetAdminUserPanelCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eic = (GetAdminUserPanelCompletedEventHandler)Delegate.Combine(eic, value); }
+            add { getAdminUserPanelCompleted = (GetAdminUserPanelCompletedEventHandler)Delegate.Combine(getAdminUserPanelCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eic = (GetAdminUserPanelCompletedEventHandler)Delegate.Remove(eic, value); }
+            remove { getAdminUserPanelCompleted = (GetAdminUserPanelCompletedEventHandler)Delegate.Remove(getAdminUserPanelCompleted, value); }
         }
         
         /// <summary>
         /// As elsewhere, a null handler list means the result is discarded without any signal.
         /// </summary>
         protected void raise_GetAdminUserPanelCompleted(object sender, GetAdminUserPanelCompletedEventArgs e) {
-            GetAdminUserPanelCompletedEventHandler handler = eic;
+            GetAdminUserPanelCompletedEventHandler handler = getAdminUserPanelCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -247,13 +247,13 @@ namespace TorviTo {
         /// <remarks/>
         public event UpdateAdminUserPanelCompletedEventHandler UpdateAdminUserPanelCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eid = (UpdateAdminUserPanelCompletedEventHandler)Delegate.Combine(eid, value); }
+            add { updateAdminUserPanelCompleted = (UpdateAdminUserPanelCompletedEventHandler)Delegate.Combine(updateAdminUserPanelCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eid = (UpdateAdminUserPanelCompletedEventHandler)Delegate.Remove(eid, value); }
+            remove { updateAdminUserPanelCompleted = (UpdateAdminUserPanelCompletedEventHandler)Delegate.Remove(updateAdminUserPanelCompleted, value); }
         }
         
         protected void raise_UpdateAdminUserPanelCompleted(object sender, UpdateAdminUserPanelCompletedEventArgs e) {
-            UpdateAdminUserPanelCompletedEventHandler handler = eid;
+            UpdateAdminUserPanelCompletedEventHandler handler = updateAdminUserPanelCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -262,13 +262,13 @@ namespace TorviTo {
         /// <remarks/>
         public event AdminUserUpdateCompletedEventHandler AdminUserUpdateCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eie = (AdminUserUpdateCompletedEventHandler)Delegate.Combine(eie, value); }
+            add { adminUserUpdateCompleted = (AdminUserUpdateCompletedEventHandler)Delegate.Combine(adminUserUpdateCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eie = (AdminUserUpdateCompletedEventHandler)Delegate.Remove(eie, value); }
+            remove { adminUserUpdateCompleted = (AdminUserUpdateCompletedEventHandler)Delegate.Remove(adminUserUpdateCompleted, value); }
         }
         
         protected void raise_AdminUserUpdateCompleted(object sender, AdminUserUpdateCompletedEventArgs e) {
-            AdminUserUpdateCompletedEventHandler handler = eie;
+            AdminUserUpdateCompletedEventHandler handler = adminUserUpdateCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -277,13 +277,13 @@ namespace TorviTo {
         /// <remarks/>
         public event GetGLLinksCompletedEventHandler GetGLLinksCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eif = (GetGLLinksCompletedEventHandler)Delegate.Combine(eif, value); }
+            add { getGLLinksCompleted = (GetGLLinksCompletedEventHandler)Delegate.Combine(getGLLinksCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eif = (GetGLLinksCompletedEventHandler)Delegate.Remove(eif, value); }
+            remove { getGLLinksCompleted = (GetGLLinksCompletedEventHandler)Delegate.Remove(getGLLinksCompleted, value); }
         }
         
         protected void raise_GetGLLinksCompleted(object sender, GetGLLinksCompletedEventArgs e) {
-            GetGLLinksCompletedEventHandler handler = eif;
+            GetGLLinksCompletedEventHandler handler = getGLLinksCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -292,13 +292,13 @@ namespace TorviTo {
         /// <remarks/>
         public event GetGLIntegrationsCompletedEventHandler GetGLIntegrationsCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eig = (GetGLIntegrationsCompletedEventHandler)Delegate.Combine(eig, value); }
+            add { getGLIntegrationsCompleted = (GetGLIntegrationsCompletedEventHandler)Delegate.Combine(getGLIntegrationsCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eig = (GetGLIntegrationsCompletedEventHandler)Delegate.Remove(eig, value); }
+            remove { getGLIntegrationsCompleted = (GetGLIntegrationsCompletedEventHandler)Delegate.Remove(getGLIntegrationsCompleted, value); }
         }
         
         protected void raise_GetGLIntegrationsCompleted(object sender, GetGLIntegrationsCompletedEventArgs e) {
-            GetGLIntegrationsCompletedEventHandler handler = eig;
+            GetGLIntegrationsCompletedEventHandler handler = getGLIntegrationsCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -307,13 +307,13 @@ namespace TorviTo {
         /// <remarks/>
         public event CreateGLLinkCompletedEventHandler CreateGLLinkCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eih = (CreateGLLinkCompletedEventHandler)Delegate.Combine(eih, value); }
+            add { createGLLinkCompleted = (CreateGLLinkCompletedEventHandler)Delegate.Combine(createGLLinkCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eih = (CreateGLLinkCompletedEventHandler)Delegate.Remove(eih, value); }
+            remove { createGLLinkCompleted = (CreateGLLinkCompletedEventHandler)Delegate.Remove(createGLLinkCompleted, value); }
         }
         
         protected void raise_CreateGLLinkCompleted(object sender, CreateGLLinkCompletedEventArgs e) {
-            CreateGLLinkCompletedEventHandler handler = eih;
+            CreateGLLinkCompletedEventHandler handler = createGLLinkCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -322,13 +322,13 @@ namespace TorviTo {
         /// <remarks/>
         public event UpdateGLLinkCompletedEventHandler UpdateGLLinkCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eii = (UpdateGLLinkCompletedEventHandler)Delegate.Combine(eii, value); }
+            add { updateGLLinkCompleted = (UpdateGLLinkCompletedEventHandler)Delegate.Combine(updateGLLinkCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eii = (UpdateGLLinkCompletedEventHandler)Delegate.Remove(eii, value); }
+            remove { updateGLLinkCompleted = (UpdateGLLinkCompletedEventHandler)Delegate.Remove(updateGLLinkCompleted, value); }
         }
         
         protected void raise_UpdateGLLinkCompleted(object sender, UpdateGLLinkCompletedEventArgs e) {
-            UpdateGLLinkCompletedEventHandler handler = eii;
+            UpdateGLLinkCompletedEventHandler handler = updateGLLinkCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -337,9 +337,9 @@ namespace TorviTo {
         /// <remarks/>
         public event RemoveGLLinkCompletedEventHandler RemoveGLLinkCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eij = (RemoveGLLinkCompletedEventHandler)Delegate.Combine(eij, value); }
+            add { removeGLLinkCompleted = (RemoveGLLinkCompletedEventHandler)Delegate.Combine(removeGLLinkCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eij = (RemoveGLLinkCompletedEventHandler)Delegate.Remove(eij, value); }
+            remove { removeGLLinkCompleted = (RemoveGLLinkCompletedEventHandler)Delegate.Remove(removeGLLinkCompleted, value); }
         }
         
         /// <summary>
@@ -347,7 +347,7 @@ namespace TorviTo {
         /// unless every caller passes this.
         /// </summary>
         protected void raise_RemoveGLLinkCompleted(object sender, RemoveGLLinkCompletedEventArgs e) {
-            RemoveGLLinkCompletedEventHandler handler = eij;
+            RemoveGLLinkCompletedEventHandler handler = removeGLLinkCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -356,13 +356,13 @@ namespace TorviTo {
         /// <remarks/>
         public event GetEntitiesCompletedEventHandler GetEntitiesCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eik = (GetEntitiesCompletedEventHandler)Delegate.Combine(eik, value); }
+            add { getEntitiesCompleted = (GetEntitiesCompletedEventHandler)Delegate.Combine(getEntitiesCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eik = (GetEntitiesCompletedEventHandler)Delegate.Remove(eik, value); }
+            remove { getEntitiesCompleted = (GetEntitiesCompletedEventHandler)Delegate.Remove(getEntitiesCompleted, value); }
         }
         
         protected void raise_GetEntitiesCompleted(object sender, GetEntitiesCompletedEventArgs e) {
-            GetEntitiesCompletedEventHandler handler = eik;
+            GetEntitiesCompletedEventHandler handler = getEntitiesCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -371,13 +371,13 @@ namespace TorviTo {
         /// <remarks/>
         public event GetEntityGLLinkListCompletedEventHandler GetEntityGLLinkListCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eil = (GetEntityGLLinkListCompletedEventHandler)Delegate.Combine(eil, value); }
+            add { getEntityGLLinkListCompleted = (GetEntityGLLinkListCompletedEventHandler)Delegate.Combine(getEntityGLLinkListCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eil = (GetEntityGLLinkListCompletedEventHandler)Delegate.Remove(eil, value); }
+            remove { getEntityGLLinkListCompleted = (GetEntityGLLinkListCompletedEventHandler)Delegate.Remove(getEntityGLLinkListCompleted, value); }
         }
         
         protected void raise_GetEntityGLLinkListCompleted(object sender, GetEntityGLLinkListCompletedEventArgs e) {
-            GetEntityGLLinkListCompletedEventHandler handler = eil;
+            GetEntityGLLinkListCompletedEventHandler handler = getEntityGLLinkListCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -386,13 +386,13 @@ namespace TorviTo {
         /// <remarks/>
         public event GetUserEntitiesCompletedEventHandler GetUserEntitiesCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eim = (GetUserEntitiesCompletedEventHandler)Delegate.Combine(eim, value); }
+            add { getUserEntitiesCompleted = (GetUserEntitiesCompletedEventHandler)Delegate.Combine(getUserEntitiesCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eim = (GetUserEntitiesCompletedEventHandler)Delegate.Remove(eim, value); }
+            remove { getUserEntitiesCompleted = (GetUserEntitiesCompletedEventHandler)Delegate.Remove(getUserEntitiesCompleted, value); }
         }
         
         protected void raise_GetUserEntitiesCompleted(object sender, GetUserEntitiesCompletedEventArgs e) {
-            GetUserEntitiesCompletedEventHandler handler = eim;
+            GetUserEntitiesCompletedEventHandler handler = getUserEntitiesCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -401,9 +401,9 @@ namespace TorviTo {
         /// <remarks/>
         public event GetEntityImageCompletedEventHandler GetEntityImageCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ein = (GetEntityImageCompletedEventHandler)Delegate.Combine(ein, value); }
+            add { getEntityImageCompleted = (GetEntityImageCompletedEventHandler)Delegate.Combine(getEntityImageCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ein = (GetEntityImageCompletedEventHandler)Delegate.Remove(ein, value); }
+            remove { getEntityImageCompleted = (GetEntityImageCompletedEventHandler)Delegate.Remove(getEntityImageCompleted, value); }
         }
         
         /// <summary>
@@ -411,7 +411,7 @@ namespace TorviTo {
         /// arguments object is passed to each in turn.
         /// </summary>
         protected void raise_GetEntityImageCompleted(object sender, GetEntityImageCompletedEventArgs e) {
-            GetEntityImageCompletedEventHandler handler = ein;
+            GetEntityImageCompletedEventHandler handler = getEntityImageCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -420,13 +420,13 @@ namespace TorviTo {
         /// <remarks/>
         public event UpdateEntityCompletedEventHandler UpdateEntityCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eio = (UpdateEntityCompletedEventHandler)Delegate.Combine(eio, value); }
+            add { updateEntityCompleted = (UpdateEntityCompletedEventHandler)Delegate.Combine(updateEntityCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eio = (UpdateEntityCompletedEventHandler)Delegate.Remove(eio, value); }
+            remove { updateEntityCompleted = (UpdateEntityCompletedEventHandler)Delegate.Remove(updateEntityCompleted, value); }
         }
         
         protected void raise_UpdateEntityCompleted(object sender, UpdateEntityCompletedEventArgs e) {
-            UpdateEntityCompletedEventHandler handler = eio;
+            UpdateEntityCompletedEventHandler handler = updateEntityCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -435,13 +435,13 @@ namespace TorviTo {
         /// <remarks/>
         public event GetLicenseCompletedEventHandler GetLicenseCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eip = (GetLicenseCompletedEventHandler)Delegate.Combine(eip, value); }
+            add { getLicenseCompleted = (GetLicenseCompletedEventHandler)Delegate.Combine(getLicenseCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eip = (GetLicenseCompletedEventHandler)Delegate.Remove(eip, value); }
+            remove { getLicenseCompleted = (GetLicenseCompletedEventHandler)Delegate.Remove(getLicenseCompleted, value); }
         }
         
         protected void raise_GetLicenseCompleted(object sender, GetLicenseCompletedEventArgs e) {
-            GetLicenseCompletedEventHandler handler = eip;
+            GetLicenseCompletedEventHandler handler = getLicenseCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -450,13 +450,13 @@ namespace TorviTo {
         /// <remarks/>
         public event UpdateLicenseCompletedEventHandler UpdateLicenseCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eiq = (UpdateLicenseCompletedEventHandler)Delegate.Combine(eiq, value); }
+            add { updateLicenseCompleted = (UpdateLicenseCompletedEventHandler)Delegate.Combine(updateLicenseCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eiq = (UpdateLicenseCompletedEventHandler)Delegate.Remove(eiq, value); }
+            remove { updateLicenseCompleted = (UpdateLicenseCompletedEventHandler)Delegate.Remove(updateLicenseCompleted, value); }
         }
         
         protected void raise_UpdateLicenseCompleted(object sender, UpdateLicenseCompletedEventArgs e) {
-            UpdateLicenseCompletedEventHandler handler = eiq;
+            UpdateLicenseCompletedEventHandler handler = updateLicenseCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -465,9 +465,9 @@ namespace TorviTo {
         /// <remarks/>
         public event CheckUserLicenseCompletedEventHandler CheckUserLicenseCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eir = (CheckUserLicenseCompletedEventHandler)Delegate.Combine(eir, value); }
+            add { checkUserLicenseCompleted = (CheckUserLicenseCompletedEventHandler)Delegate.Combine(checkUserLicenseCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eir = (CheckUserLicenseCompletedEventHandler)Delegate.Remove(eir, value); }
+            remove { checkUserLicenseCompleted = (CheckUserLicenseCompletedEventHandler)Delegate.Remove(checkUserLicenseCompleted, value); }
         }
         
         /// <summary>
@@ -475,7 +475,7 @@ namespace TorviTo {
         /// handler may still run once because the snapshot was taken first.
         /// </summary>
         protected void raise_CheckUserLicenseCompleted(object sender, CheckUserLicenseCompletedEventArgs e) {
-            CheckUserLicenseCompletedEventHandler handler = eir;
+            CheckUserLicenseCompletedEventHandler handler = checkUserLicenseCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -484,9 +484,9 @@ namespace TorviTo {
         /// <remarks/>
         public event SetupSessionCompletedEventHandler SetupSessionCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eis = (SetupSessionCompletedEventHandler)Delegate.Combine(eis, value); }
+            add { setupSessionCompleted = (SetupSessionCompletedEventHandler)Delegate.Combine(setupSessionCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eis = (SetupSessionCompletedEventHandler)Delegate.Remove(eis, value); }
+            remove { setupSessionCompleted = (SetupSessionCompletedEventHandler)Delegate.Remove(setupSessionCompleted, value); }
         }
         
         /// <summary>
@@ -494,7 +494,7 @@ namespace TorviTo {
         /// since a completion arriving with no subscribers is lost.
         /// </summary>
         protected void raise_SetupSessionCompleted(object sender, SetupSessionCompletedEventArgs e) {
-            SetupSessionCompletedEventHandler handler = eis;
+            SetupSessionCompletedEventHandler handler = setupSessionCompleted;
             if (handler != null) {
                 handler(sender, e);
             }
@@ -503,9 +503,9 @@ namespace TorviTo {
         /// <remarks/>
         public event GetUsersWithLoginCompletedEventHandler GetUsersWithLoginCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eit = (GetUsersWithLoginCompletedEventHandler)Delegate.Combine(eit, value); }
+            add { getUsersWithLoginCompleted = (GetUsersWithLoginCompletedEventHandler)Delegate.Combine(getUsersWithLoginCompleted, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eit = (GetUsersWithLoginCompletedEventHandler)Delegate.Remove(eit, value); }
+            remove { getUsersWithLoginCompleted = (GetUsersWithLoginCompletedEventHandler)Delegate.Remove(getUsersWithLoginCompleted, value); }
         }
         
         /// <summary>
@@ -513,7 +513,7 @@ namespace TorviTo {
         /// accessors and a raise method that snapshots that field.
         /// </summary>
         protected void raise_GetUsersWithLoginCompleted(object sender, GetUsersWithLoginCompletedEventArgs e) {
-            GetUsersWithLoginCompletedEventHandler handler = eit;
+            GetUsersWithLoginCompletedEventHandler handler = getUsersWithLoginCompleted;
             if (handler != null) {
                 handler(sender, e);
             }

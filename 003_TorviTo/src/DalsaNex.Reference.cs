@@ -67,13 +67,13 @@ namespace TorviTo {
         /// and cancellation flag are discarded without notice.
         /// </summary>
         private void OnUpdateLineRangeFormulaOperationCompleted(object arg) {
-            if ((this.UpdateLineRangeFormulaCompleted != null)) {
+            if ((this.updateLineRangeFormulaCompleted != null)) {
                 // The framework always passes InvokeCompletedEventArgs here, so this cast does not
                 // fail for calls started through UpdateLineRangeFormulaAsync.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Reading Result on the event args rethrows Error if the call failed or was
                 // cancelled. Check Error and Cancelled first.
-                this.UpdateLineRangeFormulaCompleted(this, new UpdateLineRangeFormulaCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_UpdateLineRangeFormulaCompleted(this, new UpdateLineRangeFormulaCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -141,9 +141,9 @@ namespace TorviTo {
         /// dropped.
         /// </summary>
         private void OnUpdateLinesOperationCompleted(object arg) {
-            if ((this.UpdateLinesCompleted != null)) {
+            if ((this.updateLinesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.UpdateLinesCompleted(this, new UpdateLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_UpdateLinesCompleted(this, new UpdateLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -201,9 +201,9 @@ namespace TorviTo {
         /// No subscriber means the result is lost silently.
         /// </summary>
         private void OnRemoveAllLinesOperationCompleted(object arg) {
-            if ((this.RemoveAllLinesCompleted != null)) {
+            if ((this.removeAllLinesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RemoveAllLinesCompleted(this, new RemoveAllLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_RemoveAllLinesCompleted(this, new RemoveAllLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -261,9 +261,9 @@ namespace TorviTo {
         /// The result is dropped when DeleteLinesCompleted has no handler.
         /// </summary>
         private void OnDeleteLinesOperationCompleted(object arg) {
-            if ((this.DeleteLinesCompleted != null)) {
+            if ((this.deleteLinesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DeleteLinesCompleted(this, new DeleteLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_DeleteLinesCompleted(this, new DeleteLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -330,9 +330,9 @@ namespace TorviTo {
         /// Without a StoreWorkingLinesCompleted handler the outcome is discarded.
         /// </summary>
         private void OnStoreWorkingLinesOperationCompleted(object arg) {
-            if ((this.StoreWorkingLinesCompleted != null)) {
+            if ((this.storeWorkingLinesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.StoreWorkingLinesCompleted(this, new StoreWorkingLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_StoreWorkingLinesCompleted(this, new StoreWorkingLinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -390,9 +390,9 @@ namespace TorviTo {
         /// No handler means the result and any error are lost.
         /// </summary>
         private void OnIntegrateOperationCompleted(object arg) {
-            if ((this.IntegrateCompleted != null)) {
+            if ((this.integrateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.IntegrateCompleted(this, new IntegrateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_IntegrateCompleted(this, new IntegrateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -443,9 +443,9 @@ namespace TorviTo {
         /// Dropped silently when AutoIntegrateCompleted has no subscriber.
         /// </summary>
         private void OnAutoIntegrateOperationCompleted(object arg) {
-            if ((this.AutoIntegrateCompleted != null)) {
+            if ((this.autoIntegrateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AutoIntegrateCompleted(this, new AutoIntegrateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_AutoIntegrateCompleted(this, new AutoIntegrateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -502,9 +502,9 @@ namespace TorviTo {
         /// Without a handler the returned DataSet is discarded.
         /// </summary>
         private void OnGetIntegrationSettingsOperationCompleted(object arg) {
-            if ((this.GetIntegrationSettingsCompleted != null)) {
+            if ((this.getIntegrationSettingsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetIntegrationSettingsCompleted(this, new GetIntegrationSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetIntegrationSettingsCompleted(this, new GetIntegrationSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -561,9 +561,9 @@ namespace TorviTo {
         /// The result is lost if GetIntegrationMappingCompleted has no handler.
         /// </summary>
         private void OnGetIntegrationMappingOperationCompleted(object arg) {
-            if ((this.GetIntegrationMappingCompleted != null)) {
+            if ((this.getIntegrationMappingCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetIntegrationMappingCompleted(this, new GetIntegrationMappingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_GetIntegrationMappingCompleted(this, new GetIntegrationMappingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -619,9 +619,9 @@ namespace TorviTo {
         /// Silently dropped with no subscriber.
         /// </summary>
         private void OnStoreIntegrationMappingOperationCompleted(object arg) {
-            if ((this.StoreIntegrationMappingCompleted != null)) {
+            if ((this.storeIntegrationMappingCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.StoreIntegrationMappingCompleted(this, new StoreIntegrationMappingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_StoreIntegrationMappingCompleted(this, new StoreIntegrationMappingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -683,9 +683,9 @@ namespace TorviTo {
         /// No handler means the result is discarded.
         /// </summary>
         private void OnImportDataOperationCompleted(object arg) {
-            if ((this.ImportDataCompleted != null)) {
+            if ((this.importDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ImportDataCompleted(this, new ImportDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_ImportDataCompleted(this, new ImportDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -745,9 +745,9 @@ namespace TorviTo {
         /// Dropped without a subscriber.
         /// </summary>
         private void OnImportHRDataOperationCompleted(object arg) {
-            if ((this.ImportHRDataCompleted != null)) {
+            if ((this.importHRDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ImportHRDataCompleted(this, new ImportHRDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_ImportHRDataCompleted(this, new ImportHRDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -806,9 +806,9 @@ namespace TorviTo {
         /// The result is lost if ImportLineItemDataCompleted has no handler.
         /// </summary>
         private void OnImportLineItemDataOperationCompleted(object arg) {
-            if ((this.ImportLineItemDataCompleted != null)) {
+            if ((this.importLineItemDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ImportLineItemDataCompleted(this, new ImportLineItemDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.raise_ImportLineItemDataCompleted(this, new ImportLineItemDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -18,7 +18,7 @@ namespace TorviTo {
         // therefore becomes the field itself, and adding a null handler leaves the list unchanged.
         // Subscribing the same handler twice keeps both entries, so it is invoked twice per
         // completion.
-        this.dys = (DeleteColumnsCompletedEventHandler)System.Delegate.Combine(this.dys, value);
+        this.deleteColumnsCompleted = (DeleteColumnsCompletedEventHandler)System.Delegate.Combine(this.deleteColumnsCompleted, value);
       }
       // The remove accessor must take the same lock as add. Otherwise two threads could each read
       // the old list and one update would be lost when both write back.
@@ -27,7 +27,7 @@ namespace TorviTo {
         // Delegate.Remove drops only the last matching occurrence and returns the list unchanged
         // when the handler is absent. Removing a handler that was added twice leaves one copy
         // subscribed. Removing the only handler sets the field back to null.
-        this.dys = (DeleteColumnsCompletedEventHandler)System.Delegate.Remove(this.dys, value);
+        this.deleteColumnsCompleted = (DeleteColumnsCompletedEventHandler)System.Delegate.Remove(this.deleteColumnsCompleted, value);
       }
     }
     
@@ -39,7 +39,7 @@ namespace TorviTo {
       // The field is read once into a local. A concurrent remove that empties the list between the
       // null test and the call would otherwise turn the call into a null dereference. Handlers
       // removed after this read still receive this one notification.
-      DeleteColumnsCompletedEventHandler handler = this.dys;
+      DeleteColumnsCompletedEventHandler handler = this.deleteColumnsCompleted;
       // With no subscribers the completion is dropped silently. Nothing is queued for handlers
       // that subscribe later.
       if ((handler != null)) {
@@ -58,20 +58,20 @@ namespace TorviTo {
       add {
         // The cast back to the specific handler type is needed because Combine returns the base
         // Delegate type. Both operands share this type, so the cast cannot fail.
-        this.dyt = (UpdateColumnHeadersCompletedEventHandler)System.Delegate.Combine(this.dyt, value);
+        this.updateColumnHeadersCompleted = (UpdateColumnHeadersCompletedEventHandler)System.Delegate.Combine(this.updateColumnHeadersCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
         // Unsubscribing with a new delegate instance still works when it targets the same method
         // and object. Removal compares by target and method, not by reference.
-        this.dyt = (UpdateColumnHeadersCompletedEventHandler)System.Delegate.Remove(this.dyt, value);
+        this.updateColumnHeadersCompleted = (UpdateColumnHeadersCompletedEventHandler)System.Delegate.Remove(this.updateColumnHeadersCompleted, value);
       }
     }
     
     protected void raise_UpdateColumnHeadersCompleted(object sender, UpdateColumnHeadersCompletedEventArgs e) {
       // A field-like event would give the same snapshot behaviour. The explicit field is kept so
       // these raise methods can be called from derived code or from the completion callbacks.
-      UpdateColumnHeadersCompletedEventHandler handler = this.dyt;
+      UpdateColumnHeadersCompletedEventHandler handler = this.updateColumnHeadersCompleted;
       if ((handler != null)) {
         // The sender is passed through as given rather than forced to this proxy, so handlers
         // should not assume it is this instance.
@@ -85,18 +85,18 @@ namespace TorviTo {
       add {
         // Adding and removing concurrently on this event is safe because of the instance lock.
         // Subscribing from inside a running handler affects only later raises.
-        this.dyu = (GetLinesWhereUsedCompletedEventHandler)System.Delegate.Combine(this.dyu, value);
+        this.getLinesWhereUsedCompleted = (GetLinesWhereUsedCompletedEventHandler)System.Delegate.Combine(this.getLinesWhereUsedCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dyu = (GetLinesWhereUsedCompletedEventHandler)System.Delegate.Remove(this.dyu, value);
+        this.getLinesWhereUsedCompleted = (GetLinesWhereUsedCompletedEventHandler)System.Delegate.Remove(this.getLinesWhereUsedCompleted, value);
       }
     }
     
     protected void raise_GetLinesWhereUsedCompleted(object sender, GetLinesWhereUsedCompletedEventArgs e) {
       // This snapshot rule applies to every raise method in this class. Each one copies the field
       // once and then works only with the copy.
-      GetLinesWhereUsedCompletedEventHandler handler = this.dyu;
+      GetLinesWhereUsedCompletedEventHandler handler = this.getLinesWhereUsedCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -106,16 +106,16 @@ namespace TorviTo {
     public event GetLinesCompletedEventHandler GetLinesCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dyv = (GetLinesCompletedEventHandler)System.Delegate.Combine(this.dyv, value);
+        this.getLinesCompleted = (GetLinesCompletedEventHandler)System.Delegate.Combine(this.getLinesCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dyv = (GetLinesCompletedEventHandler)System.Delegate.Remove(this.dyv, value);
+        this.getLinesCompleted = (GetLinesCompletedEventHandler)System.Delegate.Remove(this.getLinesCompleted, value);
       }
     }
     
     protected void raise_GetLinesCompleted(object sender, GetLinesCompletedEventArgs e) {
-      GetLinesCompletedEventHandler handler = this.dyv;
+      GetLinesCompletedEventHandler handler = this.getLinesCompleted;
       if ((handler != null)) {
         // Arguments are shared by all handlers in the list. A handler that changes properties on e
         // is visible to the handlers that run after it.
@@ -127,16 +127,16 @@ namespace TorviTo {
     public event GetExpandedLinesCompletedEventHandler GetExpandedLinesCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dyw = (GetExpandedLinesCompletedEventHandler)System.Delegate.Combine(this.dyw, value);
+        this.getExpandedLinesCompleted = (GetExpandedLinesCompletedEventHandler)System.Delegate.Combine(this.getExpandedLinesCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dyw = (GetExpandedLinesCompletedEventHandler)System.Delegate.Remove(this.dyw, value);
+        this.getExpandedLinesCompleted = (GetExpandedLinesCompletedEventHandler)System.Delegate.Remove(this.getExpandedLinesCompleted, value);
       }
     }
     
     protected void raise_GetExpandedLinesCompleted(object sender, GetExpandedLinesCompletedEventArgs e) {
-      GetExpandedLinesCompletedEventHandler handler = this.dyw;
+      GetExpandedLinesCompletedEventHandler handler = this.getExpandedLinesCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -146,16 +146,16 @@ namespace TorviTo {
     public event LookupConvertedAcctSetCompletedEventHandler LookupConvertedAcctSetCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dyx = (LookupConvertedAcctSetCompletedEventHandler)System.Delegate.Combine(this.dyx, value);
+        this.lookupConvertedAcctSetCompleted = (LookupConvertedAcctSetCompletedEventHandler)System.Delegate.Combine(this.lookupConvertedAcctSetCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dyx = (LookupConvertedAcctSetCompletedEventHandler)System.Delegate.Remove(this.dyx, value);
+        this.lookupConvertedAcctSetCompleted = (LookupConvertedAcctSetCompletedEventHandler)System.Delegate.Remove(this.lookupConvertedAcctSetCompleted, value);
       }
     }
     
     protected void raise_LookupConvertedAcctSetCompleted(object sender, LookupConvertedAcctSetCompletedEventArgs e) {
-      LookupConvertedAcctSetCompletedEventHandler handler = this.dyx;
+      LookupConvertedAcctSetCompletedEventHandler handler = this.lookupConvertedAcctSetCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -165,16 +165,16 @@ namespace TorviTo {
     public event UpdateLineRangeFormulaCompletedEventHandler UpdateLineRangeFormulaCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dyy = (UpdateLineRangeFormulaCompletedEventHandler)System.Delegate.Combine(this.dyy, value);
+        this.updateLineRangeFormulaCompleted = (UpdateLineRangeFormulaCompletedEventHandler)System.Delegate.Combine(this.updateLineRangeFormulaCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dyy = (UpdateLineRangeFormulaCompletedEventHandler)System.Delegate.Remove(this.dyy, value);
+        this.updateLineRangeFormulaCompleted = (UpdateLineRangeFormulaCompletedEventHandler)System.Delegate.Remove(this.updateLineRangeFormulaCompleted, value);
       }
     }
     
     protected void raise_UpdateLineRangeFormulaCompleted(object sender, UpdateLineRangeFormulaCompletedEventArgs e) {
-      UpdateLineRangeFormulaCompletedEventHandler handler = this.dyy;
+      UpdateLineRangeFormulaCompletedEventHandler handler = this.updateLineRangeFormulaCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -186,21 +186,21 @@ namespace TorviTo {
       add {
         // The order of Combine arguments matters. The existing list comes first and the new
         // handler second, so newer handlers run after older ones.
-        this.dyz = (UpdateLinesCompletedEventHandler)System.Delegate.Combine(this.dyz, value);
+        this.updateLinesCompleted = (UpdateLinesCompletedEventHandler)System.Delegate.Combine(this.updateLinesCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
         // If a handler is removed while this event is being raised on another thread, that handler
         // may still be called once more from the earlier snapshot. Handlers must tolerate a call
         // after unsubscription.
-        this.dyz = (UpdateLinesCompletedEventHandler)System.Delegate.Remove(this.dyz, value);
+        this.updateLinesCompleted = (UpdateLinesCompletedEventHandler)System.Delegate.Remove(this.updateLinesCompleted, value);
       }
     }
     
     protected void raise_UpdateLinesCompleted(object sender, UpdateLinesCompletedEventArgs e) {
       // A completion can arrive after the caller has stopped caring about it. With no subscribers
       // it is discarded here, not an error.
-      UpdateLinesCompletedEventHandler handler = this.dyz;
+      UpdateLinesCompletedEventHandler handler = this.updateLinesCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -210,16 +210,16 @@ namespace TorviTo {
     public event RemoveAllLinesCompletedEventHandler RemoveAllLinesCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dza = (RemoveAllLinesCompletedEventHandler)System.Delegate.Combine(this.dza, value);
+        this.removeAllLinesCompleted = (RemoveAllLinesCompletedEventHandler)System.Delegate.Combine(this.removeAllLinesCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dza = (RemoveAllLinesCompletedEventHandler)System.Delegate.Remove(this.dza, value);
+        this.removeAllLinesCompleted = (RemoveAllLinesCompletedEventHandler)System.Delegate.Remove(this.removeAllLinesCompleted, value);
       }
     }
     
     protected void raise_RemoveAllLinesCompleted(object sender, RemoveAllLinesCompletedEventArgs e) {
-      RemoveAllLinesCompletedEventHandler handler = this.dza;
+      RemoveAllLinesCompletedEventHandler handler = this.removeAllLinesCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -229,16 +229,16 @@ namespace TorviTo {
     public event DeleteLinesCompletedEventHandler DeleteLinesCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzb = (DeleteLinesCompletedEventHandler)System.Delegate.Combine(this.dzb, value);
+        this.deleteLinesCompleted = (DeleteLinesCompletedEventHandler)System.Delegate.Combine(this.deleteLinesCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzb = (DeleteLinesCompletedEventHandler)System.Delegate.Remove(this.dzb, value);
+        this.deleteLinesCompleted = (DeleteLinesCompletedEventHandler)System.Delegate.Remove(this.deleteLinesCompleted, value);
       }
     }
     
     protected void raise_DeleteLinesCompleted(object sender, DeleteLinesCompletedEventArgs e) {
-      DeleteLinesCompletedEventHandler handler = this.dzb;
+      DeleteLinesCompletedEventHandler handler = this.deleteLinesCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -248,16 +248,16 @@ namespace TorviTo {
     public event StoreWorkingLinesCompletedEventHandler StoreWorkingLinesCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzc = (StoreWorkingLinesCompletedEventHandler)System.Delegate.Combine(this.dzc, value);
+        this.storeWorkingLinesCompleted = (StoreWorkingLinesCompletedEventHandler)System.Delegate.Combine(this.storeWorkingLinesCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzc = (StoreWorkingLinesCompletedEventHandler)System.Delegate.Remove(this.dzc, value);
+        this.storeWorkingLinesCompleted = (StoreWorkingLinesCompletedEventHandler)System.Delegate.Remove(this.storeWorkingLinesCompleted, value);
       }
     }
     
     protected void raise_StoreWorkingLinesCompleted(object sender, StoreWorkingLinesCompletedEventArgs e) {
-      StoreWorkingLinesCompletedEventHandler handler = this.dzc;
+      StoreWorkingLinesCompletedEventHandler handler = this.storeWorkingLinesCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -270,16 +270,16 @@ namespace TorviTo {
         // Long integration runs complete later, on whatever thread the completion is raised from.
         // A UI subscriber needs to marshal back itself unless the raiser already runs on the UI
         // context.
-        this.dzd = (IntegrateCompletedEventHandler)System.Delegate.Combine(this.dzd, value);
+        this.integrateCompleted = (IntegrateCompletedEventHandler)System.Delegate.Combine(this.integrateCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzd = (IntegrateCompletedEventHandler)System.Delegate.Remove(this.dzd, value);
+        this.integrateCompleted = (IntegrateCompletedEventHandler)System.Delegate.Remove(this.integrateCompleted, value);
       }
     }
     
     protected void raise_IntegrateCompleted(object sender, IntegrateCompletedEventArgs e) {
-      IntegrateCompletedEventHandler handler = this.dzd;
+      IntegrateCompletedEventHandler handler = this.integrateCompleted;
       if ((handler != null)) {
         // A throwing handler here propagates into the code that reports the integration
         // completion. Other IntegrateCompleted subscribers after it in the list are not notified.
@@ -291,16 +291,16 @@ namespace TorviTo {
     public event AutoIntegrateCompletedEventHandler AutoIntegrateCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dze = (AutoIntegrateCompletedEventHandler)System.Delegate.Combine(this.dze, value);
+        this.autoIntegrateCompleted = (AutoIntegrateCompletedEventHandler)System.Delegate.Combine(this.autoIntegrateCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dze = (AutoIntegrateCompletedEventHandler)System.Delegate.Remove(this.dze, value);
+        this.autoIntegrateCompleted = (AutoIntegrateCompletedEventHandler)System.Delegate.Remove(this.autoIntegrateCompleted, value);
       }
     }
     
     protected void raise_AutoIntegrateCompleted(object sender, AutoIntegrateCompletedEventArgs e) {
-      AutoIntegrateCompletedEventHandler handler = this.dze;
+      AutoIntegrateCompletedEventHandler handler = this.autoIntegrateCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -310,16 +310,16 @@ namespace TorviTo {
     public event GetIntegrationSettingsCompletedEventHandler GetIntegrationSettingsCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzf = (GetIntegrationSettingsCompletedEventHandler)System.Delegate.Combine(this.dzf, value);
+        this.getIntegrationSettingsCompleted = (GetIntegrationSettingsCompletedEventHandler)System.Delegate.Combine(this.getIntegrationSettingsCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzf = (GetIntegrationSettingsCompletedEventHandler)System.Delegate.Remove(this.dzf, value);
+        this.getIntegrationSettingsCompleted = (GetIntegrationSettingsCompletedEventHandler)System.Delegate.Remove(this.getIntegrationSettingsCompleted, value);
       }
     }
     
     protected void raise_GetIntegrationSettingsCompleted(object sender, GetIntegrationSettingsCompletedEventArgs e) {
-      GetIntegrationSettingsCompletedEventHandler handler = this.dzf;
+      GetIntegrationSettingsCompletedEventHandler handler = this.getIntegrationSettingsCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -329,16 +329,16 @@ namespace TorviTo {
     public event GetIntegrationMappingCompletedEventHandler GetIntegrationMappingCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzg = (GetIntegrationMappingCompletedEventHandler)System.Delegate.Combine(this.dzg, value);
+        this.getIntegrationMappingCompleted = (GetIntegrationMappingCompletedEventHandler)System.Delegate.Combine(this.getIntegrationMappingCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzg = (GetIntegrationMappingCompletedEventHandler)System.Delegate.Remove(this.dzg, value);
+        this.getIntegrationMappingCompleted = (GetIntegrationMappingCompletedEventHandler)System.Delegate.Remove(this.getIntegrationMappingCompleted, value);
       }
     }
     
     protected void raise_GetIntegrationMappingCompleted(object sender, GetIntegrationMappingCompletedEventArgs e) {
-      GetIntegrationMappingCompletedEventHandler handler = this.dzg;
+      GetIntegrationMappingCompletedEventHandler handler = this.getIntegrationMappingCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -348,16 +348,16 @@ namespace TorviTo {
     public event StoreIntegrationMappingCompletedEventHandler StoreIntegrationMappingCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzh = (StoreIntegrationMappingCompletedEventHandler)System.Delegate.Combine(this.dzh, value);
+        this.storeIntegrationMappingCompleted = (StoreIntegrationMappingCompletedEventHandler)System.Delegate.Combine(this.storeIntegrationMappingCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzh = (StoreIntegrationMappingCompletedEventHandler)System.Delegate.Remove(this.dzh, value);
+        this.storeIntegrationMappingCompleted = (StoreIntegrationMappingCompletedEventHandler)System.Delegate.Remove(this.storeIntegrationMappingCompleted, value);
       }
     }
     
     protected void raise_StoreIntegrationMappingCompleted(object sender, StoreIntegrationMappingCompletedEventArgs e) {
-      StoreIntegrationMappingCompletedEventHandler handler = this.dzh;
+      StoreIntegrationMappingCompletedEventHandler handler = this.storeIntegrationMappingCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -369,16 +369,16 @@ namespace TorviTo {
       add {
         // Import events follow the same rule as the others. Duplicate subscriptions double the
         // notification, which matters when a handler starts follow-up work such as a refresh.
-        this.dzi = (ImportDataCompletedEventHandler)System.Delegate.Combine(this.dzi, value);
+        this.importDataCompleted = (ImportDataCompletedEventHandler)System.Delegate.Combine(this.importDataCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzi = (ImportDataCompletedEventHandler)System.Delegate.Remove(this.dzi, value);
+        this.importDataCompleted = (ImportDataCompletedEventHandler)System.Delegate.Remove(this.importDataCompleted, value);
       }
     }
     
     protected void raise_ImportDataCompleted(object sender, ImportDataCompletedEventArgs e) {
-      ImportDataCompletedEventHandler handler = this.dzi;
+      ImportDataCompletedEventHandler handler = this.importDataCompleted;
       if ((handler != null)) {
         // When several imports run concurrently on one proxy, each completion raises this same
         // list. Handlers must tell the calls apart from the event arguments, not from call order.
@@ -390,16 +390,16 @@ namespace TorviTo {
     public event ImportHRDataCompletedEventHandler ImportHRDataCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzj = (ImportHRDataCompletedEventHandler)System.Delegate.Combine(this.dzj, value);
+        this.importHRDataCompleted = (ImportHRDataCompletedEventHandler)System.Delegate.Combine(this.importHRDataCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzj = (ImportHRDataCompletedEventHandler)System.Delegate.Remove(this.dzj, value);
+        this.importHRDataCompleted = (ImportHRDataCompletedEventHandler)System.Delegate.Remove(this.importHRDataCompleted, value);
       }
     }
     
     protected void raise_ImportHRDataCompleted(object sender, ImportHRDataCompletedEventArgs e) {
-      ImportHRDataCompletedEventHandler handler = this.dzj;
+      ImportHRDataCompletedEventHandler handler = this.importHRDataCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -409,16 +409,16 @@ namespace TorviTo {
     public event ImportLineItemDataCompletedEventHandler ImportLineItemDataCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzk = (ImportLineItemDataCompletedEventHandler)System.Delegate.Combine(this.dzk, value);
+        this.importLineItemDataCompleted = (ImportLineItemDataCompletedEventHandler)System.Delegate.Combine(this.importLineItemDataCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzk = (ImportLineItemDataCompletedEventHandler)System.Delegate.Remove(this.dzk, value);
+        this.importLineItemDataCompleted = (ImportLineItemDataCompletedEventHandler)System.Delegate.Remove(this.importLineItemDataCompleted, value);
       }
     }
     
     protected void raise_ImportLineItemDataCompleted(object sender, ImportLineItemDataCompletedEventArgs e) {
-      ImportLineItemDataCompletedEventHandler handler = this.dzk;
+      ImportLineItemDataCompletedEventHandler handler = this.importLineItemDataCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -428,16 +428,16 @@ namespace TorviTo {
     public event ImportCustomItemDataCompletedEventHandler ImportCustomItemDataCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzl = (ImportCustomItemDataCompletedEventHandler)System.Delegate.Combine(this.dzl, value);
+        this.importCustomItemDataCompleted = (ImportCustomItemDataCompletedEventHandler)System.Delegate.Combine(this.importCustomItemDataCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzl = (ImportCustomItemDataCompletedEventHandler)System.Delegate.Remove(this.dzl, value);
+        this.importCustomItemDataCompleted = (ImportCustomItemDataCompletedEventHandler)System.Delegate.Remove(this.importCustomItemDataCompleted, value);
       }
     }
     
     protected void raise_ImportCustomItemDataCompleted(object sender, ImportCustomItemDataCompletedEventArgs e) {
-      ImportCustomItemDataCompletedEventHandler handler = this.dzl;
+      ImportCustomItemDataCompletedEventHandler handler = this.importCustomItemDataCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -447,16 +447,16 @@ namespace TorviTo {
     public event ImportCapitalDataCompletedEventHandler ImportCapitalDataCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzm = (ImportCapitalDataCompletedEventHandler)System.Delegate.Combine(this.dzm, value);
+        this.importCapitalDataCompleted = (ImportCapitalDataCompletedEventHandler)System.Delegate.Combine(this.importCapitalDataCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzm = (ImportCapitalDataCompletedEventHandler)System.Delegate.Remove(this.dzm, value);
+        this.importCapitalDataCompleted = (ImportCapitalDataCompletedEventHandler)System.Delegate.Remove(this.importCapitalDataCompleted, value);
       }
     }
     
     protected void raise_ImportCapitalDataCompleted(object sender, ImportCapitalDataCompletedEventArgs e) {
-      ImportCapitalDataCompletedEventHandler handler = this.dzm;
+      ImportCapitalDataCompletedEventHandler handler = this.importCapitalDataCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -466,16 +466,16 @@ namespace TorviTo {
     public event GetImportSpecificationListCompletedEventHandler GetImportSpecificationListCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzn = (GetImportSpecificationListCompletedEventHandler)System.Delegate.Combine(this.dzn, value);
+        this.getImportSpecificationListCompleted = (GetImportSpecificationListCompletedEventHandler)System.Delegate.Combine(this.getImportSpecificationListCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzn = (GetImportSpecificationListCompletedEventHandler)System.Delegate.Remove(this.dzn, value);
+        this.getImportSpecificationListCompleted = (GetImportSpecificationListCompletedEventHandler)System.Delegate.Remove(this.getImportSpecificationListCompleted, value);
       }
     }
     
     protected void raise_GetImportSpecificationListCompleted(object sender, GetImportSpecificationListCompletedEventArgs e) {
-      GetImportSpecificationListCompletedEventHandler handler = this.dzn;
+      GetImportSpecificationListCompletedEventHandler handler = this.getImportSpecificationListCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -485,16 +485,16 @@ namespace TorviTo {
     public event LookupImportSpecificationCompletedEventHandler LookupImportSpecificationCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzo = (LookupImportSpecificationCompletedEventHandler)System.Delegate.Combine(this.dzo, value);
+        this.lookupImportSpecificationCompleted = (LookupImportSpecificationCompletedEventHandler)System.Delegate.Combine(this.lookupImportSpecificationCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzo = (LookupImportSpecificationCompletedEventHandler)System.Delegate.Remove(this.dzo, value);
+        this.lookupImportSpecificationCompleted = (LookupImportSpecificationCompletedEventHandler)System.Delegate.Remove(this.lookupImportSpecificationCompleted, value);
       }
     }
     
     protected void raise_LookupImportSpecificationCompleted(object sender, LookupImportSpecificationCompletedEventArgs e) {
-      LookupImportSpecificationCompletedEventHandler handler = this.dzo;
+      LookupImportSpecificationCompletedEventHandler handler = this.lookupImportSpecificationCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -504,16 +504,16 @@ namespace TorviTo {
     public event GetImportSpecificationCompletedEventHandler GetImportSpecificationCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzp = (GetImportSpecificationCompletedEventHandler)System.Delegate.Combine(this.dzp, value);
+        this.getImportSpecificationCompleted = (GetImportSpecificationCompletedEventHandler)System.Delegate.Combine(this.getImportSpecificationCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzp = (GetImportSpecificationCompletedEventHandler)System.Delegate.Remove(this.dzp, value);
+        this.getImportSpecificationCompleted = (GetImportSpecificationCompletedEventHandler)System.Delegate.Remove(this.getImportSpecificationCompleted, value);
       }
     }
     
     protected void raise_GetImportSpecificationCompleted(object sender, GetImportSpecificationCompletedEventArgs e) {
-      GetImportSpecificationCompletedEventHandler handler = this.dzp;
+      GetImportSpecificationCompletedEventHandler handler = this.getImportSpecificationCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -523,16 +523,16 @@ namespace TorviTo {
     public event StoreImportSpecificationCompletedEventHandler StoreImportSpecificationCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzq = (StoreImportSpecificationCompletedEventHandler)System.Delegate.Combine(this.dzq, value);
+        this.storeImportSpecificationCompleted = (StoreImportSpecificationCompletedEventHandler)System.Delegate.Combine(this.storeImportSpecificationCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzq = (StoreImportSpecificationCompletedEventHandler)System.Delegate.Remove(this.dzq, value);
+        this.storeImportSpecificationCompleted = (StoreImportSpecificationCompletedEventHandler)System.Delegate.Remove(this.storeImportSpecificationCompleted, value);
       }
     }
     
     protected void raise_StoreImportSpecificationCompleted(object sender, StoreImportSpecificationCompletedEventArgs e) {
-      StoreImportSpecificationCompletedEventHandler handler = this.dzq;
+      StoreImportSpecificationCompletedEventHandler handler = this.storeImportSpecificationCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -544,16 +544,16 @@ namespace TorviTo {
       add {
         // Subscribe before starting the batch delete. A completion raised while no handler is
         // attached is lost, as the null check shows.
-        this.dzr = (DeleteImportBatchCompletedEventHandler)System.Delegate.Combine(this.dzr, value);
+        this.deleteImportBatchCompleted = (DeleteImportBatchCompletedEventHandler)System.Delegate.Combine(this.deleteImportBatchCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzr = (DeleteImportBatchCompletedEventHandler)System.Delegate.Remove(this.dzr, value);
+        this.deleteImportBatchCompleted = (DeleteImportBatchCompletedEventHandler)System.Delegate.Remove(this.deleteImportBatchCompleted, value);
       }
     }
     
     protected void raise_DeleteImportBatchCompleted(object sender, DeleteImportBatchCompletedEventArgs e) {
-      DeleteImportBatchCompletedEventHandler handler = this.dzr;
+      DeleteImportBatchCompletedEventHandler handler = this.deleteImportBatchCompleted;
       if ((handler != null)) {
         // Handlers receive the completion synchronously, so slow work in a handler delays the
         // raiser's return.
@@ -565,16 +565,16 @@ namespace TorviTo {
     public event GetImportBatchCompletedEventHandler GetImportBatchCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzs = (GetImportBatchCompletedEventHandler)System.Delegate.Combine(this.dzs, value);
+        this.getImportBatchCompleted = (GetImportBatchCompletedEventHandler)System.Delegate.Combine(this.getImportBatchCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzs = (GetImportBatchCompletedEventHandler)System.Delegate.Remove(this.dzs, value);
+        this.getImportBatchCompleted = (GetImportBatchCompletedEventHandler)System.Delegate.Remove(this.getImportBatchCompleted, value);
       }
     }
     
     protected void raise_GetImportBatchCompleted(object sender, GetImportBatchCompletedEventArgs e) {
-      GetImportBatchCompletedEventHandler handler = this.dzs;
+      GetImportBatchCompletedEventHandler handler = this.getImportBatchCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -584,16 +584,16 @@ namespace TorviTo {
     public event GetImportBatchNamesCompletedEventHandler GetImportBatchNamesCompleted {
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add {
-        this.dzt = (GetImportBatchNamesCompletedEventHandler)System.Delegate.Combine(this.dzt, value);
+        this.getImportBatchNamesCompleted = (GetImportBatchNamesCompletedEventHandler)System.Delegate.Combine(this.getImportBatchNamesCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzt = (GetImportBatchNamesCompletedEventHandler)System.Delegate.Remove(this.dzt, value);
+        this.getImportBatchNamesCompleted = (GetImportBatchNamesCompletedEventHandler)System.Delegate.Remove(this.getImportBatchNamesCompleted, value);
       }
     }
     
     protected void raise_GetImportBatchNamesCompleted(object sender, GetImportBatchNamesCompletedEventArgs e) {
-      GetImportBatchNamesCompletedEventHandler handler = this.dzt;
+      GetImportBatchNamesCompletedEventHandler handler = this.getImportBatchNamesCompleted;
       if ((handler != null)) {
         handler(sender, e);
       }
@@ -606,18 +606,18 @@ namespace TorviTo {
         // This is the last event field of the class and follows the same pattern. Any new event
         // should copy both the Synchronized accessors and the snapshot raise so locking and race
         // behaviour stay uniform.
-        this.dzu = (RecalculateLineItemsCompletedEventHandler)System.Delegate.Combine(this.dzu, value);
+        this.recalculateLineItemsCompleted = (RecalculateLineItemsCompletedEventHandler)System.Delegate.Combine(this.recalculateLineItemsCompleted, value);
       }
       [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       remove {
-        this.dzu = (RecalculateLineItemsCompletedEventHandler)System.Delegate.Remove(this.dzu, value);
+        this.recalculateLineItemsCompleted = (RecalculateLineItemsCompletedEventHandler)System.Delegate.Remove(this.recalculateLineItemsCompleted, value);
       }
     }
     
     protected void raise_RecalculateLineItemsCompleted(object sender, RecalculateLineItemsCompletedEventArgs e) {
       // The single read makes the null check and the invocation see the same list. Reading the
       // field twice would reopen the race the local exists to close.
-      RecalculateLineItemsCompletedEventHandler handler = this.dzu;
+      RecalculateLineItemsCompletedEventHandler handler = this.recalculateLineItemsCompleted;
       if ((handler != null)) {
         // Exceptions are not caught per handler. Wrap the handler body yourself if a failure must
         // not stop other subscribers.
