@@ -4,6 +4,8 @@ using System.Reflection;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+// The Excel objects here are the stand-in's (stubs/ExcelInterop), released through it.
+using Marshal = ExcelInterop.Marshal;
 
 namespace GarveTor
 {

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using OfficeOpenXml;
 using OfficeOpenXml.Drawing;
 using OfficeOpenXml.Style;
-using OfficeOpenXml.Style.HeaderFooterTextFormat;
 
 namespace GarveTor
 {
@@ -50,7 +49,6 @@ namespace GarveTor
       {
         List<string> names = new List<string>();
         FileInfo fileInfo = new FileInfo(strFileName);
-        ExcelPackage.License.SetCommercial("YOUR-EPPLUS-LICENSE-KEY");
         try
         {
           ExcelPackage excelPackage = new ExcelPackage(fileInfo);
@@ -88,7 +86,6 @@ namespace GarveTor
       string str = "";
       List<string> names = new List<string>();
       FileInfo fileInfo = new FileInfo(strFileName);
-      ExcelPackage.License.SetCommercial("YOUR-EPPLUS-LICENSE-KEY");
       // Allows at most three password prompts. Cancel ends the loop, an "Invalid password" error
       // asks again, and success or any other error ends it.
       for (int index = 0; index < 3; ++index)
@@ -129,7 +126,6 @@ namespace GarveTor
       try
       {
         FileInfo fileInfo = new FileInfo(strFileName);
-        ExcelPackage.License.SetCommercial("YOUR-EPPLUS-LICENSE-KEY");
         // An empty wbPass means the workbook is opened without a password.
         using (ExcelPackage excelPackage = this.wbPass == "" ? new ExcelPackage(fileInfo) : new ExcelPackage(fileInfo, this.wbPass))
         {
@@ -247,10 +243,11 @@ namespace GarveTor
         if (Formula.Length < 1)
           return;
         // A formula without a leading "=" is wrapped so errors show as 0. For example, A1/B1
-        // becomes =IFERROR(A1/B1,0). Formulas given with "=" are kept exactly.
+        // becomes =IFERROR(A1/B1,0). Formulas given with "=" are kept as given. The "=" itself is
+        // dropped when stored, as EPPlus writes a formula into the file as it gets it.
         if (Formula.Substring(0, 1) != "=")
           Formula = "=IFERROR(" + Formula + ",0)";
-        this.package.Workbook.Worksheets[strTabName].Cells[row, col].Formula = Formula;
+        this.package.Workbook.Worksheets[strTabName].Cells[row, col].Formula = Formula.Substring(1);
       }
       catch (Exception ex)
       {
@@ -478,8 +475,6 @@ namespace GarveTor
         }
         else
         {
-          // The generic measurer lets AutoFit work without measuring fonts on this machine.
-          this.package.Settings.TextSettings.PrimaryTextMeasurer = this.package.Settings.TextSettings.GenericTextMeasurer;
           worksheet.Column(iCol).AutoFit(1.0);
         }
       }
@@ -556,21 +551,15 @@ namespace GarveTor
         if (iSection == 0)
         {
           // Text is appended to the section, so repeated calls add to an existing odd-page footer.
-          ExcelHeaderFooterTextItem footerTextItem = worksheet.HeaderFooter.OddFooter.LeftAligned.AddText(strFooter);
-          footerTextItem.FontSize = new int?(iFontSize);
-          footerTextItem.FontName = strFont;
+          worksheet.HeaderFooter.OddFooter.LeftAlignedText += this.HeaderFooterText(strFooter, strFont, iFontSize);
         }
         else if (iSection == 1)
         {
-          ExcelHeaderFooterTextItem footerTextItem = worksheet.HeaderFooter.OddFooter.Centered.AddText(strFooter);
-          footerTextItem.FontSize = new int?(iFontSize);
-          footerTextItem.FontName = strFont;
+          worksheet.HeaderFooter.OddFooter.CenteredText += this.HeaderFooterText(strFooter, strFont, iFontSize);
         }
         else
         {
-          ExcelHeaderFooterTextItem footerTextItem = worksheet.HeaderFooter.OddFooter.RightAligned.AddText(strFooter);
-          footerTextItem.FontSize = new int?(iFontSize);
-          footerTextItem.FontName = strFont;
+          worksheet.HeaderFooter.OddFooter.RightAlignedText += this.HeaderFooterText(strFooter, strFont, iFontSize);
         }
       }
       catch (Exception ex)
@@ -595,27 +584,32 @@ namespace GarveTor
         {
           // Text is appended to the odd-page header section. Section 0 is left, 1 is center and
           // anything else is right.
-          ExcelHeaderFooterTextItem footerTextItem = worksheet.HeaderFooter.OddHeader.LeftAligned.AddText(strHeader);
-          footerTextItem.FontSize = new int?(iFontSize);
-          footerTextItem.FontName = strFont;
+          worksheet.HeaderFooter.OddHeader.LeftAlignedText += this.HeaderFooterText(strHeader, strFont, iFontSize);
         }
         else if (iSection == 1)
         {
-          ExcelHeaderFooterTextItem footerTextItem = worksheet.HeaderFooter.OddHeader.Centered.AddText(strHeader);
-          footerTextItem.FontSize = new int?(iFontSize);
-          footerTextItem.FontName = strFont;
+          worksheet.HeaderFooter.OddHeader.CenteredText += this.HeaderFooterText(strHeader, strFont, iFontSize);
         }
         else
         {
-          ExcelHeaderFooterTextItem footerTextItem = worksheet.HeaderFooter.OddHeader.RightAligned.AddText(strHeader);
-          footerTextItem.FontSize = new int?(iFontSize);
-          footerTextItem.FontName = strFont;
+          worksheet.HeaderFooter.OddHeader.RightAlignedText += this.HeaderFooterText(strHeader, strFont, iFontSize);
         }
       }
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message, "Garviza");
       }
+    }
+
+    private string HeaderFooterText(string strText, string strFont, int iFontSize)
+    {
+      // EPPlus 4 keeps a header or footer section as text with Excel's codes: &"Font,Regular"
+      // sets the font and &n the size. A space keeps a leading digit of the text out of the size.
+      string str = !string.IsNullOrEmpty(strFont) ? "&\"" + strFont + ",Regular\"" : "";
+      str = str + "&" + iFontSize.ToString();
+      if (strText.Length > 0 && char.IsDigit(strText[0]))
+        str += " ";
+      return str + strText;
     }
 
     public void SetPageLayoutInfo(
@@ -662,10 +656,10 @@ namespace GarveTor
           iPaperSize = 0;
         worksheet.PrinterSettings.PaperSize = (ePaperSize) iPaperSize;
         // Margins come in hundredths, so 75 becomes 0.75.
-        worksheet.PrinterSettings.LeftMargin = (double) ((decimal) iLeft / 100.0M);
-        worksheet.PrinterSettings.RightMargin = (double) ((decimal) iRight / 100.0M);
-        worksheet.PrinterSettings.TopMargin = (double) ((decimal) iTop / 100.0M);
-        worksheet.PrinterSettings.BottomMargin = (double) ((decimal) iBottom / 100.0M);
+        worksheet.PrinterSettings.LeftMargin = (decimal) iLeft / 100.0M;
+        worksheet.PrinterSettings.RightMargin = (decimal) iRight / 100.0M;
+        worksheet.PrinterSettings.TopMargin = (decimal) iTop / 100.0M;
+        worksheet.PrinterSettings.BottomMargin = (decimal) iBottom / 100.0M;
         if (iHeaderRows > 0)
         {
           // Rows 1 to iHeaderRows repeat on every printed page. Freezing starts at the row below
@@ -743,7 +737,6 @@ namespace GarveTor
         fileInfo.Delete();
         fileInfo = new FileInfo(strFileName);
       }
-      ExcelPackage.License.SetCommercial("YOUR-EPPLUS-LICENSE-KEY");
       this.package = new ExcelPackage(fileInfo);
       int count = this.package.Workbook.Worksheets.Count;
       // count is taken before adding, so the first sheet of a new file becomes "Sheet1" or
