@@ -14,7 +14,7 @@ namespace TorviToExample {
             }
             string user = args.Length > 1 ? args[1] : "admin";
             string password = args.Length > 2 ? args[2] : "admin";
-            int entity = args.Length > 3 ? int.Parse(args[3]) : 1;
+            int entity = args.Length > 3 ? int.Parse(args[3]) : 0;
 
             try {
                 return Run(args[0], user, password, entity);

@@ -8,6 +8,12 @@ run="$site/run"
 port=${PROSPERO_PORT:-8080}
 fcgi_port=${PROSPERO_FASTCGI_PORT:-9000}
 mkdir -p "$run"
+# A fresh install: the database is made from db/schema.sql when there is none.
+if [ ! -f "$site/App_Data/prospero.db" ]; then
+    mkdir -p "$site/App_Data"
+    csharp -r:"$site/bin/DalsaNex.dll" -r:"$site/bin/System.Data.SQLite.dll" -e \
+        "System.Data.SqlClient.SqlServerDatabase.Create(\"Data Source=$site/App_Data/prospero.db\", \"$site/db/schema.sql\");"
+fi
 export MONO_IOMAP=all
 nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:"$fcgi_port" \
     /logfile="$run/fastcgi.log" > "$run/fastcgi.out" 2>&1 &

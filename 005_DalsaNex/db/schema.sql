@@ -1,0 +1,225 @@
+-- The product's database: the tables and columns that the middle tier reads and writes, in SQL
+-- Server's types, and the rows a fresh install needs. Column order follows the positional inserts
+-- and the ordinal readers (users: user_id 0, windows_id 1, sc 4, sce_code 8).
+-- Entity 0 is the system entity: it holds the licence key, the system-wide settings and the
+-- administrator role 0. The first administrator logs on to entity 0 as admin / admin; the plain
+-- password (sce_code 0) is masked at the first log-on (UserDataAdapter.UpdateEncryption).
+
+create table entities (
+    entity_id int identity(1,1) primary key,
+    entity_code nvarchar(24),
+    name nvarchar(100),
+    license_key nvarchar(250) default '',
+    readonly smallint default 0,
+    disabled smallint default 0,
+    message nvarchar(250) default '',
+    admin_role int default 0,
+    is_gl_linked smallint default 0,
+    gl_link_id int default -1,
+    gl_entity nvarchar(100) default '',
+    default_bgfile_name nvarchar(250),
+    current_tree_scenario_id int default 0,
+    archive_tree_scenario_id int default 0,
+    gl_entity_code nvarchar(100) default '',
+    dbeid uniqueidentifier,
+    gl_segment_separator nvarchar(1) default '-',
+    custom_separator nvarchar(1) default '-',
+    use_company smallint default 0,
+    helpdesk_role int default -1,
+    comment nvarchar(250),
+    company_code nvarchar(50),
+    company_item int,
+    inactive smallint default 0,
+    last_run datetime
+)
+GO
+create table users (
+    user_id int identity(1,1) primary key,
+    windows_id nvarchar(max),
+    username nvarchar(100) not null unique,
+    fullname nvarchar(250),
+    sc nvarchar(250),
+    email nvarchar(250),
+    pw_last_updated datetime default (getdate()),
+    pw_expired smallint default 0,
+    sce_code int default 0,
+    license_type int default 1,
+    last_login datetime,
+    last_entity int,
+    last_logout datetime
+)
+GO
+create table userentity (
+    entity_id int not null,
+    user_id int not null,
+    role_id int default -3,
+    message nvarchar(250) default '',
+    readonly smallint default 0,
+    disabled smallint default 0,
+    mapped smallint default 1,
+    last_login datetime,
+    last_logout datetime,
+    primary key (entity_id, user_id)
+)
+GO
+create table usersession (
+    session_id decimal(38,15) primary key,
+    entity_id int,
+    user_id int,
+    hostname nvarchar(35),
+    force_logout smallint default 0,
+    budgeting_license smallint default 0,
+    last_active datetime default (getdate()),
+    last_logout datetime
+)
+GO
+create table roles (
+    entity_id int not null,
+    role_id int not null,
+    name nvarchar(100),
+    message nvarchar(250) default '',
+    readonly smallint default 0,
+    disabled smallint default 0,
+    license_type int default 1,
+    primary key (entity_id, role_id)
+)
+GO
+create table settings (
+    entity_id int not null,
+    setting int not null,
+    is_enabled smallint default 0,
+    numeric_value int default 0,
+    string_value nvarchar(max) default '',
+    primary key (entity_id, setting)
+)
+GO
+create table activities (
+    activity_date datetime default (getdate()),
+    entity_id int,
+    user_id int,
+    activity_id int,
+    activity_string1 nvarchar(200),
+    activity_string2 nvarchar(200),
+    feature nvarchar(50),
+    username nvarchar(200)
+)
+GO
+create table events (
+    event_date datetime default (getdate()),
+    entity_id int,
+    user_id int,
+    command_string nvarchar(2000),
+    error_string nvarchar(2000),
+    feature nvarchar(50)
+)
+GO
+create table versions (
+    objectname nvarchar(24) primary key,
+    version decimal(38,15)
+)
+GO
+create table currency_definition (
+    entity_id int not null,
+    code nvarchar(10) not null,
+    label nvarchar(100),
+    currency_default smallint default 0,
+    inactive smallint default 0,
+    primary key (entity_id, code)
+)
+GO
+create table gl_integrations (
+    gl_integrations_id int identity(1,1) primary key,
+    integration_tag nvarchar(50),
+    proc_name nvarchar(100),
+    integration_installed smallint default 0,
+    code_req smallint default 0,
+    comment nvarchar(250)
+)
+GO
+create table gl_link (
+    gl_link_id int identity(1,1) primary key,
+    entity_id int,
+    gl_link_label nvarchar(100),
+    proc_integration_tag nvarchar(50),
+    proc_name nvarchar(100),
+    integration_installed smallint default 0,
+    is_gl_linked smallint default 0,
+    gl_db_server nvarchar(250),
+    gl_db_name nvarchar(250),
+    gl_uid nvarchar(250),
+    gl_uky nvarchar(250),
+    gl_client_id nvarchar(250),
+    gl_client_secret nvarchar(250),
+    gl_sub_id1 nvarchar(250),
+    gl_sub_id2 nvarchar(250),
+    same_server smallint default 0,
+    comment nvarchar(250)
+)
+GO
+create table entity_gl_link (
+    entity_id int not null,
+    sequence int not null,
+    gl_link_id int,
+    gl_entity_code nvarchar(100),
+    inactive smallint default 0,
+    comment nvarchar(250),
+    company_code nvarchar(50),
+    company_item int default -1,
+    last_run datetime,
+    gl_last_run datetime,
+    primary key (entity_id, sequence)
+)
+GO
+create table gl_integration_settings (
+    entity_id int not null,
+    gl_link_id int not null,
+    setting_type int not null,
+    numeric_value int default 0,
+    string_value nvarchar(max) default ''
+)
+GO
+create table segment00 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table p_base.scheduler (
+    schedule_id int identity(1,1) primary key,
+    entity_id int,
+    user_id int,
+    schedule_type int default 0,
+    schedule_options int default 0,
+    activity_date datetime
+)
+GO
+create table p_base.system_messages (
+    message_id int identity(1,1) primary key,
+    entity_id int,
+    user_id int,
+    message_text nvarchar(250),
+    msg_from nvarchar(250),
+    message_date datetime default (getdate())
+)
+GO
+
+insert into entities(entity_id, entity_code, name, admin_role) values (0, 'SYSTEM', 'System', 0)
+GO
+insert into roles(entity_id, role_id, name, license_type) values (0, 0, 'Administrator', 1)
+GO
+insert into users(user_id, windows_id, username, fullname, sc, pw_expired, sce_code, license_type) values (1, '', 'admin', 'Administrator', 'admin', 0, 0, 1)
+GO
+insert into userentity(entity_id, user_id, role_id, mapped) values (0, 1, 0, 1)
+GO
+insert into settings(entity_id, setting, is_enabled, numeric_value, string_value) values (0, -9999, 0, 0, '')
+GO
+insert into settings(entity_id, setting, is_enabled, numeric_value, string_value) values (0, -9998, 0, 0, '')
+GO
+insert into versions(objectname, version) values ('prospero', 2.50327)
+GO
