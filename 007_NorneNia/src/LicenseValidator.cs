@@ -13,7 +13,7 @@ namespace NorneNia
         }
         private static string GetRandomKey(Random rnd, int iExtraPos)
         {
-            int iRandom = rnd.Next(10000);
+            int iRandom = rnd.Next(1, 10000); // 0 would never reach four digits below
             while (iRandom < 1000)
                 iRandom *= 10;
             String strInt = iRandom.ToString();
