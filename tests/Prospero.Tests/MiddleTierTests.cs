@@ -19,21 +19,14 @@ namespace Prospero.Tests
             service = new DalsaNex.DalsaNex();
         }
 
-        // A session set as the client builds it: SessionTable with the session, entity and user.
+        // A session set as the middle tier builds one for itself, for the given session, entity and user.
         internal static DataSet Session(decimal session, int entity, int user)
         {
-            DataTable table = new DataTable("SessionTable");
-            table.Columns.Add("SessionId", typeof(decimal));
-            table.Columns.Add("Entity", typeof(int));
-            table.Columns.Add("User", typeof(int));
-            table.Columns.Add("ActivityType", typeof(int));
-            table.Columns.Add("ActivityString1", typeof(string));
-            table.Columns.Add("ActivityString2", typeof(string));
-            table.Columns.Add("ActivityFeature", typeof(string));
-            table.Columns.Add("WindowsUserName", typeof(string));
-            table.Rows.Add(session, entity, user, -1, "", "", "", "");
-            DataSet set = new DataSet();
-            set.Tables.Add(table);
+            DataSet set = DalsaNex.EntitiesDataAdapter.CreateNonUserSession(null);
+            DataRow row = set.Tables[0].Rows[0];
+            row["SessionId"] = session;
+            row["Entity"] = entity;
+            row["User"] = user;
             return set;
         }
 
