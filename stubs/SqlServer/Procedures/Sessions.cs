@@ -4,6 +4,10 @@ namespace System.Data.SqlClient
 {
 	internal static partial class SqlProcedures
 	{
+		// A message for every user that a session query names, from the user of session @session.
+		const string MessageFrom = "insert into p_base.system_messages(entity_id,user_id,message_text,msg_from) select distinct s.entity_id,s.user_id,";
+		const string Sender = "isnull((select u.username from usersession f inner join users u on u.user_id=f.user_id where f.session_id=@session),'')";
+
 		// Refreshes a live session and returns its id; session 0 (or one that is gone) gets a new id.
 		[SqlProcedure("KeepAlive")]
 		static void KeepAlive(SqlProcedureCall call)
@@ -45,14 +49,14 @@ namespace System.Data.SqlClient
 		{
 			call["@result"] = call.Execute("update usersession set force_logout=@lock where @target_entity=-1 or entity_id=@target_entity");
 			if (call["@logout_message"].ToString().Length > 0)
-				call.Execute("insert into p_base.system_messages(entity_id,user_id,message_text,msg_from) select distinct s.entity_id,s.user_id,@logout_message,isnull((select u.username from usersession f inner join users u on u.user_id=f.user_id where f.session_id=@session),'') from usersession s where s.force_logout=@lock and (@target_entity=-1 or s.entity_id=@target_entity)");
+				call.Execute(MessageFrom + "@logout_message," + Sender + " from usersession s where s.force_logout=@lock and (@target_entity=-1 or s.entity_id=@target_entity)");
 		}
 
 		// Leaves the message for every user with a session; @result is the number of messages.
 		[SqlProcedure("p_base.SendMessage")]
 		static void SendMessage(SqlProcedureCall call)
 		{
-			call["@result"] = call.Execute("insert into p_base.system_messages(entity_id,user_id,message_text,msg_from) select distinct s.entity_id,s.user_id,@message,isnull((select u.username from usersession f inner join users u on u.user_id=f.user_id where f.session_id=@session),'') from usersession s");
+			call["@result"] = call.Execute(MessageFrom + "@message," + Sender + " from usersession s");
 		}
 	}
 }
