@@ -209,6 +209,46 @@ create table p_base.system_messages (
 )
 GO
 
+-- Section: licence and administrator recovery (jobs 3, 4)
+-- (end of section)
+
+-- Section: users, roles and assignments (job 5)
+-- (end of section)
+
+-- Section: settings, preferences, dashboards, colours, events, activities, bug reports (jobs 6, 18)
+-- (end of section)
+
+-- Section: entities and reference data (job 7)
+-- (end of section)
+
+-- Section: chart of accounts: segments and trees (job 8)
+-- (end of section)
+
+-- Section: line sets and column sets (jobs 9, 10)
+-- (end of section)
+
+-- Section: input form definitions and locks (jobs 11, 17)
+-- (end of section)
+
+-- Section: budget data entry (job 12)
+-- (end of section)
+
+-- Section: report definitions, collections, library (job 13)
+-- (end of section)
+
+-- Section: running, publishing and drilling into reports (job 14)
+-- (end of section)
+
+-- Section: catalog export (job 19)
+-- (end of section)
+
+-- Section: file imports (job 16)
+-- (end of section)
+
+-- Section: GL links and integration (job 15)
+-- (end of section)
+
+-- Rows a fresh install needs
 insert into entities(entity_id, entity_code, name, admin_role) values (0, 'SYSTEM', 'System', 0)
 GO
 insert into roles(entity_id, role_id, name, license_type) values (0, 0, 'Administrator', 1)

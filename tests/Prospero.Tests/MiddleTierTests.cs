@@ -7,7 +7,9 @@ using Xunit;
 namespace Prospero.Tests
 {
     // The middle tier's web methods, called in-process as the host calls them, on a fresh database
-    // made from 005_DalsaNex/db/schema.sql (App.config names the file).
+    // made from 005_DalsaNex/db/schema.sql (App.config names the file). Every test class that uses
+    // that database is in the collection "Database", so that they run one after another.
+    [Collection("Database")]
     public class MiddleTierTests
     {
         private readonly DalsaNex.DalsaNex service;
@@ -31,6 +33,12 @@ namespace Prospero.Tests
         }
 
         private DataSet LogOn(string user, string password)
+        {
+            return LogOn(service, user, password);
+        }
+
+        // Logs on to entity 0 as the client does (GetUsersWithLogin, KeepAlive, SetupSession).
+        internal static DataSet LogOn(DalsaNex.DalsaNex service, string user, string password)
         {
             DataTable users = service.GetUsersWithLogin(0, user, password, false).Tables["Users"];
             Assert.Equal(1, users.Rows.Count);
