@@ -122,7 +122,9 @@ create table currency_definition (
     entity_id int not null,
     code nvarchar(10) not null,
     label nvarchar(100),
+    currency_symbol nvarchar(4),
     currency_default smallint default 0,
+    currency_unit smallint default 0,
     inactive smallint default 0,
     primary key (entity_id, code)
 )
@@ -219,6 +221,95 @@ GO
 -- (end of section)
 
 -- Section: entities and reference data (job 7)
+-- Entity logos (UpdateEntity's buffer, image_type 0), read back by GetEntityImage.
+create table entity_images (
+    entity_id int not null,
+    image_type int not null,
+    data_len int,
+    image_data varbinary(max)
+)
+GO
+-- The calendar: one row a fiscal period (period_end_date: the end date as SQL Server's day number).
+create table gl_calendar (
+    entity_id int not null,
+    fiscal_period int not null,
+    fiscal_year int not null,
+    description nvarchar(250),
+    end_date datetime,
+    period_end_date int,
+    primary key (entity_id, fiscal_year, fiscal_period)
+)
+GO
+-- One row a fiscal year, made by UpdateCalendar; current_period is the default period.
+create table gl_year (
+    entity_id int not null,
+    fiscal_year int not null,
+    begin_date datetime,
+    end_date datetime,
+    num_periods int,
+    current_period int default 0,
+    period_begin_date int,
+    period_end_date int,
+    primary key (entity_id, fiscal_year)
+)
+GO
+create table number_formats (
+    entity_id int not null,
+    format_id int identity(1,1) primary key,
+    format_name nvarchar(24),
+    format_string nvarchar(80),
+    inactive smallint default 0,
+    comment nvarchar(250)
+)
+GO
+create table book_codes (
+    entity_id int not null,
+    book_code_id int identity(1,1) primary key,
+    label nvarchar(80),
+    inactive smallint default 0,
+    comment nvarchar(250),
+    is_default smallint default 0,
+    allow_data_entry smallint default 1,
+    budget_open_years nvarchar(max)
+)
+GO
+-- The flat form of book_codes that p_base.FlattenBooks rebuilds: one row for each active book that
+-- allows data entry and each year listed in its budget_open_years.
+create table flat_books (
+    entity_id int not null,
+    book_code_id int not null,
+    fiscal_year int not null,
+    primary key (entity_id, book_code_id, fiscal_year)
+)
+GO
+create table account_types (
+    entity_id int not null,
+    type_id int not null,
+    label nvarchar(100),
+    primary key (entity_id, type_id)
+)
+GO
+-- Optional detail columns: of GL transactions per entity (attr_type 0), and of HR (1), capital (2)
+-- and line-item (3) budget details, defined on entity 0 for all.
+create table transaction_attr (
+    entity_id int not null,
+    attr_type int not null,
+    col_num int not null,
+    name nvarchar(50),
+    label nvarchar(100),
+    primary key (entity_id, attr_type, col_num)
+)
+GO
+create table p_pln.budget_attr (
+    entity_id int not null,
+    attr_type int not null,
+    col_num int not null,
+    name nvarchar(50),
+    label nvarchar(100),
+    dtype smallint default 0,
+    primary key (entity_id, attr_type, col_num)
+)
+GO
 -- (end of section)
 
 -- Section: chart of accounts: segments and trees (job 8)

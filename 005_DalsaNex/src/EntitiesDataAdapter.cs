@@ -747,7 +747,7 @@ namespace DalsaNex
 				// The end date is sent as text and cast to datetime by SQL Server, so how it is
 				// read depends on the server's date settings.
 				updateCommand.Parameters.Add("@enddate",SqlDbType.NVarChar, 250);
-				deleteStr="insert into gl_calendar values(@entityid,@period,@year,@description,cast(@enddate as datetime))";
+				deleteStr="insert into gl_calendar values(@entityid,@period,@year,@description,cast(@enddate as datetime),convert(int,cast(@enddate as datetime)))";
 
 				updateDataAdapter.UpdateCommand.CommandText=deleteStr;
 

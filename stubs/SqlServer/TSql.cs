@@ -31,6 +31,9 @@ namespace System.Data.SqlClient
 		}
 
 		const string DateFormat = "'%Y-%m-%d %H:%M:%f'";
+		// A datetime converts to and from a number as SQL Server's day number: days since 1900-01-01
+		// (this Julian day).
+		const string Day0 = "2415020.5";
 
 		public static List<TSqlStatement> Translate(string sql)
 		{
@@ -427,13 +430,13 @@ namespace System.Data.SqlClient
 			switch (type)
 			{
 				case "int": case "smallint": case "bigint": case "tinyint": case "bit":
-					return "CAST(" + x + " AS INTEGER)";
+					return "(CASE WHEN typeof(" + x + ")='text' AND (" + x + ") GLOB '[0-9][0-9][0-9][0-9]-[0-9][0-9]-[0-9][0-9]*' THEN CAST(round(julianday(" + x + ")-" + Day0 + ") AS INTEGER) ELSE CAST(" + x + " AS INTEGER) END)";
 				case "decimal": case "numeric": case "money": case "float": case "real":
 					return "CAST(" + x + " AS REAL)";
 				case "nvarchar": case "varchar": case "char": case "nchar": case "text": case "ntext":
 					return "CAST(" + x + " AS TEXT)";
 				case "datetime": case "date": case "smalldatetime": case "datetime2":
-					return "(strftime(" + DateFormat + ", " + x + "))";
+					return "(strftime(" + DateFormat + ", CASE WHEN typeof(" + x + ") IN ('integer','real') THEN " + Day0 + "+(" + x + ") ELSE " + x + " END))";
 			}
 			return x;
 		}

@@ -1,0 +1,131 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Prospero.Tests
+{
+    // Job 7: entities and their reference data (currencies, calendar, book codes, number formats,
+    // detail columns, account types) through the web methods, on a fresh database.
+    [Collection("Database")]
+    public class EntitiesTests
+    {
+        private readonly DalsaNex.DalsaNex service;
+        private readonly DataSet admin;
+
+        public EntitiesTests()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            SqlServerDatabase.Create("Data Source=" + Path.Combine(folder, "prospero-test.db"), Path.Combine(folder, "schema.sql"));
+            service = new DalsaNex.DalsaNex();
+            admin = MiddleTierTests.LogOn(service, "admin", "admin");
+        }
+
+        // Logs the administrator on to an entity as the client does.
+        private DataSet LogOnTo(int entity)
+        {
+            DataTable users = service.GetUsersWithLogin(entity, "admin", "admin", false).Tables["Users"];
+            Assert.Equal(1, users.Rows.Count);
+            DataSet session = MiddleTierTests.Session(0, entity, 1);
+            session.Tables[0].Rows[0]["SessionId"] = service.KeepAlive(session, "host", 1);
+            Assert.Equal(1, service.SetupSession(session, true, 0));
+            return session;
+        }
+
+        // An Entities update set of one row with the given status, as the client sends it.
+        private DataSet EntityRow(int status, int id, string code, string name)
+        {
+            DataTable entities = service.GetEntities(admin, false).Tables["Entities"].Clone();
+            entities.Rows.Add(entities.Columns.Cast<DataColumn>().Select(c => c.AllowDBNull ? (object)DBNull.Value : 0).ToArray());
+            DataRow row = entities.Rows[0];
+            foreach (string column in new[] { "readonly", "disabled", "use_company", "is_gl_linked", "admin_role" })
+                row[column] = 0;
+            row["status"] = status;
+            row["entity_id"] = id;
+            row["entity_code"] = code;
+            row["name"] = name;
+            row["license_key"] = row["message"] = row["default_bgfile_name"] = "";
+            row["custom_separator"] = "-";
+            row["currency_default"] = "USD";
+            var set = new DataSet();
+            set.Tables.Add(entities);
+            return set;
+        }
+
+        private int CreateEntity(string code, string name, byte[] logo)
+        {
+            Assert.Equal(1, service.UpdateEntity(admin, 0, logo, EntityRow(1, 0, code, name)));
+            return (int)service.GetEntities(admin, false).Tables["Entities"].Select("name='" + name + "'").Single()["entity_id"];
+        }
+
+        private static DataSet Table(string name, string[] columns, params object[][] rows)
+        {
+            var table = new DataTable(name);
+            foreach (string column in columns)
+                table.Columns.Add(column);
+            foreach (object[] row in rows)
+                table.Rows.Add(row);
+            var set = new DataSet();
+            set.Tables.Add(table);
+            return set;
+        }
+
+        private static readonly string[] CalendarColumns = { "fiscal_period", "fiscal_year", "description", "end_date", "period_end_date" };
+
+        // Twelve monthly periods of a year; period_end_date is SQL Server's day number of the end date.
+        private static DataSet Calendar(int year)
+        {
+            return Table("calendar", CalendarColumns, Enumerable.Range(1, 12).Select(p =>
+            {
+                DateTime end = new DateTime(year, p, DateTime.DaysInMonth(year, p));
+                return new object[] { p, year, end.ToString("MMM yyyy"), end.ToString("yyyy-MM-dd"), (end - new DateTime(1900, 1, 1)).Days };
+            }).ToArray());
+        }
+
+        // Job 7: an entity created with its logo, logged on to, given its reference data; another removed.
+        [Fact]
+        public void EntityWithReferenceData()
+        {
+            byte[] logo = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 };
+            int northwind = CreateEntity("NW", "Northwind", logo);
+            int scratch = CreateEntity("TMP", "Scratch", null);
+            DataSet nw = LogOnTo(northwind);
+            Assert.Equal(logo, service.GetEntityImage(nw, 0));
+            Assert.Contains("Northwind", service.GetUserEntities(nw, 1, "admin").Tables["Entities"].Rows.Cast<DataRow>().Select(r => r["name"]));
+
+            DataSet currencies = Table("currency_definition", new[] { "code", "label", "currency_symbol", "currency_default", "currency_unit", "inactive" },
+                new object[] { "EUR", "Euro", "€", 0, 1, 0 }, new object[] { "USD", "US dollar", "$", 1, 1, 0 });
+            Assert.Equal(2, service.UpdateCurrencyDef(nw, currencies));
+            DataTable read = service.GetCurrencyDef(nw, true).Tables["currency_definition"];
+            Assert.Equal(new[] { "USD", "EUR" }, read.Rows.Cast<DataRow>().Select(r => r["code"]));
+            Assert.Equal("€", service.GetEntityCurrencyDef(admin, northwind, false).Tables[0].Rows[0]["currency_symbol"]);
+
+            Assert.Equal(13, service.UpdateCalendar(nw, Calendar(2026)));
+            Assert.Equal(2, service.UpdateDefaultPeriod(nw, 3, 2026));
+            DataTable calendar = service.GetCalendar(nw).Tables["calendar"];
+            Assert.Equal(12, calendar.Rows.Count);
+            Assert.Equal("January", calendar.Rows[0]["month_name"]);
+            Assert.Equal(new DateTime(2026, 1, 31), calendar.Rows[0]["end_date"]);
+            Assert.Equal(3, calendar.Select("gl_default=1").Single()["fiscal_period"]);
+
+            DataSet books = Table("bookcodes", new[] { "status", "book_code_id", "label", "inactive", "comment", "is_default", "allow_data_entry", "budget_open_years" },
+                new object[] { 1, 0, "Actual", 0, "", 0, 0, "" }, new object[] { 1, 0, "Budget", 0, "", 1, 1, "2026,2027" });
+            Assert.Equal(2, service.UpdateBookCodes(nw, books));
+            Assert.Equal(new[] { "Actual", "Budget" }, service.GetBookCodes(nw, true).Tables["bookcodes"].Rows.Cast<DataRow>().Select(r => r["label"]));
+
+            DataSet formats = Table("number_formats", new[] { "status", "format_id", "format_name", "format_string", "inactive", "comment" },
+                new object[] { 1, 0, "Thousands", "#,##0,", 0, "" });
+            Assert.Equal(1, service.UpdateNumberFormats(nw, formats));
+            Assert.Equal("#,##0,", service.GetNumberFormats(nw, true).Tables["number_formats"].Rows[0]["format_string"]);
+
+            Assert.Equal(new[] { "transaction_attr", "hr_attr", "cap_attr", "lineitem_attr" }, service.GetDetailColumns(nw).Tables.Cast<DataTable>().Select(t => t.TableName));
+            Assert.NotNull(service.GetAccountTypes(nw).Tables["account_types"]);
+
+            service.UpdateEntity(admin, 0, null, EntityRow(3, scratch, "TMP", "Scratch"));
+            Assert.Empty(service.GetEntities(admin, false).Tables["Entities"].Select("name='Scratch'"));
+            Assert.Equal(0, service.GetUsersWithLogin(scratch, "admin", "admin", false).Tables["Users"].Rows.Count);
+        }
+    }
+}
