@@ -210,6 +210,16 @@ create table p_base.system_messages (
 GO
 
 -- Section: licence and administrator recovery (jobs 3, 4)
+-- Administrator recovery: each ResetCode (GetResetCode) issues a request code that the client
+-- shows, and an unlock code that stays here for whoever holds the database to hand over; the
+-- recovery methods go on only with a matching pair.
+create table reset_codes (
+    request_code nvarchar(8) primary key,
+    unlock_code nvarchar(8) not null,
+    key_pos int,
+    issued datetime default (getdate())
+)
+GO
 -- (end of section)
 
 -- Section: users, roles and assignments (job 5)
