@@ -84,7 +84,8 @@ namespace System.Data.SqlClient
 		}
 
 		// Runs T-SQL with the parameters and locals as variables (`select @x = ...` sets them);
-		// returns the rows that INSERT, UPDATE and DELETE touched.
+		// returns the rows that INSERT, UPDATE and DELETE touched. Errors are SqlExceptions, as the
+		// procedure's caller gets them.
 		public int Execute(string sql)
 		{
 			int rows;
@@ -107,7 +108,14 @@ namespace System.Data.SqlClient
 				variables.Add(p);
 			foreach (SqlParameter p in Parameters.All)
 				variables.Add(p);
-			return SqlCommand.RunBatch(Connection, TSql.Translate(sql), variables, out rows);
+			try
+			{
+				return SqlCommand.RunBatch(Connection, TSql.Translate(sql), variables, out rows);
+			}
+			catch (SQLite.SQLiteException e)
+			{
+				throw SqlException.From(e);
+			}
 		}
 	}
 }

@@ -1,0 +1,203 @@
+// Part of the SQL Server stand-in: the stored procedures of input form definitions (copy, removal,
+// the input navigation tree) and of the locks on forms and sets (input entry locks, set edit locks),
+// written from their callers in InputDataAdapter and EntitiesDataAdapter and the tables of
+// db/schema.sql.
+using System.Collections.Generic;
+
+namespace System.Data.SqlClient
+{
+	internal static partial class SqlProcedures
+	{
+		// The tables that hold an input form's rows, with the column naming the form.
+		static readonly string[][] InputParts =
+		{
+			new[] { "p_pln.input_assign", "input_id" },
+			new[] { "p_pln.input_override", "input_def_id" },
+			new[] { "p_pln.spread_methods", "input_def_id" },
+			new[] { "p_pln.input_locks", "input_def_id" },
+		};
+
+		// Removes input form @input_def_id of entity @entity with its visibility, overrides, spread
+		// methods, entry locks and its place in the folder tree; the rows affected are those of all.
+		[SqlProcedure("p_pln.RemoveInputDefinition")]
+		static void RemoveInputDefinition(SqlProcedureCall call)
+		{
+			int rows = call.Execute("delete p_pln.input_def where input_def_id=@input_def_id and entity_id=@entity");
+			if (rows == 0)
+			{
+				call.RowsAffected = 0;
+				return;
+			}
+			foreach (string[] part in InputParts)
+				rows += call.Execute("delete " + part[0] + " where " + part[1] + "=@input_def_id and entity_id=@entity");
+			rows += call.Execute("delete p_base.inputfolders where child=@input_def_id and child_is_folder=0 and entity_id=@entity");
+			call.RowsAffected = rows;
+		}
+
+		// Copies input form @source under name @name and label @label, created by @user, unlocked,
+		// with its visibility, overrides and spread methods (new uids); @input_def_id is the copy.
+		// A name already taken in the entity fails as the unique key does.
+		[SqlProcedure("p_pln.CopyInputDefinition")]
+		static void CopyInputDefinition(SqlProcedureCall call)
+		{
+			DataTable source = call.Query("select * from p_pln.input_def where input_def_id=@source");
+			if (source.Rows.Count == 0)
+				throw new SqlException("Input definition " + call["@source"] + " does not exist.", 50000, null);
+			var columns = new List<string>();
+			foreach (DataColumn c in source.Columns)
+				if (c.ColumnName != "input_def_id" && c.ColumnName != "name" && c.ColumnName != "label" && c.ColumnName != "created_by"
+					&& c.ColumnName != "create_date" && c.ColumnName != "modify_by" && c.ColumnName != "modify_date"
+					&& c.ColumnName != "edit_session" && c.ColumnName != "last_used_date")
+					columns.Add(c.ColumnName);
+			string copied = string.Join(",", columns);
+			call.Execute("insert into p_pln.input_def(name,label,created_by,create_date,modify_by,modify_date,edit_session," + copied + ")" +
+				" select @name,@label,@user,getdate(),@user,getdate(),0," + copied + " from p_pln.input_def where input_def_id=@source");
+			call.Execute("select @input_def_id=input_def_id from p_pln.input_def where entity_id=(select entity_id from p_pln.input_def where input_def_id=@source) and name=@name");
+			call.Execute("insert into p_pln.input_assign(entity_id,user_id,input_id,assign_type,inactive,comment,can_generate)" +
+				" select entity_id,user_id,@input_def_id,assign_type,inactive,comment,can_generate from p_pln.input_assign where input_id=@source");
+			string segments = "";
+			for (int i = 0; i < 11; i++)
+				segments += ",segment_id" + i.ToString("00");
+			call.Execute("insert into p_pln.input_override(entity_id,input_def_id,alt_lines" + segments + ",inactive,comment)" +
+				" select entity_id,@input_def_id,alt_lines" + segments + ",inactive,comment from p_pln.input_override where input_def_id=@source");
+			foreach (DataRow method in call.Query("select distinct spread_method_uid from p_pln.spread_methods where input_def_id=@source").Rows)
+			{
+				call["@old_uid"] = method[0];
+				call["@new_uid"] = Guid.NewGuid();
+				call.Execute("insert into p_pln.spread_methods(entity_id,input_def_id,spread_method_uid,name,col_seq,value,comment,num_periods,use_for_hr)" +
+					" select entity_id,@input_def_id,@new_uid,name,col_seq,value,comment,num_periods,use_for_hr from p_pln.spread_methods where input_def_id=@source and spread_method_uid=@old_uid");
+			}
+		}
+
+		// The input navigation tree (p_base.GetNavBarTree, NavBarID 4): the entity's input folders and
+		// the forms that @user_id sees (with @role_id above 0: assigned to the user, to role @role_id
+		// or to everyone; else every form), filtered by @filter_type as GetInputList filters (0 HR,
+		// 1 line items, 2 capital, 3 custom); name is the form's id, description its label.
+		static void InputNavBarTree(SqlProcedureCall call)
+		{
+			string filter = "";
+			switch (Convert.ToInt32(call["@filter_type"]))
+			{
+				case 0: filter = " and d.use_hr=1"; break;
+				case 1: filter = " and d.use_line_items=1"; break;
+				case 2: filter = " and d.use_capital=1"; break;
+				case 3: filter = " and d.use_custom=1"; break;
+			}
+			call.ResultSets.Add(call.Query(
+				"select f.fid+0 child,f.name name,f.name description,isnull(r.parent,-1) parent,1 child_is_folder from p_base.input_folder_master f" +
+				" left join p_base.inputfolders r on r.entity_id=f.entity_id and r.child=f.fid and r.child_is_folder=1 where f.entity_id=@entity_id" +
+				" union all select d.input_def_id,d.name,d.label,isnull(r.parent,-1),0 from p_pln.input_def d" +
+				" left join p_base.inputfolders r on r.entity_id=d.entity_id and r.child=d.input_def_id and r.child_is_folder=0 where d.entity_id=@entity_id" +
+				" and (@role_id<=0 or exists (select 1 from p_pln.input_assign a where a.entity_id=d.entity_id and a.input_id=d.input_def_id" +
+				" and (a.user_id=@user_id or a.user_id=-@role_id or a.user_id=-32768)))" + filter +
+				" order by child_is_folder desc,name"));
+		}
+
+		// Takes (or finds) an entry lock of session @session_id on input form @input_def_id: @locktype
+		// 0 (DataConstants.Set.ManagementLockType.Generic) on the segment items @seg0_id..@seg10_id,
+		// 1 (HR) and 2 (Custom) on the form's management. Locks of sessions that are gone are dropped
+		// first. Returns the lock row; locked is 1 when another session holds it (the caller may
+		// not enter), 0 when it is this session's.
+		[SqlProcedure("p_pln.GetInputLock")]
+		static void GetInputLock(SqlProcedureCall call)
+		{
+			string match = "input_def_id=@input_def_id and lock_type=@locktype";
+			for (int i = 0; i < 11; i++)
+			{
+				string name = "@seg" + i + "_id";
+				if (!call.Parameters.Contains(name))
+					call[name] = -1;
+				match += " and seg" + i + "_id=" + name;
+			}
+			call.Execute("delete p_pln.input_locks where session_id not in (select session_id from usersession)");
+			call["@lock_id"] = DBNull.Value;
+			call.Execute("select @lock_id=input_lock_id from p_pln.input_locks where " + match + " and session_id<>@session_id");
+			if (call["@lock_id"] == DBNull.Value)
+				call.Execute("select @lock_id=input_lock_id from p_pln.input_locks where " + match + " and session_id=@session_id");
+			if (call["@lock_id"] == DBNull.Value && call.Execute(
+				"insert into p_pln.input_locks(entity_id,input_def_id,lock_type,session_id,user_id,seg0_id,seg1_id,seg2_id,seg3_id,seg4_id,seg5_id,seg6_id,seg7_id,seg8_id,seg9_id,seg10_id)" +
+				" select entity_id,@input_def_id,@locktype,session_id,user_id,@seg0_id,@seg1_id,@seg2_id,@seg3_id,@seg4_id,@seg5_id,@seg6_id,@seg7_id,@seg8_id,@seg9_id,@seg10_id from usersession where session_id=@session_id") > 0)
+				call.Execute("select @lock_id=max(input_lock_id) from p_pln.input_locks where session_id=@session_id");
+			call.ResultSets.Add(call.Query(
+				"select l.input_lock_id,l.input_def_id,l.lock_type,l.session_id,l.user_id,isnull(u.username,'') username,isnull(s.hostname,'') hostname,l.lock_date," +
+				" case when l.session_id=@session_id then 0 else 1 end locked from p_pln.input_locks l left join users u on u.user_id=l.user_id" +
+				" left join usersession s on s.session_id=l.session_id where l.input_lock_id=@lock_id"));
+		}
+
+		// The entry locks on the input forms of entity @entity_id: every one for an administrator
+		// (@isAdmin 1), else those of user @user.
+		[SqlProcedure("p_pln.GetInputLocks")]
+		static void GetInputLocks(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query(
+				"select l.input_lock_id,l.input_def_id,isnull(i.name,'') name,isnull(i.label,'') label,l.lock_type," +
+				"l.seg0_id,l.seg1_id,l.seg2_id,l.seg3_id,l.seg4_id,l.seg5_id,l.seg6_id,l.seg7_id,l.seg8_id,l.seg9_id,l.seg10_id," +
+				"l.session_id,l.user_id,isnull(u.username,'') username,isnull(s.hostname,'') hostname,l.lock_date" +
+				" from p_pln.input_locks l left join p_pln.input_def i on i.input_def_id=l.input_def_id left join users u on u.user_id=l.user_id" +
+				" left join usersession s on s.session_id=l.session_id where l.entity_id=@entity_id and (@isAdmin=1 or l.user_id=@user)" +
+				" order by i.name,l.input_lock_id"));
+		}
+
+		// The sets whose edit lock a session holds (edit_session not 0), by the set types that
+		// ClearSetLocks (EntitiesDataAdapter.ClearOrphanedLock) clears: 1 line sets, 2 column sets,
+		// 3 reports, 4 tree scenarios, 5 input forms, 6 report collections; with the session's user.
+		// Every lock of entity @entity_id for an administrator (@isAdmin 1), else those of user @user.
+		// The tables of other jobs that the database does not hold have no locks.
+		static readonly string[][] LockedSets =
+		{
+			new[] { "1", "line_definitions", "set_id", "label" },
+			new[] { "2", "column_definitions", "set_id", "label" },
+			new[] { "3", "reports", "report_id", "label" },
+			new[] { "4", "raw_tree_scenarios", "scenario_id", "name" },
+			new[] { "5", "p_pln.input_def", "input_def_id", "label" },
+			new[] { "6", "p_rpt.report_collections", "report_group_id", "label" },
+		};
+
+		[SqlProcedure("p_base.GetSetLocks")]
+		static void GetSetLocks(SqlProcedureCall call)
+		{
+			var result = new DataTable();
+			result.Columns.Add("set_type", typeof(int));
+			result.Columns.Add("set_id", typeof(int));
+			result.Columns.Add("name", typeof(string));
+			result.Columns.Add("label", typeof(string));
+			result.Columns.Add("edit_session", typeof(decimal));
+			result.Columns.Add("user_id", typeof(int));
+			result.Columns.Add("username", typeof(string));
+			result.Columns.Add("hostname", typeof(string));
+			foreach (string[] set in LockedSets)
+			{
+				DataTable found;
+				try
+				{
+					found = call.Query("select t." + set[2] + ",t.name,t." + set[3] + ",t.edit_session,s.user_id,isnull(u.username,''),isnull(s.hostname,'') from " + set[1] + " t" +
+						" left join usersession s on s.session_id=t.edit_session left join users u on u.user_id=s.user_id" +
+						" where t.entity_id=@entity_id and t.edit_session<>0 and (@isAdmin=1 or s.user_id=@user) order by t.name");
+				}
+				catch (SqlException)
+				{
+					continue;
+				}
+				foreach (DataRow r in found.Rows)
+					result.Rows.Add(int.Parse(set[0]), Convert.ToInt32(r[0]), r[1], r[2], Convert.ToDecimal(r[3]), r[4] == DBNull.Value ? -1 : Convert.ToInt32(r[4]), r[5], r[6]);
+			}
+			call.ResultSets.Add(result);
+		}
+
+		// Drops what session @session_id prepared to enter input form @input_id at run date @runDate:
+		// its working rows (p_work.workperiod_data_<session>, made when the form is opened).
+		[SqlProcedure("p_pln.CleanInputData")]
+		static void CleanInputData(SqlProcedureCall call)
+		{
+			try
+			{
+				call.Execute("delete p_work.workperiod_data_" + Convert.ToDecimal(call["@session_id"]).ToString("0") +
+					" where report_id=@input_id and entity_id=@entity_id and session_id=@session_id and rundate=@runDate");
+			}
+			catch (SqlException)
+			{
+				// no working table: the session has prepared nothing
+			}
+		}
+	}
+}

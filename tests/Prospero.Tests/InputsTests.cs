@@ -1,0 +1,127 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Prospero.Tests
+{
+    // Job 11: input form definitions (folders, headers, visibility, duplicate, rename, delete), and
+    // job 17: lock administration (set edit locks, input entry locks), through the web methods on a
+    // fresh database.
+    [Collection("Database")]
+    public class InputsTests
+    {
+        private readonly DalsaNex.DalsaNex service;
+        private readonly DataSet admin;
+
+        public InputsTests()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            SqlServerDatabase.Create("Data Source=" + Path.Combine(folder, "prospero-test.db"), Path.Combine(folder, "schema.sql"));
+            service = new DalsaNex.DalsaNex();
+            admin = MiddleTierTests.LogOn(service, "admin", "admin");
+        }
+
+        // Adds a user of entity 0 with role 0 (UpdateUsers) and logs it on.
+        private DataSet AddUser(string name)
+        {
+            DataTable added = new DataTable("Users");
+            foreach (string column in new[] { "status", "username", "windows_id", "email", "fullname", "pw_expired", "sc", "message", "readonly", "disabled", "role_id", "entity_id", "license_type" })
+                added.Columns.Add(column);
+            added.Rows.Add(1, name, "", "", name, 0, "pw", "", 0, 0, 0, 0, 2);
+            DataSet addSet = new DataSet();
+            addSet.Tables.Add(added);
+            Assert.Equal(1, service.UpdateUsers(admin, addSet));
+            return MiddleTierTests.LogOn(service, name, "pw");
+        }
+
+        private DataTable Tree()
+        {
+            return service.GetInputTree(admin, 0, -1).Tables["InputTreeData"];
+        }
+
+        // Job 11: a form in a folder, its header and visibility read back, duplicated, renamed, the
+        // copy deleted.
+        [Fact]
+        public void DefineDuplicateRenameAndDeleteAForm()
+        {
+            int folder = service.InsertInputFolder(admin, -1, "Operating");
+            Assert.True(folder > 0);
+            int form = service.InsertInputDefinitionHeader(admin, folder, "OPEX", "Operating expenses");
+            Assert.True(form > 0);
+            Assert.Equal(form, service.LookupInputDefinition(admin, "OPEX"));
+            Assert.Equal("Operating expenses", service.LookupInputDefinitionLabel(admin, form));
+            DataRow inTree = Tree().Select("child_is_folder=0").Single();
+            Assert.Equal(new object[] { form, "OPEX", folder }, new object[] { Convert.ToInt32(inTree["child"]), inTree["name"], Convert.ToInt32(inTree["parent"]) });
+
+            DataSet definition = service.GetInputDefinitions(admin, 0, form, true, 0);
+            DataRow header = definition.Tables["InputDef"].Rows.Cast<DataRow>().Single();
+            header["comment"] = "Monthly entry";
+            header["use_line_items"] = 1;
+            DataSet update = new DataSet();
+            update.Tables.Add(definition.Tables["InputDef"].Copy());
+            Assert.Equal(1, service.UpdateInputDefinitionHeader(admin, update));
+
+            DataTable visibility = new DataTable("Visibility");
+            foreach (string column in new[] { "item_id", "user_id", "comment", "can_generate" })
+                visibility.Columns.Add(column);
+            visibility.Rows.Add(form, -32768, "everyone", 1);
+            DataSet visibilitySet = new DataSet();
+            visibilitySet.Tables.Add(visibility);
+            Assert.Equal(1, service.UpdateInputVisibility(admin, visibilitySet));
+
+            definition = service.GetInputDefinitions(admin, 0, form, false, 0);
+            Assert.Equal("Monthly entry", definition.Tables["InputDef"].Rows[0]["comment"]);
+            Assert.Equal("All", definition.Tables["Visibility"].Rows.Cast<DataRow>().Single()["vistype"]);
+            Assert.Single(service.GetInputList(admin, 3, 1).Tables["InputDef"].Rows);
+
+            int copy = service.DuplicateInput(admin, folder, "OPEX2", "Operating expenses (copy)", form);
+            Assert.True(copy > form);
+            Assert.Equal("Monthly entry", service.GetBasicInputDefinition(admin, 0, copy, false, 0).Tables["InputDef"].Rows[0]["comment"]);
+            service.RenameInput(admin, copy, "OPEX-B", "Operating expenses B");
+            Assert.Equal(copy, service.LookupInputDefinition(admin, "OPEX-B"));
+            Assert.Equal(2, Tree().Select("child_is_folder=0 and [parent]=" + folder).Length);
+
+            Assert.True(service.DeleteInput(admin, copy) > 0);
+            Assert.Equal(-1, service.LookupInputDefinition(admin, "OPEX-B"));
+            Assert.Equal(new[] { "OPEX" }, service.GetInputList(admin, 0, -1).Tables["InputDef"].Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+            Assert.Single(service.GetInputList(admin, 3, 1).Tables["InputDef"].Rows);
+        }
+
+        private DataTable GetInputLock(DataSet session, int form, int segment)
+        {
+            return service.GetInputLock(session, form, segment, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1).Tables["InputData"];
+        }
+
+        // Job 17: a form's edit lock and entry locks, seen by a second user, listed and freed.
+        [Fact]
+        public void LocksAreSeenListedAndFreed()
+        {
+            DataSet planner = AddUser("planner");
+            int form = service.InsertInputDefinitionHeader(admin, -1, "OPEX", "Operating expenses");
+            service.GetInputDefinitions(admin, 0, form, true, 0);
+            Assert.Equal("admin", service.GetInputDefinitions(planner, 0, form, true, 0).Tables["InputDef"].Rows[0]["locked_by"]);
+            DataRow setLock = service.GetSetLocks(admin, true).Tables["set_locks"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { 5, form, "admin" }, new[] { setLock["set_type"], setLock["set_id"], setLock["username"] });
+            Assert.Empty(service.GetSetLocks(planner, false).Tables["set_locks"].Rows);
+            Assert.Equal(0, service.ReleaseInputLock(planner, form));
+            Assert.Equal(1, service.ClearSetLocks(planner, 5, form));
+            Assert.Empty(service.GetSetLocks(admin, true).Tables["set_locks"].Rows);
+
+            DataRow mine = GetInputLock(admin, form, 7).Rows[0];
+            Assert.Equal(0, mine["locked"]);
+            DataRow theirs = GetInputLock(planner, form, 7).Rows[0];
+            Assert.Equal(new object[] { mine["input_lock_id"], 1, "admin" }, new[] { theirs["input_lock_id"], theirs["locked"], theirs["username"] });
+            Assert.Equal(0, GetInputLock(planner, form, 8).Rows[0]["locked"]);
+            Assert.Equal(0, service.GetHRManagementLock(planner, true, form).Tables["InputData"].Rows[0]["locked"]);
+            Assert.Equal(3, service.GetInputLocks(admin, true).Tables["set_locks"].Rows.Count);
+            Assert.Equal(2, service.GetInputLocks(planner, false).Tables["set_locks"].Rows.Count);
+
+            Assert.Equal(1, service.ReleaseInputScreenLock(admin, (int)mine["input_lock_id"]));
+            Assert.Equal(0, GetInputLock(planner, form, 7).Rows[0]["locked"]);
+            Assert.Empty(service.GetInputLocks(admin, false).Tables["set_locks"].Rows);
+        }
+    }
+}
