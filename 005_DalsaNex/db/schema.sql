@@ -590,6 +590,44 @@ create table p_pln.spread_methods (
     use_for_hr smallint default 0
 )
 GO
+-- The filters of a form's HR benefits and custom values (filter_field: which filter), and which
+-- filters each benefit (benefit_id) or custom value (custom_id) is mapped to.
+create table p_pln.hr_benefit_filters (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    filter_id uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    comment nvarchar(250) default ''
+)
+GO
+create table p_pln.hr_benefit_filter_map (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    benefit_id uniqueidentifier,
+    filter_id uniqueidentifier
+)
+GO
+create table p_pln.custom_value_filters (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    filter_id uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    comment nvarchar(250) default ''
+)
+GO
+create table p_pln.custom_value_filter_map (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    custom_id uniqueidentifier,
+    filter_id uniqueidentifier
+)
+GO
 -- Entry locks on a form, held by a session: lock_type 0 on the segment items entered (seg0_id to
 -- seg10_id), 1 on HR management, 2 on custom management.
 create table p_pln.input_locks (

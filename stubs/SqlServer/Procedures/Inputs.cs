@@ -15,10 +15,15 @@ namespace System.Data.SqlClient
 			new[] { "p_pln.input_override", "input_def_id" },
 			new[] { "p_pln.spread_methods", "input_def_id" },
 			new[] { "p_pln.input_locks", "input_def_id" },
+			new[] { "p_pln.hr_benefit_filters", "input_def_id" },
+			new[] { "p_pln.hr_benefit_filter_map", "input_def_id" },
+			new[] { "p_pln.custom_value_filters", "input_def_id" },
+			new[] { "p_pln.custom_value_filter_map", "input_def_id" },
 		};
 
 		// Removes input form @input_def_id of entity @entity with its visibility, overrides, spread
-		// methods, entry locks and its place in the folder tree; the rows affected are those of all.
+		// methods, entry locks, filters and its place in the folder tree; the rows affected are those
+		// of all.
 		[SqlProcedure("p_pln.RemoveInputDefinition")]
 		static void RemoveInputDefinition(SqlProcedureCall call)
 		{
