@@ -127,5 +127,76 @@ namespace Prospero.Tests
             Assert.Empty(service.GetEntities(admin, false).Tables["Entities"].Select("name='Scratch'"));
             Assert.Equal(0, service.GetUsersWithLogin(scratch, "admin", "admin", false).Tables["Users"].Rows.Count);
         }
+        // A modified entity row updates the entity, its default currency and its logo; a taken
+        // currency code fails the save with SQL Server's duplicate-key number (the rows before it stay).
+        [Fact]
+        public void EntityChangesAndCurrencyRules()
+        {
+            int id = CreateEntity("NW", "Northwind", new byte[] { 1 });
+            DataSet nw = LogOnTo(id);
+            string[] columns = { "code", "label", "currency_symbol", "currency_default", "currency_unit", "inactive" };
+            Assert.Equal(2627, service.UpdateCurrencyDef(nw, Table("currency_definition", columns,
+                new object[] { "EUR", "Euro", "€", 0, 1, 0 }, new object[] { "EUR", "Euro again", "€", 0, 1, 0 })));
+            Assert.Equal(1 + 2, service.UpdateCurrencyDef(nw, Table("currency_definition", columns,
+                new object[] { "EUR", "Euro", "€", 0, 1, 0 }, new object[] { "GBP", "Pound", "£", 0, 1, 1 })));
+            Assert.Single(service.GetCurrencyDef(nw, true).Tables[0].Rows);
+
+            DataSet change = EntityRow(2, id, "NWT", "Northwind Traders");
+            change.Tables[0].Rows[0]["currency_default"] = "GBP";
+            Assert.True(service.UpdateEntity(admin, 0, new byte[] { 2, 3 }, change) > 0);
+            DataRow entity = service.GetEntities(admin, true).Tables["Entities"].Select("entity_id=" + id).Single();
+            Assert.Equal(new object[] { "NWT", "Northwind Traders", "GBP" }, new[] { entity["entity_code"], entity["name"], entity["currency_default"] });
+            Assert.Equal("GBP", service.GetCurrencyDef(nw, false).Tables[0].Rows[0]["code"]);
+            Assert.Equal(new byte[] { 2, 3 }, service.GetEntityImage(nw, 0));
+        }
+
+        // Saving the calendar (or the exchange-rate dates) replaces it; the year and its default
+        // period outlive RemoveAllCalendarItems; a period given twice fails with the duplicate-key number
+        // (to which the year's row adds one).
+        [Fact]
+        public void CalendarRules()
+        {
+            DataSet nw = LogOnTo(CreateEntity("NW", "Northwind", null));
+            Assert.Equal(2627 + 1, service.UpdateCalendar(nw, Table("calendar", CalendarColumns,
+                new object[] { 1, 2026, "Jan", "2026-01-31", 46051 }, new object[] { 1, 2026, "Jan", "2026-01-31", 46051 })));
+            Assert.Equal(13, service.UpdateCalendar(nw, Calendar(2026)));
+            Assert.Equal(2, service.UpdateDefaultPeriod(nw, 6, 2026));
+            Assert.Equal(12, service.RemoveAllCalendarItems(nw));
+            Assert.Empty(service.GetCalendar(nw).Tables["calendar"].Rows);
+
+            Assert.Equal(12, service.UpdateExchangeRates(nw, Calendar(2026)));
+            DataTable rates = service.GetExchangeRates(nw).Tables["calendar"];
+            Assert.Equal(new object[] { 2, 28, 2026, "February" }, new[] { rates.Rows[1]["end_date_month"], rates.Rows[1]["end_date_day"], rates.Rows[1]["end_date_year"], rates.Rows[1]["month_name"] });
+            DataTable calendar = service.GetCalendar(nw).Tables["calendar"];
+            Assert.Equal(new object[] { "February", 46079 }, new[] { calendar.Rows[1]["month_name"], calendar.Rows[1]["period_end_date"] });
+            Assert.Equal(6, calendar.Select("gl_default=1").Single()["fiscal_period"]);
+        }
+
+        // Book codes and number formats: rows marked 2 are changed, 3 deleted (DeleteItem), and the
+        // active-only lists leave out the inactive ones.
+        [Fact]
+        public void BookCodesAndNumberFormatsChangeAndDelete()
+        {
+            string[] bookColumns = { "status", "book_code_id", "label", "inactive", "comment", "is_default", "allow_data_entry", "budget_open_years" };
+            service.UpdateBookCodes(admin, Table("bookcodes", bookColumns,
+                new object[] { 1, 0, "Actual", 0, "", 1, 0, "" }, new object[] { 1, 0, "Budget", 0, "", 0, 1, "2026" }, new object[] { 1, 0, "Forecast", 0, "", 0, 1, "2026" }));
+            DataTable books = service.GetBookCodes(admin, false).Tables["bookcodes"];
+            books.Rows[1]["status"] = 2;
+            books.Rows[1]["inactive"] = 1;
+            books.Rows[2]["status"] = 3;
+            Assert.Equal(2, service.UpdateBookCodes(admin, books.DataSet));
+            Assert.Equal(new[] { "Actual" }, service.GetBookCodes(admin, true).Tables["bookcodes"].Rows.Cast<DataRow>().Select(r => r["label"]));
+            Assert.Equal(2, service.GetBookCodes(admin, false).Tables["bookcodes"].Rows.Count);
+
+            string[] formatColumns = { "status", "format_id", "format_name", "format_string", "inactive", "comment" };
+            service.UpdateNumberFormats(admin, Table("number_formats", formatColumns,
+                new object[] { 1, 0, "Thousands", "#,##0,", 0, "" }, new object[] { 1, 0, "Percent", "0.0%", 0, "" }));
+            DataTable formats = service.GetNumberFormats(admin, false).Tables["number_formats"];
+            formats.Rows[0]["status"] = 3;
+            formats.Rows[1]["status"] = 2;
+            formats.Rows[1]["format_string"] = "#,##0.0,";
+            Assert.Equal(2, service.UpdateNumberFormats(admin, formats.DataSet));
+            Assert.Equal(new[] { "#,##0.0," }, service.GetNumberFormats(admin, true).Tables["number_formats"].Rows.Cast<DataRow>().Select(r => r["format_string"]));
+        }
     }
 }
