@@ -32,7 +32,7 @@ namespace System.Data.SqlClient
 
 		const string DateFormat = "'%Y-%m-%d %H:%M:%f'";
 		// A datetime converts to and from a number as SQL Server's day number: days since 1900-01-01
-		// (this Julian day).
+		// (this Julian day); text converts from ISO dates and from us_english mm/dd/yyyy ones.
 		const string Day0 = "2415020.5";
 
 		public static List<TSqlStatement> Translate(string sql)
@@ -436,7 +436,8 @@ namespace System.Data.SqlClient
 				case "nvarchar": case "varchar": case "char": case "nchar": case "text": case "ntext":
 					return "CAST(" + x + " AS TEXT)";
 				case "datetime": case "date": case "smalldatetime": case "datetime2":
-					return "(strftime(" + DateFormat + ", CASE WHEN typeof(" + x + ") IN ('integer','real') THEN " + Day0 + "+(" + x + ") ELSE " + x + " END))";
+					return "(strftime(" + DateFormat + ", CASE WHEN typeof(" + x + ") IN ('integer','real') THEN " + Day0 + "+(" + x + ")"
+						+ " WHEN (" + x + ") GLOB '[0-9][0-9]/[0-9][0-9]/[0-9][0-9][0-9][0-9]*' THEN substr(" + x + ",7,4)||'-'||substr(" + x + ",1,2)||'-'||substr(" + x + ",4,2)||substr(" + x + ",11) ELSE " + x + " END))";
 			}
 			return x;
 		}

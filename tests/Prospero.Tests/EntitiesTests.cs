@@ -54,9 +54,9 @@ namespace Prospero.Tests
             return set;
         }
 
-        private int CreateEntity(string code, string name, byte[] logo)
+        private int CreateEntity(string code, string name, byte[] logo, int copyFrom = 0)
         {
-            Assert.Equal(1, service.UpdateEntity(admin, 0, logo, EntityRow(1, 0, code, name)));
+            Assert.Equal(1, service.UpdateEntity(admin, copyFrom, logo, EntityRow(1, 0, code, name)));
             return (int)service.GetEntities(admin, false).Tables["Entities"].Select("name='" + name + "'").Single()["entity_id"];
         }
 
@@ -84,13 +84,12 @@ namespace Prospero.Tests
             }).ToArray());
         }
 
-        // Job 7: an entity created with its logo, logged on to, given its reference data; another removed.
+        // Job 7: an entity created with its logo, logged on to, given its reference data; a copy of it removed.
         [Fact]
         public void EntityWithReferenceData()
         {
             byte[] logo = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 };
             int northwind = CreateEntity("NW", "Northwind", logo);
-            int scratch = CreateEntity("TMP", "Scratch", null);
             DataSet nw = LogOnTo(northwind);
             Assert.Equal(logo, service.GetEntityImage(nw, 0));
             Assert.Contains("Northwind", service.GetUserEntities(nw, 1, "admin").Tables["Entities"].Rows.Cast<DataRow>().Select(r => r["name"]));
@@ -123,6 +122,9 @@ namespace Prospero.Tests
             Assert.Equal(new[] { "transaction_attr", "hr_attr", "cap_attr", "lineitem_attr" }, service.GetDetailColumns(nw).Tables.Cast<DataTable>().Select(t => t.TableName));
             Assert.NotNull(service.GetAccountTypes(nw).Tables["account_types"]);
 
+            // A copy has the reference data of its source; removing it removes its rows.
+            int scratch = CreateEntity("TMP", "Scratch", null, northwind);
+            Assert.Equal(2, service.GetBookCodes(LogOnTo(scratch), true).Tables["bookcodes"].Rows.Count);
             service.UpdateEntity(admin, 0, null, EntityRow(3, scratch, "TMP", "Scratch"));
             Assert.Empty(service.GetEntities(admin, false).Tables["Entities"].Select("name='Scratch'"));
             Assert.Equal(0, service.GetUsersWithLogin(scratch, "admin", "admin", false).Tables["Users"].Rows.Count);
@@ -150,7 +152,7 @@ namespace Prospero.Tests
             Assert.Equal(new byte[] { 2, 3 }, service.GetEntityImage(nw, 0));
         }
 
-        // Saving the calendar (or the exchange-rate dates) replaces it; the year and its default
+        // Saving the calendar (or the exchange-rate dates) replaces it, also as read back; the year and its default
         // period outlive RemoveAllCalendarItems; a period given twice fails with the duplicate-key number
         // (to which the year's row adds one).
         [Fact]
@@ -170,6 +172,8 @@ namespace Prospero.Tests
             DataTable calendar = service.GetCalendar(nw).Tables["calendar"];
             Assert.Equal(new object[] { "February", 46079 }, new[] { calendar.Rows[1]["month_name"], calendar.Rows[1]["period_end_date"] });
             Assert.Equal(6, calendar.Select("gl_default=1").Single()["fiscal_period"]);
+            Assert.Equal(12 + 12, service.UpdateCalendar(nw, calendar.DataSet));
+            Assert.Equal(new DateTime(2026, 12, 31), service.GetCalendar(nw).Tables["calendar"].Rows[11]["end_date"]);
         }
 
         // Book codes and number formats: rows marked 2 are changed, 3 deleted (DeleteItem), and the
