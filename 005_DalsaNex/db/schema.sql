@@ -279,7 +279,7 @@ create table book_codes (
     inactive smallint default 0,
     comment nvarchar(250),
     is_default smallint default 0,
-    allow_data_entry smallint default 1,
+    allow_data_entry smallint default 0,
     budget_open_years nvarchar(max)
 )
 GO
