@@ -226,6 +226,65 @@ GO
 -- (end of section)
 
 -- Section: settings, preferences, dashboards, colours, events, activities, bug reports (jobs 6, 18)
+create table system_locks (
+    entity_id int not null,
+    lock_id int not null
+)
+GO
+create table user_preferences (
+    user_id int not null,
+    setting_id int not null,
+    setting_item int not null,
+    setting_value int default 0,
+    primary key (user_id, setting_id, setting_item)
+)
+GO
+create table user_dashboard (
+    entity_id int not null,
+    user_id int not null,
+    report_id int,
+    dashboard_id int not null,
+    dashboard_type smallint not null,
+    source smallint default 0,
+    use_latest smallint default 0,
+    tile_size smallint default 0
+)
+GO
+-- Colours: a user's own (entity, user), an entity's default (entity, user -1) and the factory
+-- palette (entity 0, user -1), which the administrator edits in entity 0.
+create table colors (
+    entity_id int not null,
+    user_id int not null,
+    color_id int not null,
+    label nvarchar(100),
+    forecolor int default -1,
+    backcolor int default -1,
+    sort_order int default 0,
+    single_color smallint default 0,
+    comment nvarchar(250),
+    primary key (entity_id, user_id, color_id)
+)
+GO
+create table bug_reports (
+    entity_id int,
+    user_id int,
+    bug_report_id int,
+    title nvarchar(200),
+    report_date datetime
+)
+GO
+insert into colors(entity_id, user_id, color_id, label, forecolor, backcolor, sort_order, single_color) values (0, -1, 1, 'Input', 0, 16777215, 1, 0)
+GO
+insert into colors(entity_id, user_id, color_id, label, forecolor, backcolor, sort_order, single_color) values (0, -1, 2, 'Calculated', 0, 15790320, 2, 0)
+GO
+insert into colors(entity_id, user_id, color_id, label, forecolor, backcolor, sort_order, single_color) values (0, -1, 3, 'Read-only', 8421504, 15132390, 3, 0)
+GO
+insert into colors(entity_id, user_id, color_id, label, forecolor, backcolor, sort_order, single_color) values (0, -1, 4, 'Total', 0, 14737632, 4, 0)
+GO
+insert into colors(entity_id, user_id, color_id, label, forecolor, backcolor, sort_order, single_color) values (0, -1, 5, 'Heading', 16777215, 8388608, 5, 0)
+GO
+insert into colors(entity_id, user_id, color_id, label, forecolor, backcolor, sort_order, single_color) values (0, -1, 6, 'Negative', 255, -1, 6, 1)
+GO
 -- (end of section)
 
 -- Section: entities and reference data (job 7)

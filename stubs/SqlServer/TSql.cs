@@ -335,6 +335,12 @@ namespace System.Data.SqlClient
 				{
 					text = Call(w, n.Text, seq[i + 1].Kids, variables);
 					i++;
+					// GETDATE() - 2: a number added to a datetime counts days.
+					if ((w == "getdate" || w == "getutcdate") && i + 2 < seq.Count && (seq[i + 1].Text == "-" || seq[i + 1].Text == "+") && seq[i + 2].Kids == null && char.IsDigit(seq[i + 2].Text[0]))
+					{
+						text = "(strftime(" + DateFormat + ", " + text + ", '" + seq[i + 1].Text + seq[i + 2].Text + " days'))";
+						i += 2;
+					}
 				}
 				else if (n.Kids != null)
 					text = "(" + Render(n.Kids, variables) + ")";
