@@ -60,6 +60,17 @@ namespace Prospero.Tests
             madeUp.Tables[0].Rows[0][0] = trial;
             Assert.Equal(0, service.UpdateLicense(admin, madeUp));
             Assert.Equal(trial, service.GetLicense(admin).Tables["License"].Rows[0]["license_key"]);
+            madeUp.Tables[0].TableName = "License";
+            Assert.Equal(1, service.UpdateLicense(admin, madeUp));
+
+            // A stored key that NorneNia refuses is reported as expired.
+            using (var connection = new SQLiteConnection("Data Source=" + file))
+            {
+                connection.Open();
+                new SQLiteCommand("update entities set license_key='ABCDE-12345-FGHIJ-67890-KLMNO-12345-PQRST' where entity_id=0", connection).ExecuteNonQuery();
+            }
+            key = service.GetLicense(admin).Tables["License"].Rows[0];
+            Assert.Equal(new object[] { 1, 0 }, new[] { key["license_expired"], key["license_expires_in"] });
         }
 
         // Users are counted under the fullest licence that their roles need, and listed by type.
