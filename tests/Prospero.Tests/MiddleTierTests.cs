@@ -4,22 +4,8 @@ using System.Data.SqlClient;
 using System.IO;
 using Xunit;
 
-[assembly: Xunit.TestCollectionOrderer("Prospero.Tests.DatabaseFirst", "Prospero.Tests")]
-
 namespace Prospero.Tests
 {
-    // The collection "Database" runs first (xunit.runner.json runs collections one after another):
-    // once a SOAP proxy has run in this process (HostedTests), Mono's System.Web configuration
-    // replaces the application's, and the middle tier no longer finds its connection string.
-    public class DatabaseFirst : ITestCollectionOrderer
-    {
-        public System.Collections.Generic.IEnumerable<Xunit.Abstractions.ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<Xunit.Abstractions.ITestCollection> testCollections)
-        {
-            return System.Linq.Enumerable.OrderBy(testCollections, c => c.DisplayName == "Database" ? 0 : 1);
-        }
-    }
-
-
     // The middle tier's web methods, called in-process as the host calls them, on a fresh database
     // made from 005_DalsaNex/db/schema.sql (App.config names the file). Every test class that uses
     // that database is in the collection "Database", so that they run one after another.
