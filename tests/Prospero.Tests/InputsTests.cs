@@ -90,6 +90,73 @@ namespace Prospero.Tests
             Assert.Single(service.GetInputList(admin, 3, 1).Tables["InputDef"].Rows);
         }
 
+        // Folders hold forms and folders; a deleted folder's contents move up to its parent.
+        [Fact]
+        public void FoldersMoveRenameAndDelete()
+        {
+            int plans = service.InsertInputFolder(admin, -1, "Plans");
+            int sales = service.InsertInputFolder(admin, plans, "Sales");
+            int form = service.InsertInputDefinitionHeader(admin, plans, "REV", "Revenue");
+            service.UpdateInputFolder(admin, form, sales, 0);
+            service.RenameInputFolder(admin, sales, "Sales 2027");
+            DataTable tree = Tree();
+            Assert.Equal(sales, Convert.ToInt32(tree.Select("child_is_folder=0").Single()["parent"]));
+            Assert.Equal(plans, Convert.ToInt32(tree.Select("name='Sales 2027'").Single()["parent"]));
+
+            service.DeleteInputFolder(admin, sales);
+            tree = Tree();
+            Assert.Equal(new[] { "Plans", "REV" }, tree.Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+            Assert.Equal(plans, Convert.ToInt32(tree.Select("child_is_folder=0").Single()["parent"]));
+        }
+
+        // A name already taken in the entity is refused (-1), as is a copy of no form; an empty label
+        // adds nothing (0).
+        [Fact]
+        public void TakenNamesAndEmptyLabelsAreRefused()
+        {
+            int form = service.InsertInputDefinitionHeader(admin, -1, "OPEX", "Operating expenses");
+            int other = service.InsertInputDefinitionHeader(admin, -1, "CAPEX", "Capital");
+            Assert.Equal(-1, service.InsertInputDefinitionHeader(admin, -1, "OPEX", "Second"));
+            Assert.Equal(-1, service.DuplicateInput(admin, -1, "CAPEX", "Copy", form));
+            Assert.Equal(-1, service.DuplicateInput(admin, -1, "NEW", "Copy", -1));
+            Assert.Equal(0, service.InsertInputDefinitionHeader(admin, -1, "EMPTY", ""));
+            Assert.Equal(new[] { "CAPEX", "OPEX" }, service.GetInputList(admin, 0, -1).Tables["InputDef"].Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+            Assert.Equal(2, Tree().Rows.Count);
+            Assert.Equal(0, service.DeleteInput(admin, other + 10));
+        }
+
+        // With a role, the list and the tree hold the forms assigned to the user, to the role or to
+        // everyone; the type filter keeps the forms of one kind of entry.
+        [Fact]
+        public void VisibilityAndEntryTypeFilterTheLists()
+        {
+            DataSet planner = AddUser("planner");
+            int hr = service.InsertInputDefinitionHeader(admin, -1, "HR", "Staff");
+            int opex = service.InsertInputDefinitionHeader(admin, -1, "OPEX", "Operating expenses");
+            DataTable visibility = new DataTable("Visibility");
+            foreach (string column in new[] { "item_id", "user_id", "comment", "can_generate" })
+                visibility.Columns.Add(column);
+            visibility.Rows.Add(hr, -5, "role 5", 0);
+            DataSet visibilitySet = new DataSet();
+            visibilitySet.Tables.Add(visibility);
+            Assert.Equal(1, service.UpdateInputVisibility(admin, visibilitySet));
+            DataSet definition = service.GetInputDefinitions(admin, 0, hr, false, 0);
+            definition.Tables["InputDef"].Rows[0]["use_hr"] = 1;
+            DataSet update = new DataSet();
+            update.Tables.Add(definition.Tables["InputDef"].Copy());
+            Assert.Equal(1, service.UpdateInputDefinitionHeader(admin, update));
+
+            Assert.Equal(new[] { "HR" }, service.GetInputList(planner, 5, -1).Tables["InputDef"].Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+            Assert.Empty(service.GetInputList(planner, 4, -1).Tables["InputDef"].Rows);
+            Assert.Equal(new[] { "HR" }, service.GetInputTree(planner, 5, -1).Tables["InputTreeData"].Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+            Assert.Equal(new[] { "HR" }, service.GetInputList(admin, 0, 0).Tables["InputDef"].Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+            Assert.Equal(new[] { "HR" }, service.GetInputTree(admin, 0, 0).Tables["InputTreeData"].Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+
+            Assert.Equal(1, service.RemoveAllInputVisibility(admin, hr));
+            Assert.Empty(service.GetInputList(planner, 5, -1).Tables["InputDef"].Rows);
+            Assert.Equal(2, service.GetInputTree(planner, 0, -1).Tables["InputTreeData"].Rows.Count);
+        }
+
         private DataTable GetInputLock(DataSet session, int form, int segment)
         {
             return service.GetInputLock(session, form, segment, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1).Tables["InputData"];
@@ -107,6 +174,7 @@ namespace Prospero.Tests
             Assert.Equal(new object[] { 5, form, "admin" }, new[] { setLock["set_type"], setLock["set_id"], setLock["username"] });
             Assert.Empty(service.GetSetLocks(planner, false).Tables["set_locks"].Rows);
             Assert.Equal(0, service.ReleaseInputLock(planner, form));
+            Assert.Equal(0, service.ClearSetLocks(planner, 7, form));
             Assert.Equal(1, service.ClearSetLocks(planner, 5, form));
             Assert.Empty(service.GetSetLocks(admin, true).Tables["set_locks"].Rows);
 
