@@ -60,9 +60,17 @@ namespace Prospero.Tests
             DataRow header = definition.Tables["InputDef"].Rows.Cast<DataRow>().Single();
             header["comment"] = "Monthly entry";
             header["use_line_items"] = 1;
-            DataSet update = new DataSet();
-            update.Tables.Add(definition.Tables["InputDef"].Copy());
-            Assert.Equal(1, service.UpdateInputDefinitionHeader(admin, update));
+            DataTable capital = definition.Tables["capital_type_def"];
+            DataRow type = capital.NewRow();
+            foreach (DataColumn c in capital.Columns)
+                type[c] = c.DataType == typeof(string) ? (object)"" : c.DataType == typeof(Guid) ? (object)Guid.NewGuid() : c.DataType == typeof(DateTime) ? (object)DateTime.Now : 0;
+            type["name"] = "PC";
+            type["label"] = "Computers";
+            type["useful_life"] = 36;
+            type["input_def_id"] = form;
+            type["status"] = 1;
+            capital.Rows.Add(type);
+            Assert.Equal(1, service.UpdateInputDefinitionHeader(admin, definition));
 
             DataTable visibility = new DataTable("Visibility");
             foreach (string column in new[] { "item_id", "user_id", "comment", "can_generate" })
@@ -74,12 +82,16 @@ namespace Prospero.Tests
 
             definition = service.GetInputDefinitions(admin, 0, form, false, 0);
             Assert.Equal("Monthly entry", definition.Tables["InputDef"].Rows[0]["comment"]);
+            Assert.Equal(36, definition.Tables["capital_type_def"].Rows.Cast<DataRow>().Single()["useful_life"]);
             Assert.Equal("All", definition.Tables["Visibility"].Rows.Cast<DataRow>().Single()["vistype"]);
             Assert.Single(service.GetInputList(admin, 3, 1).Tables["InputDef"].Rows);
 
             int copy = service.DuplicateInput(admin, folder, "OPEX2", "Operating expenses (copy)", form);
             Assert.True(copy > form);
             Assert.Equal("Monthly entry", service.GetBasicInputDefinition(admin, 0, copy, false, 0).Tables["InputDef"].Rows[0]["comment"]);
+            DataRow copiedType = service.GetInputDefinitions(admin, 0, copy, false, 0).Tables["capital_type_def"].Rows.Cast<DataRow>().Single();
+            Assert.Equal("PC", copiedType["name"]);
+            Assert.NotEqual(type["capital_type_uid"], copiedType["capital_type_uid"]);
             service.RenameInput(admin, copy, "OPEX-B", "Operating expenses B");
             Assert.Equal(copy, service.LookupInputDefinition(admin, "OPEX-B"));
             Assert.Equal(2, Tree().Select("child_is_folder=0 and [parent]=" + folder).Length);

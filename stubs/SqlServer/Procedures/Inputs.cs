@@ -19,11 +19,20 @@ namespace System.Data.SqlClient
 			new[] { "p_pln.hr_benefit_filter_map", "input_def_id" },
 			new[] { "p_pln.custom_value_filters", "input_def_id" },
 			new[] { "p_pln.custom_value_filter_map", "input_def_id" },
+			new[] { "p_pln.screen_layout", "input_def_id" },
+			new[] { "p_pln.screen_format", "input_def_id" },
+			new[] { "p_pln.benefit_types", "input_def_id" },
+			new[] { "p_pln.capital_type_def", "input_def_id" },
+			new[] { "p_pln.customtype_def", "input_def_id" },
+			new[] { "p_pln.customvalue_def", "input_def_id" },
+			new[] { "p_pln.paygrade_def", "input_def_id" },
+			new[] { "p_pln.paygradetype", "input_def_id" },
+			new[] { "p_pln.hr_benefits", "input_def_id" },
 		};
 
 		// Removes input form @input_def_id of entity @entity with its visibility, overrides, spread
-		// methods, entry locks, filters and its place in the folder tree; the rows affected are those
-		// of all.
+		// methods, entry locks, filters, screens, HR setup, capital and custom types and its place in
+		// the folder tree; the rows affected are those of all.
 		[SqlProcedure("p_pln.RemoveInputDefinition")]
 		static void RemoveInputDefinition(SqlProcedureCall call)
 		{
@@ -40,8 +49,9 @@ namespace System.Data.SqlClient
 		}
 
 		// Copies input form @source under name @name and label @label, created by @user, unlocked,
-		// with its visibility, overrides and spread methods (new uids); @input_def_id is the copy.
-		// A name already taken in the entity fails as the unique key does.
+		// with the rows of its parts (not its entry locks); the copied parts get new uids, mapped alike
+		// wherever one part names another (the entity's pay grade master list is shared, not copied);
+		// @input_def_id is the copy. A name already taken in the entity fails as the unique key does.
 		[SqlProcedure("p_pln.CopyInputDefinition")]
 		static void CopyInputDefinition(SqlProcedureCall call)
 		{
@@ -58,19 +68,35 @@ namespace System.Data.SqlClient
 			call.Execute("insert into p_pln.input_def(name,label,created_by,create_date,modify_by,modify_date,edit_session," + copied + ")" +
 				" select @name,@label,@user,getdate(),@user,getdate(),0," + copied + " from p_pln.input_def where input_def_id=@source");
 			call.Execute("select @input_def_id=input_def_id from p_pln.input_def where entity_id=(select entity_id from p_pln.input_def where input_def_id=@source) and name=@name");
-			call.Execute("insert into p_pln.input_assign(entity_id,user_id,input_id,assign_type,inactive,comment,can_generate)" +
-				" select entity_id,user_id,@input_def_id,assign_type,inactive,comment,can_generate from p_pln.input_assign where input_id=@source");
-			string segments = "";
-			for (int i = 0; i < 11; i++)
-				segments += ",segment_id" + i.ToString("00");
-			call.Execute("insert into p_pln.input_override(entity_id,input_def_id,alt_lines" + segments + ",inactive,comment)" +
-				" select entity_id,@input_def_id,alt_lines" + segments + ",inactive,comment from p_pln.input_override where input_def_id=@source");
-			foreach (DataRow method in call.Query("select distinct spread_method_uid from p_pln.spread_methods where input_def_id=@source").Rows)
+			var uids = new Dictionary<Guid, Guid>();
+			foreach (string[] part in InputParts)
 			{
-				call["@old_uid"] = method[0];
-				call["@new_uid"] = Guid.NewGuid();
-				call.Execute("insert into p_pln.spread_methods(entity_id,input_def_id,spread_method_uid,name,col_seq,value,comment,num_periods,use_for_hr)" +
-					" select entity_id,@input_def_id,@new_uid,name,col_seq,value,comment,num_periods,use_for_hr from p_pln.spread_methods where input_def_id=@source and spread_method_uid=@old_uid");
+				if (part[0] == "p_pln.input_locks")
+					continue;
+				foreach (DataRow row in call.Query("select * from " + part[0] + " where " + part[1] + "=@source").Rows)
+				{
+					var names = new List<string>();
+					var values = new List<string>();
+					foreach (DataColumn c in row.Table.Columns)
+					{
+						if (c.ColumnName == "override_id")
+							continue;
+						object value = row[c];
+						if (c.ColumnName == part[1])
+							value = call["@input_def_id"];
+						else if (value is Guid && c.ColumnName != "paygrade_master_uid")
+						{
+							Guid uid;
+							if (!uids.TryGetValue((Guid)value, out uid))
+								uids[(Guid)value] = uid = Guid.NewGuid();
+							value = uid;
+						}
+						call["@v" + names.Count] = value;
+						values.Add("@v" + names.Count);
+						names.Add(c.ColumnName);
+					}
+					call.Execute("insert into " + part[0] + "(" + string.Join(",", names) + ") values(" + string.Join(",", values) + ")");
+				}
 			}
 		}
 
@@ -96,6 +122,88 @@ namespace System.Data.SqlClient
 				" and (@role_id<=0 or exists (select 1 from p_pln.input_assign a where a.entity_id=d.entity_id and a.input_id=d.input_def_id" +
 				" and (a.user_id=@user_id or a.user_id=-@role_id or a.user_id=-32768)))" + filter +
 				" order by child_is_folder desc,name"));
+		}
+
+		// The fields of a form's entry screens: every role's (@define 1, to define them), else those
+		// of the role that user @user_id has in the entity.
+		[SqlProcedure("p_pln.GetInputScreenLayout")]
+		static void GetInputScreenLayout(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select entity_id,input_def_id,screen_id,role_id,field_id,enabled from p_pln.screen_layout" +
+				" where entity_id=@entity_id and input_def_id=@input_def_id and (@define=1 or role_id in" +
+				" (select role_id from userentity where entity_id=@entity_id and user_id=@user_id)) order by screen_id,role_id,field_id"));
+		}
+
+		// The formats of the fields of a form's entry screens.
+		[SqlProcedure("p_pln.GetInputScreenFormats")]
+		static void GetInputScreenFormats(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select entity_id,input_def_id,screen_id,field_id,format_id,decimals,editability from p_pln.screen_format" +
+				" where entity_id=@entity_id and input_def_id=@input_def_id order by screen_id,field_id"));
+		}
+
+		// A form's HR benefit types, each with status 0 for the caller to mark.
+		[SqlProcedure("p_pln.GetHRBenefitTypes")]
+		static void GetHRBenefitTypes(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select entity_id,input_def_id,benefit_type_uid,name,base_pay,bonus_pay,overtime_pay,commission_pay,comment,0 status" +
+				" from p_pln.benefit_types where entity_id=@entity_id and input_def_id=@input_def_id order by name"));
+		}
+
+		// A form's capital types, each with status 0 for the caller to mark.
+		[SqlProcedure("p_pln.GetCapitalTypes")]
+		static void GetCapitalTypes(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select *,0 status from p_pln.capital_type_def where entity_id=@entity_id and input_def_id=@input_def_id order by name"));
+		}
+
+		// A form's custom entry definitions by @type: 0 its entry types, 1 its entry values, each with
+		// status 0 for the caller to mark; 2 the lists of its two custom information fields (the
+		// values entered in them, p_pln.custom_input of budget data entry).
+		[SqlProcedure("p_pln.GetCustomEntryData")]
+		static void GetCustomEntryData(SqlProcedureCall call)
+		{
+			switch (Convert.ToInt32(call["@type"]))
+			{
+				case 0:
+					call.ResultSets.Add(call.Query("select *,0 status from p_pln.customtype_def where entity_id=@entity_id and input_def_id=@input_def_id order by code"));
+					break;
+				case 1:
+					call.ResultSets.Add(call.Query("select *,0 status from p_pln.customvalue_def where entity_id=@entity_id and input_def_id=@input_def_id order by code"));
+					break;
+				default:
+					call.ResultSets.Add(call.Query("select distinct 1 list,information1 value from p_pln.custom_input where entity_id=@entity_id and input_def_id=@input_def_id and isnull(information1,'')<>''" +
+						" union select distinct 2,information2 from p_pln.custom_input where entity_id=@entity_id and input_def_id=@input_def_id and isnull(information2,'')<>'' order by 1,2"));
+					break;
+			}
+		}
+
+		// Pay grades: the entity's master list (@master 1, with master_status 0) or a form's pay grades
+		// (each with status 0 and master_status 0 for the caller to mark).
+		[SqlProcedure("p_pln.GetPayGrades")]
+		static void GetPayGrades(SqlProcedureCall call)
+		{
+			if (Convert.ToInt32(call["@master"]) == 1)
+				call.ResultSets.Add(call.Query("select *,0 master_status from p_pln.pay_grade_master where entity_id=@entity_id order by code"));
+			else
+				call.ResultSets.Add(call.Query("select *,0 status,0 master_status from p_pln.paygrade_def where entity_id=@entity_id and input_def_id=@input_def_id order by code"));
+		}
+
+		// The pay types of a form's pay grades, with the grade's code and label (ptcode, ptlabel) and
+		// status 0 for the caller to mark.
+		[SqlProcedure("p_pln.GetPayTypes")]
+		static void GetPayTypes(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select t.*,isnull(g.code,'') ptcode,isnull(g.label,'') ptlabel,0 status from p_pln.paygradetype t" +
+				" left join p_pln.paygrade_def g on g.entity_id=t.entity_id and g.input_def_id=t.input_def_id and g.paygrade_uid=t.paygrade_uid" +
+				" where t.entity_id=@entity_id and t.input_def_id=@input_def_id order by ptcode,t.pay_type_id"));
+		}
+
+		// A form's HR benefits, each with status 0 for the caller to mark.
+		[SqlProcedure("p_pln.GetHRBenefits")]
+		static void GetHRBenefits(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select *,0 status from p_pln.hr_benefits where entity_id=@entity_id and input_def_id=@input_def_id order by code"));
 		}
 
 		// Takes (or finds) an entry lock of session @session_id on input form @input_def_id: @locktype
