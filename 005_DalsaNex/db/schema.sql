@@ -222,6 +222,748 @@ GO
 -- (end of section)
 
 -- Section: chart of accounts: segments and trees (job 8)
+-- Segment definitions (segments 0 to 10; 0 is the company segment when entities.use_company
+-- is set). The items of segment NN are in segmentNN (segment00 above, with its attributes added
+-- here), their labels per company item (segment0_id) in segment_detailNN. Roll-up trees: the
+-- summary items of every segment and tree scenario are in raw_tree_summary, numbered down from -2
+-- (item ids count up from 1, so a tree's child_id names either); raw_treesNN links a summary
+-- (parent_id) to its children; a range summary (is_range 1) takes the items between code_start
+-- and code_end (or like code_start when is_wildcard) of raw_tree_rangeNN, less the codes in
+-- raw_tree_exceptionsNN. p_base.FlattenTree writes every summary's detail items, with the product
+-- of the multipliers on the way down, into flat_trees. Tree scenarios are raw_tree_scenarios;
+-- scenario -1 holds the summaries that line formulas make.
+create table segments (
+    entity_id int not null,
+    segment_id int not null,
+    code nvarchar(3),
+    label nvarchar(80),
+    active smallint default 0,
+    max_length int default 0,
+    presum int default 0,
+    natural_account int default 0,
+    default_code nvarchar(24) default '',
+    variable_length int default 0,
+    default_summary int default -1,
+    acct_drill_label smallint default 0,
+    default_item int default -1,
+    primary key (entity_id, segment_id)
+)
+GO
+alter table segment00 add attribute0 int default -1
+GO
+alter table segment00 add attribute1 int default -1
+GO
+alter table segment00 add attribute2 int default -1
+GO
+alter table segment00 add attribute3 int default -1
+GO
+alter table segment00 add attribute4 int default -1
+GO
+alter table segment00 add attribute5 int default -1
+GO
+alter table segment00 add attribute6 int default -1
+GO
+alter table segment00 add attribute7 int default -1
+GO
+alter table segment00 add attribute8 int default -1
+GO
+alter table segment00 add attribute9 int default -1
+GO
+create table segment01 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment02 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment03 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment04 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment05 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment06 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment07 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment08 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment09 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment10 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment_detail00 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail01 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail02 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail03 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail04 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail05 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail06 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail07 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail08 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail09 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail10 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table raw_tree_scenarios (
+    scenario_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80),
+    inactive smallint default 0,
+    unlock_code nvarchar(250),
+    comment nvarchar(250),
+    edit_session decimal(38,15) default 0
+)
+GO
+create table raw_tree_summary (
+    parent_id int identity(-2,-1) primary key,
+    entity_id int,
+    scenario_id int,
+    segment_id int,
+    code nvarchar(250),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    acct_bal_type int default 1,
+    inactive smallint default 0,
+    is_root smallint default 0,
+    is_range smallint default 0,
+    is_formula smallint default 0,
+    set_ref int default -1,
+    system_def smallint default 0,
+    comment nvarchar(250),
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int
+)
+GO
+create table raw_trees00 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range00 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions00 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees01 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range01 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions01 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees02 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range02 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions02 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees03 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range03 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions03 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees04 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range04 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions04 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees05 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range05 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions05 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees06 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range06 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions06 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees07 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range07 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions07 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees08 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range08 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions08 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees09 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range09 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions09 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees10 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range10 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions10 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table flat_trees (
+    entity_id int not null,
+    scenario_id int not null,
+    segment_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1
+)
+GO
+create index ix_flat_trees on flat_trees(entity_id, segment_id, parent_id)
+GO
+insert into raw_tree_scenarios(scenario_id, entity_id, name) values (0, 0, 'Current')
+GO
 -- (end of section)
 
 -- Section: line sets and column sets (jobs 9, 10)

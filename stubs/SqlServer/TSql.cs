@@ -3,7 +3,8 @@
 // It adapts only the idioms that the given SQL uses: ISNULL, GETDATE, GETUTCDATE, CONVERT, CAST,
 // DATEADD, DATEDIFF, DATEPART, DATENAME(month), YEAR, LEN, SCOPE_IDENTITY, TOP, DELETE without FROM,
 // UPDATE ... FROM with a join, qualified names in an INSERT's column list, `+` joining strings,
-// `select @x = ...` into variables, batches without semicolons, and in DDL identity columns,
+// `select @x = ...` into variables, batches without semicolons, and in DDL identity columns (other
+// seeds and steps than (1,1) numbered by a trigger),
 // (max) sizes, CREATE INDEX on another schema and SQL Server's case-insensitive text comparison.
 using System;
 using System.Collections.Generic;
@@ -32,14 +33,46 @@ namespace System.Data.SqlClient
 
 		const string DateFormat = "'%Y-%m-%d %H:%M:%f'";
 
+		// The table that the batch's last INSERT went into (for SCOPE_IDENTITY), and the statements
+		// that a CREATE TABLE adds after itself.
+		[ThreadStatic] static string inserted;
+		[ThreadStatic] static List<string> added;
+
 		public static List<TSqlStatement> Translate(string sql)
 		{
 			int i = 0;
 			List<Node> top = Parse(Tokens(sql), ref i);
 			var result = new List<TSqlStatement>();
+			inserted = null;
 			foreach (List<Node> s in Split(top))
+			{
+				added = new List<string>();
+				if (s[0].Word == "insert")
+					inserted = TableName(s, s.Count > 1 && s[1].Word == "into" ? 2 : 1);
 				result.Add(Statement(s));
+				foreach (string x in added)
+					result.Add(new TSqlStatement { Sql = x });
+			}
 			return result;
+		}
+
+		// The table named at s[at], with its schema ("p_base.t") when it has one.
+		static string TableName(List<Node> s, int at)
+		{
+			if (at >= s.Count || s[at].Kids != null)
+				return null;
+			string name = s[at].Text.Trim('[', ']');
+			return at + 2 < s.Count && s[at + 1].Text == "." && s[at + 2].Kids == null ? name + "." + s[at + 2].Text.Trim('[', ']') : name;
+		}
+
+		static string SchemaOf(string table)
+		{
+			return table.Contains(".") ? table.Substring(0, table.IndexOf('.')) : "main";
+		}
+
+		static string BareName(string table)
+		{
+			return table.Substring(table.IndexOf('.') + 1);
 		}
 
 		static List<string> Tokens(string sql)
@@ -269,6 +302,10 @@ namespace System.Data.SqlClient
 			Node body = s.FirstOrDefault(n => n.Kids != null);
 			if (s.Count < 2 || s[1].Word != "table" || body == null)
 				return;
+			// Each schema keeps the last value of its identity columns that count from another seed
+			// or by another step than (1,1) (SCOPE_IDENTITY reads it).
+			string table = TableName(s, 2);
+			added.Add("create table if not exists " + SchemaOf(table) + ".sqlserver_identity(table_name text primary key, seed integer, increment integer, last integer)");
 			List<Node> cols = body.Kids;
 			bool identity = cols.Any(n => n.Word == "identity");
 			var result = new List<Node>();
@@ -285,11 +322,14 @@ namespace System.Data.SqlClient
 				if (!constraint && d.Any(n => n.Word == "identity"))
 				{
 					int at = d.FindIndex(n => n.Word == "identity");
+					string spec = at + 1 < d.Count && d[at + 1].Kids != null ? string.Concat(d[at + 1].Kids.Select(k => k.Text)) : "1,1";
 					d.RemoveRange(at, at + 1 < d.Count && d[at + 1].Kids != null ? 2 : 1);
 					d.RemoveAll(n => n.Word == "primary" || n.Word == "key");
-					d[1] = new Node { Text = "INTEGER PRIMARY KEY AUTOINCREMENT" };
+					d[1] = new Node { Text = spec == "1,1" ? "INTEGER PRIMARY KEY AUTOINCREMENT" : "INTEGER UNIQUE" };
 					while (d.Count > 2 && d[2].Kids != null)
 						d.RemoveAt(2);
+					if (spec != "1,1")
+						Identity(TableName(s, 2), d[0].Text, spec.Split(','));
 				}
 				else if (identity)
 					for (int k = 0; k + 1 < d.Count; k++)
@@ -303,6 +343,17 @@ namespace System.Data.SqlClient
 				result.AddRange(d);
 			}
 			body.Kids = result;
+		}
+
+		// identity(seed, increment) other than (1,1): a trigger numbers each row inserted without a
+		// value from the schema's sqlserver_identity counter (rowids only count up from 1).
+		static void Identity(string table, string column, string[] spec)
+		{
+			string bare = BareName(table);
+			added.Add("insert into " + SchemaOf(table) + ".sqlserver_identity(table_name, seed, increment) values('" + bare + "', " + spec[0] + ", " + spec[1] + ")");
+			added.Add("create trigger " + SchemaOf(table) + "." + bare + "_identity after insert on " + bare + " when new." + column + " is null begin " +
+				"update sqlserver_identity set last = ifnull(last + increment, seed) where table_name = '" + bare + "'; " +
+				"update " + bare + " set " + column + " = (select last from sqlserver_identity where table_name = '" + bare + "') where rowid = new.rowid; end");
 		}
 
 		static List<List<Node>> SplitArgs(List<Node> seq)
@@ -398,7 +449,9 @@ namespace System.Data.SqlClient
 				case "getutcdate":
 					return "(strftime(" + DateFormat + ", 'now'))";
 				case "scope_identity":
-					return "last_insert_rowid()";
+					if (inserted == null)
+						return "last_insert_rowid()";
+					return "ifnull((select last from " + SchemaOf(inserted) + ".sqlserver_identity where table_name = '" + BareName(inserted) + "'), last_insert_rowid())";
 				case "len":
 					return "length(rtrim(" + arg(0) + "))";
 				case "convert":

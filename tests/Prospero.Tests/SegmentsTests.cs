@@ -1,0 +1,148 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Prospero.Tests
+{
+    // Job 8: the chart of accounts (segment definitions, segment items, roll-up trees), through the
+    // web methods on a fresh database.
+    [Collection("Database")]
+    public class SegmentsTests
+    {
+        private readonly DalsaNex.DalsaNex service;
+        private readonly DataSet admin;
+
+        public SegmentsTests()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            SqlServerDatabase.Create("Data Source=" + Path.Combine(folder, "prospero-test.db"), Path.Combine(folder, "schema.sql"));
+            service = new DalsaNex.DalsaNex();
+            admin = MiddleTierTests.LogOn(service, "admin", "admin");
+        }
+
+        private static DataSet Definitions(params object[][] rows)
+        {
+            var t = new DataTable("segments");
+            foreach (string c in new[] { "entity_id", "segment_id", "code", "label", "default_code", "max_length", "presum", "active", "natural_account", "variable_length", "default_summary", "default_item", "acct_drill_label", "Status" })
+                t.Columns.Add(c);
+            foreach (object[] r in rows)
+                t.Rows.Add(0, r[0], r[1], r[2], "", 10, 0, 1, r[0].Equals(1) ? 1 : 0, 0, -1, -1, 0, 2);
+            var set = new DataSet();
+            set.Tables.Add(t);
+            return set;
+        }
+
+        // A segment's items as UpdateSegments takes them: (status, item_id, code, label).
+        private static DataSet Items(int segment, params object[][] rows)
+        {
+            var t = new DataTable("segment" + segment.ToString("00"));
+            foreach (string c in new[] { "status", "item_id", "code", "label", "alt_label", "inactive", "is_summary", "orig_label" })
+                t.Columns.Add(c);
+            t.Columns.Add("item_type", typeof(int));
+            foreach (object[] r in rows)
+                t.Rows.Add(r[0], r[1], r[2], r[3], "", 0, 0, r[3], 0);
+            var set = new DataSet();
+            set.Tables.Add(t);
+            return set;
+        }
+
+        private int ItemId(int segment, string code)
+        {
+            DataTable items = service.GetSegments(admin, segment, -1).Tables[0];
+            return (int)items.Select("code='" + code + "'").Single()["item_id"];
+        }
+
+        // New summary items of tree scenario 0, segment 1, with StoreTreeParents: (temporary id, code, name).
+        private DataTable Summaries(params object[][] rows)
+        {
+            var t = new DataTable("RollupParentsData");
+            t.Columns.Add("parent_id", typeof(int));
+            foreach (string c in new[] { "status", "code", "name", "alt_label", "item_type", "inactive", "comment", "is_root" })
+                t.Columns.Add(c);
+            foreach (object[] r in rows)
+                t.Rows.Add(r[0], 1, r[1], r[2], "", 0, 0, "", 0);
+            var set = new DataSet();
+            set.Tables.Add(t);
+            return service.StoreTreeParents(admin, 0, 1, -1, set, false).Tables[0];
+        }
+
+        private int StoreLinks(params int[][] links)
+        {
+            var tree = new DataTable("RollupsTreeData");
+            foreach (string c in new[] { "parent_id", "child_id", "multiplier" })
+                tree.Columns.Add(c);
+            var parents = new DataTable("RollupParentsData");
+            parents.Columns.Add("parent_id");
+            foreach (int[] l in links)
+            {
+                tree.Rows.Add(l[0], l[1], l.Length > 2 ? l[2] : 1);
+                if (parents.Select("parent_id=" + l[0]).Length == 0)
+                    parents.Rows.Add(l[0]);
+            }
+            var set = new DataSet();
+            set.Tables.Add(tree);
+            set.Tables.Add(parents);
+            return service.StoreTree(admin, 0, 1, -1, set, false);
+        }
+
+        // Job 8: define segments, add items, build a roll-up tree with a range, read, find, resum
+        // and lock it, delete an item.
+        [Fact]
+        public void SegmentsItemsAndTrees()
+        {
+            Assert.Equal(3, service.UpdateSegmentDefinitions(admin, Definitions(new object[] { 0, "CO", "Company" }, new object[] { 1, "ACC", "Account" }, new object[] { 2, "DPT", "Department" })));
+            DataTable defs = service.GetSegmentDefinitions(admin).Tables["segments"];
+            Assert.Equal(new[] { "Company", "Account", "Department" }, defs.Rows.Cast<DataRow>().Select(r => r["label"].ToString()));
+
+            Assert.Equal(1, service.UpdateSegments(admin, 0, Items(0, new object[] { 1, -1, "01", "Main company" }), -1, -1, false));
+            Assert.Equal(3, service.UpdateSegments(admin, 1, Items(1, new object[] { 1, -1, "4000", "Sales" }, new object[] { 1, -1, "4100", "Services" }, new object[] { 1, -1, "6000", "Rent" }), -1, -1, false));
+            var import = new DataTable("SegmentItems");
+            foreach (string c in new[] { "code", "label", "alt_label", "inactive", "is_summary" })
+                import.Columns.Add(c);
+            import.Columns.Add("item_type", typeof(int));
+            import.Rows.Add("4500", "Other income", "", 0, 0, 0);
+            import.Rows.Add("6100", "Power", "", 0, 0, 0);
+            Assert.Equal(2, service.ImportSegmentItems(admin, import, 1, false, false));
+            Assert.Equal(new[] { "4000", "4100", "4500", "6000", "6100" }, service.GetSegments(admin, 1, -1).Tables[0].Rows.Cast<DataRow>().Select(r => r["code"].ToString()));
+            Assert.Equal(5, service.GetSegmentIDs(admin, 1, false, false, false, 0, "", true, false, -1).Tables["segment01"].Rows.Count);
+            Assert.Equal(new[] { "4000", "4100", "4500" }, service.GetSegmentRange(admin, 1, "4000", "4999", false).Tables[0].Rows.Cast<DataRow>().Select(r => r["code"].ToString()));
+
+            DataTable summaries = Summaries(new object[] { -2, "REV", "Revenue" }, new object[] { -3, "TOT", "Total" });
+            int rev = int.Parse(summaries.Rows[0]["parent_id"].ToString()), tot = int.Parse(summaries.Rows[1]["parent_id"].ToString());
+            Assert.True(rev < -1 && tot < -1 && rev != tot);
+            int range = service.UpdateWildcardSummary(admin, 0, 1, -1, "6000 TO 6999", "Expenses", 0);
+            Assert.True(range < -1);
+            int sales = ItemId(1, "4000"), services = ItemId(1, "4100"), other = ItemId(1, "4500"), rent = ItemId(1, "6000");
+            Assert.Equal(4, StoreLinks(new[] { rev, sales }, new[] { rev, services }, new[] { tot, rev }, new[] { tot, range, -1 }));
+
+            DataSet tree = service.GetTree(admin, 0, 1, -1, false, -1);
+            Assert.Equal(3, tree.Tables["RollupParentsData"].Rows.Count);
+            DataTable rollups = tree.Tables["rollups"];
+            Assert.Equal(tot, (int)rollups.Select("parent_id=-1").Single()["child_id"]);
+            Assert.Equal(new[] { "4000", "4100" }, rollups.Select("parent_id=" + rev).Select(r => r["code"].ToString()));
+            Assert.Equal(new[] { "4000", "4100" }, service.GetSubTree(admin, 0, 1, rev).Tables["rollups"].Select("parent_id=" + rev).Select(r => r["code"].ToString()));
+            Assert.True(service.FindInTree(admin, 1, tot, sales));
+            Assert.True(service.FindInTree(admin, 1, tot, rent));
+            Assert.False(service.FindInTree(admin, 1, rev, other));
+            Assert.Equal(0, service.Resum(admin, -1));
+            Assert.Equal(0, service.Reindex(admin));
+            Assert.True(service.FindInTree(admin, 1, tot, rent));
+
+            DataSet second = MiddleTierTests.LogOn(service, "admin", "admin");
+            Assert.Equal("admin", service.LockTree(admin, 0, true).Tables["tree_lock"].Rows[0]["locked_by"]);
+            DataRow held = service.LockTree(second, 0, true).Tables["tree_lock"].Rows[0];
+            Assert.Equal(admin.Tables[0].Rows[0]["SessionId"], held["edit_session"]);
+            Assert.Equal(0, service.ReleaseTreeLock(second, 0));
+            Assert.Equal(1, service.ReleaseTreeLock(admin, 0));
+            Assert.Equal(0, service.LockTree(second, 0, false).Tables["tree_lock"].Rows.Count);
+
+            Assert.Equal(1, service.UpdateSegments(admin, 1, Items(1, new object[] { 3, services, "4100", "Services" }), -1, -1, false));
+            Assert.DoesNotContain("4100", service.GetSegments(admin, 1, -1).Tables[0].Rows.Cast<DataRow>().Select(r => r["code"].ToString()));
+            Assert.Equal(new[] { "4000" }, service.GetTree(admin, 0, 1, -1, false, -1).Tables["rollups"].Select("parent_id=" + rev).Select(r => r["code"].ToString()));
+            Assert.False(service.FindInTree(admin, 1, tot, services));
+        }
+    }
+}
