@@ -19,7 +19,7 @@ create table entities (
     gl_entity nvarchar(100) default '',
     default_bgfile_name nvarchar(250),
     current_tree_scenario_id int default 0,
-    archive_tree_scenario_id int default 0,
+    archive_tree_scenario_id int default -1,
     gl_entity_code nvarchar(100) default '',
     dbeid uniqueidentifier,
     gl_segment_separator nvarchar(1) default '-',
@@ -950,6 +950,28 @@ create table raw_tree_exceptions10 (
     range_id int not null,
     exception_code nvarchar(50)
 )
+GO
+create unique index ux_segment00 on segment00(entity_id, code)
+GO
+create unique index ux_segment01 on segment01(entity_id, code)
+GO
+create unique index ux_segment02 on segment02(entity_id, code)
+GO
+create unique index ux_segment03 on segment03(entity_id, code)
+GO
+create unique index ux_segment04 on segment04(entity_id, code)
+GO
+create unique index ux_segment05 on segment05(entity_id, code)
+GO
+create unique index ux_segment06 on segment06(entity_id, code)
+GO
+create unique index ux_segment07 on segment07(entity_id, code)
+GO
+create unique index ux_segment08 on segment08(entity_id, code)
+GO
+create unique index ux_segment09 on segment09(entity_id, code)
+GO
+create unique index ux_segment10 on segment10(entity_id, code)
 GO
 create table flat_trees (
     entity_id int not null,

@@ -35,7 +35,7 @@ namespace Prospero.Tests
             return set;
         }
 
-        // A segment's items as UpdateSegments takes them: (status, item_id, code, label).
+        // A segment's items as UpdateSegments takes them: (status, item_id, code, label[, label before]).
         private static DataSet Items(int segment, params object[][] rows)
         {
             var t = new DataTable("segment" + segment.ToString("00"));
@@ -43,7 +43,7 @@ namespace Prospero.Tests
                 t.Columns.Add(c);
             t.Columns.Add("item_type", typeof(int));
             foreach (object[] r in rows)
-                t.Rows.Add(r[0], r[1], r[2], r[3], "", 0, 0, r[3], 0);
+                t.Rows.Add(r[0], r[1], r[2], r[3], "", 0, 0, r[r.Length - 1], 0);
             var set = new DataSet();
             set.Tables.Add(t);
             return set;
@@ -143,6 +143,139 @@ namespace Prospero.Tests
             Assert.DoesNotContain("4100", service.GetSegments(admin, 1, -1).Tables[0].Rows.Cast<DataRow>().Select(r => r["code"].ToString()));
             Assert.Equal(new[] { "4000" }, service.GetTree(admin, 0, 1, -1, false, -1).Tables["rollups"].Select("parent_id=" + rev).Select(r => r["code"].ToString()));
             Assert.False(service.FindInTree(admin, 1, tot, services));
+        }
+    
+        private static DataTable Codes(string name, params string[] codes)
+        {
+            var t = new DataTable(name);
+            t.Columns.Add("code");
+            foreach (string c in codes)
+                t.Rows.Add(c);
+            return t;
+        }
+
+        private static string[] CodesOf(DataTable t)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => r["code"].ToString()).ToArray();
+        }
+
+        // Segments 0 (company 01) and 1 (accounts 4000, 4100, 6000, 6100).
+        private void Chart()
+        {
+            service.UpdateSegmentDefinitions(admin, Definitions(new object[] { 0, "CO", "Company" }, new object[] { 1, "ACC", "Account" }));
+            service.UpdateSegments(admin, 0, Items(0, new object[] { 1, -1, "01", "Main company" }), -1, -1, false);
+            service.UpdateSegments(admin, 1, Items(1, new object[] { 1, -1, "4000", "Sales" }, new object[] { 1, -1, "4100", "Services" }, new object[] { 1, -1, "6000", "Rent" }, new object[] { 1, -1, "6100", "Power" }), -1, -1, false);
+        }
+
+        // Item changes reach the labels per company and the segment's default code; a duplicate
+        // code is refused, an inactive segment shows nothing.
+        [Fact]
+        public void ItemChangesDuplicatesAndInactiveSegments()
+        {
+            Chart();
+            int sales = ItemId(1, "4000"), company = ItemId(0, "01");
+            DataSet defs = Definitions(new object[] { 1, "ACC", "Account" }, new object[] { 2, "DPT", "Department" });
+            defs.Tables[0].Rows[0]["default_item"] = sales;
+            defs.Tables[0].Rows[1]["active"] = 0;
+            service.UpdateSegmentDefinitions(admin, defs);
+            Assert.Equal(2, service.UpdateSegments(admin, 1, Items(1, new object[] { 2, sales, "4001", "Product sales", "Sales" }), -1, -1, false));
+            Assert.Equal("4001", service.GetSegmentDefinitions(admin).Tables[0].Select("segment_id=1")[0]["default_code"]);
+            Assert.Equal("Product sales", service.GetSegments(admin, 1, company).Tables[0].Select("item_id=" + sales)[0]["label"]);
+
+            Assert.Equal(0, service.UpdateSegments(admin, 1, Items(1, new object[] { 1, -1, "4100", "Again" }), -1, -1, false));
+            var import = new DataTable("SegmentItems");
+            foreach (string c in new[] { "code", "label", "alt_label", "inactive", "is_summary" })
+                import.Columns.Add(c);
+            import.Columns.Add("item_type", typeof(int));
+            import.Rows.Add("6000", "Rent again", "", 0, 0, 0);
+            Assert.Equal(0, service.ImportSegmentItems(admin, import, 1, false, false));
+            Assert.Equal(new[] { "4001", "4100", "6000", "6100" }, CodesOf(service.GetSegments(admin, 1, -1).Tables[0]));
+            Assert.Equal(0, service.GetSegments(admin, 2, -1).Tables.Count);
+        }
+
+        // Ranges (between, wildcard, exceptions, a negative multiplier), summary lists, scenarios,
+        // the roll-ups and side trees, a summary's change and a tree's removal.
+        [Fact]
+        public void RangesScenariosAndTreeRemoval()
+        {
+            Chart();
+            int exp = int.Parse(Summaries(new object[] { -2, "NET", "Net" }).Rows[0]["parent_id"].ToString());
+            int costs = service.UpdateWildcardSummary(admin, 0, 1, -1, "6*", "Costs", 0);
+            int income = service.UpdateWildcardSummary(admin, 0, 1, -1, "4000 TO 4999", "Income", 0);
+            StoreLinks(new[] { exp, costs, -1 }, new[] { exp, income });
+            Assert.Equal(1, service.AddRangeExceptions(admin, 0, 1, income, Codes("exceptions", "4100")));
+            service.Resum(admin, -1);
+            Assert.True(service.FindInTree(admin, 1, exp, ItemId(1, "6100")));
+            Assert.True(service.FindInTree(admin, 1, exp, ItemId(1, "4000")));
+            Assert.False(service.FindInTree(admin, 1, exp, ItemId(1, "4100")));
+            Assert.Equal("4100", service.GetTree(admin, 0, 1, -1, false, -1).Tables["exceptions"].Rows[0]["exception_code"]);
+
+            Assert.Equal(new[] { "4000", "4100", "6000", "6100", "NET" }, CodesOf(service.GetSegmentIDs(admin, 1, false, true, false, 0, "", true, false, -1).Tables[0]));
+            Assert.Equal(7, service.GetSegmentIDs(admin, 1, false, true, true, 0, "", true, false, -1).Tables[0].Rows.Count);
+            Assert.Equal(new[] { "4000", "6000" }, CodesOf(service.GetSegmentIDList(admin, 1, false, false, false, 0, "6000,4000", "", true, false).Tables[0]));
+            Assert.Equal(new[] { "6100" }, CodesOf(service.GetSegmentCodes(admin, 1, false, false, false, 0, ItemId(1, "6100"), -1, true, false).Tables[0]));
+            Assert.Equal(new[] { "Current", "1Account", "Net" }, service.GetRollupsTree2(admin, 2, true).Tables[0].Rows.Cast<DataRow>().Select(r => r["name"].ToString()));
+            Assert.Equal(new[] { "1Account", "Net" }, service.GetReportSideTree(admin, 2, true, -1, false, 0).Tables[0].Rows.Cast<DataRow>().Select(r => r["name"].ToString()));
+
+            int budget = service.InsertTreeSet(admin, 0, "Budget 2027");
+            Assert.Equal(budget, service.LookupTreeScenario(admin, "Budget 2027"));
+            var scenario = new DataTable("RollupsTreeData");
+            scenario.Columns.Add("unlock_code");
+            scenario.Columns.Add("comment");
+            scenario.Rows.Add("open", "Next year");
+            var update = new DataSet();
+            update.Tables.Add(scenario);
+            Assert.Equal(1, service.UpdateTreeScenario(admin, budget, update));
+            string unlock = service.GetTreeScenario(admin, budget).Tables[0].Rows[0]["unlock_code"].ToString();
+            Assert.True(unlock.Length > 0 && unlock != "open");
+
+            DataTable parents = service.GetTree(admin, 0, 1, -1, false, -1).Tables["RollupParentsData"];
+            parents.Columns.Add(new DataColumn("status") { DefaultValue = 0 });
+            parents.Columns.Add(new DataColumn("inactive") { DefaultValue = 0 });
+            parents.Columns.Add("name");
+            DataRow net = parents.Select("parent_id=" + exp)[0];
+            net["status"] = 2;
+            net["name"] = "Net result";
+            var changed = new DataSet();
+            changed.Tables.Add(parents.Copy());
+            service.StoreTreeParents(admin, 0, 1, -1, changed, false);
+            Assert.Equal("Net result", service.GetTree(admin, 0, 1, -1, false, -1).Tables["RollupParentsData"].Select("parent_id=" + exp)[0]["label"]);
+            Assert.Equal(-1, service.DeleteTreeRoot(admin, exp, "NET", 0, 1, false));
+            Assert.Equal(0, service.GetTree(admin, 0, 1, -1, false, -1).Tables["RollupParentsData"].Rows.Count);
+            Assert.False(service.FindInTree(admin, 1, exp, ItemId(1, "6100")));
+        }
+    
+        // Summary items imported from a catalog, their links made from catalog codes, and the
+        // clean-up of the imported summaries that nothing links under.
+        [Fact]
+        public void ImportedSummariesAndCatalogLinks()
+        {
+            Chart();
+            var summaries = new DataTable("SummaryItems");
+            foreach (string c in new[] { "parent_id", "code", "name", "alt_label", "inactive", "comment", "is_root", "is_range" })
+                summaries.Columns.Add(c);
+            summaries.Columns.Add("item_type", typeof(int));
+            summaries.Rows.Add(-5, "NET", "Net", "", 0, "", 1, 0, 0);
+            summaries.Rows.Add(-6, "4000 TO 4999", "Income", "", 0, "", 0, 1, 0);
+            summaries.Rows.Add(-7, "SPARE", "Spare", "", 0, "", 0, 0, 0);
+            DataTable added = service.ImportSummaryItems(admin, summaries, 0, 1, false, false);
+            Assert.Equal(new[] { "-5", "-6", "-7" }, added.Rows.Cast<DataRow>().Select(r => r["old_parent_id"].ToString()));
+            Assert.Equal(0, service.ImportSummaryItems(admin, summaries, 0, 1, false, false).Rows.Count);
+            int net = (int)added.Rows[0]["parent_id"];
+
+            var items = new DataTable("items");
+            items.Columns.Add("code");
+            items.Columns.Add("is_range", typeof(short));
+            foreach (string c in new[] { "multiplier", "range_id", "system_def" })
+                items.Columns.Add(c);
+            items.Rows.Add("6000", 0, -1, 0, 0);
+            items.Rows.Add("4000 TO 4999", 1, 1, 0, 0);
+            items.Rows.Add("9999", 0, 1, 0, 0);
+            Assert.Equal(2, service.DoImportTreeFromCatalog(admin, 0, net, items, 1));
+            Assert.Equal(1, service.CleanupImportedSummaryItems(admin, Codes("SummaryItems", "NET", "SPARE"), 0, 1));
+            Assert.Equal(new[] { "4000 TO 4999", "NET" }, CodesOf(service.GetTree(admin, 0, 1, -1, false, -1).Tables["RollupParentsData"]));
+            Assert.True(service.FindInTree(admin, 1, net, ItemId(1, "4100")));
+            Assert.True(service.FindInTree(admin, 1, net, ItemId(1, "6000")));
         }
     }
 }

@@ -376,6 +376,26 @@ namespace System.Data.SqlClient
 			return call.Execute("delete raw_tree_summary where entity_id=@entity_id and parent_id in (" + list + ")");
 		}
 
+		// The trees a report's side bar offers, laid out as GetRollupsTree2 lays out the roll-ups
+		// tree: under a header for each active segment below @numSegs (segment 0 only when the
+		// entity uses companies), the root summaries of the report's tree scenario (the entity's
+		// current one for no report), by name or by code.
+		[SqlProcedure("p_base.GetTreeBarTrees")]
+		static void GetTreeBarTrees(SqlProcedureCall call)
+		{
+			call["@scenario"] = 0;
+			call.Execute("select @scenario=current_tree_scenario_id from entities where entity_id=@entity_id");
+			if (Convert.ToInt32(call["@report_id"]) >= 0)
+				call.Execute("select @scenario=tree_scenario from reports where entity_id=@entity_id and report_id=@report_id");
+			const string Rest = "0 sorter,'' create_date,'' modify_date,' ' created_by,' ' modify_by,convert(smallint,1) multiplier,";
+			call.ResultSets.Add(call.Query("select -1 parent,(@scenario*10)+g.segment_id child,'' code,(convert(nvarchar(1),g.segment_id) + g.label) name,1 child_is_folder,1 segment_header,'' unlock_code,'' comment," + Rest +
+				"convert(smallint,0) system_def,convert(int,1) selectable from segments g inner join entities e on e.entity_id=g.entity_id where g.entity_id=@entity_id and g.active=1 and g.segment_id<@numSegs and (g.segment_id>0 or e.use_company=1) " +
+				"union all select (@scenario*10)+r.segment_id parent,r.parent_id child,r.code,r.label name,0 child_is_folder,0 segment_header,'' unlock_code,isnull(r.comment,'') comment," + Rest +
+				"convert(smallint,r.system_def) system_def,convert(int,1) selectable from raw_tree_summary r inner join segments g on g.entity_id=r.entity_id and g.segment_id=r.segment_id and g.active=1 inner join entities e on e.entity_id=r.entity_id " +
+				"where r.entity_id=@entity_id and r.scenario_id=@scenario and r.is_root=1 and r.segment_id<@numSegs and (r.segment_id>0 or e.use_company=1) " +
+				"order by segment_header desc,parent," + (Convert.ToInt32(call["@sort_by_name"]) == 1 ? "name" : "code")));
+		}
+
 		// Rebuilds the database's indexes.
 		[SqlProcedure("p_base.DoReindex")]
 		static void DoReindex(SqlProcedureCall call)
