@@ -87,11 +87,27 @@ namespace Prospero.Tests
             this.host = host;
         }
 
-        // Job 20: the client's proxy logs on to the running middle tier, reads and logs off.
+        // Job 20: the client's proxy logs on to the running middle tier, reads and logs off. Under
+        // Mono a SOAP client takes over its AppDomain's configuration (an in-process middle tier
+        // then finds no connection string), so the proxy runs in an AppDomain of its own.
         [Fact]
         public void TorviToProxyLogsOnReadsAndLogsOff()
         {
-            TorviTo.DalsaNex proxy = new TorviTo.DalsaNex { Url = host.Url };
+            AppDomain domain = AppDomain.CreateDomain("proxy", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData("url", host.Url);
+                domain.DoCallBack(ProxyLogsOnReadsAndLogsOff);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void ProxyLogsOnReadsAndLogsOff()
+        {
+            TorviTo.DalsaNex proxy = new TorviTo.DalsaNex { Url = (string)AppDomain.CurrentDomain.GetData("url") };
             Assert.Equal(2.50327M, proxy.GetVersion());
             Assert.Equal(0, proxy.GetUsersWithLogin(0, "admin", "wrong", false).Tables[0].Rows.Count);
             Assert.Equal(1, (int)proxy.GetUsersWithLogin(0, "admin", "admin", false).Tables[0].Rows[0]["user_id"]);

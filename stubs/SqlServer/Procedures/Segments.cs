@@ -29,22 +29,12 @@ namespace System.Data.SqlClient
 			call.RowsAffected = rows;
 		}
 
-		// The record types other than segment items (book codes, number formats) that DeleteItem
-		// removes; their owners implement this.
-		static partial void DeleteOtherItem(SqlProcedureCall call);
-
-		// Deletes item @item_id of segment @item_type (0 to 10): the item, its labels, its links in
-		// the segment's trees and its place in the flattened trees. Rows affected: the items
-		// deleted, or -1 when there was no such item.
-		[SqlProcedure("DeleteItem")]
-		static void DeleteItem(SqlProcedureCall call)
+		// DeleteItem's part for segment items (@item_type 0 to 10, the segment number): deletes item
+		// @item_id, its labels, its links in the segment's trees and its place in the flattened
+		// trees. Rows affected: the items deleted, or -1 when there was no such item.
+		static partial void DeleteSegmentItem(SqlProcedureCall call)
 		{
 			int type = Convert.ToInt32(call["@item_type"]);
-			if (type < 0 || type > 10)
-			{
-				DeleteOtherItem(call);
-				return;
-			}
 			string seg = Seg(type);
 			int rows = call.Execute("delete segment" + seg + " where entity_id=@entity_id and item_id=@item_id");
 			call.Execute("delete segment_detail" + seg + " where entity_id=@entity_id and item_id=@item_id");
