@@ -325,7 +325,7 @@ GO
 -- Section: chart of accounts: segments and trees (job 8)
 -- Segment definitions (segments 0 to 10; 0 is the company segment when entities.use_company
 -- is set). The items of segment NN are in segmentNN (segment00 above, with its attributes added
--- here), their labels per company item (segment0_id) in segment_detailNN. Roll-up trees: the
+-- here; a code once per entity), their labels per company item (segment0_id) in segment_detailNN. Roll-up trees: the
 -- summary items of every segment and tree scenario are in raw_tree_summary, numbered down from -2
 -- (item ids count up from 1, so a tree's child_id names either); raw_treesNN links a summary
 -- (parent_id) to its children; a range summary (is_range 1) takes the items between code_start

@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 
 namespace System.Data.SqlClient
 {
@@ -163,17 +162,21 @@ namespace System.Data.SqlClient
 
 		// The links of a tree scenario and segment, as the client's tree shows them: a row
 		// (-1, root) for each root summary, then each link parent -> child, with the child's code,
-		// label and kind. A @root below -1 gives the tree under that summary only.
+		// label and kind (a detail item under its label for company item @company, when given). A
+		// @root below -1 gives the tree under that summary only.
 		[SqlProcedure("p_base.GetTree")]
 		static void GetTree(SqlProcedureCall call)
 		{
 			string seg = Seg(call["@segment_id"]);
-			const string Child = "isnull(s.code,i.code) code,isnull(s.label,i.label) label,isnull(s.alt_label,i.alt_label) alt_label,isnull(s.item_type,i.item_type) item_type,isnull(s.inactive,i.inactive) inactive," +
+			if (!call.Parameters.Contains("@company"))
+				call["@company"] = -1;
+			const string Child = "isnull(s.code,i.code) code,isnull(s.label,isnull(d.label,i.label)) label,isnull(s.alt_label,isnull(d.alt_label,i.alt_label)) alt_label,isnull(s.item_type,i.item_type) item_type,isnull(s.inactive,i.inactive) inactive," +
 				"convert(smallint,case when s.parent_id is null then 0 else 1 end) is_summary,convert(smallint,isnull(s.is_range,0)) is_range,isnull(s.comment,'') comment,convert(smallint,isnull(t.system_def,isnull(s.system_def,0))) system_def,convert(int,1) selectable";
 			DataTable links = call.Query("select t.parent_id,t.child_id,convert(int,t.multiplier) multiplier,convert(int,t.range_id) range_id," + Child +
 				" from raw_trees" + seg + " t inner join raw_tree_summary p on p.entity_id=t.entity_id and p.parent_id=t.parent_id and p.segment_id=@segment_id" +
 				" left join raw_tree_summary s on s.entity_id=t.entity_id and s.parent_id=t.child_id" +
 				" left join segment" + seg + " i on i.entity_id=t.entity_id and i.item_id=t.child_id" +
+				" left join segment_detail" + seg + " d on d.entity_id=t.entity_id and d.item_id=t.child_id and d.segment0_id=@company and @segment_id>0" +
 				" where t.entity_id=@entity_id and t.scenario_id=@scenario_id order by t.parent_id,code");
 			DataTable roots = call.Query("select convert(int,-1) parent_id,s.parent_id child_id,convert(int,1) multiplier,convert(int,0) range_id,s.code,s.label,s.alt_label,s.item_type,s.inactive," +
 				"convert(smallint,1) is_summary,convert(smallint,s.is_range) is_range,isnull(s.comment,'') comment,convert(smallint,s.system_def) system_def,convert(int,1) selectable" +
