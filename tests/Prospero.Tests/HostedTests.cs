@@ -87,9 +87,9 @@ namespace Prospero.Tests
             this.host = host;
         }
 
-        // Job 20: the client's proxy logs on to the running middle tier, reads and logs off. Under
-        // Mono a SOAP client takes over its AppDomain's configuration (an in-process middle tier
-        // then finds no connection string), so the proxy runs in an AppDomain of its own.
+        // Job 20: the client's proxy logs on to the running middle tier, reads and logs off. It runs
+        // in an application domain of its own: Mono's web service client switches its domain to
+        // web.config's configuration, which lacks the in-process tests' connection string.
         [Fact]
         public void TorviToProxyLogsOnReadsAndLogsOff()
         {
