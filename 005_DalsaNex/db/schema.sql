@@ -29,8 +29,7 @@ create table entities (
     comment nvarchar(250),
     company_code nvarchar(50),
     company_item int,
-    inactive smallint default 0,
-    last_run datetime
+    inactive smallint default 0
 )
 GO
 create table users (
@@ -246,6 +245,368 @@ GO
 -- (end of section)
 
 -- Section: GL links and integration (job 15)
+-- The connectors that a GL link can use (CreateGLLink copies one row). proc_name picks the connector
+-- (Integrate and GetGLItems test it with Contains) and names its p_rpt staging procedure;
+-- integration_tag is the integration code that its staged, held and posted rows carry.
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
+GO
+-- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
+create table gl_mapping (
+    entity_id int not null,
+    gl_link_id int not null,
+    source_segment int,
+    dest_segment int,
+    source_start int,
+    source_end int,
+    default_item int,
+    update_seg_labels smallint default 0
+)
+GO
+-- ERP companies (map_type 0, entity 0), segments (1, per entity; GetGLItems through
+-- p_rpt.D365CompanyMapper) and the retained-earnings / YTD accounts (3 / 2) of an entity.
+create table p_rpt.gl_d365companymap (
+    pID int identity(1,1) primary key,
+    entity_id int,
+    d365ID nvarchar(50),
+    name nvarchar(100),
+    map_type smallint,
+    company_id int,
+    company_code nvarchar(50)
+)
+GO
+-- The ERP's ids of the segment values that an integration brought in (seg_num as the staging
+-- steps number them: 0 branch, 1 account, 1+n subaccount segment n, -1 whole subaccounts).
+create table p_rpt.gl_ac_dimension_lookup (
+    entity_id int,
+    seg_num int,
+    item_id int,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+-- What the connector hands to p_rpt.gl_<connector> step by step, per entity and user.
+create table p_rpt.gl_segment_staging (
+    entity_id int,
+    user_id int,
+    seg_num int,
+    source_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    account_type nvarchar(10)
+)
+GO
+create table p_rpt.gl_currency_staging (
+    entity_id int,
+    code nvarchar(10),
+    label nvarchar(80),
+    symbol nvarchar(2),
+    currency_unit int,
+    default_currency smallint,
+    user_id int
+)
+GO
+create table p_rpt.gl_period_staging (
+    entity_id int,
+    user_id int,
+    fin_year int,
+    period_nbr int,
+    descr nvarchar(100),
+    start_date datetime,
+    fin_date datetime
+)
+GO
+create table p_rpt.gl_book_staging (
+    entity_id int,
+    user_id int,
+    ledger_id int,
+    ledger_cd nvarchar(24),
+    descr nvarchar(100)
+)
+GO
+-- Period figures: kind 0 balances (GLHistory), 1 budgets, 2 transactions summed by step 95.
+create table p_rpt.gl_balance_staging (
+    entity_id int,
+    user_id int,
+    kind smallint,
+    ledger_id int,
+    branch_id int,
+    account_id int,
+    sub_id int,
+    fin_period_id nvarchar(6),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    amount decimal(38,15) default 0,
+    currency_code nvarchar(10)
+)
+GO
+create table p_rpt.gl_transaction_staging (
+    entity_id int,
+    user_id int,
+    branch_id int,
+    module nvarchar(10),
+    batch_nbr nvarchar(30),
+    line_nbr int,
+    ledger_id int,
+    account_id int,
+    sub_id int,
+    ref_nbr nvarchar(30),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    tran_type nvarchar(10),
+    tran_class nvarchar(10),
+    tran_desc nvarchar(250),
+    tran_date datetime,
+    fin_period_id nvarchar(6)
+)
+GO
+-- Figures waiting to be posted (p_base.RawPost posts those of one integration code, then deletes
+-- them). Data entry (issue 16) and file imports (issue 20) write here too.
+create table period_data_holding (
+    entity_id int,
+    user_id int,
+    integration_type nvarchar(10),
+    data_type_code int default 0,
+    upid int,
+    extra_int_01 int,
+    extra_string_00 nvarchar(250),
+    extra_string_01 nvarchar(250),
+    gl_book_code nvarchar(24),
+    period int,
+    year int,
+    amount decimal(38,15),
+    currency_code nvarchar(24),
+    gl_seg00 nvarchar(50),
+    gl_seg01 nvarchar(50),
+    gl_seg02 nvarchar(50),
+    gl_seg03 nvarchar(50),
+    gl_seg04 nvarchar(50),
+    gl_seg05 nvarchar(50),
+    gl_seg06 nvarchar(50),
+    gl_seg07 nvarchar(50),
+    gl_seg08 nvarchar(50),
+    gl_seg09 nvarchar(50),
+    gl_seg10 nvarchar(50),
+    prospero_book_code_id int,
+    prospero_seg00_id int,
+    prospero_seg01_id int,
+    prospero_seg02_id int,
+    prospero_seg03_id int,
+    prospero_seg04_id int,
+    prospero_seg05_id int,
+    prospero_seg06_id int,
+    prospero_seg07_id int,
+    prospero_seg08_id int,
+    prospero_seg09_id int,
+    prospero_seg10_id int
+)
+GO
+-- Posted figures, one row per post of a book, year, period and segment items (a figure is the
+-- sum of its rows); p_base.RawPost writes them. Data entry (issue 16) and reports read them too.
+create table period_data (
+    entity_id int not null,
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int default -1,
+    seg01_id int default -1,
+    seg02_id int default -1,
+    seg03_id int default -1,
+    seg04_id int default -1,
+    seg05_id int default -1,
+    seg06_id int default -1,
+    seg07_id int default -1,
+    seg08_id int default -1,
+    seg09_id int default -1,
+    seg10_id int default -1,
+    amount decimal(38,15) default 0,
+    currency_code nvarchar(24),
+    integration_type nvarchar(10),
+    batch_name nvarchar(24),
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
+-- Posted GL transactions (p_base.GLTransactionPost), where drill-down reads the detail of a figure.
+create table gl_transactions (
+    entity_id int not null,
+    integration_id nvarchar(10),
+    company_item int,
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int default -1,
+    seg01_id int default -1,
+    seg02_id int default -1,
+    seg03_id int default -1,
+    seg04_id int default -1,
+    seg05_id int default -1,
+    seg06_id int default -1,
+    seg07_id int default -1,
+    seg08_id int default -1,
+    seg09_id int default -1,
+    seg10_id int default -1,
+    posting_date datetime,
+    module nvarchar(10),
+    batch_nbr nvarchar(30),
+    line_nbr int,
+    ref_nbr nvarchar(30),
+    tran_type nvarchar(10),
+    description nvarchar(250),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    amount decimal(38,15) default 0,
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
+-- provisional: owned by issue 13
+create table segments (
+    entity_id int not null,
+    segment_id int not null,
+    label nvarchar(24),
+    max_length int default 0,
+    active smallint default 0,
+    natural_account smallint default 0,
+    variable_length smallint default 0,
+    acct_drill_label smallint default 0,
+    default_item int default -1,
+    default_code nvarchar(50) default '',
+    primary key (entity_id, segment_id)
+)
+GO
+-- provisional: owned by issue 13
+create table segment01 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment02 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment03 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment04 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment05 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment06 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment07 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment08 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment09 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment10 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+-- provisional: owned by issue 12
+create table book_codes (
+    book_code_id int identity(1,1) primary key,
+    entity_id int,
+    label nvarchar(24),
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    is_default smallint default 0,
+    allow_data_entry smallint default 0,
+    budget_open_years nvarchar(250) default ''
+)
+GO
 -- (end of section)
 
 -- Rows a fresh install needs

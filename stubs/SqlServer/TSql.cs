@@ -398,7 +398,7 @@ namespace System.Data.SqlClient
 				case "getutcdate":
 					return "(strftime(" + DateFormat + ", 'now'))";
 				case "scope_identity":
-					return "last_insert_rowid()";
+					return "nullif(last_insert_rowid(),0)";   // NULL when nothing was inserted, as SQL Server gives
 				case "len":
 					return "length(rtrim(" + arg(0) + "))";
 				case "convert":

@@ -91,6 +91,13 @@ namespace Prospero.Tests
         [Fact]
         public void TorviToProxyLogsOnReadsAndLogsOff()
         {
+            // Mono's System.Web.Services puts System.Web's configuration system in place of the
+            // program's at a proxy's first call; the in-process middle tier of the other tests reads
+            // its connection string through the program's, so it is put back (in the finally).
+            System.Reflection.FieldInfo configSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object programConfig = configSystem.GetValue(null);
+            try
+            {
             TorviTo.DalsaNex proxy = new TorviTo.DalsaNex { Url = host.Url };
             Assert.Equal(2.50327M, proxy.GetVersion());
             Assert.Equal(0, proxy.GetUsersWithLogin(0, "admin", "wrong", false).Tables[0].Rows.Count);
@@ -104,6 +111,11 @@ namespace Prospero.Tests
             Assert.Equal(1, proxy.GetCurrentUsers(session, 0).Tables[0].Rows.Count);
             proxy.Logoff(session);
             Assert.Equal(0, proxy.GetCurrentUsers(MiddleTierTests.Session(0, 0, -1), 0).Tables[0].Rows.Count);
+            }
+            finally
+            {
+                configSystem.SetValue(null, programConfig);
+            }
         }
 
         // Job 21: the scheduler program, pointed at the middle tier, runs AutoIntegrate and reports.

@@ -1,0 +1,258 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace Prospero.Tests
+{
+	// GL links and integration (jobs 15 and 21): the web methods in-process on a fresh database,
+	// against the ERP stand-in (stubs/erp) started on a free port over a data folder written here.
+	[Collection("Database")]
+	public sealed class IntegrationTests : IDisposable
+	{
+		private readonly DalsaNex.DalsaNex service;
+		private readonly string database;
+		private readonly string data = Path.Combine(Path.GetTempPath(), "prospero-erp-" + Guid.NewGuid().ToString("N"));
+		private readonly Process erp;
+		private readonly string erpUrl;
+
+		public IntegrationTests()
+		{
+			string folder = AppDomain.CurrentDomain.BaseDirectory;
+			database = Path.Combine(folder, "prospero-test.db");
+			SqlServerDatabase.Create("Data Source=" + database, Path.Combine(folder, "schema.sql"));
+			service = new DalsaNex.DalsaNex();
+
+			// An Acumatica company: three accounts and retained earnings, a branch, subaccounts of one
+			// segment, twelve periods of 2024, two ledgers, balances, a budget and transactions.
+			Write("credentials", "{'username':'glreader','password':'Ledger#1','client_id':'prospero','client_secret':'s3cret'}");
+			Write("company", "[{'AcctCD':'ACME','AcctName':'Acme Corp','LegalName':'Acme Corporation Ltd','BaseCuryID':'USD'}]");
+			Write("PX_Objects_GL_FinPeriods_MasterFinYear", "[{'Year':'2024'}]");
+			string periods = "";
+			for (int p = 1; p <= 12; p++)
+				periods += (p > 1 ? "," : "") + string.Format("{{'FinYear':'2024','PeriodNbr':'{0:00}','Descr':'Period {0}','StartDate':'2024-{0:00}-01T00:00:00','FinDate':'2024-{0:00}-28T00:00:00'}}", p);
+			Write("PX_Objects_GL_FinPeriods_MasterFinPeriod", "[" + periods + "]");
+			Write("Ledger", "[{'LedgerID':'1','LedgerCD':'ACTUAL','Descr':'Actuals'},{'LedgerID':'2','LedgerCD':'BUDGET','Descr':'Budget'}]");
+			Write("Currency", "[{'CuryID':'USD','Description':'US Dollar','CurySymbol':'$','DecimalPlaces':'2'}]");
+			Write("MSXGLSetup", "[{'RetainedEarningsAccount':'3000 ','YTDNetIncomeAccount':'3100'}]");
+			Write("Dimension", "[{'DimensionID':'Branch','Descr':'Branch','Length':3},{'DimensionID':'Account','Descr':'Account','Length':4},{'DimensionID':'SubAccount','Descr':'Subaccount','Length':3}]");
+			Write("Segment", "[{'DimensionID':'SubAccount','SegmentID':1,'Descr':'Department','Length':3}]");
+			Write("SegmentValue", "[{'DimensionID':'SubAccount','SegmentID':1,'Value':'100','Descr':'Sales'},{'DimensionID':'SubAccount','SegmentID':1,'Value':'200','Descr':'Admin'}]");
+			Write("PX_Objects_GL_Branch", "[{'BranchID':1,'BranchCD':'HQ','AcctName':'Head office'}]");
+			Write("PX_Objects_GL_Account", "[{'AccountID':10,'AccountCD':'1000','Description':'Cash','Type':'A'},{'AccountID':30,'AccountCD':'3000','Description':'Retained earnings','Type':'Q'},{'AccountID':40,'AccountCD':'4000','Description':'Sales','Type':'I'},{'AccountID':60,'AccountCD':'6000','Description':'Rent','Type':'E'}]");
+			Write("PX_Objects_GL_Sub", "[{'SubID':1,'SubCD':'100','Description':'Sales'},{'SubID':2,'SubCD':'200','Description':'Admin'}]");
+			Write("GLHistory", "[{'LedgerID':1,'BranchID':1,'AccountID':30,'SubID':2,'FinPtdCredit':900,'FinPtdDebit':0,'FinBegBalance':-4100,'FinPeriodID':'202401','FinYear':'2024','CuryID':'USD'}]");
+			Write("GLBudgetLineDetail", "[{'BranchID':1,'LedgerID':2,'AccountID':60,'SubID':2,'FinPeriodID':'202403','Amount':1300,'Budget_Name':'BUDGET','FinYear':'2024'}]");
+			Transactions(1200m);
+
+			int port = FreePort();
+			erpUrl = "http://127.0.0.1:" + port + "/acumatica/";
+			erp = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(MiddleTierHost.Root, "stubs", "erp", "bin", "ErpStandIn.exe") + "\" \"" + data + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+			erp.OutputDataReceived += (s, e) => { };
+			erp.BeginOutputReadLine();
+			for (int i = 0; i < 100 && !Listening(port); i++)
+				System.Threading.Thread.Sleep(100);
+		}
+
+		public void Dispose()
+		{
+			erp.Kill();
+			erp.WaitForExit();
+			Directory.Delete(data, true);
+		}
+
+		// Job 15: a GL link to an Acumatica company, its items, and an integration that brings in the
+		// accounts as segment items, the figures as posted data and the transactions for drill-down;
+		// a changed figure in the ERP arrives with the next run.
+		[Fact]
+		public void LinkListItemsAndIntegrateAcumatica()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "Ledger#1");
+			DataRow stored = service.GetGLLinks(admin).Tables["gl_links"].Select("gl_link_id=" + link)[0];
+			Assert.Equal(erpUrl + "odata/", stored["gl_db_server"]);
+			Assert.NotEqual("Ledger#1", stored["gl_uky"]);
+			Assert.Equal("ACME", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["item"]);
+
+			LinkEntity(link);
+			Assert.Equal("Acme ERP", service.GetEntityGLLinkList(admin, false).Tables["entity_gl_links"].Rows[0]["gl_link_label"]);
+			Assert.Equal("2024", service.GetGLItems(admin, 3, 0).Tables["gl_items_list"].Rows[0]["item"]);
+			Assert.Equal(new object[] { "ACTUAL", "BUDGET" }, Column(service.GetGLItems(admin, 0, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "Branch", "Account", "Subaccount", "Department" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(new object[] { "1000", "3000", "4000", "6000" }, Column(Sql("select code from segment01 where entity_id=0 order by code"), "code"));
+			Assert.Equal("Department", Sql("select label from segments where entity_id=0 and segment_id=2").Rows[0][0]);
+			Assert.Equal(1200m, Figure("ACTUAL", "6000", "200", 1));
+			Assert.Equal(-5000m, Figure("ACTUAL", "4000", "100", 2));
+			Assert.Equal(1300m, Figure("BUDGET", "6000", "200", 3));
+			Assert.Equal(4, Sql("select * from gl_transactions where entity_id=0 and integration_id='ACMT'").Rows.Count);
+			Assert.Single(Sql("select * from activities where activity_string1='GL' and feature='Integrate(F)'").Rows);
+
+			// The rent changes in the ERP; the next run replaces the figure, and now knows the
+			// retained-earnings account, whose balance it brings in too.
+			Transactions(1250m);
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(1250m, Figure("ACTUAL", "6000", "200", 1));
+			Assert.Equal(-900m, Figure("ACTUAL", "3000", "200", 1));
+			Assert.Equal(4, Sql("select * from gl_transactions where entity_id=0").Rows.Count);
+		}
+
+		// Job 21's run: AutoIntegrate imports the scheduled entity's links with their saved settings.
+		[Fact]
+		public void AutoIntegrateRunsTheScheduledLinks()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(CreateLink(admin, "Ledger#1"));
+			Assert.Equal(0, service.Integrate(admin, Options("2024", run: 0)));
+			Assert.Equal(6, service.GetIntegrationSettings(admin, 0).Tables[0].Rows.Count);
+			Assert.Empty(Sql("select * from period_data").Rows);
+
+			Sql("insert into p_base.scheduler(entity_id,user_id,schedule_type,schedule_options) values(0,1,0,1)");
+			Assert.Equal(1, service.AutoIntegrate());
+			Assert.Equal(1200m, Figure("ACTUAL", "6000", "200", 1));
+			Assert.Single(Sql("select * from activities where activity_string1 like 'AutoIntegrate(F)%'").Rows);
+		}
+
+		// A wrong password: the ERP gives no token, the run stops with the error in the event log and
+		// posts nothing.
+		[Fact]
+		public void WrongPasswordPostsNothing()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(CreateLink(admin, "wrong"));
+			Assert.Empty(service.GetGLItems(admin, 3, 0).Tables);
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Empty(Sql("select * from period_data").Rows);
+			Assert.Empty(Sql("select * from segment01").Rows);
+			Assert.NotEmpty(Sql("select * from events where feature='Integrate'").Rows);
+		}
+
+		// Link administration: an update keeps the credentials masked, a mapping is stored and read
+		// back, and a removed link leaves its entities unlinked.
+		[Fact]
+		public void UpdateMapAndRemoveLinks()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "Ledger#1");
+			Assert.Equal(-1, service.CreateGLLink(admin, "No such", erpUrl, erpUrl, 999, false, "", "", "", "", "", ""));
+			Assert.Equal(1, service.UpdateGLLink(admin, link, "Acme ERP 2", erpUrl + "odata/", erpUrl + "identity/connect/token", Integration(admin), false, "glreader", "Ledger#2", "prospero", "s3cret", "", ""));
+			DataRow stored = service.GetGLLinks(admin).Tables["gl_links"].Rows[0];
+			Assert.Equal("Acme ERP 2", stored["gl_link_label"]);
+			Assert.NotEqual("Ledger#2", stored["gl_uky"]);
+
+			DataTable mapping = new DataTable("gl_mapping");
+			foreach (string column in new[] { "gl_link_id", "source_segment", "dest_segment", "source_start", "source_end", "default_item", "update_seg_labels" })
+				mapping.Columns.Add(column);
+			mapping.Rows.Add(0, 2, 3, 1, 3, -1, 1);
+			DataSet mappingSet = new DataSet();
+			mappingSet.Tables.Add(mapping);
+			service.StoreIntegrationMapping(admin, mappingSet);
+			Assert.Equal(3, service.GetIntegrationMapping(admin, 0).Tables["gl_mapping"].Rows[0]["dest_segment"]);
+
+			LinkEntity(link);
+			Assert.Equal(1, service.RemoveGLLink(admin, link));
+			Assert.Empty(service.GetGLLinks(admin).Tables["gl_links"].Rows);
+			Assert.Equal(-1, Sql("select gl_link_id from entities where entity_id=0").Rows[0][0]);
+		}
+
+		private int Integration(DataSet admin)
+		{
+			return (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='gl_integration_Acumatica'")[0]["gl_integrations_id"];
+		}
+
+		private int CreateLink(DataSet admin, string password)
+		{
+			int link = service.CreateGLLink(admin, "Acme ERP", erpUrl + "odata/", erpUrl + "identity/connect/token", Integration(admin), false, "glreader", password, "prospero", "s3cret", "", "");
+			Assert.True(link > 0);
+			return link;
+		}
+
+		// Entity 0's link 0 to the company ACME, as UpdateEntity (job 7) stores it.
+		private void LinkEntity(int link)
+		{
+			Sql("update entities set is_gl_linked=1,gl_link_id=" + link + " where entity_id=0");
+			Sql("insert into entity_gl_link(entity_id,sequence,gl_link_id,gl_entity_code,inactive,comment,company_code,company_item) values(0,0," + link + ",'ACME',0,'Acme','ACME',-1)");
+		}
+
+		private static DataSet Options(string years, int run = 1)
+		{
+			DataTable options = new DataTable("IntegrationOptions");
+			foreach (string column in new[] { "run", "link_num", "gl_entity_code", "batch_name", "integration_code", "integrate_segments", "integrate_balances", "year_filter", "period_filter", "book_filter", "clear_posted", "reverse_signs", "default_item", "reload_data_mart" })
+				options.Columns.Add(column);
+			options.Rows.Add(run, 0, "ACME", "GL", "", 1, 1, years, "*", "*", 1, 0, -1, 1);
+			DataSet set = new DataSet();
+			set.Tables.Add(options);
+			return set;
+		}
+
+		private void Transactions(decimal rent)
+		{
+			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Write("GLTransaction", "[" +
+				"{'BranchID':1,'Module':'GL','BatchNbr':'GL001','LineNbr':1,'LedgerID':1,'AccountID':60,'SubID':2,'RefNbr':'R1','DebitAmt':" + r + ",'CreditAmt':0,'TranType':'GLE','TranClass':'N','TranDesc':'Rent','TranDate':'2024-01-15T00:00:00','FinPeriodID':'202401','TranPeriodID':'202401'}," +
+				"{'BranchID':1,'Module':'GL','BatchNbr':'GL001','LineNbr':2,'LedgerID':1,'AccountID':10,'SubID':2,'RefNbr':'R1','DebitAmt':0,'CreditAmt':" + r + ",'TranType':'GLE','TranClass':'N','TranDesc':'Rent','TranDate':'2024-01-15T00:00:00','FinPeriodID':'202401','TranPeriodID':'202401'}," +
+				"{'BranchID':1,'Module':'AR','BatchNbr':'AR001','LineNbr':1,'LedgerID':1,'AccountID':10,'SubID':1,'RefNbr':'INV1','DebitAmt':5000,'CreditAmt':0,'TranType':'INV','TranClass':'N','TranDesc':'Invoice','TranDate':'2024-02-10T00:00:00','FinPeriodID':'202402','TranPeriodID':'202402'}," +
+				"{'BranchID':1,'Module':'AR','BatchNbr':'AR001','LineNbr':2,'LedgerID':1,'AccountID':40,'SubID':1,'RefNbr':'INV1','DebitAmt':0,'CreditAmt':5000,'TranType':'INV','TranClass':'N','TranDesc':'Invoice','TranDate':'2024-02-10T00:00:00','FinPeriodID':'202402','TranPeriodID':'202402'}," +
+				"{'BranchID':1,'Module':'GL','BatchNbr':'CON01','LineNbr':1,'LedgerID':1,'AccountID':40,'SubID':1,'RefNbr':'C1','DebitAmt':70,'CreditAmt':0,'TranType':'CON','TranClass':'N','TranDesc':'Consolidation','TranDate':'2024-02-10T00:00:00','FinPeriodID':'202402','TranPeriodID':'202402'}]");
+		}
+
+		// The posted figure of a book, account, department and period of 2024 in entity 0.
+		private decimal Figure(string book, string account, string department, int period)
+		{
+			DataTable t = Sql("select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id inner join segment01 a on a.item_id=d.seg01_id inner join segment02 s on s.item_id=d.seg02_id " +
+				"where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "' and a.code='" + account + "' and s.code='" + department + "'");
+			return Convert.ToDecimal(t.Rows[0][0]);
+		}
+
+		private DataTable Sql(string query)
+		{
+			// The stand-in's SqlConnection (System.Data's has the same name).
+			Type type = typeof(SqlServerDatabase).Assembly.GetType("System.Data.SqlClient.SqlConnection");
+			using (DbConnection connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + database))
+			{
+				connection.Open();
+				DbCommand command = connection.CreateCommand();
+				command.CommandText = query;
+				DataTable table = new DataTable();
+				using (DbDataReader reader = command.ExecuteReader())
+					table.Load(reader);
+				return table;
+			}
+		}
+
+		private static object[] Column(DataTable table, string column)
+		{
+			object[] values = new object[table.Rows.Count];
+			for (int i = 0; i < values.Length; i++)
+				values[i] = table.Rows[i][column];
+			return values;
+		}
+
+		private void Write(string name, string json)
+		{
+			Directory.CreateDirectory(Path.Combine(data, "acumatica"));
+			File.WriteAllText(Path.Combine(data, "acumatica", name + ".json"), json.Replace('\'', '"'));
+		}
+
+		private static bool Listening(int port)
+		{
+			try { using (new TcpClient("127.0.0.1", port)) return true; }
+			catch (SocketException) { return false; }
+		}
+
+		private static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+	}
+}
