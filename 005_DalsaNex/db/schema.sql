@@ -696,18 +696,6 @@ create table segment10 (
     acct_bal_type int default 1
 )
 GO
--- provisional: owned by issue 12
-create table book_codes (
-    book_code_id int identity(1,1) primary key,
-    entity_id int,
-    label nvarchar(24),
-    inactive smallint default 0,
-    comment nvarchar(250) default '',
-    is_default smallint default 0,
-    allow_data_entry smallint default 0,
-    budget_open_years nvarchar(250) default ''
-)
-GO
 -- (end of section)
 
 -- Rows a fresh install needs

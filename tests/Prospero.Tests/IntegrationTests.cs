@@ -79,7 +79,7 @@ namespace Prospero.Tests
 			Assert.NotEqual("Ledger#1", stored["gl_uky"]);
 			Assert.Equal("ACME", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["item"]);
 
-			LinkEntity(link);
+			LinkEntity(admin, link);
 			Assert.Equal("Acme ERP", service.GetEntityGLLinkList(admin, false).Tables["entity_gl_links"].Rows[0]["gl_link_label"]);
 			Assert.Equal("2024", service.GetGLItems(admin, 3, 0).Tables["gl_items_list"].Rows[0]["item"]);
 			Assert.Equal(new object[] { "ACTUAL", "BUDGET" }, Column(service.GetGLItems(admin, 0, 0).Tables["gl_items_list"], "item"));
@@ -91,15 +91,19 @@ namespace Prospero.Tests
 			Assert.Equal(1200m, Figure("ACTUAL", "6000", "200", 1));
 			Assert.Equal(-5000m, Figure("ACTUAL", "4000", "100", 2));
 			Assert.Equal(1300m, Figure("BUDGET", "6000", "200", 3));
+			Assert.Equal(-900m, Figure("ACTUAL", "3000", "200", 1));
 			Assert.Equal(4, Sql("select * from gl_transactions where entity_id=0 and integration_id='ACMT'").Rows.Count);
+			DataTable calendar = service.GetCalendar(admin).Tables["calendar"];
+			Assert.Equal(12, calendar.Rows.Count);
+			Assert.Equal(new DateTime(2024, 1, 28), calendar.Rows[0]["end_date"]);
+			Assert.Equal(new object[] { "ACTUAL", "BUDGET" }, Column(service.GetBookCodes(admin, false).Tables["bookcodes"], "label"));
+			Assert.Single(service.GetCurrencyDef(admin, false).Tables["currency_definition"].Select("code='USD'"));
 			Assert.Single(Sql("select * from activities where activity_string1='GL' and feature='Integrate(F)'").Rows);
 
-			// The rent changes in the ERP; the next run replaces the figure, and now knows the
-			// retained-earnings account, whose balance it brings in too.
+			// The rent changes in the ERP; the next run replaces the figure and the transactions.
 			Transactions(1250m);
 			Assert.Equal(0, service.Integrate(admin, Options("2024")));
 			Assert.Equal(1250m, Figure("ACTUAL", "6000", "200", 1));
-			Assert.Equal(-900m, Figure("ACTUAL", "3000", "200", 1));
 			Assert.Equal(4, Sql("select * from gl_transactions where entity_id=0").Rows.Count);
 		}
 
@@ -108,7 +112,7 @@ namespace Prospero.Tests
 		public void AutoIntegrateRunsTheScheduledLinks()
 		{
 			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
-			LinkEntity(CreateLink(admin, "Ledger#1"));
+			LinkEntity(admin, CreateLink(admin, "Ledger#1"));
 			Assert.Equal(0, service.Integrate(admin, Options("2024", run: 0)));
 			Assert.Equal(6, service.GetIntegrationSettings(admin, 0).Tables[0].Rows.Count);
 			Assert.Empty(Sql("select * from period_data").Rows);
@@ -125,7 +129,7 @@ namespace Prospero.Tests
 		public void WrongPasswordPostsNothing()
 		{
 			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
-			LinkEntity(CreateLink(admin, "wrong"));
+			LinkEntity(admin, CreateLink(admin, "wrong"));
 			Assert.Empty(service.GetGLItems(admin, 3, 0).Tables);
 			Assert.Equal(0, service.Integrate(admin, Options("2024")));
 			Assert.Empty(Sql("select * from period_data").Rows);
@@ -155,10 +159,10 @@ namespace Prospero.Tests
 			service.StoreIntegrationMapping(admin, mappingSet);
 			Assert.Equal(3, service.GetIntegrationMapping(admin, 0).Tables["gl_mapping"].Rows[0]["dest_segment"]);
 
-			LinkEntity(link);
+			LinkEntity(admin, link);
 			Assert.Equal(1, service.RemoveGLLink(admin, link));
 			Assert.Empty(service.GetGLLinks(admin).Tables["gl_links"].Rows);
-			Assert.Equal(-1, Sql("select gl_link_id from entities where entity_id=0").Rows[0][0]);
+			Assert.Empty(service.GetEntityGLLinkList(admin, false).Tables["entity_gl_links"].Rows);
 		}
 
 		private int Integration(DataSet admin)
@@ -173,11 +177,35 @@ namespace Prospero.Tests
 			return link;
 		}
 
-		// Entity 0's link 0 to the company ACME, as UpdateEntity (job 7) stores it.
-		private void LinkEntity(int link)
+		// Entity 0's link 0 to the company ACME, made as the client makes it (UpdateEntity).
+		private void LinkEntity(DataSet admin, int link)
 		{
-			Sql("update entities set is_gl_linked=1,gl_link_id=" + link + " where entity_id=0");
-			Sql("insert into entity_gl_link(entity_id,sequence,gl_link_id,gl_entity_code,inactive,comment,company_code,company_item) values(0,0," + link + ",'ACME',0,'Acme','ACME',-1)");
+			DataSet entities = service.GetEntities(admin, false);
+			DataSet update = new DataSet();
+			DataTable entity = entities.Tables["Entities"].Copy();
+			DataTable links = entities.Tables["entity_gl_links"].Clone();
+			update.Tables.Add(entity);
+			update.Tables.Add(links);
+			entity.Columns["status"].ReadOnly = false;
+			foreach (DataRow row in entity.Select("entity_id<>0"))
+				entity.Rows.Remove(row);
+			entity.Rows[0]["status"] = 2;
+			entity.Rows[0]["is_gl_linked"] = 1;
+			DataRow added = links.NewRow();
+			foreach (DataColumn column in links.Columns)
+				column.ReadOnly = false;
+			added["entity_id"] = 0;
+			added["sequence"] = 0;
+			added["gl_link_id"] = link;
+			added["gl_entity_code"] = "ACME";
+			added["inactive"] = 0;
+			added["gl_link_comment"] = "Acme";
+			added["company_code"] = "ACME";
+			added["company_label"] = "Acme Corp";
+			added["company_item"] = -1;
+			links.Rows.Add(added);
+			service.UpdateEntity(admin, 0, null, update);
+			Assert.Equal("ACME", Sql("select gl_entity_code from entity_gl_link where entity_id=0 and sequence=0").Rows[0][0]);
 		}
 
 		private static DataSet Options(string years, int run = 1)

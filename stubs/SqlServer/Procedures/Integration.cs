@@ -80,7 +80,8 @@ namespace System.Data.SqlClient
 				case 91:    // ledgers into book codes
 					call.Execute("insert into book_codes(entity_id,label,inactive,comment,is_default,allow_data_entry,budget_open_years) select distinct @garviza_entity_id,s.ledger_cd,0,s.descr,0,0,'' from p_rpt.gl_book_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and not exists (select 1 from book_codes b where b.entity_id=@garviza_entity_id and b.label=s.ledger_cd)");
 					break;
-				case 92:    // calendar: the periods stay staged (the years of LookupIntegrationYears)
+				case 92:    // calendar: the staged fiscal years replace the entity's periods of those years
+					Calendar(call);
 					break;
 				case 93:    // currencies
 					call.Execute("insert into currency_definition(entity_id,code,label,currency_default,inactive) select distinct @garviza_entity_id,s.code,s.label,s.default_currency,0 from p_rpt.gl_currency_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and not exists (select 1 from currency_definition c where c.entity_id=@garviza_entity_id and c.code=s.code)");
@@ -129,6 +130,22 @@ namespace System.Data.SqlClient
 				call.Execute("insert into " + table + "(entity_id,code,label,alt_label,item_type,inactive,is_summary,acct_bal_type) select distinct @garviza_entity_id,s.code,s.label,substring(s.label,1,24),0,0,0,1 from p_rpt.gl_segment_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and s.seg_num=@seg and s.code<>'' and not exists (select 1 from " + table + " i where i.entity_id=@garviza_entity_id and i.code=s.code)");
 				if (Convert.ToInt32(call["@seglabels"]) == 1)
 					call.Execute("update " + table + " set label=(select max(s.label) from p_rpt.gl_segment_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and s.seg_num=@seg and s.code=" + table + ".code) where entity_id=@garviza_entity_id and code in (select code from p_rpt.gl_segment_staging where entity_id=@garviza_entity_id and user_id=@user_id and seg_num=@seg)");
+			}
+		}
+
+		// Step 92: gl_calendar gets the staged periods of each year, gl_year the year's dates and
+		// number of periods (its default period stays).
+		static void Calendar(SqlProcedureCall call)
+		{
+			foreach (DataRow y in call.Query("select distinct fin_year from p_rpt.gl_period_staging where entity_id=@garviza_entity_id and user_id=@user_id").Rows)
+			{
+				call["@fin_year"] = y[0];
+				call.Execute("delete gl_calendar where entity_id=@garviza_entity_id and fiscal_year=@fin_year");
+				call.Execute("insert into gl_calendar(entity_id,fiscal_period,fiscal_year,description,end_date,period_end_date) select distinct @garviza_entity_id,period_nbr,fin_year,descr,fin_date,convert(int,fin_date) from p_rpt.gl_period_staging where entity_id=@garviza_entity_id and user_id=@user_id and fin_year=@fin_year");
+				call["@begin"] = call["@end"] = call["@periods"] = DBNull.Value;
+				call.Execute("select @begin=min(start_date),@end=max(fin_date),@periods=count(distinct period_nbr) from p_rpt.gl_period_staging where entity_id=@garviza_entity_id and user_id=@user_id and fin_year=@fin_year");
+				if (call.Execute("update gl_year set begin_date=@begin,end_date=@end,num_periods=@periods,period_begin_date=convert(int,@begin),period_end_date=convert(int,@end) where entity_id=@garviza_entity_id and fiscal_year=@fin_year") == 0)
+					call.Execute("insert into gl_year(entity_id,fiscal_year,begin_date,end_date,num_periods,current_period,period_begin_date,period_end_date) values(@garviza_entity_id,@fin_year,@begin,@end,@periods,0,convert(int,@begin),convert(int,@end))");
 			}
 		}
 
