@@ -158,12 +158,15 @@ namespace ErpStandIn
 
 	// OData v4 queries over rows: $filter (eq ne gt ge lt le, and or not, parentheses; string,
 	// number, date and null literals), $select, $skip, $top, /$count, and Name('key') for one row
-	// (the key is the row's first field). Strings compare without case, as the ERPs' databases do.
+	// (the key is the row's first field), after any parents Parent('key')/. Strings compare without
+	// case, as the ERPs' databases do.
 	public static class OData
 	{
 		public static ErpResponse Serve(ErpRequest request, string connector, string resource, string contextBase)
 		{
-			Match m = Regex.Match(resource, @"^(?<name>[^/(]+)(\((?<key>[^)]*)\))?(?<count>/\$count)?/?$");
+			// Parents such as Company('X')/ before the entity set are passed over: a data folder
+			// holds one company.
+			Match m = Regex.Match(resource, @"^([^/(]+\([^)]*\)/)*(?<name>[^/(]+)(\((?<key>[^)]*)\))?(?<count>/\$count)?/?$");
 			if (!m.Success)
 				return ErpResponse.Error(404, "No resource " + resource);
 			string name = m.Groups["name"].Value;
