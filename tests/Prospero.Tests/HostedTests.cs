@@ -87,18 +87,27 @@ namespace Prospero.Tests
             this.host = host;
         }
 
-        // Job 20: the client's proxy logs on to the running middle tier, reads and logs off.
+        // Job 20: the client's proxy logs on to the running middle tier, reads and logs off. It runs
+        // in an application domain of its own: Mono's web service client switches its domain to
+        // web.config's configuration, which lacks the in-process tests' connection string.
         [Fact]
         public void TorviToProxyLogsOnReadsAndLogsOff()
         {
-            // Mono's System.Web.Services puts System.Web's configuration system in place of the
-            // program's at a proxy's first call; the in-process middle tier of the other tests reads
-            // its connection string through the program's, so it is put back (in the finally).
-            System.Reflection.FieldInfo configSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            object programConfig = configSystem.GetValue(null);
+            AppDomain domain = AppDomain.CreateDomain("proxy", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-            TorviTo.DalsaNex proxy = new TorviTo.DalsaNex { Url = host.Url };
+                domain.SetData("url", host.Url);
+                domain.DoCallBack(ProxyLogsOnReadsAndLogsOff);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void ProxyLogsOnReadsAndLogsOff()
+        {
+            TorviTo.DalsaNex proxy = new TorviTo.DalsaNex { Url = (string)AppDomain.CurrentDomain.GetData("url") };
             Assert.Equal(2.50327M, proxy.GetVersion());
             Assert.Equal(0, proxy.GetUsersWithLogin(0, "admin", "wrong", false).Tables[0].Rows.Count);
             Assert.Equal(1, (int)proxy.GetUsersWithLogin(0, "admin", "admin", false).Tables[0].Rows[0]["user_id"]);
@@ -111,11 +120,6 @@ namespace Prospero.Tests
             Assert.Equal(1, proxy.GetCurrentUsers(session, 0).Tables[0].Rows.Count);
             proxy.Logoff(session);
             Assert.Equal(0, proxy.GetCurrentUsers(MiddleTierTests.Session(0, 0, -1), 0).Tables[0].Rows.Count);
-            }
-            finally
-            {
-                configSystem.SetValue(null, programConfig);
-            }
         }
 
         // Job 21: the scheduler program, pointed at the middle tier, runs AutoIntegrate and reports.
