@@ -459,8 +459,8 @@ namespace System.Data.SqlClient
 					return "(strftime(" + DateFormat + ", 'now'))";
 				case "scope_identity":
 					if (inserted == null)
-						return "last_insert_rowid()";
-					return "ifnull((select last from " + SchemaOf(inserted) + ".sqlserver_identity where table_name = '" + BareName(inserted) + "'), last_insert_rowid())";
+						return "nullif(last_insert_rowid(),0)";   // NULL when nothing was inserted, as SQL Server gives
+					return "ifnull((select last from " + SchemaOf(inserted) + ".sqlserver_identity where table_name = '" + BareName(inserted) + "'), nullif(last_insert_rowid(),0))";
 				case "len":
 					return "length(rtrim(" + arg(0) + "))";
 				case "convert":
