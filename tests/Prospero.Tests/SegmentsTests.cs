@@ -277,5 +277,44 @@ namespace Prospero.Tests
             Assert.True(service.FindInTree(admin, 1, net, ItemId(1, "4100")));
             Assert.True(service.FindInTree(admin, 1, net, ItemId(1, "6000")));
         }
+    
+        // A second entity keeps its own items (read from entity 0 with GetEntitySegmentIDs) and
+        // its own current tree scenario, which it locks and lists.
+        [Fact]
+        public void SecondEntityItemsAndTreeScenario()
+        {
+            DataTable entities = service.GetEntities(admin, false).Tables["Entities"].Clone();
+            DataRow row = entities.Rows.Add(entities.Columns.Cast<DataColumn>().Select(c => c.AllowDBNull ? (object)DBNull.Value : 0).ToArray());
+            foreach (string column in new[] { "readonly", "disabled", "use_company", "is_gl_linked", "admin_role" })
+                row[column] = 0;
+            row["status"] = 1;
+            row["entity_code"] = "NW";
+            row["name"] = "Northwind";
+            row["license_key"] = row["message"] = row["default_bgfile_name"] = "";
+            row["custom_separator"] = "-";
+            row["currency_default"] = "USD";
+            var set = new DataSet();
+            set.Tables.Add(entities);
+            Assert.Equal(1, service.UpdateEntity(admin, 0, null, set));
+            int nw = (int)service.GetEntities(admin, false).Tables["Entities"].Select("name='Northwind'").Single()["entity_id"];
+            DataSet other = MiddleTierTests.Session(0, nw, 1);
+            other.Tables[0].Rows[0]["SessionId"] = service.KeepAlive(other, "host", 1);
+            service.SetupSession(other, true, 0);
+
+            DataSet defs = Definitions(new object[] { 0, "CO", "Company" }, new object[] { 1, "ACC", "Account" });
+            foreach (DataRow r in defs.Tables[0].Rows)
+                r["entity_id"] = nw;
+            service.UpdateSegmentDefinitions(other, defs);
+            service.UpdateSegments(other, 0, Items(0, new object[] { 1, -1, "10", "Northwind Ltd" }), -1, -1, false);
+            service.UpdateSegments(other, 1, Items(1, new object[] { 1, -1, "5000", "Cost of sales" }), -1, -1, false);
+            Chart();
+            Assert.Equal(new[] { "5000" }, CodesOf(service.GetEntitySegmentIDs(admin, 1, false, false, false, 0, "", true, false, nw).Tables[0]));
+
+            int scenario = (int)service.GetTreeScenario(other, -1).Tables[0].Rows[0]["scenario_id"];
+            Assert.NotEqual(0, scenario);
+            Assert.Equal("admin", service.LockTree(other, scenario, true).Tables["tree_lock"].Rows[0]["locked_by"]);
+            Assert.Equal(0, service.LockTree(admin, 0, false).Tables["tree_lock"].Rows.Count);
+            Assert.Equal(new[] { "Current", "1Account" }, service.GetRollupsTree2(other, 2, true).Tables[0].Rows.Cast<DataRow>().Select(r => r["name"].ToString()));
+        }
     }
 }

@@ -11,7 +11,8 @@ namespace System.Data.SqlClient
 	internal static partial class SqlProcedures
 	{
 		// The base structure of a new entity (its entities row is already inserted): the roles and the
-		// reference data of @sourceEntity, copied; and @adminUser mapped to it in its admin role.
+		// reference data of @sourceEntity, copied; @adminUser mapped to it in its admin role; and its
+		// current tree scenario.
 		[SqlProcedure("p_base.CreateEntity")]
 		static void CreateEntity(SqlProcedureCall call)
 		{
@@ -24,6 +25,10 @@ namespace System.Data.SqlClient
 			call.Execute("insert into transaction_attr(entity_id,attr_type,col_num,name,label) select @newEntity,attr_type,col_num,name,label from transaction_attr where entity_id=@sourceEntity");
 			call.Execute("insert into gl_calendar(entity_id,fiscal_period,fiscal_year,description,end_date,period_end_date) select @newEntity,fiscal_period,fiscal_year,description,end_date,period_end_date from gl_calendar where entity_id=@sourceEntity");
 			call.Execute("insert into gl_year(entity_id,fiscal_year,begin_date,end_date,num_periods,current_period,period_begin_date,period_end_date) select @newEntity,fiscal_year,begin_date,end_date,num_periods,current_period,period_begin_date,period_end_date from gl_year where entity_id=@sourceEntity");
+			// The entity's own current tree scenario (scenario ids are shared by all entities).
+			call["@tree_scenario"] = 0;
+			call.Execute("insert into raw_tree_scenarios(entity_id,name) values(@newEntity,'Current') select @tree_scenario=SCOPE_IDENTITY()");
+			call.Execute("update entities set current_tree_scenario_id=@tree_scenario where entity_id=@newEntity");
 			call["@entity_id"] = call["@newEntity"];
 			FlattenBooks(call);
 		}
