@@ -19,7 +19,7 @@ create table entities (
     gl_entity nvarchar(100) default '',
     default_bgfile_name nvarchar(250),
     current_tree_scenario_id int default 0,
-    archive_tree_scenario_id int default 0,
+    archive_tree_scenario_id int default -1,
     gl_entity_code nvarchar(100) default '',
     dbeid uniqueidentifier,
     gl_segment_separator nvarchar(1) default '-',
@@ -29,8 +29,7 @@ create table entities (
     comment nvarchar(250),
     company_code nvarchar(50),
     company_item int,
-    inactive smallint default 0,
-    last_run datetime
+    inactive smallint default 0
 )
 GO
 create table users (
@@ -382,6 +381,770 @@ GO
 -- (end of section)
 
 -- Section: chart of accounts: segments and trees (job 8)
+-- Segment definitions (segments 0 to 10; 0 is the company segment when entities.use_company
+-- is set). The items of segment NN are in segmentNN (segment00 above, with its attributes added
+-- here; a code once per entity), their labels per company item (segment0_id) in segment_detailNN. Roll-up trees: the
+-- summary items of every segment and tree scenario are in raw_tree_summary, numbered down from -2
+-- (item ids count up from 1, so a tree's child_id names either); raw_treesNN links a summary
+-- (parent_id) to its children; a range summary (is_range 1) takes the items between code_start
+-- and code_end (or like code_start when is_wildcard) of raw_tree_rangeNN, less the codes in
+-- raw_tree_exceptionsNN. p_base.FlattenTree writes every summary's detail items, with the product
+-- of the multipliers on the way down, into flat_trees. Tree scenarios are raw_tree_scenarios;
+-- scenario -1 holds the summaries that line formulas make.
+create table segments (
+    entity_id int not null,
+    segment_id int not null,
+    code nvarchar(3),
+    label nvarchar(80),
+    active smallint default 0,
+    max_length int default 0,
+    presum int default 0,
+    natural_account int default 0,
+    default_code nvarchar(24) default '',
+    variable_length int default 0,
+    default_summary int default -1,
+    acct_drill_label smallint default 0,
+    default_item int default -1,
+    primary key (entity_id, segment_id)
+)
+GO
+alter table segment00 add attribute0 int default -1
+GO
+alter table segment00 add attribute1 int default -1
+GO
+alter table segment00 add attribute2 int default -1
+GO
+alter table segment00 add attribute3 int default -1
+GO
+alter table segment00 add attribute4 int default -1
+GO
+alter table segment00 add attribute5 int default -1
+GO
+alter table segment00 add attribute6 int default -1
+GO
+alter table segment00 add attribute7 int default -1
+GO
+alter table segment00 add attribute8 int default -1
+GO
+alter table segment00 add attribute9 int default -1
+GO
+create table segment01 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment02 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment03 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment04 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment05 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment06 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment07 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment08 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment09 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment10 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment_detail00 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail01 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail02 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail03 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail04 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail05 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail06 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail07 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail08 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail09 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail10 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table raw_tree_scenarios (
+    scenario_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80),
+    inactive smallint default 0,
+    unlock_code nvarchar(250),
+    comment nvarchar(250),
+    edit_session decimal(38,15) default 0
+)
+GO
+create table raw_tree_summary (
+    parent_id int identity(-2,-1) primary key,
+    entity_id int,
+    scenario_id int,
+    segment_id int,
+    code nvarchar(250),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    acct_bal_type int default 1,
+    inactive smallint default 0,
+    is_root smallint default 0,
+    is_range smallint default 0,
+    is_formula smallint default 0,
+    set_ref int default -1,
+    system_def smallint default 0,
+    comment nvarchar(250),
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int
+)
+GO
+create table raw_trees00 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range00 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions00 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees01 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range01 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions01 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees02 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range02 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions02 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees03 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range03 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions03 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees04 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range04 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions04 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees05 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range05 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions05 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees06 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range06 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions06 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees07 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range07 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions07 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees08 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range08 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions08 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees09 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range09 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions09 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees10 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range10 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions10 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create unique index ux_segment00 on segment00(entity_id, code)
+GO
+create unique index ux_segment01 on segment01(entity_id, code)
+GO
+create unique index ux_segment02 on segment02(entity_id, code)
+GO
+create unique index ux_segment03 on segment03(entity_id, code)
+GO
+create unique index ux_segment04 on segment04(entity_id, code)
+GO
+create unique index ux_segment05 on segment05(entity_id, code)
+GO
+create unique index ux_segment06 on segment06(entity_id, code)
+GO
+create unique index ux_segment07 on segment07(entity_id, code)
+GO
+create unique index ux_segment08 on segment08(entity_id, code)
+GO
+create unique index ux_segment09 on segment09(entity_id, code)
+GO
+create unique index ux_segment10 on segment10(entity_id, code)
+GO
+create table flat_trees (
+    entity_id int not null,
+    scenario_id int not null,
+    segment_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1
+)
+GO
+create index ix_flat_trees on flat_trees(entity_id, segment_id, parent_id)
+GO
+insert into raw_tree_scenarios(scenario_id, entity_id, name) values (0, 0, 'Current')
+GO
 -- (end of section)
 
 -- Section: line sets and column sets (jobs 9, 10)
@@ -1101,6 +1864,220 @@ GO
 -- (end of section)
 
 -- Section: GL links and integration (job 15)
+-- The connectors that a GL link can use (CreateGLLink copies one row). proc_name picks the connector
+-- (Integrate and GetGLItems test it with Contains) and names its p_rpt staging procedure;
+-- integration_tag is the integration code that its staged, held and posted rows carry.
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
+GO
+-- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
+create table gl_mapping (
+    entity_id int not null,
+    gl_link_id int not null,
+    source_segment int,
+    dest_segment int,
+    source_start int,
+    source_end int,
+    default_item int,
+    update_seg_labels smallint default 0
+)
+GO
+-- ERP companies (map_type 0, entity 0), segments (1, per entity; GetGLItems through
+-- p_rpt.D365CompanyMapper) and the retained-earnings / YTD accounts (3 / 2) of an entity.
+create table p_rpt.gl_d365companymap (
+    pID int identity(1,1) primary key,
+    entity_id int,
+    d365ID nvarchar(50),
+    name nvarchar(100),
+    map_type smallint,
+    company_id int,
+    company_code nvarchar(50)
+)
+GO
+-- The ERP's ids of the segment values that an integration brought in (seg_num as the staging
+-- steps number them: 0 branch, 1 account, 1+n subaccount segment n, -1 whole subaccounts).
+create table p_rpt.gl_ac_dimension_lookup (
+    entity_id int,
+    seg_num int,
+    item_id int,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+-- What the connector hands to p_rpt.gl_<connector> step by step, per entity and user.
+create table p_rpt.gl_segment_staging (
+    entity_id int,
+    user_id int,
+    seg_num int,
+    source_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    account_type nvarchar(10)
+)
+GO
+create table p_rpt.gl_currency_staging (
+    entity_id int,
+    code nvarchar(10),
+    label nvarchar(80),
+    symbol nvarchar(2),
+    currency_unit int,
+    default_currency smallint,
+    user_id int
+)
+GO
+create table p_rpt.gl_period_staging (
+    entity_id int,
+    user_id int,
+    fin_year int,
+    period_nbr int,
+    descr nvarchar(100),
+    start_date datetime,
+    fin_date datetime
+)
+GO
+create table p_rpt.gl_book_staging (
+    entity_id int,
+    user_id int,
+    ledger_id int,
+    ledger_cd nvarchar(24),
+    descr nvarchar(100)
+)
+GO
+-- Period figures: kind 0 balances (GLHistory), 1 budgets, 2 transactions summed by step 95.
+create table p_rpt.gl_balance_staging (
+    entity_id int,
+    user_id int,
+    kind smallint,
+    ledger_id int,
+    branch_id int,
+    account_id int,
+    sub_id int,
+    fin_period_id nvarchar(6),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    amount decimal(38,15) default 0,
+    currency_code nvarchar(10)
+)
+GO
+create table p_rpt.gl_transaction_staging (
+    entity_id int,
+    user_id int,
+    branch_id int,
+    module nvarchar(10),
+    batch_nbr nvarchar(30),
+    line_nbr int,
+    ledger_id int,
+    account_id int,
+    sub_id int,
+    ref_nbr nvarchar(30),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    tran_type nvarchar(10),
+    tran_class nvarchar(10),
+    tran_desc nvarchar(250),
+    tran_date datetime,
+    fin_period_id nvarchar(6)
+)
+GO
+-- Figures waiting to be posted (p_base.RawPost posts those of one integration code, then deletes
+-- them). Data entry (issue 16) and file imports (issue 20) write here too.
+create table period_data_holding (
+    entity_id int,
+    user_id int,
+    integration_type nvarchar(10),
+    data_type_code int default 0,
+    upid int,
+    extra_int_01 int,
+    extra_string_00 nvarchar(250),
+    extra_string_01 nvarchar(250),
+    gl_book_code nvarchar(24),
+    period int,
+    year int,
+    amount decimal(38,15),
+    currency_code nvarchar(24),
+    gl_seg00 nvarchar(50),
+    gl_seg01 nvarchar(50),
+    gl_seg02 nvarchar(50),
+    gl_seg03 nvarchar(50),
+    gl_seg04 nvarchar(50),
+    gl_seg05 nvarchar(50),
+    gl_seg06 nvarchar(50),
+    gl_seg07 nvarchar(50),
+    gl_seg08 nvarchar(50),
+    gl_seg09 nvarchar(50),
+    gl_seg10 nvarchar(50),
+    prospero_book_code_id int,
+    prospero_seg00_id int,
+    prospero_seg01_id int,
+    prospero_seg02_id int,
+    prospero_seg03_id int,
+    prospero_seg04_id int,
+    prospero_seg05_id int,
+    prospero_seg06_id int,
+    prospero_seg07_id int,
+    prospero_seg08_id int,
+    prospero_seg09_id int,
+    prospero_seg10_id int
+)
+GO
+-- Posted figures, one row per post of a book, year, period and segment items (a figure is the
+-- sum of its rows); p_base.RawPost writes them. Data entry (issue 16) and reports read them too.
+create table period_data (
+    entity_id int not null,
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int default -1,
+    seg01_id int default -1,
+    seg02_id int default -1,
+    seg03_id int default -1,
+    seg04_id int default -1,
+    seg05_id int default -1,
+    seg06_id int default -1,
+    seg07_id int default -1,
+    seg08_id int default -1,
+    seg09_id int default -1,
+    seg10_id int default -1,
+    amount decimal(38,15) default 0,
+    currency_code nvarchar(24),
+    integration_type nvarchar(10),
+    batch_name nvarchar(24),
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
+-- Posted GL transactions (p_base.GLTransactionPost), where drill-down reads the detail of a figure.
+create table gl_transactions (
+    entity_id int not null,
+    integration_id nvarchar(10),
+    company_item int,
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int default -1,
+    seg01_id int default -1,
+    seg02_id int default -1,
+    seg03_id int default -1,
+    seg04_id int default -1,
+    seg05_id int default -1,
+    seg06_id int default -1,
+    seg07_id int default -1,
+    seg08_id int default -1,
+    seg09_id int default -1,
+    seg10_id int default -1,
+    posting_date datetime,
+    module nvarchar(10),
+    batch_nbr nvarchar(30),
+    line_nbr int,
+    ref_nbr nvarchar(30),
+    tran_type nvarchar(10),
+    description nvarchar(250),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    amount decimal(38,15) default 0,
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
 -- (end of section)
 
 -- Rows a fresh install needs
