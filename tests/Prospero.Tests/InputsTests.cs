@@ -182,13 +182,17 @@ namespace Prospero.Tests
             int form = service.InsertInputDefinitionHeader(admin, -1, "OPEX", "Operating expenses");
             service.GetInputDefinitions(admin, 0, form, true, 0);
             Assert.Equal("admin", service.GetInputDefinitions(planner, 0, form, true, 0).Tables["InputDef"].Rows[0]["locked_by"]);
-            DataRow setLock = service.GetSetLocks(admin, true).Tables["set_locks"].Rows.Cast<DataRow>().Single();
-            Assert.Equal(new object[] { 5, form, "admin" }, new[] { setLock["set_type"], setLock["set_id"], setLock["username"] });
+            service.LockTree(admin, 0, true);
+            Assert.Equal(new[] { "4 0 Current admin", "5 " + form + " OPEX admin" }, service.GetSetLocks(admin, true).Tables["set_locks"].Rows.Cast<DataRow>()
+                .Select(r => r["set_type"] + " " + r["set_id"] + " " + r["name"] + " " + r["username"]).ToArray());
             Assert.Empty(service.GetSetLocks(planner, false).Tables["set_locks"].Rows);
             Assert.Equal(0, service.ReleaseInputLock(planner, form));
-            Assert.Equal(0, service.ClearSetLocks(planner, 7, form));
-            Assert.Equal(1, service.ClearSetLocks(planner, 5, form));
+            Assert.Equal(0, service.ClearSetLocks(planner, 7, 0));
+            Assert.Equal(1, service.ClearSetLocks(planner, 4, 0));
+            Assert.Equal(1, service.ReleaseInputLock(admin, form));
             Assert.Empty(service.GetSetLocks(admin, true).Tables["set_locks"].Rows);
+            service.GetInputDefinitions(planner, 0, form, true, 0);
+            Assert.Equal(1, service.ClearSetLocks(admin, 5, form));
 
             DataRow mine = GetInputLock(admin, form, 7).Rows[0];
             Assert.Equal(0, mine["locked"]);

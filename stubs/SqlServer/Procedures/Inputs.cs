@@ -206,6 +206,16 @@ namespace System.Data.SqlClient
 			call.ResultSets.Add(call.Query("select *,0 status from p_pln.hr_benefits where entity_id=@entity_id and input_def_id=@input_def_id order by code"));
 		}
 
+		// The employees that can be added to input form @input_def_id: those of the entity's HR entry
+		// (p_pln.hr_input of budget data entry) not yet on the form.
+		[SqlProcedure("p_pln.GetEmployeeAddList")]
+		static void GetEmployeeAddList(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select emp_id,max(name) name from p_pln.hr_input where entity_id=@entity_id and isnull(emp_id,'')<>''" +
+				" and emp_id not in (select emp_id from p_pln.hr_input where entity_id=@entity_id and input_def_id=@input_def_id and emp_id is not null)" +
+				" group by emp_id order by emp_id"));
+		}
+
 		// Takes (or finds) an entry lock of session @session_id on input form @input_def_id: @locktype
 		// 0 (DataConstants.Set.ManagementLockType.Generic) on the segment items @seg0_id..@seg10_id,
 		// 1 (HR) and 2 (Custom) on the form's management. Locks of sessions that are gone are dropped
