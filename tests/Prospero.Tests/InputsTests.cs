@@ -56,7 +56,7 @@ namespace Prospero.Tests
             DataRow inTree = Tree().Select("child_is_folder=0").Single();
             Assert.Equal(new object[] { form, "OPEX", folder }, new object[] { Convert.ToInt32(inTree["child"]), inTree["name"], Convert.ToInt32(inTree["parent"]) });
 
-            DataSet definition = service.GetInputDefinitions(admin, 0, form, true, 0);
+            DataSet definition = service.GetInputDefinitions(admin, 3, form, true, 0);
             DataRow header = definition.Tables["InputDef"].Rows.Cast<DataRow>().Single();
             header["comment"] = "Monthly entry";
             header["use_line_items"] = 1;
