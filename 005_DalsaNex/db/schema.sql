@@ -225,6 +225,311 @@ GO
 -- (end of section)
 
 -- Section: line sets and column sets (jobs 9, 10)
+-- Folders of the navigation trees: a master row per folder, and a relation row per folder or set
+-- (child_is_folder 1 or 0) naming its parent folder (-1: the root).
+create table line_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80)
+)
+GO
+create table linefolders (
+    entity_id int,
+    parent int,
+    child int,
+    child_is_folder smallint
+)
+GO
+-- A line set; edit_session is the session holding its edit lock (0: none). Dates that the header
+-- reads as ISNULL(date,'') start at SQL Server's zero date, which that ISNULL would give.
+create table line_definitions (
+    set_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12) default '000000000000',
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime default ('1900-01-01 00:00:00.000'),
+    modify_by int,
+    is_public smallint default 1,
+    owner int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    font nvarchar(80) default '',
+    forecolor int default 0,
+    backcolor int default 16777215,
+    number_format int default 0,
+    decimals int default 0,
+    edit_session decimal(38,15) default 0,
+    use_default_font smallint default 1,
+    display_code smallint default 0,
+    uses_date_filter smallint default 0,
+    display_mask smallint default 0,
+    last_used_date datetime default ('1900-01-01 00:00:00.000'),
+    asset_row nvarchar(24) default '',
+    liabexp_row nvarchar(24) default '',
+    adjustment_row nvarchar(24) default '',
+    adjust_limit decimal(28,9) default 0,
+    range_include_hidden smallint default 0,
+    show_balancing_indicator smallint default 0,
+    last_published_date datetime default ('1900-01-01 00:00:00.000'),
+    expand_segments nvarchar(12) default '',
+    expand_segment_label nvarchar(23) default ''
+)
+GO
+-- The lines of a set, in the order of UpdateLines' positional insert; segment_idNN is a segment
+-- item or a tree summary / range of segment NN (-1: none).
+create table lines (
+    set_id int not null,
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    book_code int, year int, period int, sequence int,
+    code nvarchar(24), label nvarchar(80), height int, suppress int, row_font nvarchar(80),
+    forecolor int, backcolor int, justification smallint, top_underline_type int, custom_underline nvarchar(10),
+    overline_type int, custom_overline nvarchar(10), reverse_sign smallint, comment nvarchar(250), inactive smallint,
+    row_type smallint, bal_type smallint, number_format int, decimals int, uses_base_period smallint,
+    uses_base_year smallint, line_formula nvarchar(max), expand smallint, levels int, top_underline_color int,
+    use_default_font smallint, span smallint, page_break smallint, use_beginning_balance smallint, suppress_with nvarchar(24),
+    base_row smallint, base_row_code nvarchar(24), underline_position int, bottom_underline_type int, bottom_underline_color int,
+    indent int, suppress_on_chart smallint, expand_format_custom smallint, expand_height int, expand_suppress int,
+    expand_font nvarchar(80), expand_forecolor int, expand_backcolor int, expand_justification smallint, expand_top_underline_type int,
+    expand_number_format int, expand_decimals int, expand_top_underline_color int, expand_underline_position int, expand_indent int,
+    expand_suppress_on_chart smallint, expand_bottom_underline_type int, expand_bottom_underline_color int, seg_mask nvarchar(12), no_drilldown smallint,
+    sort smallint, top_underline_style int, bottom_underline_style int, expand_top_underline_style int, expand_bottom_underline_style int,
+    expand_sort smallint, expand_segs nvarchar(12), suppress_underline smallint, custom_expand_segs smallint, lookup_val smallint,
+    detail_type smallint, detail_expand smallint, read_only_input smallint, suppress_on_detail smallint, show_detail smallint,
+    expand_detail_type smallint, attribute_filter_type smallint, attribute_filter_field smallint, attribute_start nvarchar(250), attribute_end nvarchar(250),
+    no_value_columns nvarchar(250), force_show_on_detail smallint, attribute_link uniqueidentifier, suppress_underline_when_zero smallint, rounding smallint
+)
+GO
+create index ix_lines_set on lines(set_id, sequence)
+GO
+-- Formulas of a line for one column (column_code) and segment items (segNN).
+create table line_calcs (
+    set_id int not null,
+    line_sequence int,
+    calc_sequence int,
+    column_code nvarchar(24),
+    formula nvarchar(max),
+    comment nvarchar(250),
+    seg00 int, seg01 int, seg02 int, seg03 int, seg04 int, seg05 int, seg06 int, seg07 int, seg08 int, seg09 int, seg10 int
+)
+GO
+-- Attribute filters of a line (attribute_link is the line's attribute_link).
+create table line_attributes (
+    set_id int not null,
+    attribute_link uniqueidentifier,
+    filter_sequence int,
+    attribute_filter_type smallint,
+    attribute_filter_field smallint,
+    attribute_start nvarchar(250),
+    attribute_end nvarchar(250),
+    comment nvarchar(250)
+)
+GO
+create table column_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80)
+)
+GO
+create table columnfolders (
+    entity_id int,
+    parent int,
+    child int,
+    child_is_folder smallint
+)
+GO
+create table column_definitions (
+    set_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12) default '000000000000',
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime default ('1900-01-01 00:00:00.000'),
+    modify_by int,
+    is_public smallint default 1,
+    owner int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    font nvarchar(80) default '',
+    forecolor int default 0,
+    backcolor int default 16777215,
+    number_format int default 0,
+    decimals int default 0,
+    edit_session decimal(38,15) default 0,
+    use_default_font smallint default 1,
+    display_code smallint default 0,
+    uses_date_filter smallint default 0,
+    display_mask smallint default 0,
+    last_used_date datetime default ('1900-01-01 00:00:00.000'),
+    range_include_hidden smallint default 0,
+    last_published_date datetime default ('1900-01-01 00:00:00.000')
+)
+GO
+-- The columns of a set, in the order of UpdateColumns' positional insert.
+create table columns (
+    set_id int not null,
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    book_code int, year int, period nvarchar(24), sequence int,
+    code nvarchar(24), label nvarchar(80), width int, suppress int, col_font nvarchar(80),
+    forecolor int, backcolor int, justification smallint, sort int, comment nvarchar(250),
+    inactive smallint, col_type smallint, bal_type smallint, number_format int, decimals int,
+    uses_base_period smallint, uses_base_year smallint, col_formula nvarchar(max), reverse smallint, use_default_font smallint,
+    start_date_flag smallint, end_date_flag smallint, start_date_period int, end_date_period int, start_date int,
+    end_date int, left_vert_line_type int, left_vert_line_color int, per_start int, per_end int,
+    start_per_base smallint, end_per_base smallint, vertline_position int, right_vert_line_type int, right_vert_line_color int,
+    suppress_on_chart smallint, extra_space int, detail_col int, curr_code nvarchar(10), curr_field int,
+    end_per_year int, left_vert_line_style int, right_vert_line_style int, read_only_input smallint, hr_input smallint
+)
+GO
+create index ix_columns_set on columns(set_id, sequence)
+GO
+-- Header rows over the columns of a set (label spanning col_span_start..col_span_end).
+create table column_headers (
+    set_id int not null,
+    header_row_num int,
+    column_num int,
+    col_span_start int,
+    col_span_end int,
+    label nvarchar(80),
+    head_font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    justification smallint,
+    use_default_font smallint,
+    span_start_base smallint,
+    span_end_base smallint,
+    left_line_type int, left_line_thickness int, left_line_color int,
+    right_line_type int, right_line_thickness int, right_line_color int,
+    top_line_type int, top_line_thickness int, top_line_color int,
+    bottom_line_type int, bottom_line_thickness int, bottom_line_color int
+)
+GO
+-- provisional: owned by issue 13 (segment items of segments 01 to 10, tree summaries and ranges; expansion reads them)
+create table segment01 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
+GO
+create table segment02 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
+GO
+create table segment03 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
+GO
+create table segment04 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
+GO
+create table segment05 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
+GO
+create table segment06 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
+GO
+create table segment07 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
+GO
+create table segment08 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
+GO
+create table segment09 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
+GO
+create table segment10 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
+GO
+create table raw_tree_summary (
+    parent_id int identity(1000000,1) primary key,
+    entity_id int,
+    scenario_id int,
+    segment_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    acct_bal_type int default 1,
+    is_root smallint default 0,
+    item_type int default 0,
+    inactive smallint default 0,
+    is_range smallint default 0,
+    is_formula smallint default 0,
+    set_ref int default -1,
+    comment nvarchar(250),
+    system_def smallint default 0,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int
+)
+GO
+create table raw_trees00 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range00 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions00 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+create table raw_trees01 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range01 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions01 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+create table raw_trees02 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range02 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions02 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+create table raw_trees03 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range03 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions03 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+create table raw_trees04 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range04 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions04 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+create table raw_trees05 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range05 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions05 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+create table raw_trees06 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range06 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions06 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+create table raw_trees07 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range07 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions07 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+create table raw_trees08 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range08 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions08 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+create table raw_trees09 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range09 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions09 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+create table raw_trees10 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+GO
+create table raw_tree_range10 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
+GO
+create table raw_tree_exceptions10 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
+GO
+-- provisional: owned by issue 12 (detail attribute columns that GetLines and GetColumns name)
+create table transaction_attr (entity_id int, attr_type int, col_num int, name nvarchar(50), label nvarchar(80))
+GO
+create table p_pln.budget_attr (entity_id int, attr_type int, col_num int, name nvarchar(50), label nvarchar(80), dtype smallint default 0)
+GO
+-- (end of provisional)
 -- (end of section)
 
 -- Section: input form definitions and locks (jobs 11, 17)

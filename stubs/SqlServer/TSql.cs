@@ -38,7 +38,12 @@ namespace System.Data.SqlClient
 			List<Node> top = Parse(Tokens(sql), ref i);
 			var result = new List<TSqlStatement>();
 			foreach (List<Node> s in Split(top))
-				result.Add(Statement(s));
+			{
+				string seed = null;
+				result.Add(Statement(s, ref seed));
+				if (seed != null)
+					result.Add(new TSqlStatement { Sql = seed });
+			}
 			return result;
 		}
 
@@ -136,14 +141,14 @@ namespace System.Data.SqlClient
 			if (cur.Count > 0) yield return cur;
 		}
 
-		static TSqlStatement Statement(List<Node> s)
+		static TSqlStatement Statement(List<Node> s, ref string seed)
 		{
 			var st = new TSqlStatement();
 			string first = s[0].Word;
 			if (first == "delete" && (s.Count < 2 || s[1].Word != "from"))
 				s.Insert(1, new Node { Text = "from" });
 			if (first == "create")
-				Ddl(s);
+				seed = Ddl(s);
 			int g = s.FindIndex(n => n.Kids != null);
 			if (first == "insert" && g > 0 && g <= 5 && s.Take(g).All(n => n.Word != "values" && n.Word != "select"))
 				for (int k = s[g].Kids.Count - 2; k >= 0; k--)
@@ -254,11 +259,13 @@ namespace System.Data.SqlClient
 		}
 
 		// CREATE TABLE with SQL Server types: an identity column becomes SQLite's
-		// INTEGER PRIMARY KEY AUTOINCREMENT (its declared key turns into a unique constraint), (max)
+		// INTEGER PRIMARY KEY AUTOINCREMENT (its declared key turns into a unique constraint; a seed
+		// other than 1 is returned as the sqlite_sequence insert that starts the ids there), (max)
 		// sizes go, and text columns compare case-insensitively as under SQL Server's default
 		// collation. CREATE INDEX ix ON p_base.t(...) is written as SQLite wants it.
-		static void Ddl(List<Node> s)
+		static string Ddl(List<Node> s)
 		{
+			string seed = null;
 			int on = s.FindIndex(n => n.Word == "on");
 			if (s.Any(n => n.Word == "index") && on > 0 && on + 2 < s.Count && s[on + 2].Text == ".")
 			{
@@ -268,7 +275,7 @@ namespace System.Data.SqlClient
 			}
 			Node body = s.FirstOrDefault(n => n.Kids != null);
 			if (s.Count < 2 || s[1].Word != "table" || body == null)
-				return;
+				return null;
 			List<Node> cols = body.Kids;
 			bool identity = cols.Any(n => n.Word == "identity");
 			var result = new List<Node>();
@@ -285,6 +292,12 @@ namespace System.Data.SqlClient
 				if (!constraint && d.Any(n => n.Word == "identity"))
 				{
 					int at = d.FindIndex(n => n.Word == "identity");
+					long first;
+					if (at + 1 < d.Count && d[at + 1].Kids != null && d[at + 1].Kids.Count > 0 && long.TryParse(d[at + 1].Kids[0].Text, out first) && first != 1)
+					{
+						bool qualified = s.Count > 4 && s[3].Text == ".";
+						seed = "insert into " + (qualified ? s[2].Text + "." : "") + "sqlite_sequence(name,seq) values('" + s[qualified ? 4 : 2].Text + "'," + (first - 1) + ")";
+					}
 					d.RemoveRange(at, at + 1 < d.Count && d[at + 1].Kids != null ? 2 : 1);
 					d.RemoveAll(n => n.Word == "primary" || n.Word == "key");
 					d[1] = new Node { Text = "INTEGER PRIMARY KEY AUTOINCREMENT" };
@@ -303,6 +316,7 @@ namespace System.Data.SqlClient
 				result.AddRange(d);
 			}
 			body.Kids = result;
+			return seed;
 		}
 
 		static List<List<Node>> SplitArgs(List<Node> seq)

@@ -1,0 +1,118 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Prospero.Tests
+{
+    // Jobs 9 and 10: line sets and column sets, through the web methods on a fresh database.
+    [Collection("Database")]
+    public class LinesColumnsTests
+    {
+        private readonly DalsaNex.DalsaNex service;
+        private readonly DataSet admin;
+
+        public LinesColumnsTests()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            SqlServerDatabase.Create("Data Source=" + Path.Combine(folder, "prospero-test.db"), Path.Combine(folder, "schema.sql"));
+            service = new DalsaNex.DalsaNex();
+            admin = MiddleTierTests.LogOn(service, "admin", "admin");
+        }
+
+        // A new row of the table with every column given a zero value, then the values named.
+        private static DataRow Row(DataTable table, params object[] values)
+        {
+            DataRow row = table.NewRow();
+            foreach (DataColumn c in table.Columns)
+                row[c] = c.DataType == typeof(string) ? "" : c.DataType == typeof(Guid) ? (object)Guid.Empty : Convert.ChangeType(0, c.DataType);
+            for (int i = 0; i < values.Length; i += 2)
+                row[(string)values[i]] = values[i + 1];
+            table.Rows.Add(row);
+            return row;
+        }
+
+        private static DataRow[] Tree(DataSet tree)
+        {
+            return tree.Tables[0].Rows.Cast<DataRow>().ToArray();
+        }
+
+        // Job 9: a folder, a line set in it, its lines read back, then a copy renamed, seen in the
+        // tree, and deleted.
+        [Fact]
+        public void LineSetInAFolder()
+        {
+            int folder = service.InsertLinesFolder(admin, -1, "Income");
+            Assert.True(folder > 0);
+            Assert.Equal(folder, service.FindLineFolder(admin, -1, "Income"));
+            int set = service.InsertLinesHeader(admin, folder, "PL", "Profit and loss");
+            Assert.Equal(set, service.LookupLineHeader(admin, "PL"));
+
+            DataSet lines = service.GetLines(admin, set, 0);
+            DataTable table = lines.Tables["Lines"];
+            Row(table, "set_id", set, "sequence", 1, "code", "R10", "label", "Sales");
+            Row(table, "set_id", set, "sequence", 2, "code", "R20", "label", "Costs");
+            Row(table, "set_id", set, "sequence", 3, "code", "R30", "label", "Margin", "line_formula", "R10-R20");
+            Assert.Equal(3, service.UpdateLines(admin, lines, 0));
+            table = service.GetLines(admin, set, 0).Tables["Lines"];
+            Assert.Equal(new[] { "R10", "R20", "R30" }, table.Rows.Cast<DataRow>().Select(r => (string)r["code"]));
+            Assert.Equal("R10-R20", table.Rows[2]["line_formula"]);
+
+            int copy = service.DuplicateLines(admin, folder, "PL2", "Profit and loss (copy)", set);
+            Assert.Equal(3, service.GetLines(admin, copy, 0).Tables["Lines"].Rows.Count);
+            service.RenameLineSet(admin, copy, "PLB", "Budget profit and loss");
+            service.RenameLineFolder(admin, folder, "Statements");
+            DataRow[] tree = Tree(service.GetLinesTree(admin));
+            Assert.Equal(new[] { "Statements", "PL", "PLB" }, tree.Select(r => (string)r["name"]));
+            Assert.All(tree.Skip(1), r => Assert.Equal(folder, r["parent"]));
+            Assert.Equal("Budget profit and loss", tree[2]["description"]);
+
+            Assert.True(service.DeleteLines(admin, copy) > 0);
+            Assert.Equal(-1, service.LookupLineHeader(admin, "PLB"));
+            Assert.Equal(2, Tree(service.GetLinesTree(admin)).Length);
+        }
+
+        // Job 10: a column set with two periods of a book code and a variance, its header rows,
+        // then a copy renamed, seen in the tree, and deleted.
+        [Fact]
+        public void ColumnSetWithHeaders()
+        {
+            int folder = service.InsertColumnsFolder(admin, -1, "Monthly");
+            int set = service.InsertColumnHeader(admin, folder, "M12", "Two months");
+            Assert.Equal(set, service.LookupColumnHeader(admin, "M12"));
+
+            DataSet columns = service.GetColumns(admin, set);
+            DataTable table = columns.Tables["Columns"];
+            for (int n = 0; n <= 10; n++)
+                table.Columns["segment_id" + n.ToString("00")].DefaultValue = -1;
+            Row(table, "set_id", set, "sequence", 1, "code", "C1", "label", "January", "book_code", 1, "year", 2026, "period", "1");
+            Row(table, "set_id", set, "sequence", 2, "code", "C2", "label", "February", "book_code", 1, "year", 2026, "period", "2");
+            Row(table, "set_id", set, "sequence", 3, "code", "C3", "label", "Change", "col_formula", "C2-C1");
+            Assert.Equal(3, service.UpdateColumns(admin, columns));
+            table = service.GetColumns(admin, set).Tables["Columns"];
+            Assert.Equal(new[] { "C1", "C2", "C3" }, table.Rows.Cast<DataRow>().Select(r => (string)r["code"]));
+            Assert.Equal("2", table.Rows[1]["period"]);
+            Assert.Equal("C2-C1", table.Rows[2]["col_formula"]);
+
+            DataSet headers = service.GetColumnHeaders(admin, set);
+            Row(headers.Tables["Column_Headers"], "set_id", set, "header_row_num", 1, "column_num", 1, "col_span_start", 1, "col_span_end", 2, "label", "Actual");
+            Assert.Equal(1, service.UpdateColumnHeaders(admin, headers));
+            Assert.Equal("Actual", service.GetColumnHeaders(admin, set).Tables["Column_Headers"].Rows[0]["label"]);
+
+            int copy = service.DuplicateColumns(admin, folder, "M12B", "Two months (copy)", set);
+            Assert.Equal(3, service.GetColumns(admin, copy).Tables["Columns"].Rows.Count);
+            Assert.Single(service.GetColumnHeaders(admin, copy).Tables["Column_Headers"].Rows.Cast<DataRow>());
+            service.RenameColumnSet(admin, copy, "BUD", "Budget months");
+            service.RenameColumnFolder(admin, folder, "Months");
+            DataRow[] tree = Tree(service.GetColumnsTree(admin));
+            Assert.Equal(new[] { "Months", "BUD", "M12" }, tree.Select(r => (string)r["name"]));
+            Assert.Equal("Budget months", service.GetColumnHeader(admin, copy, false).Tables["ColumnsHeader"].Rows[0]["label"]);
+
+            Assert.True(service.DeleteColumns(admin, copy) > 0);
+            Assert.Equal(2, Tree(service.GetColumnsTree(admin)).Length);
+            Assert.Empty(service.GetColumnHeaders(admin, copy).Tables["Column_Headers"].Rows.Cast<DataRow>());
+        }
+    }
+}
