@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
@@ -37,6 +38,54 @@ namespace Prospero.Tests
         private static DataRow[] Tree(DataSet tree)
         {
             return tree.Tables[0].Rows.Cast<DataRow>().ToArray();
+        }
+
+        // Setup that belongs to the chart of accounts (job 8): runs T-SQL on the test database and
+        // returns the first value of its first row.
+        private static object Sql(string sql)
+        {
+            Type type = typeof(SqlServerDatabase).Assembly.GetType("System.Data.SqlClient.SqlConnection");
+            using (var connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "prospero-test.db")))
+            {
+                connection.Open();
+                DbCommand command = connection.CreateCommand();
+                command.CommandText = sql;
+                return command.ExecuteScalar();
+            }
+        }
+
+        private static int Item(int segment, string code)
+        {
+            return Convert.ToInt32(Sql("insert into segment" + segment.ToString("00") + "(entity_id,code,label) values(0,'" + code + "','Item " + code + "') select SCOPE_IDENTITY()"));
+        }
+
+        private static int Node(int segment, string code, int isRange)
+        {
+            return Convert.ToInt32(Sql("insert into raw_tree_summary(entity_id,scenario_id,segment_id,code,label,is_range) values(0,0," + segment + ",'" + code + "','Node " + code + "'," + isRange + ") select SCOPE_IDENTITY()"));
+        }
+
+        // A line set of the accounts of company 100: a single account, a range, a tree summary and
+        // a formula over two lines.
+        private int AccountLines(string name)
+        {
+            int company = Item(0, "100");
+            int sales = Item(1, "4000"), service = Item(1, "4100"), other = Item(1, "4200");
+            Item(1, "5000"); Item(1, "5100"); Item(1, "6000");
+            int costs = Node(1, "5000 TO 5999", 1);
+            Sql("insert into raw_tree_range01(entity_id,scenario_id,parent_id,range_value,code_start,code_end,is_wildcard) values(0,0," + costs + ",'5000 TO 5999','5000','5999',0)");
+            int revenue = Node(1, "REV", 0);
+            Sql("insert into raw_trees01(entity_id,scenario_id,parent_id,child_id) values(0,0," + revenue + "," + sales + ")");
+            Sql("insert into raw_trees01(entity_id,scenario_id,parent_id,child_id) values(0,0," + revenue + "," + service + ")");
+
+            int set = this.service.InsertLinesHeader(admin, -1, name, "Accounts");
+            DataSet lines = this.service.GetLines(admin, set, 2);
+            DataTable table = lines.Tables["Lines"];
+            Row(table, "set_id", set, "sequence", 1, "code", "R10", "segment_id00", company, "segment_id01", other);
+            Row(table, "set_id", set, "sequence", 2, "code", "R20", "segment_id00", company, "segment_id01", costs);
+            Row(table, "set_id", set, "sequence", 3, "code", "R30", "segment_id00", company, "segment_id01", revenue);
+            Row(table, "set_id", set, "sequence", 4, "code", "R40", "segment_id00", -1, "segment_id01", -1, "line_formula", "R10+R20");
+            Assert.Equal(4, this.service.UpdateLines(admin, lines, 2));
+            return set;
         }
 
         // Job 9: a folder, a line set in it, its lines read back, then a copy renamed, seen in the
@@ -113,6 +162,22 @@ namespace Prospero.Tests
             Assert.True(service.DeleteColumns(admin, copy) > 0);
             Assert.Equal(2, Tree(service.GetColumnsTree(admin)).Length);
             Assert.Empty(service.GetColumnHeaders(admin, copy).Tables["Column_Headers"].Rows.Cast<DataRow>());
+        }
+
+        // Expansion: one row for each account that a line covers; codes of both segments.
+        [Fact]
+        public void ExpandedLinesCoverTheirAccounts()
+        {
+            int set = AccountLines("ACC");
+            DataTable lines = service.GetLines(admin, set, 2).Tables["Lines"];
+            Assert.Equal(new[] { "4200", "5000 TO 5999", "REV", "" }, lines.Rows.Cast<DataRow>().Select(r => (string)r["segment_code01"]));
+
+            DataTable expanded = service.GetExpandedLines(admin, set, 2, "").Tables["Lines"];
+            Assert.Equal(new[] { "R10 4200", "R20 5000", "R20 5100", "R30 4000", "R30 4100", "R40 " },
+                expanded.Rows.Cast<DataRow>().Select(r => r["code"] + " " + r["segment_code01"]));
+            Assert.All(expanded.Rows.Cast<DataRow>().Take(5), r => Assert.Equal("100", r["segment_code00"]));
+            Assert.Equal(4, service.GetExpandedLines(admin, set, 2, "10").Tables["Lines"].Rows.Count);
+            Assert.Empty(service.DoValidateLines(admin, set, 0).Tables["Validate"].Rows.Cast<DataRow>());
         }
     }
 }

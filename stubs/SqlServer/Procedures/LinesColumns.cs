@@ -2,6 +2,8 @@
 // trees, where used, expansion and validation of a line set), written from their callers in
 // LinesDataAdapter and ColumnsDataAdapter and the tables of db/schema.sql.
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace System.Data.SqlClient
 {
@@ -31,6 +33,209 @@ namespace System.Data.SqlClient
 				" union all select d." + t[3] + ",d.name,d.label,isnull(r.parent,-1),0 from " + t[2] + " d" +
 				" left join " + t[1] + " r on r.entity_id=d.entity_id and r.child=d." + t[3] + " and r.child_is_folder=0 where d.entity_id=@entity_id" +
 				" order by child_is_folder desc,name"));
+		}
+
+		// The sets that use a line set (@setType 1) or a column set (2): reports, input forms and
+		// their overrides (alternate lines) that name it, as type, id, name and label. The reports and
+		// input forms are other jobs' tables: one that the database does not hold uses no set.
+		[SqlProcedure("p_base.WhereUsed")]
+		static void WhereUsed(SqlProcedureCall call)
+		{
+			var users = new List<string>();
+			if (Convert.ToInt32(call["@setType"]) == 1)
+			{
+				users.Add("select 'Report' type,report_id id,name,label from reports where entity_id=@entity_id and lines=@lookup");
+				users.Add("select 'Input Form',input_def_id,name,label from p_pln.input_def where entity_id=@entity_id and lines=@lookup");
+				users.Add("select distinct 'Report Override',r.report_id,r.name,r.label from p_rpt.report_override o inner join reports r on r.entity_id=o.entity_id and r.report_id=o.report_id where o.entity_id=@entity_id and o.alt_lines=@lookup");
+				users.Add("select distinct 'Input Form Override',i.input_def_id,i.name,i.label from p_pln.input_override o inner join p_pln.input_def i on i.entity_id=o.entity_id and i.input_def_id=o.input_def_id where o.entity_id=@entity_id and o.alt_lines=@lookup");
+			}
+			else if (Convert.ToInt32(call["@setType"]) == 2)
+			{
+				users.Add("select 'Report' type,report_id id,name,label from reports where entity_id=@entity_id and columns=@lookup");
+				users.Add("select 'Input Form',input_def_id,name,label from p_pln.input_def where entity_id=@entity_id and entry_columns=@lookup");
+			}
+			var result = new DataTable();
+			result.Columns.Add("type", typeof(string));
+			result.Columns.Add("id", typeof(int));
+			result.Columns.Add("name", typeof(string));
+			result.Columns.Add("label", typeof(string));
+			foreach (string sql in users)
+			{
+				DataTable found;
+				try
+				{
+					found = call.Query(sql);
+				}
+				catch (SqlException)
+				{
+					continue;
+				}
+				foreach (DataRow r in found.Rows)
+					result.Rows.Add(r[0], Convert.ToInt32(r[1]), r[2], r[3]);
+			}
+			call.ResultSets.Add(result);
+		}
+
+		// The detail items of segment item or tree node @id of a segment: an item is itself; a range
+		// node the items whose codes are in its ranges ("a TO b", or a wildcard pattern with _ and %,
+		// or "a:b") but not its exceptions, inactive ones only with hidden; a summary node the
+		// items of its children. An id that is neither is itself.
+		static List<int> DetailItems(SqlProcedureCall call, int segment, int id, bool hidden, HashSet<int> seen)
+		{
+			string nn = segment.ToString("00");
+			call["@x_segment"] = segment;
+			call["@x_id"] = id;
+			DataTable node = call.Query("select is_range from raw_tree_summary where entity_id=@entity_id and segment_id=@x_segment and parent_id=@x_id");
+			if (node.Rows.Count == 0)
+				return new List<int> { id };
+			var items = new List<int>();
+			if (!seen.Add(id))
+				return items;
+			if (Convert.ToInt32(node.Rows[0][0]) != 0)
+			{
+				DataTable ranges = call.Query("select code_start,code_end,is_wildcard from raw_tree_range" + nn + " where entity_id=@entity_id and parent_id=@x_id");
+				var exceptions = new HashSet<string>(call.Query("select exception_code from raw_tree_exceptions" + nn + " where entity_id=@entity_id and range_id=@x_id").Rows.Cast<DataRow>().Select(r => r[0].ToString()), StringComparer.OrdinalIgnoreCase);
+				foreach (DataRow item in call.Query("select item_id,code,inactive from segment" + nn + " where entity_id=@entity_id order by code").Rows)
+				{
+					string code = item[1].ToString();
+					if (exceptions.Contains(code) || (!hidden && Convert.ToInt32(item[2]) != 0))
+						continue;
+					if (ranges.Rows.Cast<DataRow>().Any(r => InRange(code, r[0].ToString(), r[1].ToString(), Convert.ToInt32(r[2]) != 0)))
+						items.Add(Convert.ToInt32(item[0]));
+				}
+			}
+			else
+				foreach (int child in call.Query("select child_id from raw_trees" + nn + " where entity_id=@entity_id and parent_id=@x_id").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToList())
+					items.AddRange(DetailItems(call, segment, child, hidden, seen));
+			return items.Distinct().ToList();
+		}
+
+		static bool InRange(string code, string start, string end, bool wildcard)
+		{
+			int colon = start.IndexOf(':');
+			if (wildcard && colon >= 0 && start.IndexOfAny(new[] { '_', '%' }) < 0)
+			{
+				end = start.Substring(colon + 1);
+				start = start.Substring(0, colon);
+			}
+			else if (wildcard)
+				return Regex.IsMatch(code, "^" + Regex.Escape(start).Replace("_", ".").Replace("%", ".*") + "$", RegexOptions.IgnoreCase);
+			return StringComparer.OrdinalIgnoreCase.Compare(code, start) >= 0 && StringComparer.OrdinalIgnoreCase.Compare(code, end) <= 0;
+		}
+
+		// The codes of the items and tree nodes of a segment, by id.
+		static Dictionary<int, string> Codes(SqlProcedureCall call, int segment)
+		{
+			call["@x_segment"] = segment;
+			var codes = new Dictionary<int, string>();
+			foreach (DataRow r in call.Query("select item_id,code from segment" + segment.ToString("00") + " where entity_id=@entity_id union all select parent_id,code from raw_tree_summary where entity_id=@entity_id and segment_id=@x_segment").Rows)
+				codes[Convert.ToInt32(r[0])] = r[1].ToString();
+			return codes;
+		}
+
+		// The lines of set @set with each line that names accounts (segment items or tree nodes, no
+		// formula) repeated once for each detail account that it covers: on the segments of mask
+		// (character n '1' expands segment n; no mask expands every segment). Each row also has the
+		// codes of its segment items (segment_codeNN).
+		static DataTable ExpandLines(SqlProcedureCall call, string mask)
+		{
+			bool hidden = Convert.ToInt32(call.Query("select isnull(max(range_include_hidden),0) from line_definitions where set_id=@set").Rows[0][0]) != 0;
+			DataTable lines = call.Query("select l.* from lines l inner join line_definitions d on d.set_id=l.set_id where d.set_id=@set and d.entity_id=@entity_id order by l.sequence");
+			DataTable result = lines.Clone();
+			var codes = new Dictionary<int, string>[11];
+			for (int n = 0; n <= 10; n++)
+			{
+				result.Columns.Add("segment_code" + n.ToString("00"), typeof(string));
+				codes[n] = Codes(call, n);
+			}
+			foreach (DataRow line in lines.Rows)
+			{
+				var combinations = new List<int[]> { new int[11] };
+				bool formula = line["line_formula"].ToString().Trim().Length > 0;
+				for (int n = 0; n <= 10; n++)
+				{
+					int id = Convert.ToInt32(line["segment_id" + n.ToString("00")]);
+					bool expand = !formula && id >= 0 && (string.IsNullOrEmpty(mask) || (n < mask.Length && mask[n] == '1'));
+					List<int> items = expand ? DetailItems(call, n, id, hidden, new HashSet<int>()) : new List<int> { id };
+					combinations = combinations.SelectMany(c => items.Select(i => { var k = (int[])c.Clone(); k[n] = i; return k; })).ToList();
+				}
+				foreach (int[] c in combinations)
+				{
+					DataRow row = result.NewRow();
+					row.ItemArray = line.ItemArray.Concat(new object[11]).ToArray();
+					for (int n = 0; n <= 10; n++)
+					{
+						string code;
+						row["segment_id" + n.ToString("00")] = c[n];
+						row["segment_code" + n.ToString("00")] = codes[n].TryGetValue(c[n], out code) ? code : "";
+					}
+					result.Rows.Add(row);
+				}
+			}
+			return result;
+		}
+
+		// A line set expanded to its detail accounts (see ExpandLines).
+		[SqlProcedure("p_base.GetExpandedLineSetSQL")]
+		static void GetExpandedLineSetSQL(SqlProcedureCall call)
+		{
+			call["@set"] = call["@line_id"];
+			call.ResultSets.Add(ExpandLines(call, call["@line_seg_mask"] as string));
+		}
+
+		// Checks line set @lines: every segment item or tree node that a line names exists and
+		// covers accounts, no detail account is in two lines, and each formula names lines of the
+		// set (a name before "(" is a function). One row (sequence, code, label, message) for each
+		// fault; none when the set is valid.
+		[SqlProcedure("p_rpt.ValidateLineSet")]
+		static void ValidateLineSet(SqlProcedureCall call)
+		{
+			call["@set"] = call["@lines"];
+			call["@entity_id"] = call["@entity"];
+			var result = new DataTable("Validate");
+			result.Columns.Add("sequence", typeof(int));
+			result.Columns.Add("code", typeof(string));
+			result.Columns.Add("label", typeof(string));
+			result.Columns.Add("message", typeof(string));
+			DataTable lines = ExpandLines(call, "");
+			var codes = new HashSet<string>(lines.Rows.Cast<DataRow>().Select(r => r["code"].ToString()), StringComparer.OrdinalIgnoreCase);
+			var owner = new Dictionary<string, string>();
+			var known = new Dictionary<int, string>[11];
+			for (int n = 0; n <= 10; n++)
+				known[n] = Codes(call, n);
+			var reported = new HashSet<string>();
+			foreach (DataRow line in lines.Rows)
+			{
+				Action<string> fault = m => { if (reported.Add(line["sequence"] + m)) result.Rows.Add(line["sequence"], line["code"], line["label"], m); };
+				string formula = line["line_formula"].ToString();
+				if (formula.Trim().Length > 0)
+				{
+					foreach (Match m in Regex.Matches(formula, @"[A-Za-z_][A-Za-z0-9_.]*(?!\s*\()"))
+						if (!codes.Contains(m.Value))
+							fault("The formula names " + m.Value + ", which is not a line of the set.");
+					continue;
+				}
+				var ids = Enumerable.Range(0, 11).Select(n => Convert.ToInt32(line["segment_id" + n.ToString("00")])).ToArray();
+				if (ids.All(id => id < 0))
+					continue;
+				for (int n = 0; n <= 10; n++)
+					if (ids[n] >= 0 && !known[n].ContainsKey(ids[n]))
+						fault("Segment " + n + " has no item " + ids[n] + ".");
+				string account = string.Join("-", Enumerable.Range(0, 11).Where(n => ids[n] >= 0).Select(n => line["segment_code" + n.ToString("00")]));
+				string first;
+				if (!owner.TryGetValue(account, out first))
+					owner[account] = line["code"].ToString();
+				else if (first != line["code"].ToString())
+					fault("Account " + account + " is also in line " + first + ".");
+			}
+			foreach (DataRow line in call.Query("select l.* from lines l inner join line_definitions d on d.set_id=l.set_id where d.set_id=@set and d.entity_id=@entity_id and isnull(l.line_formula,'')='' order by l.sequence").Rows)
+				for (int n = 0; n <= 10; n++)
+				{
+					int id = Convert.ToInt32(line["segment_id" + n.ToString("00")]);
+					if (id >= 0 && known[n].ContainsKey(id) && DetailItems(call, n, id, true, new HashSet<int>()).Count == 0)
+						result.Rows.Add(line["sequence"], line["code"], line["label"], known[n][id] + " of segment " + n + " covers no accounts.");
+				}
+			call.ResultSets.Add(result);
 		}
 	}
 }
