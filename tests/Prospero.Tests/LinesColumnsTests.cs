@@ -179,5 +179,105 @@ namespace Prospero.Tests
             Assert.Equal(4, service.GetExpandedLines(admin, set, 2, "10").Tables["Lines"].Rows.Count);
             Assert.Empty(service.DoValidateLines(admin, set, 0).Tables["Validate"].Rows.Cast<DataRow>());
         }
+
+        // Validation names each fault: an account in two lines, a formula naming no line of the
+        // set, and a range that covers no account.
+        [Fact]
+        public void ValidationFindsFaults()
+        {
+            int set = AccountLines("ACC");
+            DataSet lines = service.GetLines(admin, set, 2);
+            DataTable table = lines.Tables["Lines"];
+            int empty = Node(1, "7000 TO 7999", 1);
+            Sql("insert into raw_tree_range01(entity_id,scenario_id,parent_id,range_value,code_start,code_end,is_wildcard) values(0,0," + empty + ",'7000 TO 7999','7000','7999',0)");
+            object company = table.Rows[0]["segment_id00"], sales = Sql("select item_id from segment01 where code='4000'");
+            Row(table, "set_id", set, "sequence", 5, "code", "R50", "segment_id00", company, "segment_id01", sales);
+            Row(table, "set_id", set, "sequence", 6, "code", "R60", "segment_id00", -1, "segment_id01", -1, "line_formula", "R10+R99+ABS(R20)");
+            Row(table, "set_id", set, "sequence", 7, "code", "R70", "segment_id00", company, "segment_id01", empty);
+            Assert.Equal(7, service.UpdateLines(admin, lines, 2));
+            Assert.Equal(new[] { "R50 Account 100-4000 is also in line R30.", "R60 The formula names R99, which is not a line of the set.", "R70 7000 TO 7999 of segment 1 covers no accounts." },
+                service.DoValidateLines(admin, set, 0).Tables["Validate"].Rows.Cast<DataRow>().Select(r => r["code"] + " " + r["message"]));
+        }
+
+        // The edit lock: the first session to open a set for editing holds it; another session
+        // sees who holds it, cannot take it or release it; after the release it can.
+        [Fact]
+        public void EditLocksOfLineAndColumnSets()
+        {
+            DataSet second = MiddleTierTests.LogOn(service, "admin", "admin");
+            decimal first = (decimal)admin.Tables[0].Rows[0]["SessionId"];
+            int lines = service.InsertLinesHeader(admin, -1, "PL", "Profit and loss");
+            int columns = service.InsertColumnHeader(admin, -1, "M12", "Months");
+
+            DataRow header = service.GetLineHeader(admin, lines, true).Tables["LinesHeader"].Rows[0];
+            Assert.Equal(first, header["edit_session"]);
+            header = service.GetLineHeader(second, lines, true).Tables["LinesHeader"].Rows[0];
+            Assert.Equal(first, header["edit_session"]);
+            Assert.Equal("admin", header["locked_by"]);
+            Assert.Equal(0, service.ReleaseLineLock(second, lines));
+            Assert.Equal(1, service.ReleaseLineLock(admin, lines));
+            Assert.NotEqual(first, service.GetLineHeader(second, lines, true).Tables["LinesHeader"].Rows[0]["edit_session"]);
+
+            Assert.Equal(first, service.GetColumnHeader(admin, columns, true).Tables["ColumnsHeader"].Rows[0]["edit_session"]);
+            Assert.Equal("admin", service.GetColumnHeader(second, columns, true).Tables["ColumnsHeader"].Rows[0]["locked_by"]);
+            Assert.Equal(0, service.ReleaseColumnLock(second, columns));
+            Assert.Equal(1, service.ReleaseColumnLock(admin, columns));
+        }
+
+        // Headers are saved as read (the unlock code masked), every header of the entity is listed
+        // for set -1, and a name already taken is found by the lookup that the client makes first.
+        [Fact]
+        public void HeadersSavedAndNamesLookedUp()
+        {
+            int lines = service.InsertLinesHeader(admin, -1, "PL", "Profit and loss");
+            DataSet header = service.GetLineHeader(admin, lines, false);
+            DataRow row = header.Tables["LinesHeader"].Rows[0];
+            row["label"] = "Income statement";
+            row["decimals"] = 2;
+            row["unlock_code"] = "open";
+            Assert.Equal(1, service.UpdateLinesHeader(admin, header));
+            row = service.GetLineHeader(admin, lines, false).Tables["LinesHeader"].Rows[0];
+            Assert.Equal(new object[] { "Income statement", 2, "admin" }, new[] { row["label"], row["decimals"], row["modify_by"] });
+            Assert.NotEqual("open", row["unlock_code"]);
+            Assert.NotEqual("", row["unlock_code"]);
+
+            int columns = service.InsertColumnHeader(admin, -1, "M12", "Months");
+            header = service.GetColumnHeader(admin, columns, false);
+            header.Tables["ColumnsHeader"].Rows[0]["label"] = "Two months";
+            Assert.Equal(1, service.UpdateColumnHeader(admin, header));
+            Assert.Equal("Two months", service.GetColumnHeader(admin, -1, false).Tables["ColumnsHeader"].Rows[0]["label"]);
+
+            service.InsertLinesHeader(admin, -1, "BS", "Balance sheet");
+            Assert.Equal(new[] { "BS", "PL" }, service.GetLineHeader(admin, -1, false).Tables["LinesHeader"].Rows.Cast<DataRow>().Select(r => (string)r["name"]));
+            Assert.Equal(lines, service.LookupLineHeader(admin, "pl"));
+            Assert.Equal(-1, service.LookupLineHeader(admin, "CF"));
+            Assert.Equal(-1, service.LookupColumnHeader(admin, "Q1"));
+        }
+
+        // Line formulas by column and attribute filters are saved with the lines and copied with
+        // the set; removing all lines keeps the set; the preview counts lines to expand or detail.
+        [Fact]
+        public void CalcsAttributesRemovalAndPreviews()
+        {
+            int set = service.InsertLinesHeader(admin, -1, "PL", "Profit and loss");
+            DataSet lines = service.GetLines(admin, set, 11);
+            Guid link = Guid.NewGuid();
+            Row(lines.Tables["Lines"], "set_id", set, "sequence", 1, "code", "R10", "expand", 1, "detail_type", 1, "attribute_link", link);
+            Row(lines.Tables["Lines"], "set_id", set, "sequence", 2, "code", "R20", "expand", 1);
+            Row(lines.Tables["line_calcs"], "set_id", set, "line_sequence", 1, "calc_sequence", 1, "column_code", "C3", "formula", "C1*2");
+            Row(lines.Tables["line_attributes"], "set_id", set, "attribute_link", link, "filter_sequence", 1, "attribute_start", "A", "attribute_end", "M");
+            Assert.Equal(2, service.UpdateLines(admin, lines, 11));
+            int copy = service.DuplicateLines(admin, -1, "PL2", "Copy", set);
+            DataSet read = service.GetLines(admin, copy, 11);
+            Assert.Equal("C1*2", read.Tables["line_calcs"].Rows[0]["formula"]);
+            Assert.Equal("M", read.Tables["line_attributes"].Rows[0]["attribute_end"]);
+            Assert.Equal(link, read.Tables["Lines"].Rows[0]["attribute_link"]);
+            Assert.Equal(2, service.PreviewExpandLines(admin, set));
+            Assert.Equal(1, service.PreviewBudgetDetailLines(admin, set));
+
+            Assert.Equal(2, service.RemoveAllLines(admin, copy));
+            Assert.Empty(service.GetLines(admin, copy, 11).Tables["Lines"].Rows.Cast<DataRow>());
+            Assert.Equal(copy, service.LookupLineHeader(admin, "PL2"));
+        }
     }
 }

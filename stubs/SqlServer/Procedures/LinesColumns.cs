@@ -210,7 +210,7 @@ namespace System.Data.SqlClient
 				string formula = line["line_formula"].ToString();
 				if (formula.Trim().Length > 0)
 				{
-					foreach (Match m in Regex.Matches(formula, @"[A-Za-z_][A-Za-z0-9_.]*(?!\s*\()"))
+					foreach (Match m in Regex.Matches(formula, @"(?>[A-Za-z_][A-Za-z0-9_.]*)(?!\s*\()"))
 						if (!codes.Contains(m.Value))
 							fault("The formula names " + m.Value + ", which is not a line of the set.");
 					continue;
