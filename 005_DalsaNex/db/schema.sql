@@ -458,67 +458,67 @@ create table raw_tree_summary (
     modify_by int
 )
 GO
-create table raw_trees00 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees00 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range00 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO
 create table raw_tree_exceptions00 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
-create table raw_trees01 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees01 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range01 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO
 create table raw_tree_exceptions01 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
-create table raw_trees02 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees02 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range02 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO
 create table raw_tree_exceptions02 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
-create table raw_trees03 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees03 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range03 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO
 create table raw_tree_exceptions03 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
-create table raw_trees04 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees04 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range04 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO
 create table raw_tree_exceptions04 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
-create table raw_trees05 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees05 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range05 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO
 create table raw_tree_exceptions05 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
-create table raw_trees06 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees06 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range06 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO
 create table raw_tree_exceptions06 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
-create table raw_trees07 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees07 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range07 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO
 create table raw_tree_exceptions07 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
-create table raw_trees08 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees08 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range08 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO
 create table raw_tree_exceptions08 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
-create table raw_trees09 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees09 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range09 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO
 create table raw_tree_exceptions09 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
-create table raw_trees10 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, range_id int default -1, system_def smallint default 0)
+create table raw_trees10 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier smallint default 1, root_id int default 0, range_id int default 0, system_def smallint default 0)
 GO
 create table raw_tree_range10 (range_id int identity(1,1) primary key, entity_id int, scenario_id int, parent_id int, range_value nvarchar(50), code_start nvarchar(50), code_end nvarchar(50), is_wildcard smallint default 0, has_exceptions smallint default 0)
 GO

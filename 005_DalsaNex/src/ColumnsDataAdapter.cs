@@ -1044,7 +1044,7 @@ namespace DalsaNex {
 
             try {
 
-                commandString = @"update columnfolders set parent=(select parent from columnfolders where entity_id=@entity and child=@child and child_is_folder=@isFolder) where entity_id=@entity and parent=@child";
+                commandString = @"update columnfolders set parent=(select parent from columnfolders where entity_id=@entity and child=@child and child_is_folder=@isFolder) where entity_id=@entity and parent=@child and @isFolder=1";
 
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 SqlCommand cmdInsert = new SqlCommand(commandString, connection);

@@ -1207,7 +1207,7 @@ namespace DalsaNex
 			string strCmd = "";
 			try
 			{
-				strCmd = "update linefolders set parent=(select parent from linefolders where child=@child and child_is_folder=@isFolder) where parent=@child";
+				strCmd = "update linefolders set parent=(select parent from linefolders where child=@child and child_is_folder=@isFolder) where parent=@child and @isFolder=1";
 				SqlDataAdapter adapter = new SqlDataAdapter();
 				SqlCommand folderRelationshipCmd = new SqlCommand(strCmd, connection);
 				folderRelationshipCmd.Parameters.Add("@entity", SqlDbType.Int);

@@ -279,5 +279,71 @@ namespace Prospero.Tests
             Assert.Empty(service.GetLines(admin, copy, 11).Tables["Lines"].Rows.Cast<DataRow>());
             Assert.Equal(copy, service.LookupLineHeader(admin, "PL2"));
         }
+
+        // A formula typed into a line over accounts and a range is stored as a tree node of the set
+        // (scenario -1) that the line names and expansion follows; storing it again rebuilds it.
+        // A converted account set is found by its conversion comment.
+        [Fact]
+        public void LineRangeFormulaAndConvertedSets()
+        {
+            int set = AccountLines("ACC");
+            var terms = new DataTable("terms");
+            terms.Columns.Add("id_code");
+            terms.Columns.Add("operator");
+            terms.Rows.Add("4000", "");
+            terms.Rows.Add("5000 TO 5999", "-");
+            Assert.Equal(-1, service.UpdateLineRangeFormula(admin, 0, 1, -1, "4000-5000 TO 5999", terms, set));
+            int node = service.UpdateLineRangeFormula(admin, -1, 1, -1, "4000-5000 TO 5999", terms, set);
+            Assert.True(node > 0);
+            terms.Rows.RemoveAt(0);
+            Assert.Equal(node, service.UpdateLineRangeFormula(admin, -1, 1, -1, "4000-5000 TO 5999", terms, set));
+
+            DataSet lines = service.GetLines(admin, set, 2);
+            lines.Tables["Lines"].Rows[0]["segment_id01"] = node;
+            service.UpdateLines(admin, lines, 2);
+            DataTable expanded = service.GetExpandedLines(admin, set, 2, "").Tables["Lines"];
+            Assert.Equal(new[] { "5000", "5100" }, expanded.Select("code='R10'").Select(r => (string)r["segment_code01"]));
+
+            Sql("insert into raw_tree_summary(entity_id,scenario_id,segment_id,code,label,comment) values(0,0,1,'SALES','Sales','Converted from FRx Account Set 4*')");
+            Assert.Equal("SALES", service.LookupConvertedAcctSet(admin, "4*", 1, 0, 0));
+            Assert.Equal("", service.LookupConvertedAcctSet(admin, "4*", 1, 0, 1));
+        }
+
+        // Folders nest; a set or folder moves to another folder; a deleted folder's contents move
+        // up to its parent; a folder name is found only under its own parent.
+        [Fact]
+        public void FoldersMoveAndDelete()
+        {
+            int outer = service.InsertLinesFolder(admin, -1, "Outer");
+            int inner = service.InsertLinesFolder(admin, outer, "Inner");
+            int set = service.InsertLinesHeader(admin, inner, "PL", "Profit and loss");
+            Assert.Equal(-1, service.FindLineFolder(admin, -1, "Inner"));
+            Assert.Equal(inner, service.FindLineFolder(admin, outer, "Inner"));
+            service.DeleteLinesFolder(admin, inner);
+            Func<DataSet, int, bool, object> parent = (tree, id, folder) => tree.Tables[0].Select("[child]=" + id + " and child_is_folder=" + (folder ? 1 : 0))[0]["parent"];
+            Assert.Equal(outer, parent(service.GetLinesTree(admin), set, false));
+            service.UpdateLinesFolder(admin, set, -1, 0);
+            Assert.Equal(-1, parent(service.GetLinesTree(admin), set, false));
+            Assert.Single(service.GetLinesTree(admin).Tables[0].Select("child_is_folder=1"));
+            // Deleting a set leaves the folder whose id is the set's id as it was.
+            Assert.Equal(outer, set);
+            int other = service.InsertLinesHeader(admin, outer, "BS", "Balance sheet");
+            service.DeleteLines(admin, set);
+            Assert.Equal(outer, parent(service.GetLinesTree(admin), other, false));
+
+            outer = service.InsertColumnsFolder(admin, -1, "Outer");
+            inner = service.InsertColumnsFolder(admin, outer, "Inner");
+            set = service.InsertColumnHeader(admin, inner, "M12", "Months");
+            Assert.Equal(inner, service.FindColumnsFolder(admin, outer, "Inner"));
+            service.DeleteColumnsFolder(admin, inner);
+            Assert.Equal(outer, parent(service.GetColumnsTree(admin), set, false));
+            service.UpdateColumnsFolder(admin, outer, -1, 1);
+            service.UpdateColumnsFolder(admin, set, -1, 0);
+            Assert.Equal(-1, parent(service.GetColumnsTree(admin), set, false));
+            other = service.InsertColumnHeader(admin, outer, "Q1", "Quarter");
+            Assert.Equal(outer, set);
+            service.DeleteColumns(admin, set);
+            Assert.Equal(outer, parent(service.GetColumnsTree(admin), other, false));
+        }
     }
 }
