@@ -625,11 +625,6 @@ create table raw_tree_range10 (range_id int identity(1,1) primary key, entity_id
 GO
 create table raw_tree_exceptions10 (entity_id int, scenario_id int, range_id int, exception_code nvarchar(50))
 GO
--- provisional: owned by issue 12 (detail attribute columns that GetLines and GetColumns name)
-create table transaction_attr (entity_id int, attr_type int, col_num int, name nvarchar(50), label nvarchar(80))
-GO
-create table p_pln.budget_attr (entity_id int, attr_type int, col_num int, name nvarchar(50), label nvarchar(80), dtype smallint default 0)
-GO
 -- (end of provisional)
 -- (end of section)
 
