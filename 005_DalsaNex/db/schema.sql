@@ -515,6 +515,23 @@ create table column_headers (
     bottom_line_type int, bottom_line_thickness int, bottom_line_color int
 )
 GO
+-- The account detail lines that a report run stores (StoreWorkingLines, p_rpt.SetAccountDetailLines):
+-- the expanded lines of its line set, for the session, report and run date; row_seq is the line's
+-- own sequence, segNN its accounts.
+create table p_rpt.account_detail_lines (
+    entity_id int, report_id int, session_id decimal(38,15), rundate decimal(38,15), user_id int, set_id int,
+    seg0 int, seg1 int, seg2 int, seg3 int, seg4 int, seg5 int, seg6 int, seg7 int, seg8 int, seg9 int, seg10 int,
+    book_code int, year int, period int, sequence int, row_seq int, code nvarchar(24), label nvarchar(80),
+    suppress int, number_format int, decimals int, uses_base_period smallint, uses_base_year smallint,
+    row_font nvarchar(80), forecolor int, backcolor int, justification smallint, top_underline_type int,
+    top_underline_color int, bottom_underline_type int, bottom_underline_color int, underline_position int,
+    indent int, suppress_on_chart smallint, seg_mask nvarchar(12), reverse_sign smallint, row_type smallint,
+    bal_type smallint, use_default_font smallint, span smallint, page_break smallint, base_row smallint,
+    base_row_code nvarchar(24), use_beginning_balance smallint, suppress_with nvarchar(24), no_drilldown smallint,
+    sort smallint, top_underline_style int, bottom_underline_style int, lookup_val smallint, expand smallint,
+    levels int, expand_indent int, suppress_underline_when_zero smallint, rounding int
+)
+GO
 -- provisional: owned by issue 13 (segment items of segments 01 to 10, tree summaries and ranges; expansion reads them)
 create table segment01 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1)
 GO

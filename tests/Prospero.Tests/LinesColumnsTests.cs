@@ -108,6 +108,7 @@ namespace Prospero.Tests
             table = service.GetLines(admin, set, 0).Tables["Lines"];
             Assert.Equal(new[] { "R10", "R20", "R30" }, table.Rows.Cast<DataRow>().Select(r => (string)r["code"]));
             Assert.Equal("R10-R20", table.Rows[2]["line_formula"]);
+            Assert.Empty(service.GetLinesWhereUsed(admin, set, 0).Tables["where_used"].Rows.Cast<DataRow>());
 
             int copy = service.DuplicateLines(admin, folder, "PL2", "Profit and loss (copy)", set);
             Assert.Equal(3, service.GetLines(admin, copy, 0).Tables["Lines"].Rows.Count);
@@ -144,6 +145,7 @@ namespace Prospero.Tests
             Assert.Equal(new[] { "C1", "C2", "C3" }, table.Rows.Cast<DataRow>().Select(r => (string)r["code"]));
             Assert.Equal("2", table.Rows[1]["period"]);
             Assert.Equal("C2-C1", table.Rows[2]["col_formula"]);
+            Assert.Empty(service.GetColumnsWhereUsed(admin, set, 0).Tables["where_used"].Rows.Cast<DataRow>());
 
             DataSet headers = service.GetColumnHeaders(admin, set);
             Row(headers.Tables["Column_Headers"], "set_id", set, "header_row_num", 1, "column_num", 1, "col_span_start", 1, "col_span_end", 2, "label", "Actual");
@@ -177,6 +179,13 @@ namespace Prospero.Tests
                 expanded.Rows.Cast<DataRow>().Select(r => r["code"] + " " + r["segment_code01"]));
             Assert.All(expanded.Rows.Cast<DataRow>().Take(5), r => Assert.Equal("100", r["segment_code00"]));
             Assert.Equal(4, service.GetExpandedLines(admin, set, 2, "10").Tables["Lines"].Rows.Count);
+
+            // A report run stores the expanded lines as its account detail lines, in place of those
+            // it stored before.
+            DataSet detail = service.GetExpandedLines(admin, set, 2, "");
+            service.StoreWorkingLines(admin, detail, 2, 7, 1.5M);
+            service.StoreWorkingLines(admin, detail, 2, 7, 2.5M);
+            Assert.Equal("6 2.5 R20 5100 2", Sql("select count(*)||' '||max(rundate)||' '||max(case when sequence=3 then code||' '||(select code from segment01 where item_id=seg1)||' '||row_seq end) from p_rpt.account_detail_lines where report_id=7"));
             Assert.Empty(service.DoValidateLines(admin, set, 0).Tables["Validate"].Rows.Cast<DataRow>());
         }
 

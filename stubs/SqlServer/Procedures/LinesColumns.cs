@@ -136,7 +136,8 @@ namespace System.Data.SqlClient
 		// The lines of set @set with each line that names accounts (segment items or tree nodes, no
 		// formula) repeated once for each detail account that it covers: on the segments of mask
 		// (character n '1' expands segment n; no mask expands every segment). Each row also has the
-		// codes of its segment items (segment_codeNN).
+		// codes of its segment items (segment_codeNN) and its line's sequence (seq); sequence numbers
+		// the rows.
 		static DataTable ExpandLines(SqlProcedureCall call, string mask)
 		{
 			bool hidden = Convert.ToInt32(call.Query("select isnull(max(range_include_hidden),0) from line_definitions where set_id=@set").Rows[0][0]) != 0;
@@ -148,6 +149,7 @@ namespace System.Data.SqlClient
 				result.Columns.Add("segment_code" + n.ToString("00"), typeof(string));
 				codes[n] = Codes(call, n);
 			}
+			result.Columns.Add("seq", typeof(int));
 			foreach (DataRow line in lines.Rows)
 			{
 				var combinations = new List<int[]> { new int[11] };
@@ -162,7 +164,8 @@ namespace System.Data.SqlClient
 				foreach (int[] c in combinations)
 				{
 					DataRow row = result.NewRow();
-					row.ItemArray = line.ItemArray.Concat(new object[11]).ToArray();
+					row.ItemArray = line.ItemArray.Concat(new object[11]).Concat(new[] { line["sequence"] }).ToArray();
+					row["sequence"] = result.Rows.Count + 1;
 					for (int n = 0; n <= 10; n++)
 					{
 						string code;
@@ -206,7 +209,7 @@ namespace System.Data.SqlClient
 			var reported = new HashSet<string>();
 			foreach (DataRow line in lines.Rows)
 			{
-				Action<string> fault = m => { if (reported.Add(line["sequence"] + m)) result.Rows.Add(line["sequence"], line["code"], line["label"], m); };
+				Action<string> fault = m => { if (reported.Add(line["seq"] + m)) result.Rows.Add(line["seq"], line["code"], line["label"], m); };
 				string formula = line["line_formula"].ToString();
 				if (formula.Trim().Length > 0)
 				{
@@ -236,6 +239,23 @@ namespace System.Data.SqlClient
 						result.Rows.Add(line["sequence"], line["code"], line["label"], known[n][id] + " of segment " + n + " covers no accounts.");
 				}
 			call.ResultSets.Add(result);
+		}
+
+		// Stores one account detail line of a report run (see p_rpt.account_detail_lines): @pass 0,
+		// the first line, first drops the lines this session stored for the report before; the
+		// segments that the caller does not pass (@segN) are -1.
+		[SqlProcedure("p_rpt.SetAccountDetailLines")]
+		static void SetAccountDetailLines(SqlProcedureCall call)
+		{
+			if (Convert.ToInt32(call["@pass"]) == 0)
+				call.Execute("delete p_rpt.account_detail_lines where entity_id=@entity_id and report_id=@report_id and session_id=@session_id");
+			for (int n = 0; n <= 10; n++)
+				if (!call.Parameters.Contains("@seg" + n))
+					call["@seg" + n] = -1;
+			DataTable columns = call.Query("select * from p_rpt.account_detail_lines where 1=0");
+			string names = string.Join(",", columns.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+			string values = string.Join(",", columns.Columns.Cast<DataColumn>().Select(c => c.ColumnName == "user_id" ? "@user" : c.ColumnName == "rundate" ? "@runDate" : "@" + c.ColumnName));
+			call.RowsAffected = call.Execute("insert into p_rpt.account_detail_lines(" + names + ") values(" + values + ")");
 		}
 	}
 }

@@ -83,7 +83,8 @@ namespace System.Data.SqlClient
 			set { (Parameters.Contains(name) ? Parameters[name] : locals.Contains(name) ? locals[name] : locals.Add(name, SqlDbType.Variant)).SetFromDb(value); }
 		}
 
-		// Runs T-SQL with the parameters and locals as variables (`select @x = ...` sets them);
+		// Runs T-SQL with the parameters and locals as variables (`select @x = ...` sets them; an error
+		// is a SqlException, as the caller sees it);
 		// returns the rows that INSERT, UPDATE and DELETE touched.
 		public int Execute(string sql)
 		{
@@ -107,7 +108,14 @@ namespace System.Data.SqlClient
 				variables.Add(p);
 			foreach (SqlParameter p in Parameters.All)
 				variables.Add(p);
-			return SqlCommand.RunBatch(Connection, TSql.Translate(sql), variables, out rows);
+			try
+			{
+				return SqlCommand.RunBatch(Connection, TSql.Translate(sql), variables, out rows);
+			}
+			catch (System.Data.SQLite.SQLiteException e)
+			{
+				throw SqlException.From(e);
+			}
 		}
 	}
 }
