@@ -1,11 +1,9 @@
 using System;
-using System.Configuration;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using Xunit;
 
 namespace Prospero.Tests
@@ -19,13 +17,6 @@ namespace Prospero.Tests
 
         public MiddleTierHost()
         {
-            // Under Mono the first SOAP proxy puts System.Web's configuration system in place of
-            // the program's, after which the in-process tests no longer find their connection
-            // string in App.config: the first proxy is made here and the program's system put back.
-            FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-            object own = system.GetValue(null);
-            new TorviTo.DalsaNex().Dispose();
-            system.SetValue(null, own);
             string source = Path.Combine(Root, "005_DalsaNex");
             foreach (string file in new[] { "web.config", "DalsaNex.asmx" })
                 Copy(Path.Combine(source, file), Path.Combine(site, file));
