@@ -201,7 +201,7 @@ namespace Prospero.Tests
             Sql("insert into raw_tree_range01(entity_id,scenario_id,parent_id,range_value,code_start,code_end,is_wildcard) values(0,0," + empty + ",'7000 TO 7999','7000','7999',0)");
             object company = table.Rows[0]["segment_id00"], sales = Sql("select item_id from segment01 where code='4000'");
             Row(table, "set_id", set, "sequence", 5, "code", "R50", "segment_id00", company, "segment_id01", sales);
-            Row(table, "set_id", set, "sequence", 6, "code", "R60", "segment_id00", -1, "segment_id01", -1, "line_formula", "R10+R99+ABS(R20)");
+            Row(table, "set_id", set, "sequence", 6, "code", "R60", "segment_id00", -1, "segment_id01", -1, "line_formula", "R10+R99+ABS(R70)");
             Row(table, "set_id", set, "sequence", 7, "code", "R70", "segment_id00", company, "segment_id01", empty);
             Assert.Equal(7, service.UpdateLines(admin, lines, 2));
             Assert.Equal(new[] { "R50 Account 100-4000 is also in line R30.", "R60 The formula names R99, which is not a line of the set.", "R70 7000 TO 7999 of segment 1 covers no accounts." },

@@ -22,7 +22,7 @@ namespace System.Data.SqlClient
 		};
 
 		// A navigation tree: its folders (child_is_folder 1) and sets (0) of the entity, each with
-		// the folder it is in (parent, -1: the root); name is the set's id, description its label.
+		// the folder it is in (parent, -1: the root); name is the set's name, description its label.
 		// Folder and set ids may be equal: child is computed (no key of the result, as SQL Server
 		// gives none for a union).
 		[SqlProcedure("p_base.GetNavBarTree")]
@@ -205,7 +205,8 @@ namespace System.Data.SqlClient
 			result.Columns.Add("label", typeof(string));
 			result.Columns.Add("message", typeof(string));
 			DataTable lines = ExpandLines(call, "");
-			var codes = new HashSet<string>(lines.Rows.Cast<DataRow>().Select(r => r["code"].ToString()), StringComparer.OrdinalIgnoreCase);
+			DataTable set = call.Query("select l.* from lines l inner join line_definitions d on d.set_id=l.set_id where d.set_id=@set and d.entity_id=@entity_id order by l.sequence");
+			var codes = new HashSet<string>(set.Rows.Cast<DataRow>().Select(r => r["code"].ToString()), StringComparer.OrdinalIgnoreCase);
 			var owner = new Dictionary<string, string>();
 			var known = new Dictionary<int, string>[11];
 			for (int n = 0; n <= 10; n++)
@@ -235,11 +236,11 @@ namespace System.Data.SqlClient
 				else if (first != line["code"].ToString())
 					fault("Account " + account + " is also in line " + first + ".");
 			}
-			foreach (DataRow line in call.Query("select l.* from lines l inner join line_definitions d on d.set_id=l.set_id where d.set_id=@set and d.entity_id=@entity_id and isnull(l.line_formula,'')='' order by l.sequence").Rows)
+			foreach (DataRow line in set.Rows)
 				for (int n = 0; n <= 10; n++)
 				{
 					int id = Convert.ToInt32(line["segment_id" + n.ToString("00")]);
-					if (id >= 0 && known[n].ContainsKey(id) && DetailItems(call, n, id, true, new HashSet<int>()).Count == 0)
+					if (line["line_formula"].ToString().Trim().Length == 0 && id >= 0 && known[n].ContainsKey(id) && DetailItems(call, n, id, true, new HashSet<int>()).Count == 0)
 						result.Rows.Add(line["sequence"], line["code"], line["label"], known[n][id] + " of segment " + n + " covers no accounts.");
 				}
 			call.ResultSets.Add(result);
