@@ -3,7 +3,8 @@
 // It adapts only the idioms that the given SQL uses: ISNULL, GETDATE, GETUTCDATE, CONVERT, CAST,
 // DATEADD, DATEDIFF, DATEPART, DATENAME(month), YEAR, LEN, SCOPE_IDENTITY, TOP, DELETE without FROM,
 // UPDATE ... FROM with a join, qualified names in an INSERT's column list, `+` joining strings,
-// `select @x = ...` into variables, batches without semicolons, and in DDL identity columns,
+// `select @x = ...` into variables, batches without semicolons, and in DDL identity columns (other
+// seeds and steps than (1,1) numbered by a trigger),
 // (max) sizes, CREATE INDEX on another schema and SQL Server's case-insensitive text comparison.
 using System;
 using System.Collections.Generic;
@@ -35,19 +36,46 @@ namespace System.Data.SqlClient
 		// (this Julian day); text converts from ISO dates and from us_english mm/dd/yyyy ones.
 		const string Day0 = "2415020.5";
 
+		// The table that the batch's last INSERT went into (for SCOPE_IDENTITY), and the statements
+		// that a CREATE TABLE adds after itself.
+		[ThreadStatic] static string inserted;
+		[ThreadStatic] static List<string> added;
+
 		public static List<TSqlStatement> Translate(string sql)
 		{
 			int i = 0;
 			List<Node> top = Parse(Tokens(sql), ref i);
 			var result = new List<TSqlStatement>();
+			inserted = null;
 			foreach (List<Node> s in Split(top))
 			{
-				string seed = null;
-				result.Add(Statement(s, ref seed));
-				if (seed != null)
-					result.Add(new TSqlStatement { Sql = seed });
+				added = new List<string>();
+				if (s[0].Word == "insert")
+					inserted = TableName(s, s.Count > 1 && s[1].Word == "into" ? 2 : 1);
+				result.Add(Statement(s));
+				foreach (string x in added)
+					result.Add(new TSqlStatement { Sql = x });
 			}
 			return result;
+		}
+
+		// The table named at s[at], with its schema ("p_base.t") when it has one.
+		static string TableName(List<Node> s, int at)
+		{
+			if (at >= s.Count || s[at].Kids != null)
+				return null;
+			string name = s[at].Text.Trim('[', ']');
+			return at + 2 < s.Count && s[at + 1].Text == "." && s[at + 2].Kids == null ? name + "." + s[at + 2].Text.Trim('[', ']') : name;
+		}
+
+		static string SchemaOf(string table)
+		{
+			return table.Contains(".") ? table.Substring(0, table.IndexOf('.')) : "main";
+		}
+
+		static string BareName(string table)
+		{
+			return table.Substring(table.IndexOf('.') + 1);
 		}
 
 		static List<string> Tokens(string sql)
@@ -144,14 +172,14 @@ namespace System.Data.SqlClient
 			if (cur.Count > 0) yield return cur;
 		}
 
-		static TSqlStatement Statement(List<Node> s, ref string seed)
+		static TSqlStatement Statement(List<Node> s)
 		{
 			var st = new TSqlStatement();
 			string first = s[0].Word;
 			if (first == "delete" && (s.Count < 2 || s[1].Word != "from"))
 				s.Insert(1, new Node { Text = "from" });
 			if (first == "create")
-				seed = Ddl(s);
+				Ddl(s);
 			int g = s.FindIndex(n => n.Kids != null);
 			if (first == "insert" && g > 0 && g <= 5 && s.Take(g).All(n => n.Word != "values" && n.Word != "select"))
 				for (int k = s[g].Kids.Count - 2; k >= 0; k--)
@@ -262,13 +290,11 @@ namespace System.Data.SqlClient
 		}
 
 		// CREATE TABLE with SQL Server types: an identity column becomes SQLite's
-		// INTEGER PRIMARY KEY AUTOINCREMENT (its declared key turns into a unique constraint; a seed
-		// other than 1 is returned as the sqlite_sequence insert that starts the ids there), (max)
+		// INTEGER PRIMARY KEY AUTOINCREMENT (its declared key turns into a unique constraint), (max)
 		// sizes go, and text columns compare case-insensitively as under SQL Server's default
 		// collation. CREATE INDEX ix ON p_base.t(...) is written as SQLite wants it.
-		static string Ddl(List<Node> s)
+		static void Ddl(List<Node> s)
 		{
-			string seed = null;
 			int on = s.FindIndex(n => n.Word == "on");
 			if (s.Any(n => n.Word == "index") && on > 0 && on + 2 < s.Count && s[on + 2].Text == ".")
 			{
@@ -278,7 +304,11 @@ namespace System.Data.SqlClient
 			}
 			Node body = s.FirstOrDefault(n => n.Kids != null);
 			if (s.Count < 2 || s[1].Word != "table" || body == null)
-				return null;
+				return;
+			// Each schema keeps the last value of its identity columns that count from another seed
+			// or by another step than (1,1) (SCOPE_IDENTITY reads it).
+			string table = TableName(s, 2);
+			added.Add("create table if not exists " + SchemaOf(table) + ".sqlserver_identity(table_name text primary key, seed integer, increment integer, last integer)");
 			List<Node> cols = body.Kids;
 			bool identity = cols.Any(n => n.Word == "identity");
 			var result = new List<Node>();
@@ -295,17 +325,14 @@ namespace System.Data.SqlClient
 				if (!constraint && d.Any(n => n.Word == "identity"))
 				{
 					int at = d.FindIndex(n => n.Word == "identity");
-					long first;
-					if (at + 1 < d.Count && d[at + 1].Kids != null && d[at + 1].Kids.Count > 0 && long.TryParse(d[at + 1].Kids[0].Text, out first) && first != 1)
-					{
-						bool qualified = s.Count > 4 && s[3].Text == ".";
-						seed = "insert into " + (qualified ? s[2].Text + "." : "") + "sqlite_sequence(name,seq) values('" + s[qualified ? 4 : 2].Text + "'," + (first - 1) + ")";
-					}
+					string spec = at + 1 < d.Count && d[at + 1].Kids != null ? string.Concat(d[at + 1].Kids.Select(k => k.Text)) : "1,1";
 					d.RemoveRange(at, at + 1 < d.Count && d[at + 1].Kids != null ? 2 : 1);
 					d.RemoveAll(n => n.Word == "primary" || n.Word == "key");
-					d[1] = new Node { Text = "INTEGER PRIMARY KEY AUTOINCREMENT" };
+					d[1] = new Node { Text = spec == "1,1" ? "INTEGER PRIMARY KEY AUTOINCREMENT" : "INTEGER UNIQUE" };
 					while (d.Count > 2 && d[2].Kids != null)
 						d.RemoveAt(2);
+					if (spec != "1,1")
+						Identity(TableName(s, 2), d[0].Text, spec.Split(','));
 				}
 				else if (identity)
 					for (int k = 0; k + 1 < d.Count; k++)
@@ -319,7 +346,17 @@ namespace System.Data.SqlClient
 				result.AddRange(d);
 			}
 			body.Kids = result;
-			return seed;
+		}
+
+		// identity(seed, increment) other than (1,1): a trigger numbers each row inserted without a
+		// value from the schema's sqlserver_identity counter (rowids only count up from 1).
+		static void Identity(string table, string column, string[] spec)
+		{
+			string bare = BareName(table);
+			added.Add("insert into " + SchemaOf(table) + ".sqlserver_identity(table_name, seed, increment) values('" + bare + "', " + spec[0] + ", " + spec[1] + ")");
+			added.Add("create trigger " + SchemaOf(table) + "." + bare + "_identity after insert on " + bare + " when new." + column + " is null begin " +
+				"update sqlserver_identity set last = ifnull(last + increment, seed) where table_name = '" + bare + "'; " +
+				"update " + bare + " set " + column + " = (select last from sqlserver_identity where table_name = '" + bare + "') where rowid = new.rowid; end");
 		}
 
 		static List<List<Node>> SplitArgs(List<Node> seq)
@@ -421,7 +458,9 @@ namespace System.Data.SqlClient
 				case "getutcdate":
 					return "(strftime(" + DateFormat + ", 'now'))";
 				case "scope_identity":
-					return "last_insert_rowid()";
+					if (inserted == null)
+						return "last_insert_rowid()";
+					return "ifnull((select last from " + SchemaOf(inserted) + ".sqlserver_identity where table_name = '" + BareName(inserted) + "'), last_insert_rowid())";
 				case "len":
 					return "length(rtrim(" + arg(0) + "))";
 				case "convert":

@@ -40,8 +40,7 @@ namespace Prospero.Tests
             return tree.Tables[0].Rows.Cast<DataRow>().ToArray();
         }
 
-        // Setup that belongs to the chart of accounts (job 8): runs T-SQL on the test database and
-        // returns the first value of its first row.
+        // Runs T-SQL on the test database and returns the first value of its first row.
         private static object Sql(string sql)
         {
             Type type = typeof(SqlServerDatabase).Assembly.GetType("System.Data.SqlClient.SqlConnection");
@@ -54,28 +53,53 @@ namespace Prospero.Tests
             }
         }
 
-        private static int Item(int segment, string code)
+        private static DataSet Table(string name, string columns, params object[][] rows)
         {
-            return Convert.ToInt32(Sql("insert into segment" + segment.ToString("00") + "(entity_id,code,label) values(0,'" + code + "','Item " + code + "') select SCOPE_IDENTITY()"));
+            var table = new DataTable(name);
+            foreach (string c in columns.Split(','))
+                table.Columns.Add(c, c == "item_type" || (c == "parent_id" && name == "RollupParentsData") ? typeof(int) : typeof(string));
+            foreach (object[] r in rows)
+                table.Rows.Add(r);
+            var set = new DataSet();
+            set.Tables.Add(table);
+            return set;
         }
 
-        private static int Node(int segment, string code, int isRange)
+        // The chart of accounts (job 8): segment 0 with company 100, segment 1 with accounts.
+        private void Chart()
         {
-            return Convert.ToInt32(Sql("insert into raw_tree_summary(entity_id,scenario_id,segment_id,code,label,is_range) values(0,0," + segment + ",'" + code + "','Node " + code + "'," + isRange + ") select SCOPE_IDENTITY()"));
+            service.UpdateSegmentDefinitions(admin, Table("segments", "entity_id,segment_id,code,label,default_code,max_length,presum,active,natural_account,variable_length,default_summary,default_item,acct_drill_label,Status",
+                new object[] { 0, 0, "CO", "Company", "", 10, 0, 1, 0, 0, -1, -1, 0, 2 }, new object[] { 0, 1, "ACC", "Account", "", 10, 0, 1, 1, 0, -1, -1, 0, 2 }));
+            service.UpdateSegments(admin, 0, Table("segment00", "status,item_id,code,label,alt_label,inactive,is_summary,orig_label,item_type", new object[] { 1, -1, "100", "Head office", "", 0, 0, "", 0 }), -1, -1, false);
+            service.UpdateSegments(admin, 1, Table("segment01", "status,item_id,code,label,alt_label,inactive,is_summary,orig_label,item_type",
+                new[] { "4000", "4100", "4200", "5000", "5100", "6000" }.Select(c => new object[] { 1, -1, c, "Account " + c, "", 0, 0, "", 0 }).ToArray()), -1, -1, false);
+        }
+
+        private int ItemId(int segment, string code)
+        {
+            return (int)service.GetSegments(admin, segment, -1).Tables[0].Select("code='" + code + "'").Single()["item_id"];
+        }
+
+        // A summary item of tree scenario 0, segment 1 (StoreTreeParents) over the given children
+        // (StoreTree).
+        private int Summary(string code, string comment, params int[] children)
+        {
+            DataSet parents = Table("RollupParentsData", "parent_id,status,code,name,alt_label,item_type,inactive,comment,is_root", new object[] { -2, 1, code, code, "", 0, 0, comment, 0 });
+            int id = int.Parse(service.StoreTreeParents(admin, 0, 1, -1, parents, false).Tables[0].Rows[0]["parent_id"].ToString());
+            DataSet tree = Table("RollupsTreeData", "parent_id,child_id,multiplier", children.Select(c => new object[] { id, c, 1 }).ToArray());
+            tree.Tables.Add(Table("RollupParentsData", "parent_id", new object[] { id }).Tables[0].Copy());
+            service.StoreTree(admin, 0, 1, -1, tree, false);
+            return id;
         }
 
         // A line set of the accounts of company 100: a single account, a range, a tree summary and
         // a formula over two lines.
         private int AccountLines(string name)
         {
-            int company = Item(0, "100");
-            int sales = Item(1, "4000"), service = Item(1, "4100"), other = Item(1, "4200");
-            Item(1, "5000"); Item(1, "5100"); Item(1, "6000");
-            int costs = Node(1, "5000 TO 5999", 1);
-            Sql("insert into raw_tree_range01(entity_id,scenario_id,parent_id,range_value,code_start,code_end,is_wildcard) values(0,0," + costs + ",'5000 TO 5999','5000','5999',0)");
-            int revenue = Node(1, "REV", 0);
-            Sql("insert into raw_trees01(entity_id,scenario_id,parent_id,child_id) values(0,0," + revenue + "," + sales + ")");
-            Sql("insert into raw_trees01(entity_id,scenario_id,parent_id,child_id) values(0,0," + revenue + "," + service + ")");
+            Chart();
+            int company = ItemId(0, "100"), other = ItemId(1, "4200");
+            int revenue = Summary("REV", "", ItemId(1, "4000"), ItemId(1, "4100"));
+            int costs = this.service.UpdateWildcardSummary(admin, 0, 1, -1, "5000 TO 5999", "Costs", 0);
 
             int set = this.service.InsertLinesHeader(admin, -1, name, "Accounts");
             DataSet lines = this.service.GetLines(admin, set, 2);
@@ -197,9 +221,8 @@ namespace Prospero.Tests
             int set = AccountLines("ACC");
             DataSet lines = service.GetLines(admin, set, 2);
             DataTable table = lines.Tables["Lines"];
-            int empty = Node(1, "7000 TO 7999", 1);
-            Sql("insert into raw_tree_range01(entity_id,scenario_id,parent_id,range_value,code_start,code_end,is_wildcard) values(0,0," + empty + ",'7000 TO 7999','7000','7999',0)");
-            object company = table.Rows[0]["segment_id00"], sales = Sql("select item_id from segment01 where code='4000'");
+            int empty = service.UpdateWildcardSummary(admin, 0, 1, -1, "7000 TO 7999", "None", 0);
+            object company = table.Rows[0]["segment_id00"], sales = ItemId(1, "4000");
             Row(table, "set_id", set, "sequence", 5, "code", "R50", "segment_id00", company, "segment_id01", sales);
             Row(table, "set_id", set, "sequence", 6, "code", "R60", "segment_id00", -1, "segment_id01", -1, "line_formula", "R10+R99+ABS(R70)");
             Row(table, "set_id", set, "sequence", 7, "code", "R70", "segment_id00", company, "segment_id01", empty);
@@ -303,7 +326,7 @@ namespace Prospero.Tests
             terms.Rows.Add("5000 TO 5999", "-");
             Assert.Equal(-1, service.UpdateLineRangeFormula(admin, 0, 1, -1, "4000-5000 TO 5999", terms, set));
             int node = service.UpdateLineRangeFormula(admin, -1, 1, -1, "4000-5000 TO 5999", terms, set);
-            Assert.True(node > 0);
+            Assert.True(node < -1);
             terms.Rows.RemoveAt(0);
             Assert.Equal(node, service.UpdateLineRangeFormula(admin, -1, 1, -1, "4000-5000 TO 5999", terms, set));
 
@@ -313,7 +336,7 @@ namespace Prospero.Tests
             DataTable expanded = service.GetExpandedLines(admin, set, 2, "").Tables["Lines"];
             Assert.Equal(new[] { "5000", "5100" }, expanded.Select("code='R10'").Select(r => (string)r["segment_code01"]));
 
-            Sql("insert into raw_tree_summary(entity_id,scenario_id,segment_id,code,label,comment) values(0,0,1,'SALES','Sales','Converted from FRx Account Set 4*')");
+            Summary("SALES", "Converted from FRx Account Set 4*", ItemId(1, "4000"));
             Assert.Equal("SALES", service.LookupConvertedAcctSet(admin, "4*", 1, 0, 0));
             Assert.Equal("", service.LookupConvertedAcctSet(admin, "4*", 1, 0, 1));
         }

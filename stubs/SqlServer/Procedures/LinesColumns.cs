@@ -81,9 +81,8 @@ namespace System.Data.SqlClient
 		}
 
 		// The detail items of segment item or tree node @id of a segment: an item is itself; a range
-		// node the items whose codes are in its ranges ("a TO b", or a wildcard pattern with _ and %,
-		// or "a:b") but not its exceptions, inactive ones only with hidden; a summary node the
-		// items of its children. An id that is neither is itself.
+		// node the items of its ranges (RangeItems), inactive ones only with hidden; a summary node
+		// the items of its children. An id that is neither is itself.
 		static List<int> DetailItems(SqlProcedureCall call, int segment, int id, bool hidden, HashSet<int> seen)
 		{
 			string nn = segment.ToString("00");
@@ -97,34 +96,15 @@ namespace System.Data.SqlClient
 				return items;
 			if (Convert.ToInt32(node.Rows[0][0]) != 0)
 			{
-				DataTable ranges = call.Query("select code_start,code_end,is_wildcard from raw_tree_range" + nn + " where entity_id=@entity_id and parent_id=@x_id");
-				var exceptions = new HashSet<string>(call.Query("select exception_code from raw_tree_exceptions" + nn + " where entity_id=@entity_id and range_id=@x_id").Rows.Cast<DataRow>().Select(r => r[0].ToString()), StringComparer.OrdinalIgnoreCase);
-				foreach (DataRow item in call.Query("select item_id,code,inactive from segment" + nn + " where entity_id=@entity_id order by code").Rows)
-				{
-					string code = item[1].ToString();
-					if (exceptions.Contains(code) || (!hidden && Convert.ToInt32(item[2]) != 0))
-						continue;
-					if (ranges.Rows.Cast<DataRow>().Any(r => InRange(code, r[0].ToString(), r[1].ToString(), Convert.ToInt32(r[2]) != 0)))
-						items.Add(Convert.ToInt32(item[0]));
-				}
+				call["@f_entity"] = call["@entity_id"];
+				var inactive = new HashSet<int>(call.Query("select item_id from segment" + nn + " where entity_id=@entity_id and inactive<>0").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+				foreach (DataRow range in call.Query("select parent_id,scenario_id,code_start,code_end,is_wildcard,has_exceptions from raw_tree_range" + nn + " where entity_id=@entity_id and parent_id=@x_id").Rows)
+					items.AddRange(RangeItems(call, nn, range).Where(i => hidden || !inactive.Contains(i)));
 			}
 			else
 				foreach (int child in call.Query("select child_id from raw_trees" + nn + " where entity_id=@entity_id and parent_id=@x_id").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToList())
 					items.AddRange(DetailItems(call, segment, child, hidden, seen));
 			return items.Distinct().ToList();
-		}
-
-		static bool InRange(string code, string start, string end, bool wildcard)
-		{
-			int colon = start.IndexOf(':');
-			if (wildcard && colon >= 0 && start.IndexOfAny(new[] { '_', '%' }) < 0)
-			{
-				end = start.Substring(colon + 1);
-				start = start.Substring(0, colon);
-			}
-			else if (wildcard)
-				return Regex.IsMatch(code, "^" + Regex.Escape(start).Replace("_", ".").Replace("%", ".*") + "$", RegexOptions.IgnoreCase);
-			return StringComparer.OrdinalIgnoreCase.Compare(code, start) >= 0 && StringComparer.OrdinalIgnoreCase.Compare(code, end) <= 0;
 		}
 
 		// The codes of the items and tree nodes of a segment, by id.
@@ -137,11 +117,11 @@ namespace System.Data.SqlClient
 			return codes;
 		}
 
-		// The lines of set @set with each line that names accounts (segment items or tree nodes, no
-		// formula) repeated once for each detail account that it covers: on the segments of mask
-		// (character n '1' expands segment n; no mask expands every segment). Each row also has the
-		// codes of its segment items (segment_codeNN) and its line's sequence (seq); sequence numbers
-		// the rows.
+		// The lines of set @set with each line that names accounts (segment items, or tree nodes with
+		// ids from -2 down; -1 names none) and no formula repeated once for each detail account that
+		// it covers, on the segments of mask (character n '1' expands segment n; no mask expands every
+		// segment). Each row also has the codes of its segment items (segment_codeNN) and its line's
+		// sequence (seq); sequence numbers the rows.
 		static DataTable ExpandLines(SqlProcedureCall call, string mask)
 		{
 			bool hidden = Convert.ToInt32(call.Query("select isnull(max(range_include_hidden),0) from line_definitions where set_id=@set").Rows[0][0]) != 0;
@@ -161,7 +141,7 @@ namespace System.Data.SqlClient
 				for (int n = 0; n <= 10; n++)
 				{
 					int id = Convert.ToInt32(line["segment_id" + n.ToString("00")]);
-					bool expand = !formula && id >= 0 && (string.IsNullOrEmpty(mask) || (n < mask.Length && mask[n] == '1'));
+					bool expand = !formula && id != -1 && (string.IsNullOrEmpty(mask) || (n < mask.Length && mask[n] == '1'));
 					List<int> items = expand ? DetailItems(call, n, id, hidden, new HashSet<int>()) : new List<int> { id };
 					combinations = combinations.SelectMany(c => items.Select(i => { var k = (int[])c.Clone(); k[n] = i; return k; })).ToList();
 				}
@@ -224,12 +204,12 @@ namespace System.Data.SqlClient
 					continue;
 				}
 				var ids = Enumerable.Range(0, 11).Select(n => Convert.ToInt32(line["segment_id" + n.ToString("00")])).ToArray();
-				if (ids.All(id => id < 0))
+				if (ids.All(id => id == -1))
 					continue;
 				for (int n = 0; n <= 10; n++)
-					if (ids[n] >= 0 && !known[n].ContainsKey(ids[n]))
+					if (ids[n] != -1 && !known[n].ContainsKey(ids[n]))
 						fault("Segment " + n + " has no item " + ids[n] + ".");
-				string account = string.Join("-", Enumerable.Range(0, 11).Where(n => ids[n] >= 0).Select(n => line["segment_code" + n.ToString("00")]));
+				string account = string.Join("-", Enumerable.Range(0, 11).Where(n => ids[n] != -1).Select(n => line["segment_code" + n.ToString("00")]));
 				string first;
 				if (!owner.TryGetValue(account, out first))
 					owner[account] = line["code"].ToString();
@@ -240,7 +220,7 @@ namespace System.Data.SqlClient
 				for (int n = 0; n <= 10; n++)
 				{
 					int id = Convert.ToInt32(line["segment_id" + n.ToString("00")]);
-					if (line["line_formula"].ToString().Trim().Length == 0 && id >= 0 && known[n].ContainsKey(id) && DetailItems(call, n, id, true, new HashSet<int>()).Count == 0)
+					if (line["line_formula"].ToString().Trim().Length == 0 && id != -1 && known[n].ContainsKey(id) && DetailItems(call, n, id, true, new HashSet<int>()).Count == 0)
 						result.Rows.Add(line["sequence"], line["code"], line["label"], known[n][id] + " of segment " + n + " covers no accounts.");
 				}
 			call.ResultSets.Add(result);
