@@ -9,16 +9,12 @@ namespace System.Data.SqlClient
 {
 	internal static partial class SqlProcedures
 	{
-		// The folder master, folder relation and set tables of each navigation tree (NavBarID:
-		// 0 lines, 1 columns, 2 reports, 4 input forms, 5 report collections; the folder tables as
-		// the adapters name them), and the set table's id column.
+		// The folder master, folder relation and set tables of the navigation trees of line sets
+		// (NavBarID 0) and column sets (1), and the set table's id column.
 		static readonly Dictionary<int, string[]> NavBars = new Dictionary<int, string[]>
 		{
 			{ 0, new[] { "line_folder_master", "linefolders", "line_definitions", "set_id" } },
 			{ 1, new[] { "column_folder_master", "columnfolders", "column_definitions", "set_id" } },
-			{ 2, new[] { "report_folder_master", "reportfolders", "reports", "report_id" } },
-			{ 4, new[] { "p_base.input_folder_master", "p_base.inputfolders", "p_pln.input_def", "input_def_id" } },
-			{ 5, new[] { "report_group_folder_master", "reportgroupfolders", "p_rpt.report_collections", "report_group_id" } },
 		};
 
 		// A navigation tree: its folders (child_is_folder 1) and sets (0) of the entity, each with
