@@ -52,7 +52,7 @@ namespace System.Data.SqlClient
 			else if (Convert.ToInt32(call["@setType"]) == 2)
 			{
 				users.Add("select 'Report' type,report_id id,name,label from reports where entity_id=@entity_id and columns=@lookup");
-				users.Add("select 'Input Form',input_def_id,name,label from p_pln.input_def where entity_id=@entity_id and entry_columns=@lookup");
+				users.Add("select 'Input Form',input_def_id,name,label from p_pln.input_def where entity_id=@entity_id and (entry_columns=@lookup or compare_columns=@lookup)");
 			}
 			var result = new DataTable();
 			result.Columns.Add("type", typeof(string));
