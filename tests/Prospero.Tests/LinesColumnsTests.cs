@@ -185,6 +185,8 @@ namespace Prospero.Tests
             Assert.Equal(new[] { "Months", "BUD", "M12" }, tree.Select(r => (string)r["name"]));
             Assert.Equal("Budget months", service.GetColumnHeader(admin, copy, false).Tables["ColumnsHeader"].Rows[0]["label"]);
 
+            Assert.Equal(3, service.RemoveAllColumns(admin, copy));
+            Assert.Empty(service.GetColumns(admin, copy).Tables["Columns"].Rows.Cast<DataRow>());
             Assert.True(service.DeleteColumns(admin, copy) > 0);
             Assert.Equal(2, Tree(service.GetColumnsTree(admin)).Length);
             Assert.Empty(service.GetColumnHeaders(admin, copy).Tables["Column_Headers"].Rows.Cast<DataRow>());
