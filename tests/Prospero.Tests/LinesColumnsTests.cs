@@ -379,5 +379,24 @@ namespace Prospero.Tests
             service.DeleteColumns(admin, set);
             Assert.Equal(outer, parent(service.GetColumnsTree(admin), other, false));
         }
+
+        // The values a line may filter transactions on: those of the attribute's column in the
+        // year's transactions of the accounts given (a summary: its accounts) that contain the text.
+        [Fact]
+        public void AttributeFilterLookup()
+        {
+            Chart();
+            int company = ItemId(0, "100"), sales = ItemId(1, "4000"), services = ItemId(1, "4100"), costs = ItemId(1, "5000");
+            int revenue = Summary("REV", "", sales, services);
+            Sql("insert into transaction_attr(entity_id,attr_type,col_num,name,label) values(0,0,1,'ref_nbr','Reference')");
+            foreach (object[] t in new[] { new object[] { 2026, sales, "INV-1" }, new object[] { 2026, services, "INV-2" }, new object[] { 2026, sales, "INV-1" }, new object[] { 2026, costs, "INV-3" }, new object[] { 2025, sales, "INV-4" }, new object[] { 2026, sales, "PO-5" } })
+                Sql("insert into gl_transactions(entity_id,year,period,seg00_id,seg01_id,ref_nbr,amount) values(0," + t[0] + ",1," + company + "," + t[1] + ",'" + t[2] + "',10)");
+            Func<int, int, string, int, string[]> lookup = (field, year, text, account) =>
+                service.GetAttributeFilterLookup(admin, field, year, text, company, account, -1, -1, -1, -1, -1, -1, -1, -1, -1).Tables["TransSearch"].Rows.Cast<DataRow>().Select(r => (string)r["attribute"]).ToArray();
+            Assert.Equal(new[] { "INV-1", "INV-2" }, lookup(1, 2026, "inv", revenue));
+            Assert.Equal(new[] { "INV-1", "PO-5" }, lookup(1, 2026, "", sales));
+            Assert.Equal(new[] { "INV-1", "INV-2", "INV-3", "INV-4", "PO-5" }, lookup(1, 0, "", -1));
+            Assert.Empty(lookup(2, 2026, "", -1));
+        }
     }
 }

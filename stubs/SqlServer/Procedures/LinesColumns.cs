@@ -1,6 +1,7 @@
 // Part of the SQL Server stand-in: the stored procedures of line sets and column sets (navigation
-// trees, where used, expansion and validation of a line set), written from their callers in
-// LinesDataAdapter and ColumnsDataAdapter and the tables of db/schema.sql.
+// trees, where used, expansion and validation of a line set, a report's account detail lines, the
+// attribute values a line may filter on), written from their callers in LinesDataAdapter,
+// ColumnsDataAdapter and ReportDataDataAdapter and the tables of db/schema.sql.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -237,6 +238,35 @@ namespace System.Data.SqlClient
 			string names = string.Join(",", columns.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
 			string values = string.Join(",", columns.Columns.Cast<DataColumn>().Select(c => c.ColumnName == "user_id" ? "@user" : c.ColumnName == "rundate" ? "@runDate" : "@" + c.ColumnName));
 			call.RowsAffected = call.Execute("insert into p_rpt.account_detail_lines(" + names + ") values(" + values + ")");
+		}
+
+		// The values of transaction attribute @lookup_field (transaction_attr, attr_type 0: its name
+		// is the column of gl_transactions that holds it) in the entity's transactions of @year (0:
+		// any) on the accounts @s0..@s10 (-1: any; a tree node: its detail items) that contain
+		// @search_term, one row (attribute) for each value.
+		[SqlProcedure("p_rpt.TransactionAttributeSearch")]
+		static void TransactionAttributeSearch(SqlProcedureCall call)
+		{
+			call["@entity_id"] = call["@entity"];
+			var result = new DataTable();
+			result.Columns.Add("attribute", typeof(string));
+			DataTable attr = call.Query("select name from transaction_attr where entity_id=@entity and attr_type=0 and col_num=@lookup_field");
+			string column = attr.Rows.Count == 0 ? "" : attr.Rows[0][0].ToString();
+			if (!call.Query("select * from gl_transactions where 1=0").Columns.Cast<DataColumn>().Any(c => c.ColumnName.Equals(column, StringComparison.OrdinalIgnoreCase)))
+			{
+				call.ResultSets.Add(result);
+				return;
+			}
+			string where = " where entity_id=@entity and (@year<=0 or year=@year) and convert(nvarchar(250)," + column + ") like '%'+isnull(@search_term,'')+'%'";
+			for (int n = 0; n <= 10; n++)
+			{
+				int id = Convert.ToInt32(call["@s" + n]);
+				if (id != -1)
+					where += " and seg" + n.ToString("00") + "_id in (" + string.Join(",", DetailItems(call, n, id, true, new HashSet<int>())) + ")";
+			}
+			foreach (DataRow r in call.Query("select distinct convert(nvarchar(250)," + column + ") from gl_transactions" + where + " order by 1").Rows)
+				result.Rows.Add(r[0]);
+			call.ResultSets.Add(result);
 		}
 	}
 }
