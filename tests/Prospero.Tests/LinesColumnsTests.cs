@@ -99,16 +99,16 @@ namespace Prospero.Tests
             Chart();
             int company = ItemId(0, "100"), other = ItemId(1, "4200");
             int revenue = Summary("REV", "", ItemId(1, "4000"), ItemId(1, "4100"));
-            int costs = this.service.UpdateWildcardSummary(admin, 0, 1, -1, "5000 TO 5999", "Costs", 0);
+            int costs = service.UpdateWildcardSummary(admin, 0, 1, -1, "5000 TO 5999", "Costs", 0);
 
-            int set = this.service.InsertLinesHeader(admin, -1, name, "Accounts");
-            DataSet lines = this.service.GetLines(admin, set, 2);
+            int set = service.InsertLinesHeader(admin, -1, name, "Accounts");
+            DataSet lines = service.GetLines(admin, set, 2);
             DataTable table = lines.Tables["Lines"];
             Row(table, "set_id", set, "sequence", 1, "code", "R10", "segment_id00", company, "segment_id01", other);
             Row(table, "set_id", set, "sequence", 2, "code", "R20", "segment_id00", company, "segment_id01", costs);
             Row(table, "set_id", set, "sequence", 3, "code", "R30", "segment_id00", company, "segment_id01", revenue);
             Row(table, "set_id", set, "sequence", 4, "code", "R40", "segment_id00", -1, "segment_id01", -1, "line_formula", "R10+R20");
-            Assert.Equal(4, this.service.UpdateLines(admin, lines, 2));
+            Assert.Equal(4, service.UpdateLines(admin, lines, 2));
             return set;
         }
 
