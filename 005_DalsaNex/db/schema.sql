@@ -1148,10 +1148,23 @@ GO
 -- (end of section)
 
 -- Section: line sets and column sets (jobs 9, 10)
--- (end of section)
-
--- Section: input form definitions and locks (jobs 11, 17)
--- provisional: owned by issue 14 (line sets and column sets), as that issue defines them
+-- Folders of the navigation trees: a master row per folder, and a relation row per folder or set
+-- (child_is_folder 1 or 0) naming its parent folder (-1: the root).
+create table line_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80)
+)
+GO
+create table linefolders (
+    entity_id int,
+    parent int,
+    child int,
+    child_is_folder smallint
+)
+GO
+-- A line set; edit_session is the session holding its edit lock (0: none). Dates that the header
+-- reads as ISNULL(date,'') start at SQL Server's zero date, which that ISNULL would give.
 create table line_definitions (
     set_id int identity(1,1) primary key,
     entity_id int,
@@ -1189,7 +1202,70 @@ create table line_definitions (
     expand_segment_label nvarchar(23) default ''
 )
 GO
--- provisional: owned by issue 14
+-- The lines of a set, in the order of UpdateLines' positional insert; segment_idNN is a segment
+-- item or a tree summary / range of segment NN (-1: none).
+create table lines (
+    set_id int not null,
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    book_code int, year int, period int, sequence int,
+    code nvarchar(24), label nvarchar(80), height int, suppress int, row_font nvarchar(80),
+    forecolor int, backcolor int, justification smallint, top_underline_type int, custom_underline nvarchar(10),
+    overline_type int, custom_overline nvarchar(10), reverse_sign smallint, comment nvarchar(250), inactive smallint,
+    row_type smallint, bal_type smallint, number_format int, decimals int, uses_base_period smallint,
+    uses_base_year smallint, line_formula nvarchar(max), expand smallint, levels int, top_underline_color int,
+    use_default_font smallint, span smallint, page_break smallint, use_beginning_balance smallint, suppress_with nvarchar(24),
+    base_row smallint, base_row_code nvarchar(24), underline_position int, bottom_underline_type int, bottom_underline_color int,
+    indent int, suppress_on_chart smallint, expand_format_custom smallint, expand_height int, expand_suppress int,
+    expand_font nvarchar(80), expand_forecolor int, expand_backcolor int, expand_justification smallint, expand_top_underline_type int,
+    expand_number_format int, expand_decimals int, expand_top_underline_color int, expand_underline_position int, expand_indent int,
+    expand_suppress_on_chart smallint, expand_bottom_underline_type int, expand_bottom_underline_color int, seg_mask nvarchar(12), no_drilldown smallint,
+    sort smallint, top_underline_style int, bottom_underline_style int, expand_top_underline_style int, expand_bottom_underline_style int,
+    expand_sort smallint, expand_segs nvarchar(12), suppress_underline smallint, custom_expand_segs smallint, lookup_val smallint,
+    detail_type smallint, detail_expand smallint, read_only_input smallint, suppress_on_detail smallint, show_detail smallint,
+    expand_detail_type smallint, attribute_filter_type smallint, attribute_filter_field smallint, attribute_start nvarchar(250), attribute_end nvarchar(250),
+    no_value_columns nvarchar(250), force_show_on_detail smallint, attribute_link uniqueidentifier, suppress_underline_when_zero smallint, rounding smallint
+)
+GO
+create index ix_lines_set on lines(set_id, sequence)
+GO
+-- Formulas of a line for one column (column_code) and segment items (segNN).
+create table line_calcs (
+    set_id int not null,
+    line_sequence int,
+    calc_sequence int,
+    column_code nvarchar(24),
+    formula nvarchar(max),
+    comment nvarchar(250),
+    seg00 int, seg01 int, seg02 int, seg03 int, seg04 int, seg05 int, seg06 int, seg07 int, seg08 int, seg09 int, seg10 int
+)
+GO
+-- Attribute filters of a line (attribute_link is the line's attribute_link).
+create table line_attributes (
+    set_id int not null,
+    attribute_link uniqueidentifier,
+    filter_sequence int,
+    attribute_filter_type smallint,
+    attribute_filter_field smallint,
+    attribute_start nvarchar(250),
+    attribute_end nvarchar(250),
+    comment nvarchar(250)
+)
+GO
+create table column_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80)
+)
+GO
+create table columnfolders (
+    entity_id int,
+    parent int,
+    child int,
+    child_is_folder smallint
+)
+GO
 create table column_definitions (
     set_id int identity(1,1) primary key,
     entity_id int,
@@ -1220,6 +1296,67 @@ create table column_definitions (
     last_published_date datetime default ('1900-01-01 00:00:00.000')
 )
 GO
+-- The columns of a set, in the order of UpdateColumns' positional insert.
+create table columns (
+    set_id int not null,
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    book_code int, year int, period nvarchar(24), sequence int,
+    code nvarchar(24), label nvarchar(80), width int, suppress int, col_font nvarchar(80),
+    forecolor int, backcolor int, justification smallint, sort int, comment nvarchar(250),
+    inactive smallint, col_type smallint, bal_type smallint, number_format int, decimals int,
+    uses_base_period smallint, uses_base_year smallint, col_formula nvarchar(max), reverse smallint, use_default_font smallint,
+    start_date_flag smallint, end_date_flag smallint, start_date_period int, end_date_period int, start_date int,
+    end_date int, left_vert_line_type int, left_vert_line_color int, per_start int, per_end int,
+    start_per_base smallint, end_per_base smallint, vertline_position int, right_vert_line_type int, right_vert_line_color int,
+    suppress_on_chart smallint, extra_space int, detail_col int, curr_code nvarchar(10), curr_field int,
+    end_per_year int, left_vert_line_style int, right_vert_line_style int, read_only_input smallint, hr_input smallint
+)
+GO
+create index ix_columns_set on columns(set_id, sequence)
+GO
+-- Header rows over the columns of a set (label spanning col_span_start..col_span_end).
+create table column_headers (
+    set_id int not null,
+    header_row_num int,
+    column_num int,
+    col_span_start int,
+    col_span_end int,
+    label nvarchar(80),
+    head_font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    justification smallint,
+    use_default_font smallint,
+    span_start_base smallint,
+    span_end_base smallint,
+    left_line_type int, left_line_thickness int, left_line_color int,
+    right_line_type int, right_line_thickness int, right_line_color int,
+    top_line_type int, top_line_thickness int, top_line_color int,
+    bottom_line_type int, bottom_line_thickness int, bottom_line_color int
+)
+GO
+-- The account detail lines that a report run stores (StoreWorkingLines, p_rpt.SetAccountDetailLines):
+-- the expanded lines of its line set, for the session, report and run date; row_seq is the line's
+-- own sequence, segNN its accounts.
+create table p_rpt.account_detail_lines (
+    entity_id int, report_id int, session_id decimal(38,15), rundate decimal(38,15), user_id int, set_id int,
+    seg0 int, seg1 int, seg2 int, seg3 int, seg4 int, seg5 int, seg6 int, seg7 int, seg8 int, seg9 int, seg10 int,
+    book_code int, year int, period int, sequence int, row_seq int, code nvarchar(24), label nvarchar(80),
+    suppress int, number_format int, decimals int, uses_base_period smallint, uses_base_year smallint,
+    row_font nvarchar(80), forecolor int, backcolor int, justification smallint, top_underline_type int,
+    top_underline_color int, bottom_underline_type int, bottom_underline_color int, underline_position int,
+    indent int, suppress_on_chart smallint, seg_mask nvarchar(12), reverse_sign smallint, row_type smallint,
+    bal_type smallint, use_default_font smallint, span smallint, page_break smallint, base_row smallint,
+    base_row_code nvarchar(24), use_beginning_balance smallint, suppress_with nvarchar(24), no_drilldown smallint,
+    sort smallint, top_underline_style int, bottom_underline_style int, lookup_val smallint, expand smallint,
+    levels int, expand_indent int, suppress_underline_when_zero smallint, rounding int
+)
+GO
+-- (end of section)
+
+-- Section: input form definitions and locks (jobs 11, 17)
 -- Input form folders (p_base.input_folder_master) and the tree of folders (child_is_folder 1) and
 -- forms (0) under them (p_base.inputfolders; parent -1: the root).
 create table p_base.input_folder_master (

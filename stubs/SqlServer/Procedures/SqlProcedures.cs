@@ -83,9 +83,9 @@ namespace System.Data.SqlClient
 			set { (Parameters.Contains(name) ? Parameters[name] : locals.Contains(name) ? locals[name] : locals.Add(name, SqlDbType.Variant)).SetFromDb(value); }
 		}
 
-		// Runs T-SQL with the parameters and locals as variables (`select @x = ...` sets them);
-		// returns the rows that INSERT, UPDATE and DELETE touched. Errors are SqlExceptions, as the
-		// procedure's caller gets them.
+		// Runs T-SQL with the parameters and locals as variables (`select @x = ...` sets them; an error
+		// is a SqlException, as the caller sees it);
+		// returns the rows that INSERT, UPDATE and DELETE touched.
 		public int Execute(string sql)
 		{
 			int rows;
@@ -112,7 +112,7 @@ namespace System.Data.SqlClient
 			{
 				return SqlCommand.RunBatch(Connection, TSql.Translate(sql), variables, out rows);
 			}
-			catch (SQLite.SQLiteException e)
+			catch (System.Data.SQLite.SQLiteException e)
 			{
 				throw SqlException.From(e);
 			}
