@@ -56,10 +56,29 @@ namespace Prospero.Tests
             DataRow inTree = Tree().Select("child_is_folder=0").Single();
             Assert.Equal(new object[] { form, "OPEX", folder }, new object[] { Convert.ToInt32(inTree["child"]), inTree["name"], Convert.ToInt32(inTree["parent"]) });
 
+            int lines = service.InsertLinesHeader(admin, -1, "PL", "Profit and loss");
+            int columns = service.InsertColumnHeader(admin, -1, "M12", "Months");
+            DataSet columnSet = service.GetColumns(admin, columns);
+            DataTable columnRows = columnSet.Tables["Columns"];
+            foreach (string code in new[] { "C1", "C2", "H1" })
+            {
+                DataRow column = columnRows.NewRow();
+                foreach (DataColumn c in columnRows.Columns)
+                    column[c] = c.DataType == typeof(string) ? "" : c.ColumnName.StartsWith("segment_id") ? -1 : Convert.ChangeType(0, c.DataType);
+                column["set_id"] = columns;
+                column["sequence"] = columnRows.Rows.Count + 1;
+                column["code"] = code;
+                column["hr_input"] = code == "H1" ? 1 : 0;
+                columnRows.Rows.Add(column);
+            }
+            Assert.Equal(3, service.UpdateColumns(admin, columnSet));
+
             DataSet definition = service.GetInputDefinitions(admin, 3, form, true, 0);
             DataRow header = definition.Tables["InputDef"].Rows.Cast<DataRow>().Single();
             header["comment"] = "Monthly entry";
             header["use_line_items"] = 1;
+            header["lines_id"] = lines;
+            header["columns_id"] = columns;
             DataTable capital = definition.Tables["capital_type_def"];
             DataRow type = capital.NewRow();
             foreach (DataColumn c in capital.Columns)
@@ -85,6 +104,10 @@ namespace Prospero.Tests
             Assert.Equal(36, definition.Tables["capital_type_def"].Rows.Cast<DataRow>().Single()["useful_life"]);
             Assert.Equal("All", definition.Tables["Visibility"].Rows.Cast<DataRow>().Single()["vistype"]);
             Assert.Single(service.GetInputList(admin, 3, 1).Tables["InputDef"].Rows);
+            Assert.Equal("PL", definition.Tables["InputDef"].Rows[0]["lines_name"]);
+            Assert.Equal("OPEX", service.GetLinesWhereUsed(admin, lines, 0).Tables["where_used"].Rows.Cast<DataRow>().Single()["name"]);
+            Assert.Equal("OPEX", service.GetColumnsWhereUsed(admin, columns, 0).Tables["where_used"].Rows.Cast<DataRow>().Single()["name"]);
+            Assert.Equal(1, service.GetInputDetailPeriodCount(admin, columns));
 
             int copy = service.DuplicateInput(admin, folder, "OPEX2", "Operating expenses (copy)", form);
             Assert.True(copy > form);
