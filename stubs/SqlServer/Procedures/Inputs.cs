@@ -178,25 +178,35 @@ namespace System.Data.SqlClient
 			}
 		}
 
-		// Pay grades: the entity's master list (@master 1, with master_status 0) or a form's pay grades
-		// (each with status 0 and master_status 0 for the caller to mark).
+		// Pay grades: the entity's master list (@master 1, with master_status 0), or a form's pay grades,
+		// one row for each of its pay types (pay_type_id -1 when it has none) with the pay type's code
+		// and label (ptcode, ptlabel), figures and accounts, each with status 0 and master_status 0
+		// for the caller to mark (UpdateInputDefHRSetup saves both from such rows).
 		[SqlProcedure("p_pln.GetPayGrades")]
 		static void GetPayGrades(SqlProcedureCall call)
 		{
 			if (Convert.ToInt32(call["@master"]) == 1)
+			{
 				call.ResultSets.Add(call.Query("select *,0 master_status from p_pln.pay_grade_master where entity_id=@entity_id order by code"));
-			else
-				call.ResultSets.Add(call.Query("select *,0 status,0 master_status from p_pln.paygrade_def where entity_id=@entity_id and input_def_id=@input_def_id order by code"));
+				return;
+			}
+			string types = "";
+			foreach (string account in new[] { "pay_account", "bonus_acct", "bonus1_acct", "bonus2_acct", "bonus3_acct", "bonus4_acct", "profit_sharing_acct", "hours_account", "heads_account", "fte_account" })
+				for (int i = 0; i < 11; i++)
+					types += ",isnull(t." + account + "_" + i.ToString("00") + ",-1) " + account + "_" + i.ToString("00");
+			call.ResultSets.Add(call.Query("select g.*,isnull(t.pay_type_id,-1) pay_type_id,isnull(t.code,'') ptcode,isnull(t.label,'') ptlabel," +
+				"isnull(t.pay_type_percent,0) pay_type_percent,isnull(t.pay_factor,0) pay_factor" + types +
+				",isnull(t.calculate_benefits,0) calculate_benefits,isnull(t.calculate_taxes,0) calculate_taxes,isnull(t.calculate_bonus,0) calculate_bonus,0 status,0 master_status" +
+				" from p_pln.paygrade_def g left join p_pln.paygradetype t on t.entity_id=g.entity_id and t.input_def_id=g.input_def_id and t.paygrade_uid=g.paygrade_uid" +
+				" where g.entity_id=@entity_id and g.input_def_id=@input_def_id order by g.code,t.pay_type_id"));
 		}
 
-		// The pay types of a form's pay grades, with the grade's code and label (ptcode, ptlabel) and
-		// status 0 for the caller to mark.
+		// The pay types that a form's pay grades use.
 		[SqlProcedure("p_pln.GetPayTypes")]
 		static void GetPayTypes(SqlProcedureCall call)
 		{
-			call.ResultSets.Add(call.Query("select t.*,isnull(g.code,'') ptcode,isnull(g.label,'') ptlabel,0 status from p_pln.paygradetype t" +
-				" left join p_pln.paygrade_def g on g.entity_id=t.entity_id and g.input_def_id=t.input_def_id and g.paygrade_uid=t.paygrade_uid" +
-				" where t.entity_id=@entity_id and t.input_def_id=@input_def_id order by ptcode,t.pay_type_id"));
+			call.ResultSets.Add(call.Query("select distinct pay_type_id,code,label from p_pln.paygradetype" +
+				" where entity_id=@entity_id and input_def_id=@input_def_id order by pay_type_id"));
 		}
 
 		// A form's HR benefits, each with status 0 for the caller to mark.
