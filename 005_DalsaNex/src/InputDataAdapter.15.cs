@@ -74,7 +74,7 @@ namespace DalsaNex
 			int iResult = 0;
 
 			strSQL += ",gl_book_code,period,year,amount,currency_code,gl_seg00,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10";
-			strSQL += ",garviza_book_code_id,garviza_seg00_id,garviza_seg01_id,garviza_seg02_id,garviza_seg03_id,garviza_seg04_id,garviza_seg05_id,garviza_seg06_id,garviza_seg07_id,garviza_seg08_id,garviza_seg09_id,garviza_seg10_id";
+			strSQL += ",prospero_book_code_id,prospero_seg00_id,prospero_seg01_id,prospero_seg02_id,prospero_seg03_id,prospero_seg04_id,prospero_seg05_id,prospero_seg06_id,prospero_seg07_id,prospero_seg08_id,prospero_seg09_id,prospero_seg10_id";
 			strValues += ",@gl_book_code,@period,@year,@amount,@currency_code,@segment_code00,@segment_code01,@segment_code02,@segment_code03,@segment_code04,@segment_code05,@segment_code06,@segment_code07,@segment_code08,@segment_code09,@segment_code10";
 			strValues += ",@garviza_book_code,@segment_id00,@segment_id01,@segment_id02,@segment_id03,@segment_id04,@segment_id05,@segment_id06,@segment_id07,@segment_id08,@segment_id09,@segment_id10";
 			// integration_type is written as the literal '~LNI_SAVE~'. This must stay equal to

@@ -28,8 +28,8 @@ namespace System.Data.SqlClient
 
 		// Clears the activities (@item_type 1) or events (2) of the entity (entity 0: of every
 		// entity): all of them (@deleteAll 1) or those before @deleteFromDate, a date as SQL Server
-		// counts it in days from 1900-01-01. Item type 0, the input audit history
-		// (InputDataAdapter.ClearAuditHistory), belongs with the budget data entry tables.
+		// counts it in days from 1900-01-01. Item type 0: the audit history of form @input_def_id
+		// (InputDataAdapter.ClearAuditHistory; see InputData.cs).
 		[SqlProcedure("p_base.ClearHistoryItems")]
 		static void ClearHistoryItems(SqlProcedureCall call)
 		{
@@ -38,6 +38,7 @@ namespace System.Data.SqlClient
 			{
 				case 1: table = "activities"; date = "activity_date"; break;
 				case 2: table = "events"; date = "event_date"; break;
+				case 0: call.RowsAffected = ClearInputHistory(call); return;
 				default: call.RowsAffected = 0; return;
 			}
 			call["@before"] = new DateTime(1900, 1, 1).AddDays((double)Convert.ToDecimal(call["@deleteFromDate"]));
