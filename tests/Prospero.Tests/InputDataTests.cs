@@ -131,5 +131,154 @@ GO
             Assert.Equal(0, cells.Select("line_code='R10' and col_code='C1'").Single()["read_only"]);
             Assert.Equal(0m, Cell(Open(2, false), "R10", "C1"));
         }
+        // A save set whose table at position index (2 line items, 3 HR, 4 capital, 6 custom) is the
+        // named detail table, with one row of the given values (other columns: guid, date or 0).
+        private static DataSet Details(int index, string name, string[] columns, params object[][] rows)
+        {
+            DataSet input = Figures();
+            input.Tables.RemoveAt(index);
+            var table = new DataTable(name);
+            input.Tables.Add(table);
+            while (input.Tables.IndexOf(table) > index)
+            {
+                DataTable next = input.Tables[index];
+                input.Tables.Remove(next);
+                input.Tables.Add(next);
+            }
+            foreach (string column in columns)
+                table.Columns.Add(column);
+            foreach (object[] values in rows)
+                table.Rows.Add(values);
+            return input;
+        }
+
+        private static readonly string[] Segments = Enumerable.Range(0, 11).Select(n => "segment_id" + n.ToString("00")).ToArray();
+
+        private static object[] Accounts(int item)
+        {
+            return new object[] { item }.Concat(Enumerable.Repeat((object)(-1), 10)).ToArray();
+        }
+
+        // Annotations and the audit history: a note on a cell read back with its author; each save
+        // of a changed figure noted with who made it; the history cleared; the note removed.
+        [Fact]
+        public void AnnotationsAndAuditHistory()
+        {
+            Open(1, true);
+            Assert.Equal(0, service.InputSave(admin, Options(), Figures(new object[] { 1, 1, 2026, 1, 100 }), 1, true));
+            Assert.Equal(0, service.InputSave(admin, Options(), Figures(new object[] { 1, 1, 2026, 1, 120 }), 1, true));
+
+            var note = new DataSet();
+            DataTable notes = Table(note, "input_annotations", new[] { "comment_id", "input_id", "row_num", "column_num", "comment", "comment_type", "comment_link_id" }.Concat(Enumerable.Range(0, 11).Select(n => "prompt_segment_id" + n.ToString("00"))).ToArray());
+            notes.Rows.Add(new object[] { -1, 1, 1, 1, "Price rise in January", 0, Guid.NewGuid() }.Concat(Enumerable.Repeat((object)(-1), 11)).ToArray());
+            int id = service.AnnotateInput(admin, note);
+            Assert.True(id > 0);
+            DataRow read = service.GetInputData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, false).Tables["input_annotations"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "Price rise in January", "admin" }, new[] { read["comment"], read["comment_by"] });
+
+            DataTable history = service.GetAuditHistory(admin, 1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 0, 1m).Tables["InputHistory"];
+            Assert.Equal(new[] { "0-100", "100-120" }, history.Rows.Cast<DataRow>().Reverse().Select(r => (decimal)r["old_amount"] + "-" + (decimal)r["new_amount"]));
+            Assert.All(history.Rows.Cast<DataRow>(), r => Assert.Equal("admin", r["username"]));
+            Assert.Equal(0, service.GetAuditHistory(admin, 1, 2, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 0, 1m).Tables["InputHistory"].Rows.Count);
+
+            Assert.Equal(2, service.ClearAuditHistory(admin, 1, true, 0m));
+            Assert.Equal(0, service.GetAuditHistory(admin, 1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 0, 1m).Tables["InputHistory"].Rows.Count);
+
+            notes.Rows[0]["comment_id"] = id;
+            Assert.Equal(id, service.RemoveInputAnnotation(admin, note));
+            Assert.Equal(0, Open(1, false).DataSet.Tables["input_annotations"].Rows.Count);
+        }
+
+        // CopyPlan copies the form's figures to another book; line items make up their figure (also
+        // when recalculated after the figure was typed over), LookupInputData finds the line of an
+        // account, and Zap removes the items with the figure they made.
+        [Fact]
+        public void CopyPlanLineItemsAndZap()
+        {
+            Open(1, true);
+            Assert.Equal(0, service.InputSave(admin, Options(), Figures(new object[] { 1, 1, 2026, 1, 100 }, new object[] { 2, 1, 2026, 2, 20 }), 1, false));
+            service.CopyPlan(admin, 1, 1, 2026, 2, 1, 2026, true, false, false, false, false);
+            DataTable copy = Open(2, false);
+            Assert.Equal(new[] { 100m, 20m, 80m }, new[] { "R10/C1", "R20/C2", "R30/C3" }.Select(k => Cell(copy, k.Split('/')[0], k.Split('/')[1])));
+
+            string[] items = new[] { "status", "name", "label", "line_item_id", "BookCode", "BookID", "Year", "Period", "Amount", "CurrencyCode" }
+                .Concat(Enumerable.Range(0, 11).Select(n => "segment_code" + n.ToString("00"))).Concat(Segments).ToArray();
+            Func<string, decimal, object[]> item = (name, amount) => new object[] { 1, name, name + " costs", Guid.NewGuid(), "", 1, 2026, 1, amount, "USD" }
+                .Concat(Enumerable.Repeat((object)"", 11)).Concat(Accounts(2)).ToArray();
+            Assert.Equal(0, service.InputSave(admin, Options(), Details(2, "InputSaveLineItems", items, item("Rent", 60), item("Power", 15)), 1, false));
+            DataSet data = service.GetInputData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, true);
+            Assert.Equal(2, data.Tables["InputLineItemsData"].Rows.Count);
+            Assert.Equal(new[] { 75m, 95m }, new[] { "C1", "C3" }.Select(c => Cell(data.Tables["InputData"], "R20", c)));
+            Assert.Equal(0, service.InputSave(admin, Options(), Figures(new object[] { 2, 1, 2026, 1, 10 }), 1, false));
+            var recalc = new DataSet();
+            Table(recalc, "RecalcLineItems", "seg0", "seg1").Rows.Add(2, -1);
+            service.RecalculateLineItems(admin, recalc, 1, 2026, 2);
+            Assert.Equal(75m, Cell(Open(1, false), "R20", "C1"));
+            DataTable looked = service.LookupInputData(admin, 1, 1, 1, 0, 2026, 1, 1, 0, 0, 1m, ";2;", 0, 11).Tables["InputData"];
+            Assert.Equal(new[] { "R20" }, looked.Rows.Cast<DataRow>().Select(r => r["line_code"]).Distinct());
+
+            Assert.Equal(2, service.Zap(admin, 1, true, 1, true).Tables["Zap"].Rows.Count);
+            data = service.GetInputData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, true);
+            Assert.Equal(0, data.Tables["InputLineItemsData"].Rows.Count);
+            Assert.Equal(0m, Cell(data.Tables["InputData"], "R20", "C1"));
+        }
+
+        // HR, capital and custom entry: one record each saved and read back; pay grade and capital
+        // type usage counted.
+        [Fact]
+        public void HRCapitalAndCustomEntry()
+        {
+            Guid grade = Guid.NewGuid(), type = Guid.NewGuid();
+            string[] hr = { "status", "hr_id", "emp_id", "name", "start_date", "termination_date", "hr_unique_id", "hr_main_inp_id", "default_hr_uid", "paygrade_uid", "paygrade_master_uid", "comment", "bonus_periods", "info2" };
+            string[] zero = { "pay_grade_id", "start_per", "end_per", "allocation", "pay_rate", "increase1", "increase_period1", "increase2", "increase_period2", "bonus", "bonus_accrued", "bonus_even_spread",
+                "use_default_salary", "use_default_increase", "use_default_bonus", "revenue_portion", "commission_rate", "use_default_commission", "overtime_percent", "use_default_overtime", "position_hc",
+                "bonus_amount1", "bonus_amount2", "bonus_amount3", "bonus_amount4", "bonus_periods1", "bonus_periods2", "bonus_periods3", "bonus_periods4", "use_default_bonus1", "use_default_bonus2",
+                "use_default_bonus3", "use_default_bonus4", "profit_share_rate1", "profit_share_limit1", "profit_share_rate2", "profit_share_limit2", "profit_share_rate3", "profit_share_limit3",
+                "use_default_profit_share", "profit_share_delay", "years_of_service", "inactive" };
+            string[] fields = Enumerable.Range(0, 20).Select(n => "user_field" + n.ToString("00")).ToArray();
+            DataSet save = Details(3, "InputSaveHRData", hr.Concat(zero).Concat(fields).Concat(Segments).ToArray(),
+                new object[] { 1, -1, "E100", "Ann Lee", "2024-02-01 00:00:00", "2099-12-31 00:00:00", Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid(), grade, Guid.NewGuid(), "", "", "" }
+                    .Concat(zero.Select(z => (object)0)).Concat(fields.Select(f => (object)"")).Concat(Accounts(2)).ToArray());
+            save.Tables[3].Rows[0]["pay_rate"] = 52000;
+            service.SaveHRManagement(admin, save, false, false, 1);
+            DataSet read = service.GetHRData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, false, false);
+            DataRow position = read.Tables["hr_master"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "Ann Lee", "E100", 52000m }, new[] { position["name"], position["emp_id"], position["pay_rate"] });
+            Assert.Equal(1, service.CheckPayGradeUsage(admin, 1, grade));
+
+            string[] capital = { "status", "capital_id", "capital_type_uid", "name", "label", "purchase_num", "purchase_price", "use_default", "purchase_date", "depreciation_start" };
+            Assert.Equal(-500, service.InputSave(admin, Options(), Details(4, "InputSaveCapitalData", capital.Concat(Segments).ToArray()), 1, false));
+            save = Details(4, "InputSaveCapitalData", capital.Concat(Segments).ToArray(),
+                new object[] { 1, Guid.NewGuid(), type, "VAN1", "Delivery van", 1, 38000, 0, "2026-03-01 00:00:00", "2026-04-01 00:00:00" }.Concat(Accounts(2)).ToArray());
+            Assert.Equal(0, service.InputSave(admin, Options(), save, 1, false));
+            DataRow asset = service.GetCapitalData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, false).Tables["capital_input"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "Delivery van", 38000m, new DateTime(2026, 3, 1) }, new[] { asset["label"], asset["purchase_price"], asset["purchase_date"] });
+            Assert.Equal(1, service.CheckCapitalTypeUsage(admin, 1, type));
+            Assert.Equal(0, service.CheckCapitalTypeUsage(admin, 1, Guid.NewGuid()));
+
+            string[] custom = { "status", "custom_id", "custom_type_uid", "field_uid", "name", "label", "information1", "information2", "start_per", "end_per", "field_amount", "count", "year" };
+            save = Details(6, "InputSaveCustomData", custom.Concat(Segments).ToArray(),
+                new object[] { 1, Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid(), "TRV", "Travel", "Sales trips", "", 1, 6, 450, 4, 2026 }.Concat(Accounts(2)).ToArray());
+            service.SaveCustomManagement(admin, save, false, false, 1);
+            DataRow entry = service.GetCustomEntryData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, false, false).Tables["custom_input"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "Travel", 4m, 450m }, new[] { entry["label"], entry["units"], entry["rates"] });
+
+            Assert.Equal(1, service.Zap(admin, 1, true, 3, false).Tables["Zap"].Rows.Count);
+            Assert.Equal(0, service.GetCapitalData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, false).Tables["capital_input"].Rows.Count);
+        }
+
+        // What the code checks: a figure for a period outside the calendar fails the post and
+        // nothing is stored; PreCheckInputData finds the form's accounts only in the calendar.
+        [Fact]
+        public void PeriodOutsideTheCalendar()
+        {
+            Open(1, true);
+            Assert.Equal(-400, service.InputSave(admin, Options(), Figures(new object[] { 1, 1, 2026, 1, 100 }, new object[] { 1, 1, 2027, 1, 5 }), 1, false));
+            Assert.Equal(0m, Cell(Open(1, false), "R10", "C1"));
+            Assert.Equal(-500, service.InputSave(admin, Options(), Figures(), 1, false));
+
+            Assert.Equal(1, service.PreCheckInputData(admin, 1, 1, 2026, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1));
+            Assert.Equal(0, service.PreCheckInputData(admin, 1, 1, 2027, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1));
+        }
     }
 }

@@ -408,14 +408,15 @@ namespace System.Data.SqlClient
 				call.Execute("insert into p_pln.input_history(entity_id,input_def_id,user_id,change_date,batch_name,book_code_id,year,period,seg00_id,seg01_id,seg02_id,seg03_id,seg04_id,seg05_id,seg06_id,seg07_id,seg08_id,seg09_id,seg10_id,old_amount,new_amount) values(@entity_id,@input_id,@user_id,GETDATE(),@batch_name,@h_book,@h_year,@h_period,@h_seg0,@h_seg1,@h_seg2,@h_seg3,@h_seg4,@h_seg5,@h_seg6,@h_seg7,@h_seg8,@h_seg9,@h_seg10,@h_old,@h_amount)");
 		}
 
-		// Posts the user's held line items (name extra_string_00, label extra_string_01, id upid,
+		// Posts the user's held line items (name extra_string_00, label extra_string_01, id upid (a
+		// uniqueidentifier that SaveLineItems writes),
 		// status extra_int_01: 3 removes the item) of form @input_id, then makes each figure that
 		// they touch the sum of its line items. @return_val as p_pln.InputSavePost.
 		[SqlProcedure("p_pln.InputSaveLineItemPost")]
 		static void InputSaveLineItemPost(SqlProcedureCall call)
 		{
 			const string Held = " from period_data_holding where entity_id=@entity_id and user_id=@user_id and integration_type=@integration_id";
-			DataTable held = call.Query("select *" + Held);
+			DataTable held = call.Query("select *,convert(nvarchar(36),upid) line_item" + Held);
 			call["@return_val"] = 0;
 			if (held.Rows.Count == 0)
 			{
@@ -443,7 +444,7 @@ namespace System.Data.SqlClient
 					key.Add(s);
 				}
 				keys.Add(key.ToArray());
-				call["@h_item"] = h["upid"].ToString();
+				call["@h_item"] = h["line_item"].ToString();
 				call.Execute("delete p_pln.line_items where entity_id=@entity_id and input_def_id=@input_id and line_item_id=@h_item and book_code_id=@h_book and year=@h_year and period=@h_period");
 				if (Convert.ToInt32(h["extra_int_01"] is DBNull ? 0 : h["extra_int_01"]) == 3)
 					continue;
@@ -516,9 +517,15 @@ namespace System.Data.SqlClient
 		[SqlProcedure("p_pln.GetInputHistory")]
 		static void GetInputHistory(SqlProcedureCall call)
 		{
-			call["@sign"] = Convert.ToInt32(call["@reverse"]) == 1 ? -1 : 1;
-			call.ResultSets.Add(call.Query("select h.history_id,h.change_date,isnull(u.username,'') username,h.user_id,h.batch_name,h.book_code_id,h.year,h.period,h.seg00_id,h.seg01_id,h.seg02_id,h.seg03_id,h.seg04_id,h.seg05_id,h.seg06_id,h.seg07_id,h.seg08_id,h.seg09_id,h.seg10_id,h.old_amount*@sign old_amount,h.new_amount*@sign new_amount from p_pln.input_history h left join users u on u.user_id=h.user_id where h.entity_id=@entity and h.input_def_id=@input_def_id and (@def_year<=0 or h.year=@def_year) and "
-				+ PromptFilter("h.seg", "_id") + " order by h.change_date desc,h.history_id desc"));
+			DataTable history = call.Query("select h.history_id,h.change_date,isnull(u.username,'') username,h.user_id,h.batch_name,h.book_code_id,h.year,h.period,h.seg00_id,h.seg01_id,h.seg02_id,h.seg03_id,h.seg04_id,h.seg05_id,h.seg06_id,h.seg07_id,h.seg08_id,h.seg09_id,h.seg10_id,h.old_amount,h.new_amount from p_pln.input_history h left join users u on u.user_id=h.user_id where h.entity_id=@entity and h.input_def_id=@input_def_id and (@def_year<=0 or h.year=@def_year) and "
+				+ PromptFilter("h.seg", "_id") + " order by h.change_date desc,h.history_id desc");
+			if (Convert.ToInt32(call["@reverse"]) == 1)
+				foreach (DataRow r in history.Rows)
+				{
+					r["old_amount"] = -Convert.ToDecimal(r["old_amount"]);
+					r["new_amount"] = -Convert.ToDecimal(r["new_amount"]);
+				}
+			call.ResultSets.Add(history);
 		}
 
 		// Clears a form's audit history: all of it (@deleteAll 1) or the changes before
