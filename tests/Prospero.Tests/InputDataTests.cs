@@ -9,8 +9,9 @@ namespace Prospero.Tests
 {
     // Job 12: budget data entry through an input form, on a fresh database that holds, in entity 0,
     // a calendar for 2026, books 1 (Budget) and 2 (Forecast), accounts 4000 (item 1) and 5000
-    // (item 2), a line set (R10 4000, R20 5000, R30 = R10-R20), a column set (C1 period 1, C2
-    // period 2, C3 = C1+C2) and the form BUDGET (1) over them.
+    // (item 2) under the summary 9000 (item 3), a line set (R10 4000, R20 5000, R30 = R10-R20), a
+    // column set (C1 period 1, C2 period 2, C3 = C1+C2) and the form BUDGET (1) over them, and the
+    // form TOTALS (2) of one line over 9000.
     [Collection("Database")]
     public class InputDataTests
     {
@@ -40,6 +41,18 @@ GO
 insert into columns(set_id, book_code, year, period, sequence, code, label, col_formula) values (1, -1, 0, '', 3, 'C3', 'Total', 'C1+C2')
 GO
 insert into p_pln.input_def(entity_id, name, label, lines, entry_columns, enable_audit_history) values (0, 'BUDGET', 'Budget entry', 1, 1, 1)
+GO
+insert into segment00(entity_id, code, label, is_summary) values (0, '9000', 'All accounts', 1)
+GO
+insert into flat_trees(entity_id, scenario_id, segment_id, parent_id, child_id) values (0, 0, 0, 3, 1)
+GO
+insert into flat_trees(entity_id, scenario_id, segment_id, parent_id, child_id) values (0, 0, 0, 3, 2)
+GO
+insert into line_definitions(entity_id, name, label) values (0, 'SUM', 'Summary')
+GO
+insert into lines(set_id, segment_id00, sequence, code, label, line_formula) values (2, 3, 1, 'R40', 'All accounts', '')
+GO
+insert into p_pln.input_def(entity_id, name, label, lines, entry_columns) values (0, 'TOTALS', 'Totals', 2, 1)
 GO
 ";
 
@@ -223,8 +236,8 @@ GO
             Assert.Equal(0m, Cell(data.Tables["InputData"], "R20", "C1"));
         }
 
-        // HR, capital and custom entry: one record each saved and read back; pay grade and capital
-        // type usage counted.
+        // HR, capital and custom entry: one record each saved and read back (the employee changed
+        // on the HR management screen); pay grade and capital type usage counted.
         [Fact]
         public void HRCapitalAndCustomEntry()
         {
@@ -245,6 +258,12 @@ GO
             DataRow position = read.Tables["hr_master"].Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "Ann Lee", "E100", 52000m }, new[] { position["name"], position["emp_id"], position["pay_rate"] });
             Assert.Equal(1, service.CheckPayGradeUsage(admin, 1, grade));
+            DataSet master = new DataSet();
+            Table(master, "InputSaveHRData", "status", "emp_id", "name", "start_date", "default_hr_uid", "years_of_service", "inactive")
+                .Rows.Add(2, "E100", "Ann Lee-Smith", "2024-02-01", save.Tables[3].Rows[0]["default_hr_uid"], 2, 0);
+            service.SaveHRManagement(admin, master, false, true, 1);
+            DataRow employee = service.GetHRData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, false, true).Tables["hr_input"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "Ann Lee-Smith", 2 }, new[] { employee["name"], employee["years_of_service"] });
 
             string[] capital = { "status", "capital_id", "capital_type_uid", "name", "label", "purchase_num", "purchase_price", "use_default", "purchase_date", "depreciation_start" };
             Assert.Equal(-500, service.InputSave(admin, Options(), Details(4, "InputSaveCapitalData", capital.Concat(Segments).ToArray()), 1, false));
@@ -279,6 +298,18 @@ GO
 
             Assert.Equal(1, service.PreCheckInputData(admin, 1, 1, 2026, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1));
             Assert.Equal(0, service.PreCheckInputData(admin, 1, 1, 2027, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1));
+        }
+
+        // A line over a summary item shows the sum of its detail accounts, read-only; such a form
+        // fails PreCheckInputData (-1: a line covers several accounts).
+        [Fact]
+        public void SummaryLine()
+        {
+            Open(1, true);
+            Assert.Equal(0, service.InputSave(admin, Options(), Figures(new object[] { 1, 1, 2026, 1, 100 }, new object[] { 2, 1, 2026, 1, 30 }), 1, false));
+            DataRow total = service.GetInputData(admin, 2, 1, 2, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, true).Tables["InputData"].Select("col_code='C1'").Single();
+            Assert.Equal(new object[] { "R40", 130m, 1 }, new[] { total["line_code"], total["amount"], total["read_only"] });
+            Assert.Equal(-1, service.PreCheckInputData(admin, 1, 2, 2026, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1));
         }
     }
 }

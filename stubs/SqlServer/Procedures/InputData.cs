@@ -63,11 +63,12 @@ namespace System.Data.SqlClient
 				return v == null || v is DBNull || !int.TryParse(v.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? otherwise : i;
 			}
 
-			// The item of segment n that a line names, else the prompt's (-1: any).
+			// The item of segment n that a line names (below -1: a tree summary of the set), else the
+			// prompt's (-1: any).
 			internal int Item(DataRow line, int n)
 			{
 				int own = Int(line["segment_id" + n.ToString("00")], -1);
-				return own >= 0 ? own : Prompts[n];
+				return own != -1 ? own : Prompts[n];
 			}
 
 			// The detail items that an item covers: those that flat_trees lists under it, else itself.
@@ -92,7 +93,7 @@ namespace System.Data.SqlClient
 				{
 					int item = Item(line, n);
 					single[n] = item;
-					if (item < 0)
+					if (item == -1)
 						continue;
 					List<int> details = Details(n, item);
 					many |= details.Count > 1;
@@ -130,10 +131,12 @@ namespace System.Data.SqlClient
 			}
 
 			// Every cell: figures of the data lines and columns, then formula lines, formula columns
-			// and line_calcs; @reverse 1 or a line's reverse_sign turns signs, @rounding 1 shows
-			// thousands and 2 millions.
+			// and line_calcs; @reverse 1 (2: the form's reverse_signs) or a line's reverse_sign turns
+			// signs, @rounding 1 shows thousands and 2 millions.
 			internal DataTable Cells(int reverse, int rounding)
 			{
+				if (reverse == 2)
+					reverse = Form == null ? 0 : Int(Form["reverse_signs"], 0);
 				var table = new DataTable("InputData");
 				foreach (string c in Columns)
 					table.Columns.Add(c, c == "amount" ? typeof(decimal) : c == "line_code" || c == "line_label" || c == "col_code" ? typeof(string) : typeof(int));
@@ -342,7 +345,7 @@ namespace System.Data.SqlClient
 				{
 					string c = "segment_id" + n.ToString("00");
 					int prompt = Convert.ToInt32(call["@seg" + n + "_id"]);
-					if ((line[c] is DBNull || Convert.ToInt32(line[c]) < 0) && prompt >= 0 && !InputGrid.IsFormula(line, "line_formula"))
+					if ((line[c] is DBNull || Convert.ToInt32(line[c]) == -1) && prompt != -1 && !InputGrid.IsFormula(line, "line_formula"))
 						line[c] = prompt;
 				}
 			call.ResultSets.Add(lines);
@@ -570,10 +573,12 @@ namespace System.Data.SqlClient
 
 		// Copies a plan from a form, book and year to another: the input figures of the source
 		// form's accounts (@doBalances), its line items, HR, capital and custom entries, each
-		// replacing what the destination held.
+		// replacing what the destination held. A plan copied onto itself stays as it is.
 		[SqlProcedure("p_pln.CopyPlan")]
 		static void CopyPlan(SqlProcedureCall call)
 		{
+			if (new[] { "input", "book", "year" }.All(k => Convert.ToInt32(call["@source_" + k]) == Convert.ToInt32(call["@dest_" + k])))
+				return;
 			call["@entity_id"] = call["@entity"];
 			call["@t_inp"] = InputSaveType;
 			if (Convert.ToInt32(call["@doBalances"]) == 1)
