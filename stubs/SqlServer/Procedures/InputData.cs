@@ -18,9 +18,8 @@ namespace System.Data.SqlClient
 {
 	internal static partial class SqlProcedures
 	{
-		// Integration types under which InputSave and line item saves hold and post their figures.
+		// The integration type under which InputSave holds and posts a form's figures.
 		private const string InputSaveType = "~INP_SAVE~";
-		private const string LineItemSaveType = "~LNI_SAVE~";
 
 		// The cells of a form, one row each, as p_pln.GetInputData and LookupWorkingInputData give them.
 		private sealed class InputGrid
@@ -211,14 +210,22 @@ namespace System.Data.SqlClient
 				return table;
 			}
 
-			// An arithmetic formula over codes (R10+R20, C2-C1); a code with no value counts 0.
+			// An arithmetic formula over codes (R10+R20, C2-C1, ABS(R20)); a code with no value counts
+			// 0, and so does a formula that does not work out.
 			internal static decimal Evaluate(string formula, Func<string, decimal?> value)
 			{
-				string expr = Regex.Replace(formula, @"(?<![A-Za-z0-9_.])([A-Za-z_][A-Za-z0-9_.]*)(?!\s*\()", m => (value(m.Value) ?? 0m).ToString(CultureInfo.InvariantCulture));
-				expr = Regex.Replace(expr, @"(?i)\bABS\(", "ABS(");
+				string expr = Regex.Replace(formula, @"(?<![A-Za-z0-9_.])([A-Za-z_][A-Za-z0-9_.]*)(?!\s*\()", m => "(" + (value(m.Value) ?? 0m).ToString(CultureInfo.InvariantCulture) + ")");
 				try
 				{
-					object v = new DataTable().Compute(Regex.Replace(expr, @"ABS\(([^()]*)\)", m => Math.Abs(Convert.ToDecimal(new DataTable().Compute(m.Groups[1].Value, ""), CultureInfo.InvariantCulture)).ToString(CultureInfo.InvariantCulture)), "");
+					for (int at; (at = expr.ToUpperInvariant().LastIndexOf("ABS(")) >= 0; )
+					{
+						int end = at + 4;
+						for (int depth = 1; depth > 0; end++)
+							depth += expr[end] == '(' ? 1 : expr[end] == ')' ? -1 : 0;
+						decimal inner = Convert.ToDecimal(new DataTable().Compute(expr.Substring(at + 4, end - at - 5), ""), CultureInfo.InvariantCulture);
+						expr = expr.Substring(0, at) + "(" + Math.Abs(inner).ToString(CultureInfo.InvariantCulture) + ")" + expr.Substring(end);
+					}
+					object v = new DataTable().Compute(expr, "");
 					return v is DBNull ? 0m : Convert.ToDecimal(v, CultureInfo.InvariantCulture);
 				}
 				catch (Exception)
