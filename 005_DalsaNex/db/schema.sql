@@ -1995,6 +1995,335 @@ GO
 -- (end of section)
 
 -- Section: budget data entry (job 12)
+-- The working copy of a form's definitions that p_pln.PrepareInputData makes for a session, form
+-- (report_id) and run date: the line set and column set headers, formulas and column headers as
+-- they stood when the form was opened (report runs use the same tables).
+create table workline_definitions (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12),
+    create_date datetime,
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    is_public smallint,
+    owner int,
+    inactive smallint,
+    comment nvarchar(250),
+    unlock_code nvarchar(250),
+    font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    number_format int,
+    decimals int,
+    edit_session decimal(38,15),
+    use_default_font smallint,
+    display_code smallint,
+    uses_date_filter smallint,
+    display_mask smallint,
+    last_used_date datetime,
+    asset_row nvarchar(24),
+    liabexp_row nvarchar(24),
+    adjustment_row nvarchar(24),
+    adjust_limit decimal(28,9),
+    range_include_hidden smallint,
+    show_balancing_indicator smallint,
+    last_published_date datetime
+)
+GO
+create table workline_calcs (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    line_sequence int,
+    calc_sequence int,
+    column_code nvarchar(24),
+    formula nvarchar(max),
+    comment nvarchar(250),
+    seg00 int, seg01 int, seg02 int, seg03 int, seg04 int, seg05 int, seg06 int, seg07 int, seg08 int, seg09 int, seg10 int
+)
+GO
+create table workcolumn_definitions (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12),
+    create_date datetime,
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    is_public smallint,
+    owner int,
+    inactive smallint,
+    comment nvarchar(250),
+    unlock_code nvarchar(250),
+    font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    number_format int,
+    decimals int,
+    edit_session decimal(38,15),
+    use_default_font smallint,
+    display_code smallint,
+    uses_date_filter smallint,
+    display_mask smallint,
+    last_used_date datetime,
+    range_include_hidden smallint,
+    last_published_date datetime
+)
+GO
+create table workcolumn_headers (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    header_row_num int,
+    column_num int,
+    col_span_start int,
+    col_span_end int,
+    label nvarchar(80),
+    head_font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    justification smallint,
+    use_default_font smallint,
+    span_start_base smallint,
+    span_end_base smallint,
+    left_line_type int, left_line_thickness int, left_line_color int,
+    right_line_type int, right_line_thickness int, right_line_color int,
+    top_line_type int, top_line_thickness int, top_line_color int,
+    bottom_line_type int, bottom_line_thickness int, bottom_line_color int
+)
+GO
+-- Notes on a form's cells (row_num, column_num) for the prompt segment items they were made under.
+create table p_pln.input_annotations (
+    comment_id int identity(1,1) primary key,
+    entity_id int,
+    input_id int,
+    rundate decimal(38,15) default 0,
+    row_num int,
+    column_num int default -1,
+    prompt_segment_id00 int default -1,
+    prompt_segment_id01 int default -1,
+    prompt_segment_id02 int default -1,
+    prompt_segment_id03 int default -1,
+    prompt_segment_id04 int default -1,
+    prompt_segment_id05 int default -1,
+    prompt_segment_id06 int default -1,
+    prompt_segment_id07 int default -1,
+    prompt_segment_id08 int default -1,
+    prompt_segment_id09 int default -1,
+    prompt_segment_id10 int default -1,
+    comment nvarchar(1000),
+    comment_by int,
+    comment_date datetime default (getdate()),
+    comment_type smallint default 0,
+    comment_link_id uniqueidentifier
+)
+GO
+-- The audit history of a form's saves (InputSave with history): one row a changed figure.
+create table p_pln.input_history (
+    history_id int identity(1,1) primary key,
+    entity_id int,
+    input_def_id int,
+    user_id int,
+    change_date datetime default (getdate()),
+    batch_name nvarchar(24),
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int, seg01_id int, seg02_id int, seg03_id int, seg04_id int, seg05_id int,
+    seg06_id int, seg07_id int, seg08_id int, seg09_id int, seg10_id int,
+    old_amount decimal(38,15),
+    new_amount decimal(38,15)
+)
+GO
+-- The line items of a form (the detail under a figure): their amounts make up the figure.
+create table p_pln.line_items (
+    entity_id int,
+    input_def_id int,
+    line_item_id uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int, seg01_id int, seg02_id int, seg03_id int, seg04_id int, seg05_id int,
+    seg06_id int, seg07_id int, seg08_id int, seg09_id int, seg10_id int,
+    amount decimal(38,15),
+    currency_code nvarchar(24),
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
+-- HR: the employees of an entity (hr_master), their positions on forms (hr_input, and the
+-- master copies hr_master_input), the allocation of each position by column (hr_periods) and the
+-- amounts that the client computes for them (hr_detail_item).
+create table p_pln.hr_master (
+    hr_id int identity(1,1) primary key,
+    entity_id int,
+    emp_id nvarchar(250),
+    name nvarchar(100),
+    start_date datetime,
+    termination_date datetime,
+    default_pay_grade_id int default -1,
+    default_paygrade_uid uniqueidentifier,
+    created_by int,
+    create_date datetime default (getdate()),
+    modify_by int,
+    modify_date datetime,
+    default_hr_uid uniqueidentifier,
+    years_of_service int default 0,
+    inactive smallint default 0
+)
+GO
+create table p_pln.hr_input (
+    entity_id int,
+    input_def_id int,
+    hr_id int,
+    name nvarchar(100),
+    comment nvarchar(250),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    pay_grade_id int, start_per int, end_per int, allocation decimal(38,15), pay_rate decimal(38,15),
+    increase1 decimal(38,15), increase_period1 int, increase2 decimal(38,15), increase_period2 int,
+    bonus decimal(38,15), bonus_periods nvarchar(250), bonus_accrued smallint, bonus_even_spread smallint,
+    use_default_salary smallint, use_default_increase smallint, use_default_bonus smallint,
+    hr_unique_id uniqueidentifier, created_by int, create_date datetime default (getdate()), modify_by int, modify_date datetime,
+    user_field00 nvarchar(250), user_field01 nvarchar(250), user_field02 nvarchar(250), user_field03 nvarchar(250), user_field04 nvarchar(250),
+    user_field05 nvarchar(250), user_field06 nvarchar(250), user_field07 nvarchar(250), user_field08 nvarchar(250), user_field09 nvarchar(250),
+    user_field10 nvarchar(250), user_field11 nvarchar(250), user_field12 nvarchar(250), user_field13 nvarchar(250), user_field14 nvarchar(250),
+    user_field15 nvarchar(250), user_field16 nvarchar(250), user_field17 nvarchar(250), user_field18 nvarchar(250), user_field19 nvarchar(250),
+    revenue_portion decimal(38,15), commission_rate decimal(38,15), use_default_commission smallint,
+    overtime_percent decimal(38,15), use_default_overtime smallint, paygrade_uid uniqueidentifier, hr_main_uid uniqueidentifier,
+    info2 nvarchar(250), position_hc int,
+    bonus_amount1 decimal(38,15), bonus_amount2 decimal(38,15), bonus_amount3 decimal(38,15), bonus_amount4 decimal(38,15),
+    bonus_periods1 nvarchar(250), bonus_periods2 nvarchar(250), bonus_periods3 nvarchar(250), bonus_periods4 nvarchar(250),
+    use_default_bonus1 smallint, use_default_bonus2 smallint, use_default_bonus3 smallint, use_default_bonus4 smallint,
+    profit_share_rate1 decimal(38,15), profit_share_limit1 decimal(38,15), profit_share_rate2 decimal(38,15), profit_share_limit2 decimal(38,15),
+    profit_share_rate3 decimal(38,15), profit_share_limit3 decimal(38,15), use_default_profit_share smallint, profit_share_delay smallint
+)
+GO
+create table p_pln.hr_master_input (
+    entity_id int,
+    input_def_id int,
+    hr_id int,
+    name nvarchar(100),
+    comment nvarchar(250),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    pay_grade_id int, start_per int, end_per int, allocation decimal(38,15), pay_rate decimal(38,15),
+    increase1 decimal(38,15), increase_period1 int, increase2 decimal(38,15), increase_period2 int,
+    bonus decimal(38,15), bonus_periods nvarchar(250), bonus_accrued smallint, bonus_even_spread smallint,
+    use_default_salary smallint, use_default_increase smallint, use_default_bonus smallint,
+    hr_main_inp_id uniqueidentifier, created_by int, create_date datetime default (getdate()), modify_by int, modify_date datetime,
+    user_field00 nvarchar(250), user_field01 nvarchar(250), user_field02 nvarchar(250), user_field03 nvarchar(250), user_field04 nvarchar(250),
+    user_field05 nvarchar(250), user_field06 nvarchar(250), user_field07 nvarchar(250), user_field08 nvarchar(250), user_field09 nvarchar(250),
+    user_field10 nvarchar(250), user_field11 nvarchar(250), user_field12 nvarchar(250), user_field13 nvarchar(250), user_field14 nvarchar(250),
+    user_field15 nvarchar(250), user_field16 nvarchar(250), user_field17 nvarchar(250), user_field18 nvarchar(250), user_field19 nvarchar(250),
+    revenue_portion decimal(38,15), commission_rate decimal(38,15), use_default_commission smallint,
+    overtime_percent decimal(38,15), use_default_overtime smallint, paygrade_uid uniqueidentifier, hr_main_uid uniqueidentifier,
+    info2 nvarchar(250), position_hc int,
+    bonus_amount1 decimal(38,15), bonus_amount2 decimal(38,15), bonus_amount3 decimal(38,15), bonus_amount4 decimal(38,15),
+    bonus_periods1 nvarchar(250), bonus_periods2 nvarchar(250), bonus_periods3 nvarchar(250), bonus_periods4 nvarchar(250),
+    use_default_bonus1 smallint, use_default_bonus2 smallint, use_default_bonus3 smallint, use_default_bonus4 smallint,
+    profit_share_rate1 decimal(38,15), profit_share_limit1 decimal(38,15), profit_share_rate2 decimal(38,15), profit_share_limit2 decimal(38,15),
+    profit_share_rate3 decimal(38,15), profit_share_limit3 decimal(38,15), use_default_profit_share smallint, profit_share_delay smallint
+)
+GO
+create table p_pln.hr_periods (
+    entity_id int,
+    input_def_id int,
+    hr_unique_id uniqueidentifier,
+    col_seq int,
+    allocation decimal(38,15)
+)
+GO
+create table p_pln.hr_detail_item (
+    entity_id int,
+    input_def_id int,
+    hr_unique_id uniqueidentifier,
+    segment_id00 int, segment_id01 int, segment_id02 int, segment_id03 int, segment_id04 int, segment_id05 int,
+    segment_id06 int, segment_id07 int, segment_id08 int, segment_id09 int, segment_id10 int,
+    book_code_id int,
+    year int,
+    period int,
+    amount decimal(38,15),
+    detail_type int,
+    detail_name nvarchar(100),
+    detail_desc nvarchar(100)
+)
+GO
+-- Capital: the purchases entered on a form and the amounts that the client computes for them.
+create table p_pln.capital_input (
+    entity_id int,
+    input_def_id int,
+    capital_id uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    purchase_price decimal(38,15),
+    purchase_date datetime,
+    depreciation_start datetime,
+    purchase_num int,
+    use_default smallint,
+    created_by int,
+    capital_type_uid uniqueidentifier,
+    create_date datetime default (getdate()),
+    modify_by int,
+    modify_date datetime
+)
+GO
+create table p_pln.cap_detail_item (
+    entity_id int,
+    input_def_id int,
+    cap_unique_id uniqueidentifier,
+    segment_id00 int, segment_id01 int, segment_id02 int, segment_id03 int, segment_id04 int, segment_id05 int,
+    segment_id06 int, segment_id07 int, segment_id08 int, segment_id09 int, segment_id10 int,
+    book_code_id int,
+    year int,
+    period int,
+    amount decimal(38,15),
+    detail_type int,
+    detail_name nvarchar(100),
+    detail_desc nvarchar(100)
+)
+GO
+-- Custom entry: units times rates of a custom type and value, over periods start_per..end_per.
+create table p_pln.custom_input (
+    entity_id int,
+    input_def_id int,
+    custom_id uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    start_per int,
+    end_per int,
+    year int,
+    cstm_type_uid uniqueidentifier,
+    cstm_value_uid uniqueidentifier,
+    units decimal(38,15),
+    rates decimal(38,15),
+    information1 nvarchar(100),
+    information2 nvarchar(100)
+)
+GO
 -- (end of section)
 
 -- Section: report definitions, collections, library (job 13)
