@@ -192,6 +192,52 @@ namespace Prospero.Tests
             Assert.Equal(2, service.GetInputTree(planner, 0, -1).Tables["InputTreeData"].Rows.Count);
         }
 
+        // A new row of a definition table, every column zero or empty, then the values named.
+        private static DataRow NewRow(DataTable table, params object[] values)
+        {
+            DataRow row = table.NewRow();
+            foreach (DataColumn c in table.Columns)
+                row[c] = c.DataType == typeof(string) ? "" : c.DataType == typeof(Guid) ? Guid.NewGuid() : c.DataType == typeof(DateTime) ? (object)DateTime.Now : Convert.ChangeType(0, c.DataType);
+            for (int i = 0; i < values.Length; i += 2)
+                row[(string)values[i]] = values[i + 1];
+            table.Rows.Add(row);
+            return row;
+        }
+
+        // The HR setup is saved and read one row per pay grade and pay type; custom entry types are
+        // saved with the header too.
+        [Fact]
+        public void HrAndCustomSetupSavedWithTheHeader()
+        {
+            int form = service.InsertInputDefinitionHeader(admin, -1, "STAFF", "Staff plan");
+            DataSet definition = service.GetInputDefinitions(admin, 0, form, true, 0);
+            NewRow(definition.Tables["paygrade_def"], "input_def_id", form, "code", "G1", "label", "Grade 1", "base_salary", 52000m, "pay_type_id", 1, "ptcode", "REG", "ptlabel", "Regular", "pay_factor", 1m, "status", 1);
+            NewRow(definition.Tables["custom_entry_types"], "input_def_id", form, "code", "TRAVEL", "label", "Travel", "status", 1);
+            Assert.Equal(1, service.UpdateInputDefinitionHeader(admin, definition));
+
+            definition = service.GetInputDefinitions(admin, 0, form, false, 0);
+            DataRow grade = definition.Tables["paygrade_def"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "G1", 52000m, 1, "REG", "Regular" }, new[] { grade["code"], grade["base_salary"], grade["pay_type_id"], grade["ptcode"], grade["ptlabel"] });
+            Assert.Equal("REG", definition.Tables["paytypes_def"].Rows.Cast<DataRow>().Single()["code"]);
+            Assert.Equal("TRAVEL", definition.Tables["custom_entry_types"].Rows.Cast<DataRow>().Single()["code"]);
+        }
+
+        // The employees that can be added to a form are the active ones of the employee list.
+        [Fact]
+        public void ActiveEmployeesCanBeAdded()
+        {
+            int form = service.InsertInputDefinitionHeader(admin, -1, "STAFF", "Staff plan");
+            DataTable employees = new DataTable("InputSaveHRData");
+            foreach (string column in new[] { "status", "emp_id", "name", "start_date", "default_hr_uid", "years_of_service", "inactive" })
+                employees.Columns.Add(column);
+            employees.Rows.Add(2, "E100", "Ann Lee", "2024-02-01", Guid.NewGuid(), 2, 0);
+            employees.Rows.Add(2, "E200", "Bo Chen", "2020-05-01", Guid.NewGuid(), 6, 1);
+            DataSet master = new DataSet();
+            master.Tables.Add(employees);
+            service.SaveHRManagement(admin, master, false, true, form);
+            Assert.Equal(new[] { "E100" }, service.GetEmployeeList(admin, form).Tables["hr_input"].Rows.Cast<DataRow>().Select(r => r["emp_id"]).ToArray());
+        }
+
         private DataTable GetInputLock(DataSet session, int form, int segment)
         {
             return service.GetInputLock(session, form, segment, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1).Tables["InputData"];

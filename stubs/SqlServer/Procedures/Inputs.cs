@@ -216,14 +216,13 @@ namespace System.Data.SqlClient
 			call.ResultSets.Add(call.Query("select *,0 status from p_pln.hr_benefits where entity_id=@entity_id and input_def_id=@input_def_id order by code"));
 		}
 
-		// The employees that can be added to input form @input_def_id: those of the entity's HR entry
-		// (p_pln.hr_input of budget data entry) not yet on the form.
+		// The employees that can be added to input form @input_def_id: the active ones of the entity's
+		// employee list (p_pln.hr_master, kept by HR management) not yet on the form (p_pln.hr_input).
 		[SqlProcedure("p_pln.GetEmployeeAddList")]
 		static void GetEmployeeAddList(SqlProcedureCall call)
 		{
-			call.ResultSets.Add(call.Query("select emp_id,max(name) name from p_pln.hr_input where entity_id=@entity_id and isnull(emp_id,'')<>''" +
-				" and emp_id not in (select emp_id from p_pln.hr_input where entity_id=@entity_id and input_def_id=@input_def_id and emp_id is not null)" +
-				" group by emp_id order by emp_id"));
+			call.ResultSets.Add(call.Query("select * from p_pln.hr_master where entity_id=@entity_id and isnull(inactive,0)=0 and hr_id not in" +
+				" (select hr_id from p_pln.hr_input where entity_id=@entity_id and input_def_id=@input_def_id and hr_id is not null) order by name"));
 		}
 
 		// Takes (or finds) an entry lock of session @session_id on input form @input_def_id: @locktype
@@ -317,19 +316,21 @@ namespace System.Data.SqlClient
 			call.ResultSets.Add(result);
 		}
 
-		// Drops what session @session_id prepared to enter input form @input_id at run date @runDate:
-		// its working rows (p_work.workperiod_data_<session>, made when the form is opened).
+		// Drops what session @session_id prepared to enter input form @input_id at run date @runDate
+		// (p_pln.PrepareInputData): the working copies of its line and column sets and its cells.
 		[SqlProcedure("p_pln.CleanInputData")]
 		static void CleanInputData(SqlProcedureCall call)
 		{
+			call["@input_def_id"] = call["@input_id"];
+			foreach (string t in new[] { "workline_definitions", "workline_calcs", "workcolumn_definitions", "workcolumn_headers" })
+				call.Execute("delete " + t + " where session_id=@session_id and report_id=@input_def_id and rundate=@runDate");
 			try
 			{
-				call.Execute("delete p_work.workperiod_data_" + Convert.ToDecimal(call["@session_id"]).ToString("0") +
-					" where report_id=@input_id and entity_id=@entity_id and session_id=@session_id and rundate=@runDate");
+				call.Execute("delete " + WorkTable(call) + " where report_id=@input_def_id and entity_id=@entity_id and session_id=@session_id and rundate=@runDate");
 			}
 			catch (SqlException)
 			{
-				// no working table: the session has prepared nothing
+				// no cells: the session has not opened the form
 			}
 		}
 	}
