@@ -1969,6 +1969,43 @@ create table p_pln.hr_benefits (
     fte_or_headcount smallint default 0
 )
 GO
+-- A form's custom segments (code, label and the line each posts to) and the unit rates of each
+-- by segment items and period (col_seq).
+create table p_pln.custom_segment (
+    entity_id int,
+    input_def_id int,
+    segment_id int,
+    custom_segment_uid uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    line_id int default -1,
+    comment nvarchar(250) default ''
+)
+GO
+create table p_pln.custom_unit_rates (
+    entity_id int,
+    input_def_id int,
+    custom_segment_uid uniqueidentifier,
+    custom_rate_uid uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    locked smallint default 0,
+    segment_id00 int default -1,
+    segment_id01 int default -1,
+    segment_id02 int default -1,
+    segment_id03 int default -1,
+    segment_id04 int default -1,
+    segment_id05 int default -1,
+    segment_id06 int default -1,
+    segment_id07 int default -1,
+    segment_id08 int default -1,
+    segment_id09 int default -1,
+    segment_id10 int default -1,
+    col_seq int,
+    amount decimal(38,15) default 0,
+    comment nvarchar(250) default ''
+)
+GO
 -- Entry locks on a form, held by a session: lock_type 0 on the segment items entered (seg0_id to
 -- seg10_id), 1 on HR management, 2 on custom management.
 create table p_pln.input_locks (

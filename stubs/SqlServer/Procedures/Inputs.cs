@@ -28,6 +28,8 @@ namespace System.Data.SqlClient
 			new[] { "p_pln.paygrade_def", "input_def_id" },
 			new[] { "p_pln.paygradetype", "input_def_id" },
 			new[] { "p_pln.hr_benefits", "input_def_id" },
+			new[] { "p_pln.custom_segment", "input_def_id" },
+			new[] { "p_pln.custom_unit_rates", "input_def_id" },
 		};
 
 		// Removes input form @input_def_id of entity @entity with its visibility, overrides, spread
@@ -214,6 +216,32 @@ namespace System.Data.SqlClient
 		static void GetHRBenefits(SqlProcedureCall call)
 		{
 			call.ResultSets.Add(call.Query("select *,0 status from p_pln.hr_benefits where entity_id=@entity_id and input_def_id=@input_def_id order by code"));
+		}
+
+		// A form's custom segments, each with status 0 for the caller to mark.
+		[SqlProcedure("p_pln.GetCustomSegmentItems")]
+		static void GetCustomSegmentItems(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select *,0 status from p_pln.custom_segment where entity_id=@entity_id and input_def_id=@input_def_id order by segment_id,code"));
+		}
+
+		// The unit rates of a form's custom segments, each with status 0 for the caller to mark.
+		[SqlProcedure("p_pln.GetCustomRates")]
+		static void GetCustomRates(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select *,0 status from p_pln.custom_unit_rates where entity_id=@entity_id and input_def_id=@input_def_id order by code,col_seq"));
+		}
+
+		// After a form's custom entry types and values change (UpdateInputDefCustomValueDef): the
+		// custom entries of the form that name a type or value (a uid, not NULL or Guid.Empty) that the
+		// form no longer defines go.
+		[SqlProcedure("p_pln.VerifyCustomValues")]
+		static void VerifyCustomValues(SqlProcedureCall call)
+		{
+			call["@none"] = Guid.Empty;
+			call.Execute("delete p_pln.custom_input where entity_id=@entity_id and input_def_id=@input_def_id" +
+				" and ((isnull(cstm_type_uid,@none)<>@none and cstm_type_uid not in (select cstm_type_uid from p_pln.customtype_def where entity_id=@entity_id and input_def_id=@input_def_id))" +
+				" or (isnull(cstm_value_uid,@none)<>@none and cstm_value_uid not in (select cstm_value_uid from p_pln.customvalue_def where entity_id=@entity_id and input_def_id=@input_def_id)))");
 		}
 
 		// The employees that can be added to input form @input_def_id: the active ones of the entity's
