@@ -27,7 +27,6 @@ create table entities (
     use_company smallint default 0,
     helpdesk_role int default -1,
     comment nvarchar(250),
-    company_code nvarchar(50),
     company_item int,
     inactive smallint default 0
 )
@@ -1174,6 +1173,9 @@ GO
 -- integration_tag is the integration code that its staged, held and posted rows carry.
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
 GO
+
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('E3E', 'gl_integration_Elite3EAPI', 1, 1, 'Elite 3E')
+GO
 -- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
 create table gl_mapping (
     entity_id int not null,
@@ -1381,6 +1383,57 @@ create table gl_transactions (
     amount decimal(38,15) default 0,
     user_id int,
     post_date datetime default (getdate())
+)
+GO
+-- The Elite 3E, Kinetic and MIP connectors: the books that they insert (positional: entity, book,
+-- label, user), and what their procedures stage by account: full accounts (index and segment codes
+-- one after another), account classes, period figures (kind 0 actual, 1 budget) and detail lines.
+create table p_rpt.gl_books_staging (
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    user_id int
+)
+GO
+create table p_rpt.gl_full_account_staging (
+    entity_id int,
+    user_id int,
+    account_index nvarchar(50),
+    account_code nvarchar(100),
+    label nvarchar(250)
+)
+GO
+create table p_rpt.gl_account_class_staging (
+    entity_id int,
+    user_id int,
+    class nvarchar(100),
+    category nvarchar(100)
+)
+GO
+create table p_rpt.gl_account_figure_staging (
+    entity_id int,
+    user_id int,
+    kind smallint,
+    book nvarchar(24),
+    account_index nvarchar(50),
+    fin_year int,
+    period int,
+    amount decimal(38,15) default 0,
+    currency_code nvarchar(10)
+)
+GO
+create table p_rpt.gl_account_detail_staging (
+    entity_id int,
+    user_id int,
+    batch nvarchar(30),
+    line int,
+    tran_date datetime,
+    account_index nvarchar(50),
+    book nvarchar(24),
+    description nvarchar(250),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    tran_type nvarchar(10)
 )
 GO
 -- (end of section)

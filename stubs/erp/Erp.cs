@@ -157,7 +157,8 @@ namespace ErpStandIn
 	}
 
 	// OData v4 queries over rows: $filter (eq ne gt ge lt le, and or not, parentheses; string,
-	// number, date and null literals), $select, $skip, $top, /$count, and Name('key') for one row
+	// number, date and null literals; Nav/Field paths), $select (with the $expand fields), $skip,
+	// $top, /$count, and Name('key') for one row
 	// (the key is the row's first field), after any parents Parent('key')/. Strings compare without
 	// case, as the ERPs' databases do.
 	public static class OData
@@ -181,6 +182,9 @@ namespace ErpStandIn
 				one.AddFirst(new JProperty("@odata.context", contextBase + "$metadata#" + name + "/$entity"));
 				return ErpResponse.Json(one);
 			}
+			string select = request.Q("$select");
+			if (!string.IsNullOrWhiteSpace(select) && !string.IsNullOrWhiteSpace(request.Q("$expand")))
+				select += "," + request.Q("$expand");
 			IEnumerable<JObject> found = Filter(rows, request.Q("$filter"));
 			if (m.Groups["count"].Success)
 				return ErpResponse.Text(found.Count().ToString(CultureInfo.InvariantCulture));
@@ -189,7 +193,7 @@ namespace ErpStandIn
 				found = found.Skip(skip);
 			if (int.TryParse(request.Q("$top"), out top))
 				found = found.Take(top);
-			var value = new JArray(found.Select(r => Select(r, request.Q("$select"))));
+			var value = new JArray(found.Select(r => Select(r, select)));
 			return ErpResponse.Json(new JObject { ["@odata.context"] = contextBase + "$metadata#" + name, ["value"] = value });
 		}
 
@@ -201,7 +205,7 @@ namespace ErpStandIn
 			foreach (string field in select.Split(','))
 			{
 				JProperty p = row.Properties().FirstOrDefault(x => string.Equals(x.Name, field.Trim(), StringComparison.OrdinalIgnoreCase));
-				if (p != null)
+				if (p != null && result[p.Name] == null)
 					result.Add(p.Name, p.Value.DeepClone());
 			}
 			return result;
@@ -302,7 +306,13 @@ namespace ErpStandIn
 					return r => token;
 				return r =>
 				{
-					JProperty p = r.Properties().FirstOrDefault(x => string.Equals(x.Name, token, StringComparison.OrdinalIgnoreCase));
+					// A path Nav/Field reads the field of a nested (expanded) object.
+					JProperty p = null;
+					foreach (string part in token.Split('/'))
+					{
+						p = r == null ? null : r.Properties().FirstOrDefault(x => string.Equals(x.Name, part, StringComparison.OrdinalIgnoreCase));
+						r = p == null ? null : p.Value as JObject;
+					}
 					return p == null || p.Value.Type == JTokenType.Null ? null : p.Value.Type == JTokenType.Date ? ((DateTime)p.Value).ToString("o") : p.Value.ToString();
 				};
 			}

@@ -1,0 +1,178 @@
+// Part of the SQL Server stand-in: the staging procedures of 002's Elite3EConnector, KineticAPIConnector
+// and MIPAPIConnector, written from their callers (the connectors' IntegrateStep* constants) on the
+// tables of the schema's section "GL links and integration". What they share with the Acumatica
+// connector (prepare, segment items, calendar, currencies) is done as Integration.cs does it; their
+// figures go to period_data_holding by segment codes and their transactions to
+// p_rpt.gl_transaction_staging, for the same p_base.RawPost and p_base.GLTransactionPost.
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace System.Data.SqlClient
+{
+	internal static partial class SqlProcedures
+	{
+		const string MineE3E = " where entity_id=@garviza_entity_id and user_id=@user_id";
+
+		// Elite 3E, one @integrate_step at a time; @json carries the rows of that step. Steps up to
+		// 70 are the values of segment @integrate_step (GLNatural or the segment's own set).
+		[SqlProcedure("p_rpt.gl_integration_Elite3EAPI")]
+		static void GlIntegrationElite3E(SqlProcedureCall call)
+		{
+			int step = Convert.ToInt32(call["@integrate_step"]);
+			string json = call["@json"] is string ? (string)call["@json"] : "";
+			JArray rows = json.Trim().StartsWith("[") ? JArray.Parse(json) : new JArray();
+			switch (step)
+			{
+				case -99:   // prepare: as Acumatica's, and this user's Elite staging emptied
+					GlIntegrationAcumatica(call);
+					foreach (string table in new[] { "gl_books_staging", "gl_full_account_staging", "gl_account_class_staging", "gl_account_figure_staging", "gl_account_detail_staging" })
+						call.Execute("delete p_rpt." + table + MineE3E);
+					break;
+				case 71:    // the full accounts (GLAcct): index, segment codes one after another
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_full_account_staging(entity_id,user_id,account_index,account_code,label)", Str(r, "AcctIndex"), Str(r, "UnMaskedAlias"), Str(r, "Description"));
+					break;
+				case 72:    // the full account list has served the run
+					call.Execute("delete p_rpt.gl_full_account_staging" + MineE3E);
+					break;
+				case 88:    // account classes and categories
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_account_class_staging(entity_id,user_id,class,category)", Str(r, "GLAcctClass"), Str(r, "GLAcctCategoryList"));
+					break;
+				case 96:    // new account classes become the entity's account types
+					AccountTypes(call);
+					break;
+				case 89:    // fiscal periods (UnitPeriod)
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_period_staging(entity_id,user_id,fin_year,period_nbr,descr,start_date,fin_date)", Int(r, "FiscalYear"), Int(r, "PeriodNumber"), Str(r, "PeriodNameLookup"), Date(r, "BegDate"), Date(r, "EndDate"));
+					break;
+				case 90:    // segment values into segment items
+				case 92:    // calendar
+				case 93:    // currencies
+					GlIntegrationAcumatica(call);
+					break;
+				case 91:    // GL types and budgets into book codes
+					Books(call);
+					break;
+				case 94:    // transaction detail fields: gl_transactions has fixed columns
+					break;
+				case 95:    // the year's figures held, its detail staged for posting
+					HoldByCodes(call);
+					break;
+				case 97:    // budget amounts of a version, with their line (account, budget)
+					foreach (JObject r in rows)
+					{
+						JObject line = r["GLBudgetLine1"] as JObject ?? new JObject();
+						for (int p = 1; p <= 12; p++)
+							Insert(call, "p_rpt.gl_account_figure_staging(entity_id,user_id,kind,book,account_index,fin_year,period,amount,currency_code)",
+								1, Str(line, "GLBudget"), Str(line, "GLAccount"), Convert.ToInt32(call["@year"].ToString().Trim()), p, Dec(r, "Period" + p.ToString("00")), Str(line, "Currency"));
+					}
+					break;
+				case 98:    // the firm's period summaries (GLFirmSumm): debits less credits of each period
+					foreach (JObject r in rows)
+						for (int p = 1; p <= 12; p++)
+							Insert(call, "p_rpt.gl_account_figure_staging(entity_id,user_id,kind,book,account_index,fin_year,period,amount,currency_code)",
+								0, Str(r, "GLType"), Str(r, "GLAcct"), Int(r, "FiscalYear"), p, Dec(r, "Period" + p.ToString("00") + "DR") - Dec(r, "Period" + p.ToString("00") + "CR"), Str(r, "Currency"));
+					break;
+				case 99:    // GL detail lines
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_account_detail_staging(entity_id,user_id,batch,line,tran_date,account_index,book,description,debit,credit,tran_type)",
+							Str(r, "GLDetailIndex"), Int(r, "LineNum"), Date(r, "TranDate"), Str(r, "GLAcct"), Str(r, "GLType"), Str(r, "Description"), Dec(r, "TranDR"), Dec(r, "TranCR"), Str(r, "LineType"));
+					break;
+				default:    // the values of one segment
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_segment_staging(entity_id,user_id,seg_num,source_id,code,label,account_type)",
+							step, null, First(r, "GLNat", "GLValue"), First(r, "Description"), First(r, "GLAcctClass"));
+					break;
+			}
+		}
+
+		// Step 96: account classes not yet known get the next type ids.
+		static void AccountTypes(SqlProcedureCall call)
+		{
+			foreach (DataRow r in call.Query("select distinct class from p_rpt.gl_account_class_staging" + MineE3E + " and class<>'' order by class").Rows)
+			{
+				call["@label"] = r[0];
+				if (call.Query("select 1 from account_types where entity_id=@garviza_entity_id and label=@label").Rows.Count == 0)
+					call.Execute("insert into account_types(entity_id,type_id,label) select @garviza_entity_id,isnull(max(type_id),-1)+1,@label from account_types where entity_id=@garviza_entity_id");
+			}
+			call.Execute("delete p_rpt.gl_account_class_staging" + MineE3E);
+		}
+
+		// Step 91: the staged books (p_rpt.gl_books_staging) become book codes, and are numbered in
+		// p_rpt.gl_book_staging as the posting of transactions knows them.
+		static void Books(SqlProcedureCall call)
+		{
+			call.Execute("insert into book_codes(entity_id,label,inactive,comment,is_default,allow_data_entry,budget_open_years) select distinct @garviza_entity_id,s.name,0,s.label,0,0,'' from p_rpt.gl_books_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and not exists (select 1 from book_codes b where b.entity_id=@garviza_entity_id and b.label=s.name)");
+			call.Execute("delete p_rpt.gl_book_staging where entity_id=@garviza_entity_id");
+			call.Execute("insert into p_rpt.gl_book_staging(entity_id,user_id,ledger_id,ledger_cd,descr) select @garviza_entity_id,@user_id,book_code_id,label,comment from book_codes where entity_id=@garviza_entity_id");
+		}
+
+		// Step 95 of the connectors that stage figures by account (p_rpt.gl_account_figure_staging) and detail
+		// lines (p_rpt.gl_account_detail_staging): the account's codes are split by the lengths of the
+		// entity's active segments from 1 on; the year's figures go to period_data_holding, its
+		// detail lines (in the staged calendar's periods) to p_rpt.gl_transaction_staging with the
+		// accounts in p_rpt.gl_ac_dimension_lookup (natural account 1, the rest -1).
+		static void HoldByCodes(SqlProcedureCall call)
+		{
+			string year = call["@year"].ToString().Trim();
+			call["@fin_year"] = int.Parse(year, CultureInfo.InvariantCulture);
+			var accounts = new Dictionary<string, string>();
+			foreach (DataRow r in call.Query("select account_index,account_code from p_rpt.gl_full_account_staging" + MineE3E).Rows)
+				accounts[r[0].ToString()] = r[1].ToString();
+			var lengths = call.Query("select max_length from segments where entity_id=@garviza_entity_id and segment_id>=1 and active=1 and max_length>0 order by segment_id").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToList();
+			Func<string, string[]> codes = index =>
+			{
+				string code;
+				if (!accounts.TryGetValue(index, out code))
+					code = index;
+				var split = Enumerable.Repeat("", 11).ToArray();
+				for (int n = 0, at = 0; n < lengths.Count && n + 1 <= 10 && at < code.Length; at += lengths[n], n++)
+					split[n + 1] = code.Substring(at, Math.Min(lengths[n], code.Length - at)).Trim();
+				if (lengths.Count == 0)
+					split[1] = code;
+				return split;
+			};
+
+			foreach (DataRow f in call.Query("select book,account_index,period,sum(amount) amount,max(currency_code) currency_code from p_rpt.gl_account_figure_staging" + MineE3E + " and fin_year=@fin_year group by book,account_index,period").Rows)
+			{
+				var values = new List<object> { call["@integration_code"], f["book"], f["period"], year, Convert.ToDecimal(f["amount"]), f["currency_code"].ToString() };
+				values.AddRange(codes(f["account_index"].ToString()));
+				Insert(call, "period_data_holding(entity_id,user_id,integration_type,gl_book_code,period,year,amount,currency_code,gl_seg00,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10)", values.ToArray());
+			}
+			call.Execute("delete p_rpt.gl_account_figure_staging" + MineE3E + " and fin_year=@fin_year");
+
+			var periods = call.Query("select period_nbr,start_date,fin_date from p_rpt.gl_period_staging" + MineE3E + " and fin_year=@fin_year").Rows.Cast<DataRow>().ToList();
+			var books = call.Query("select ledger_cd,ledger_id from p_rpt.gl_book_staging where entity_id=@garviza_entity_id").Rows.Cast<DataRow>().ToDictionary(r => r[0].ToString(), r => r[1], StringComparer.OrdinalIgnoreCase);
+			var looked = new HashSet<string>();
+			foreach (DataRow t in call.Query("select * from p_rpt.gl_account_detail_staging" + MineE3E).Rows)
+			{
+				DateTime date = Convert.ToDateTime(t["tran_date"]);
+				DataRow period = periods.FirstOrDefault(p => Convert.ToDateTime(p["start_date"]).Date <= date.Date && date.Date <= Convert.ToDateTime(p["fin_date"]).Date);
+				if (period == null)
+					continue;
+				string index = t["account_index"].ToString();
+				int id;
+				if (!int.TryParse(index, NumberStyles.Integer, CultureInfo.InvariantCulture, out id))
+					continue;
+				if (looked.Add(index))
+				{
+					string[] split = codes(index);
+					call["@item"] = id;
+					call["@natural"] = split[1];
+					call["@rest"] = string.Concat(split.Skip(2));
+					call.Execute("delete p_rpt.gl_ac_dimension_lookup where entity_id=@garviza_entity_id and seg_num in (1,-1) and item_id=@item");
+					call.Execute("insert into p_rpt.gl_ac_dimension_lookup(entity_id,seg_num,item_id,code,label) values(@garviza_entity_id,1,@item,@natural,'')");
+					call.Execute("insert into p_rpt.gl_ac_dimension_lookup(entity_id,seg_num,item_id,code,label) values(@garviza_entity_id,-1,@item,@rest,'')");
+				}
+				object ledger;
+				Insert(call, "p_rpt.gl_transaction_staging(entity_id,user_id,branch_id,module,batch_nbr,line_nbr,ledger_id,account_id,sub_id,ref_nbr,debit,credit,tran_type,tran_class,tran_desc,tran_date,fin_period_id)",
+					null, "GL", t["batch"], t["line"], books.TryGetValue(t["book"].ToString(), out ledger) ? ledger : null, id, id, t["batch"],
+					t["debit"], t["credit"], t["tran_type"], "", t["description"], date, year + Convert.ToInt32(period["period_nbr"]).ToString("00"));
+			}
+			call.Execute("delete p_rpt.gl_account_detail_staging" + MineE3E);
+		}
+	}
+}

@@ -1,0 +1,216 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace Prospero.Tests
+{
+	// Job 15's Elite 3E, Kinetic and MIP connectors: a GL link to a company of the ERP stand-in
+	// (stubs/erp, started on a free port over a data folder written here), its items, and an
+	// integration through the connector, its p_rpt staging procedure and the posting.
+	[Collection("Database")]
+	public sealed class IntegrationEliteKineticMIPTests : IDisposable
+	{
+		private readonly DalsaNex.DalsaNex service;
+		private readonly string database;
+		private readonly string data = Path.Combine(Path.GetTempPath(), "prospero-erp-" + Guid.NewGuid().ToString("N"));
+		private readonly Process erp;
+		private readonly string erpUrl;
+
+		public IntegrationEliteKineticMIPTests()
+		{
+			string folder = AppDomain.CurrentDomain.BaseDirectory;
+			database = Path.Combine(folder, "prospero-test.db");
+			SqlServerDatabase.Create("Data Source=" + database, Path.Combine(folder, "schema.sql"));
+			service = new DalsaNex.DalsaNex();
+			Directory.CreateDirectory(data);
+			int port = FreePort();
+			erpUrl = "http://127.0.0.1:" + port + "/";
+			erp = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(MiddleTierHost.Root, "stubs", "erp", "bin", "ErpStandIn.exe") + "\" \"" + data + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+			erp.OutputDataReceived += (s, e) => { };
+			erp.BeginOutputReadLine();
+			for (int i = 0; i < 100 && !Listening(port); i++)
+				System.Threading.Thread.Sleep(100);
+		}
+
+		public void Dispose()
+		{
+			erp.Kill();
+			erp.WaitForExit();
+			Directory.Delete(data, true);
+		}
+
+		// An Elite 3E firm: natural accounts and offices, full accounts, twelve periods of 2024, a GL
+		// type and a budget, period summaries and detail lines.
+		private void EliteFirm(decimal rent)
+		{
+			Write("elite3e", "credentials", "{'scope':'gluser','client_id':'prospero','client_secret':'s3cret','instance_id':'Inst-1'}");
+			Write("elite3e", "NxUnit", "[{'Code':'FIRM','Description':'Firm LLP','Currency':'USD'}]");
+			Write("elite3e", "GLSegmentControl", "[{'seg_num':1,'seg_desc':'Natural','seg_length':4,'SegmentArch':'GLNatural'},{'seg_num':2,'seg_desc':'Office','seg_length':2,'SegmentArch':'GLOffice'}]");
+			Write("elite3e", "GLNatural", "[{'GLNat':'1000','Description':'Cash','GLAcctCategoryList':'BS','GLAcctClass':'Asset','SegValTypeList':'NACT','IsActive':true},{'GLNat':'4000','Description':'Fees','GLAcctCategoryList':'PL','GLAcctClass':'Revenue','SegValTypeList':'NACT','IsActive':true},{'GLNat':'6000','Description':'Rent','GLAcctCategoryList':'PL','GLAcctClass':'Expense','SegValTypeList':'NACT','IsActive':true}]");
+			Write("elite3e", "GLOffice", "[{'GLValue':'01','Description':'London','SegValTypeList':'NACT'},{'GLValue':'02','Description':'Paris','SegValTypeList':'NACT'}]");
+			Write("elite3e", "GLAcct", "[{'AcctIndex':1,'UnMaskedAlias':'100001','Description':'Cash London','NxUnit':'FIRM'},{'AcctIndex':2,'UnMaskedAlias':'400001','Description':'Fees London','NxUnit':'FIRM'},{'AcctIndex':3,'UnMaskedAlias':'600002','Description':'Rent Paris','NxUnit':'FIRM'}]");
+			string periods = "";
+			for (int p = 1; p <= 12; p++)
+				periods += (p > 1 ? "," : "") + string.Format("{{'NxUnit':'FIRM','FiscalYear':2024,'PeriodNumber':{0},'PeriodNameLookup':'P{0:00}','BegDate':'2024-{0:00}-01T00:00:00','EndDate':'{1:yyyy-MM-dd}T00:00:00'}}", p, new DateTime(2024, p, 1).AddMonths(1).AddDays(-1));
+			Write("elite3e", "UnitPeriod", "[" + periods + "]");
+			Write("elite3e", "GLType", "[{'Code':'ACTUAL','Description':'Actuals'}]");
+			Write("elite3e", "GLBudgetVersion", "[{'GLBudgetVersionID':7,'GLBudget':'BUDGET','BudgetVersionName':'Budget 2024','GLBudgetYearRel':{'FiscalYear':2024}}]");
+			Write("elite3e", "GLBudgetAmounts", "[{'GLBudgetVersion':7,'Period01':500,'Period02':500,'Period03':550,'Period04':0,'Period05':0,'Period06':0,'Period07':0,'Period08':0,'Period09':0,'Period10':0,'Period11':0,'Period12':0,'GLBudgetLine1':{'GLAccount':3,'GLBudget':'BUDGET','Currency':'USD'}}]");
+			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Write("elite3e", "GLFirmSumm", "[{'GLAcct':3,'GLType':'ACTUAL','Currency':'USD','FiscalYear':2024,'OpeningDR':0,'OpeningCR':0,'Period01DR':" + r + ",'Period01CR':0,'Period02DR':0,'Period02CR':0}," +
+				"{'GLAcct':1,'GLType':'ACTUAL','Currency':'USD','FiscalYear':2024,'Period01DR':5000,'Period01CR':" + r + "},{'GLAcct':2,'GLType':'ACTUAL','Currency':'USD','FiscalYear':2024,'Period01CR':5000}]");
+			Write("elite3e", "GLDetail", "[{'GLDetailIndex':'J1','LineNum':1,'TranDate':'2024-01-15T00:00:00','GLAcct':3,'Description':'Rent','GLType':'ACTUAL','Currency':'USD','TranDR':" + r + ",'TranCR':0,'LineType':'JE'}," +
+				"{'GLDetailIndex':'J1','LineNum':2,'TranDate':'2024-01-15T00:00:00','GLAcct':1,'Description':'Rent','GLType':'ACTUAL','Currency':'USD','TranDR':0,'TranCR':" + r + ",'LineType':'JE'}]");
+		}
+
+		// Job 15 with Elite 3E: the link, its items, the integration, and a changed figure after the
+		// next run.
+		[Fact]
+		public void LinkListItemsAndIntegrateElite3E()
+		{
+			EliteFirm(1200m);
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_Elite3EAPI", "Firm 3E", erpUrl + "elite3e/odata/", erpUrl + "elite3e/oauth/token", "gluser", "Inst-1");
+			Assert.Equal("FIRM", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["item"]);
+			LinkEntity(admin, link, "FIRM");
+			Assert.Equal("2024", service.GetGLItems(admin, 3, 0).Tables["gl_items_list"].Rows[0]["item"]);
+			Assert.Equal(new object[] { "ACTUAL", "BUDGET" }, Column(service.GetGLItems(admin, 0, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "Natural", "Office" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("FIRM", "2024")));
+			Assert.Equal(new object[] { "1000", "4000", "6000" }, Column(Sql("select code from segment01 where entity_id=0 order by code"), "code"));
+			Assert.Equal("Office", Sql("select label from segments where entity_id=0 and segment_id=2").Rows[0][0]);
+			Assert.Equal(1200m, Figure("ACTUAL", "6000", "02", 1));
+			Assert.Equal(-5000m, Figure("ACTUAL", "4000", "01", 1));
+			Assert.Equal(550m, Figure("BUDGET", "6000", "02", 3));
+			Assert.Equal(2, Sql("select * from gl_transactions where entity_id=0 and integration_id='E3E'").Rows.Count);
+			Assert.Equal(12, service.GetCalendar(admin).Tables["calendar"].Rows.Count);
+			Assert.Equal(3, Sql("select * from account_types where entity_id=0").Rows.Count);
+
+			EliteFirm(1250m);
+			Assert.Equal(0, service.Integrate(admin, Options("FIRM", "2024")));
+			Assert.Equal(1250m, Figure("ACTUAL", "6000", "02", 1));
+			Assert.Equal(1250m, Convert.ToDecimal(Sql("select sum(debit) from gl_transactions where entity_id=0 and description='Rent'").Rows[0][0]));
+		}
+
+		// A wrong instance id: the ERP lets no request in, the run stops with the error in the event
+		// log and posts nothing.
+		[Fact]
+		public void WrongCredentialsPostNothing()
+		{
+			EliteFirm(1200m);
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "gl_integration_Elite3EAPI", "Firm 3E", erpUrl + "elite3e/odata/", erpUrl + "elite3e/oauth/token", "gluser", "wrong"), "FIRM");
+			Assert.Empty(service.GetGLItems(admin, 3, 0).Tables);
+			Assert.Equal(0, service.Integrate(admin, Options("FIRM", "2024")));
+			Assert.Empty(Sql("select * from period_data").Rows);
+			Assert.Empty(Sql("select * from segment01").Rows);
+			Assert.NotEmpty(Sql("select * from events where feature='Integrate'").Rows);
+		}
+
+		private int CreateLink(DataSet admin, string procedure, string label, string server, string token, string user, string password)
+		{
+			int integration = (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='" + procedure + "'")[0]["gl_integrations_id"];
+			int link = service.CreateGLLink(admin, label, server, token, integration, false, user, password, "prospero", "s3cret", "", "");
+			Assert.True(link > 0);
+			return link;
+		}
+
+		// Entity 0's link 0 to a company, made as the client makes it (UpdateEntity).
+		private void LinkEntity(DataSet admin, int link, string company)
+		{
+			DataSet entities = service.GetEntities(admin, false);
+			DataSet update = new DataSet();
+			DataTable entity = entities.Tables["Entities"].Copy();
+			DataTable links = entities.Tables["entity_gl_links"].Clone();
+			update.Tables.Add(entity);
+			update.Tables.Add(links);
+			entity.Columns["status"].ReadOnly = false;
+			foreach (DataRow row in entity.Select("entity_id<>0"))
+				entity.Rows.Remove(row);
+			entity.Rows[0]["status"] = 2;
+			entity.Rows[0]["is_gl_linked"] = 1;
+			foreach (DataColumn column in links.Columns)
+				column.ReadOnly = false;
+			DataRow added = links.NewRow();
+			added["entity_id"] = 0;
+			added["sequence"] = 0;
+			added["gl_link_id"] = link;
+			added["gl_entity_code"] = added["company_code"] = added["company_label"] = added["gl_link_comment"] = company;
+			added["inactive"] = 0;
+			added["company_item"] = -1;
+			links.Rows.Add(added);
+			service.UpdateEntity(admin, 0, null, update);
+		}
+
+		private static DataSet Options(string company, string years)
+		{
+			DataTable options = new DataTable("IntegrationOptions");
+			foreach (string column in new[] { "run", "link_num", "gl_entity_code", "batch_name", "integration_code", "integrate_segments", "integrate_balances", "year_filter", "period_filter", "book_filter", "clear_posted", "reverse_signs", "default_item", "reload_data_mart" })
+				options.Columns.Add(column);
+			options.Rows.Add(1, 0, company, "GL", "", 1, 1, years, "*", "*", 1, 0, -1, 1);
+			DataSet set = new DataSet();
+			set.Tables.Add(options);
+			return set;
+		}
+
+		// The posted figure of a book, natural account, second segment's code and period of 2024.
+		private decimal Figure(string book, string account, string second, int period)
+		{
+			DataTable t = Sql("select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id inner join segment01 a on a.item_id=d.seg01_id inner join segment02 s on s.item_id=d.seg02_id " +
+				"where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "' and a.code='" + account + "' and s.code='" + second + "'");
+			return Convert.ToDecimal(t.Rows[0][0]);
+		}
+
+		private DataTable Sql(string query)
+		{
+			// The stand-in's SqlConnection (System.Data's has the same name).
+			Type type = typeof(SqlServerDatabase).Assembly.GetType("System.Data.SqlClient.SqlConnection");
+			using (DbConnection connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + database))
+			{
+				connection.Open();
+				DbCommand command = connection.CreateCommand();
+				command.CommandText = query;
+				DataTable table = new DataTable();
+				using (DbDataReader reader = command.ExecuteReader())
+					table.Load(reader);
+				return table;
+			}
+		}
+
+		private static object[] Column(DataTable table, string column)
+		{
+			object[] values = new object[table.Rows.Count];
+			for (int i = 0; i < values.Length; i++)
+				values[i] = table.Rows[i][column];
+			return values;
+		}
+
+		private void Write(string connector, string name, string json)
+		{
+			Directory.CreateDirectory(Path.Combine(data, connector));
+			File.WriteAllText(Path.Combine(data, connector, name + ".json"), json.Replace('\'', '"'));
+		}
+
+		private static bool Listening(int port)
+		{
+			try { using (new TcpClient("127.0.0.1", port)) return true; }
+			catch (SocketException) { return false; }
+		}
+
+		private static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+	}
+}
