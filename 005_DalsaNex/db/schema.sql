@@ -1176,6 +1176,8 @@ GO
 
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('E3E', 'gl_integration_Elite3EAPI', 1, 1, 'Elite 3E')
 GO
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('KNTC', 'gl_integration_KineticAPI', 1, 1, 'Kinetic')
+GO
 -- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
 create table gl_mapping (
     entity_id int not null,
@@ -1386,8 +1388,10 @@ create table gl_transactions (
 )
 GO
 -- The Elite 3E, Kinetic and MIP connectors: the books that they insert (positional: entity, book,
--- label, user), and what their procedures stage by account: full accounts (index and segment codes
--- one after another), account classes, period figures (kind 0 actual, 1 budget) and detail lines.
+-- label, user), Kinetic's ERP segment numbers (source) of the entity's segments (dest), and what
+-- their procedures stage by account (an index, or the segment codes joined by '|'): full accounts
+-- (index and segment codes one after another), account classes, period figures (kind 0 actual,
+-- 1 budget) and detail lines.
 create table p_rpt.gl_books_staging (
     entity_id int,
     name nvarchar(24),
@@ -1395,10 +1399,17 @@ create table p_rpt.gl_books_staging (
     user_id int
 )
 GO
+create table p_rpt.gl_segdef_map (
+    entity_id int,
+    source_seg int,
+    dest_seg int,
+    user_id int
+)
+GO
 create table p_rpt.gl_full_account_staging (
     entity_id int,
     user_id int,
-    account_index nvarchar(50),
+    account_index nvarchar(250),
     account_code nvarchar(100),
     label nvarchar(250)
 )
@@ -1415,7 +1426,7 @@ create table p_rpt.gl_account_figure_staging (
     user_id int,
     kind smallint,
     book nvarchar(24),
-    account_index nvarchar(50),
+    account_index nvarchar(250),
     fin_year int,
     period int,
     amount decimal(38,15) default 0,
@@ -1428,12 +1439,15 @@ create table p_rpt.gl_account_detail_staging (
     batch nvarchar(30),
     line int,
     tran_date datetime,
-    account_index nvarchar(50),
+    account_index nvarchar(250),
     book nvarchar(24),
     description nvarchar(250),
     debit decimal(38,15) default 0,
     credit decimal(38,15) default 0,
-    tran_type nvarchar(10)
+    tran_type nvarchar(10),
+    module nvarchar(10),
+    fin_year int,
+    period int
 )
 GO
 -- (end of section)

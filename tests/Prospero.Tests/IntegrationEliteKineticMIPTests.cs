@@ -114,10 +114,64 @@ namespace Prospero.Tests
 			Assert.NotEmpty(Sql("select * from events where feature='Integrate'").Rows);
 		}
 
-		private int CreateLink(DataSet admin, string procedure, string label, string server, string token, string user, string password)
+		// A Kinetic company: two COA segments, their values, account categories, twelve periods of
+		// 2024, a book and a budget code, period balances, journal lines (one unposted) and a budget.
+		private void KineticCompany(decimal rent)
+		{
+			Write("kinetic", "credentials", "{'username':'manager','password':'Epic-1','company':'EPIC','api_key':'KEY-1'}");
+			Write("kinetic", "Erp.BO.CompanySvc.Companies", "[{'Company1':'EPIC','Name':'Epic Industries','FiscalCalendarID':'MAIN'}]");
+			Write("kinetic", "Erp.BO.FiscalYrSearchSvc.List", "[{'Company':'EPIC','FiscalYear':2024}]");
+			string periods = "";
+			for (int p = 1; p <= 12; p++)
+				periods += (p > 1 ? "," : "") + string.Format("{{'Company':'EPIC','FiscalCalendarID':'MAIN','FiscalYear':2024,'FiscalPeriod':{0},'StartDate':'2024-{0:00}-01T00:00:00','EndDate':'{1:yyyy-MM-dd}T00:00:00'}}", p, new DateTime(2024, p, 1).AddMonths(1).AddDays(-1));
+			Write("kinetic", "Erp.BO.FiscalPerSearchSvc.List", "[" + periods + "]");
+			Write("kinetic", "Erp.BO.CurrencySvc.List", "[{'Company':'EPIC','CurrencyCode':'EUR','CurrDesc':'Euro','CurrSymbol':'E','DecimalsGeneral':2,'BaseCurr':true}]");
+			Write("kinetic", "Erp.BO.COASegmentSearchSvc.List", "[{'Company':'EPIC','COACode':'MAIN','SegmentNbr':1,'SegmentName':'Account','Abbreviation':'Acct','MaxLength':4,'DisplayOrder':1,'UseRefEntity':'false'},{'Company':'EPIC','COACode':'MAIN','SegmentNbr':2,'SegmentName':'Department','Abbreviation':'','MaxLength':3,'DisplayOrder':2,'UseRefEntity':'false'}]");
+			Write("kinetic", "Erp.BO.COASegValuesSvc.List", "[{'Company':'EPIC','COACode':'MAIN','SegmentNbr':1,'SegmentCode':'1000','SegmentName':'Cash','Category':'ASSET'},{'Company':'EPIC','COACode':'MAIN','SegmentNbr':1,'SegmentCode':'4000','SegmentName':'Sales','Category':'INCOME'},{'Company':'EPIC','COACode':'MAIN','SegmentNbr':1,'SegmentCode':'6000','SegmentName':'Rent','Category':'EXPENSE'},{'Company':'EPIC','COACode':'MAIN','SegmentNbr':2,'SegmentCode':'10','SegmentName':'Sales dept'},{'Company':'EPIC','COACode':'MAIN','SegmentNbr':2,'SegmentCode':'200','SegmentName':'Admin'}]");
+			Write("kinetic", "Erp.BO.COAActCatSvc.List", "[{'Company':'EPIC','COACode':'MAIN','CategoryID':'ASSET','Description':'Assets','Type':'B','NormalBalance':'D'},{'Company':'EPIC','COACode':'MAIN','CategoryID':'EXPENSE','Description':'Expenses','Type':'I','NormalBalance':'D'}]");
+			Write("kinetic", "Erp.BO.GLBookSvc.List", "[{'Company':'EPIC','BookID':'MAIN','Description':'Main book'}]");
+			Write("kinetic", "Erp.BO.BudgetCodeSvc.List", "[{'Company':'EPIC','BudgetCodeID':'BUD24','BudgetCodeDesc':'Budget 2024'}]");
+			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Write("kinetic", "Erp.BO.GLPeriodBalanceSvc.GLPeriodBalances", "[{'Company':'EPIC','FiscalYear':2024,'FiscalPeriod':1,'SegValue1':'6000','SegValue2':'200','BookID':'MAIN','BalanceType':'D','DebitAmt':" + r + ",'CreditAmt':0,'BalanceAmt':" + r + "}," +
+				"{'Company':'EPIC','FiscalYear':2024,'FiscalPeriod':1,'SegValue1':'1000','SegValue2':'200','BookID':'MAIN','BalanceType':'D','DebitAmt':0,'CreditAmt':" + r + ",'BalanceAmt':-" + r + "},{'Company':'EPIC','FiscalYear':2024,'FiscalPeriod':1,'SegValue1':'6000','SegValue2':'200','BookID':'MAIN','BalanceType':'S','BalanceAmt':99}]");
+			Write("kinetic", "BAQSVC.GARVIZA_GLJrnDtl.Data", "[{'GLJrnDtl_Company':'EPIC','GLJrnDtl_FiscalYear':2024,'GLJrnDtl_FiscalPeriod':1,'GLJrnDtl_JournalNum':7,'GLJrnDtl_JournalLine':1,'GLJrnDtl_Description':'Rent','GLJrnDtl_JEDate':'2024-01-15T00:00:00','GLJrnDtl_SourceModule':'GL','GLJrnDtl_JournalCode':'GJ','GLJrnDtl_SegValue1':'6000','GLJrnDtl_SegValue2':'200','GLJrnDtl_BookID':'MAIN','GLJrnDtl_DebitAmount':" + r + ",'GLJrnDtl_CreditAmount':0}," +
+				"{'GLJrnDtl_Company':'EPIC','GLJrnDtl_FiscalYear':2024,'GLJrnDtl_FiscalPeriod':1,'GLJrnDtl_JournalNum':7,'GLJrnDtl_JournalLine':2,'GLJrnDtl_Description':'Rent','GLJrnDtl_JEDate':'2024-01-15T00:00:00','GLJrnDtl_SourceModule':'GL','GLJrnDtl_JournalCode':'GJ','GLJrnDtl_SegValue1':'1000','GLJrnDtl_SegValue2':'200','GLJrnDtl_BookID':'MAIN','GLJrnDtl_DebitAmount':0,'GLJrnDtl_CreditAmount':" + r + "}]");
+			Write("kinetic", "BAQSVC.GARVIZA_GLJrnDtlMnl.Data", "[{'GLJrnDtlMnl_Company':'EPIC','GLJrnDtlMnl_FiscalYear':2024,'GLJrnDtlMnl_FiscalPeriod':2,'GLJrnDtlMnl_JournalNum':8,'GLJrnDtlMnl_JournalLine':1,'GLJrnDtlMnl_Posted':false,'GLJrnDtlMnl_SegValue1':'6000','GLJrnDtlMnl_SegValue2':'10','GLJrnDtlMnl_BookID':'MAIN','GLJrnDtlMnl_DebitAmount':40}]");
+			Write("kinetic", "BAQSVC.GARVIZA_GLBudgetDtl.Data", "[{'GLBudgetDtl_Company':'EPIC','GLBudgetDtl_FiscalYear':2024,'GLBudgetDtl_FiscalPeriod':3,'GLBudgetDtl_BudgetCodeID':'BUD24','GLBudgetDtl_SegValue1':'6000','GLBudgetDtl_SegValue2':'200','GLBudgetDtl_BudgetAmt':1300,'GLBudgetDtl_BalanceType':'D'}]");
+		}
+
+		// Job 15 with Kinetic: the link, its items, the integration, and a changed figure after the
+		// next run.
+		[Fact]
+		public void LinkListItemsAndIntegrateKinetic()
+		{
+			KineticCompany(1200m);
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_KineticAPI", "Epic", erpUrl + "kinetic/odata/", erpUrl + "kinetic/token", "manager", "Epic-1", "EPIC", "KEY-1");
+			Assert.Equal("EPIC", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["item"]);
+			LinkEntity(admin, link, "EPIC");
+			Assert.Equal("2024", service.GetGLItems(admin, 3, 0).Tables["gl_items_list"].Rows[0]["item"]);
+			Assert.Equal(new object[] { "MAIN", "BUD24" }, Column(service.GetGLItems(admin, 0, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "Acct", "Department" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("EPIC", "2024")));
+			Assert.Equal(new object[] { "10", "200" }, Column(Sql("select code from segment02 where entity_id=0 order by code"), "code"));
+			Assert.Equal(1200m, Figure("MAIN", "6000", "200", 1));
+			Assert.Equal(1300m, Figure("BUD24", "6000", "200", 3));
+			Assert.Equal(0m, Figure("MAIN", "6000", "10", 2));
+			Assert.Equal(2, Sql("select * from gl_transactions where entity_id=0 and integration_id='KNTC'").Rows.Count);
+			Assert.Single(service.GetCurrencyDef(admin, false).Tables["currency_definition"].Select("code='EUR'"));
+
+			KineticCompany(1250m);
+			Assert.Equal(0, service.Integrate(admin, Options("EPIC", "2024")));
+			Assert.Equal(1250m, Figure("MAIN", "6000", "200", 1));
+			Assert.Equal(1250m, Convert.ToDecimal(Sql("select sum(debit) from gl_transactions where entity_id=0 and integration_id='KNTC'").Rows[0][0]));
+		}
+
+		private int CreateLink(DataSet admin, string procedure, string label, string server, string token, string user, string password, string clientId = "prospero", string clientSecret = "s3cret")
 		{
 			int integration = (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='" + procedure + "'")[0]["gl_integrations_id"];
-			int link = service.CreateGLLink(admin, label, server, token, integration, false, user, password, "prospero", "s3cret", "", "");
+			int link = service.CreateGLLink(admin, label, server, token, integration, false, user, password, clientId, clientSecret, "", "");
 			Assert.True(link > 0);
 			return link;
 		}
@@ -165,7 +219,7 @@ namespace Prospero.Tests
 		{
 			DataTable t = Sql("select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id inner join segment01 a on a.item_id=d.seg01_id inner join segment02 s on s.item_id=d.seg02_id " +
 				"where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "' and a.code='" + account + "' and s.code='" + second + "'");
-			return Convert.ToDecimal(t.Rows[0][0]);
+			return t.Rows[0][0] is DBNull ? 0m : Convert.ToDecimal(t.Rows[0][0]);
 		}
 
 		private DataTable Sql(string query)

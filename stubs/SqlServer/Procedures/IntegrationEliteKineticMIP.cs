@@ -59,7 +59,7 @@ namespace System.Data.SqlClient
 				case 94:    // transaction detail fields: gl_transactions has fixed columns
 					break;
 				case 95:    // the year's figures held, its detail staged for posting
-					HoldByCodes(call);
+					HoldByCodes(call, EliteCodes(call), true);
 					break;
 				case 97:    // budget amounts of a version, with their line (account, budget)
 					foreach (JObject r in rows)
@@ -110,20 +110,15 @@ namespace System.Data.SqlClient
 			call.Execute("insert into p_rpt.gl_book_staging(entity_id,user_id,ledger_id,ledger_cd,descr) select @garviza_entity_id,@user_id,book_code_id,label,comment from book_codes where entity_id=@garviza_entity_id");
 		}
 
-		// Step 95 of the connectors that stage figures by account (p_rpt.gl_account_figure_staging) and detail
-		// lines (p_rpt.gl_account_detail_staging): the account's codes are split by the lengths of the
-		// entity's active segments from 1 on; the year's figures go to period_data_holding, its
-		// detail lines (in the staged calendar's periods) to p_rpt.gl_transaction_staging with the
-		// accounts in p_rpt.gl_ac_dimension_lookup (natural account 1, the rest -1).
-		static void HoldByCodes(SqlProcedureCall call)
+		// Elite's segment codes of an account index: its full account (step 71) split by the lengths
+		// of the entity's active segments from 1 on.
+		static Func<string, string[]> EliteCodes(SqlProcedureCall call)
 		{
-			string year = call["@year"].ToString().Trim();
-			call["@fin_year"] = int.Parse(year, CultureInfo.InvariantCulture);
 			var accounts = new Dictionary<string, string>();
 			foreach (DataRow r in call.Query("select account_index,account_code from p_rpt.gl_full_account_staging" + MineE3E).Rows)
 				accounts[r[0].ToString()] = r[1].ToString();
 			var lengths = call.Query("select max_length from segments where entity_id=@garviza_entity_id and segment_id>=1 and active=1 and max_length>0 order by segment_id").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToList();
-			Func<string, string[]> codes = index =>
+			return index =>
 			{
 				string code;
 				if (!accounts.TryGetValue(index, out code))
@@ -135,7 +130,17 @@ namespace System.Data.SqlClient
 					split[1] = code;
 				return split;
 			};
+		}
 
+		// Step 95 of the connectors that stage figures by account (p_rpt.gl_account_figure_staging) and
+		// detail lines (p_rpt.gl_account_detail_staging): the year's figures go to period_data_holding
+		// with the segment codes of their account; with toTransactionStaging the detail lines (in the
+		// staged calendar's periods) go on to p_rpt.gl_transaction_staging for p_base.GLTransactionPost,
+		// with the accounts in p_rpt.gl_ac_dimension_lookup (natural account 1, the rest -1).
+		static void HoldByCodes(SqlProcedureCall call, Func<string, string[]> codes, bool toTransactionStaging)
+		{
+			string year = call["@year"].ToString().Trim();
+			call["@fin_year"] = int.Parse(year, CultureInfo.InvariantCulture);
 			foreach (DataRow f in call.Query("select book,account_index,period,sum(amount) amount,max(currency_code) currency_code from p_rpt.gl_account_figure_staging" + MineE3E + " and fin_year=@fin_year group by book,account_index,period").Rows)
 			{
 				var values = new List<object> { call["@integration_code"], f["book"], f["period"], year, Convert.ToDecimal(f["amount"]), f["currency_code"].ToString() };
@@ -143,6 +148,8 @@ namespace System.Data.SqlClient
 				Insert(call, "period_data_holding(entity_id,user_id,integration_type,gl_book_code,period,year,amount,currency_code,gl_seg00,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10)", values.ToArray());
 			}
 			call.Execute("delete p_rpt.gl_account_figure_staging" + MineE3E + " and fin_year=@fin_year");
+			if (!toTransactionStaging)
+				return;
 
 			var periods = call.Query("select period_nbr,start_date,fin_date from p_rpt.gl_period_staging" + MineE3E + " and fin_year=@fin_year").Rows.Cast<DataRow>().ToList();
 			var books = call.Query("select ledger_cd,ledger_id from p_rpt.gl_book_staging where entity_id=@garviza_entity_id").Rows.Cast<DataRow>().ToDictionary(r => r[0].ToString(), r => r[1], StringComparer.OrdinalIgnoreCase);
@@ -173,6 +180,112 @@ namespace System.Data.SqlClient
 					t["debit"], t["credit"], t["tran_type"], "", t["description"], date, year + Convert.ToInt32(period["period_nbr"]).ToString("00"));
 			}
 			call.Execute("delete p_rpt.gl_account_detail_staging" + MineE3E);
+		}
+
+		// Kinetic, one @integrate_step at a time; @json carries the rows of that step. Steps up to 70
+		// are the values (COASegValues) of segment @integrate_step. Figures and detail lines carry the
+		// ERP's SegValue1..10, which p_rpt.gl_segdef_map turns into the entity's segments.
+		[SqlProcedure("p_rpt.gl_integration_KineticAPI")]
+		static void GlIntegrationKinetic(SqlProcedureCall call)
+		{
+			int step = Convert.ToInt32(call["@integrate_step"]);
+			string json = call["@json"] is string ? (string)call["@json"] : "";
+			JArray rows = json.Trim().StartsWith("[") ? JArray.Parse(json) : new JArray();
+			switch (step)
+			{
+				case -99:   // prepare, as Elite's
+				case 90:    // segment values into segment items
+				case 91:    // books into book codes
+				case 92:    // calendar
+				case 93:    // currencies
+				case 94:
+				case 96:    // account categories into account types
+					GlIntegrationElite3E(call);
+					break;
+				case 88:    // account categories
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_account_class_staging(entity_id,user_id,class,category)", Str(r, "Description"), Str(r, "Type"));
+					break;
+				case 89:    // fiscal periods
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_period_staging(entity_id,user_id,fin_year,period_nbr,descr,start_date,fin_date)", Int(r, "FiscalYear"), Int(r, "FiscalPeriod"), "Period " + Str(r, "FiscalPeriod"), Date(r, "StartDate"), Date(r, "EndDate"));
+					break;
+				case 95:    // the year's figures held; the detail lines wait for p_base.GLTransactionPost2
+					HoldByCodes(call, key => key.Split('|'), false);
+					break;
+				case 97:    // budget details
+				case 98:    // period balances
+					foreach (JObject r in rows)
+					{
+						string p = step == 97 ? "GLBudgetDtl_" : "";
+						Insert(call, "p_rpt.gl_account_figure_staging(entity_id,user_id,kind,book,account_index,fin_year,period,amount,currency_code)",
+							step == 97 ? 1 : 0, Str(r, step == 97 ? p + "BudgetCodeID" : "BookID"), KineticKey(call, r, p), Int(r, p + "FiscalYear"), Int(r, p + "FiscalPeriod"),
+							step == 97 ? Dec(r, p + "BudgetAmt") : Dec(r, "BalanceAmt"), "");
+					}
+					break;
+				case 99:    // posted journal lines
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_account_detail_staging(entity_id,user_id,batch,line,tran_date,account_index,book,description,debit,credit,tran_type,module,fin_year,period)",
+							Str(r, "GLJrnDtl_JournalNum"), Int(r, "GLJrnDtl_JournalLine"), Date(r, "GLJrnDtl_JEDate"), KineticKey(call, r, "GLJrnDtl_"), Str(r, "GLJrnDtl_BookID"), Str(r, "GLJrnDtl_Description"),
+							Dec(r, "GLJrnDtl_DebitAmount"), Dec(r, "GLJrnDtl_CreditAmount"), Str(r, "GLJrnDtl_JournalCode"), Str(r, "GLJrnDtl_SourceModule"), Int(r, "GLJrnDtl_FiscalYear"), Int(r, "GLJrnDtl_FiscalPeriod"));
+					break;
+				case 9999:  // unposted journal lines: neither figures nor posted detail
+					break;
+				default:    // the values of one segment
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_segment_staging(entity_id,user_id,seg_num,source_id,code,label,account_type)",
+							step, null, Str(r, "SegmentCode"), First(r, "SegmentName", "SegmentDesc"), First(r, "Category"));
+					break;
+			}
+		}
+
+		// The entity's segment codes (0 to 10, joined by '|') of a Kinetic row's SegValue1..10, through
+		// the ERP segment numbers of p_rpt.gl_segdef_map.
+		static string KineticKey(SqlProcedureCall call, JObject row, string prefix)
+		{
+			var codes = Enumerable.Repeat("", 11).ToArray();
+			foreach (DataRow m in call.Query("select distinct source_seg,dest_seg from p_rpt.gl_segdef_map where entity_id=@garviza_entity_id").Rows)
+			{
+				int dest = Convert.ToInt32(m[1]);
+				if (dest >= 0 && dest <= 10)
+					codes[dest] = Str(row, prefix + "SegValue" + Convert.ToInt32(m[0]));
+			}
+			return string.Join("|", codes);
+		}
+
+		// Posts the user's staged detail lines (p_rpt.gl_account_detail_staging, accounts as segment
+		// codes joined by '|') under the integration code and company item: with @refresh 1 they
+		// replace what the code posted for the same years and periods, else the lines of the same
+		// journals. @return_val: 0 posted, -2 nothing to post.
+		[SqlProcedure("p_base.GLTransactionPost2")]
+		static void GLTransactionPost2(SqlProcedureCall call)
+		{
+			const string Staged = " from p_rpt.gl_account_detail_staging where entity_id=@entity_id and user_id=@user_id";
+			DataTable staged = call.Query("select *" + Staged);
+			if (staged.Rows.Count == 0)
+			{
+				call["@return_val"] = -2;
+				return;
+			}
+			var map = new ErpCodes(call, "@entity_id");
+			bool refresh = Convert.ToInt32(call["@refresh"]) == 1;
+			var cleared = new HashSet<string>();
+			foreach (DataRow t in staged.Rows)
+			{
+				call["@post_year"] = t["fin_year"];
+				call["@post_period"] = t["period"];
+				call["@batch"] = t["batch"];
+				call["@module"] = t["module"];
+				if (cleared.Add(refresh ? t["fin_year"] + "|" + t["period"] : t["module"] + "|" + t["batch"]))
+					call.Execute("delete gl_transactions where entity_id=@entity_id and integration_id=@integration_id and " + (refresh ? "year=@post_year and period=@post_period" : "module=@module and batch_nbr=@batch"));
+				decimal debit = Convert.ToDecimal(t["debit"]), credit = Convert.ToDecimal(t["credit"]);
+				var values = new List<object> { call["@integration_id"], call["@company_item"], map.BookId(t["book"].ToString()), t["fin_year"], t["period"] };
+				values.AddRange(map.Ids(t["account_index"].ToString().Split('|')).Cast<object>());
+				values.AddRange(new object[] { t["tran_date"], t["module"], t["batch"], t["line"], t["batch"], t["tran_type"], t["description"], debit, credit, debit - credit, call["@user_id"] });
+				Insert(call, "gl_transactions(entity_id,integration_id,company_item,book_code_id,year,period,seg00_id,seg01_id,seg02_id,seg03_id,seg04_id,seg05_id,seg06_id,seg07_id,seg08_id,seg09_id,seg10_id,posting_date,module,batch_nbr,line_nbr,ref_nbr,tran_type,description,debit,credit,amount,user_id)", "@entity_id", values.ToArray());
+			}
+			call.Execute("delete" + Staged);
+			call["@return_val"] = 0;
 		}
 	}
 }
