@@ -462,6 +462,20 @@ namespace DorraTra
         public System.Data.DataTable GetSegmentDef(int iEntity, int iLink, System.Data.SqlClient.SqlConnection connection)
         {
             RestLogout();
+            // GetSegmentItemStaging stages through the command that Integrate makes; GetGLItems
+            // comes here without it, so it is made (and the staging prepared) here.
+            if (integrateCommand == null)
+            {
+                integrateCommand = new SqlCommand("p_rpt.gl_integration_MIPAPI", connection);
+                integrateCommand.CommandType = CommandType.StoredProcedure;
+                integrateCommand.Parameters.Add("@garviza_entity_id", System.Data.SqlDbType.Int).Value = iGarvizaEntity;
+                integrateCommand.Parameters.Add("@user_id", System.Data.SqlDbType.Int).Value = iGarvizaUser;
+                integrateCommand.Parameters.Add("@integrate_step", System.Data.SqlDbType.SmallInt).Value = IntegrateStepPrepare;
+                integrateCommand.Parameters.Add("@json", System.Data.SqlDbType.NVarChar, -1).Value = "";
+                if (connection.State == ConnectionState.Closed)
+                    connection.Open();
+                integrateCommand.ExecuteNonQuery();
+            }
             string strComm =
                 "select @gl_company_code=company_code " +
                 "from entities e inner join entity_gl_link l on e.entity_id = l.entity_id inner join gl_link g on l.gl_link_id = g.gl_link_id " +

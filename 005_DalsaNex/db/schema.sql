@@ -1178,6 +1178,8 @@ insert into gl_integrations(integration_tag, proc_name, integration_installed, c
 GO
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('KNTC', 'gl_integration_KineticAPI', 1, 1, 'Kinetic')
 GO
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('MIP', 'gl_integration_MIPAPI', 1, 1, 'MIP')
+GO
 -- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
 create table gl_mapping (
     entity_id int not null,
@@ -1404,6 +1406,14 @@ create table p_rpt.gl_segdef_map (
     source_seg int,
     dest_seg int,
     user_id int
+)
+GO
+-- MIP's budget sessions and their budget versions (positional: entity, version, session, date).
+create table p_rpt.gl_MIP_budver_staging (
+    entity_id int,
+    budver nvarchar(31),
+    session nvarchar(31),
+    session_date datetime
 )
 GO
 create table p_rpt.gl_full_account_staging (

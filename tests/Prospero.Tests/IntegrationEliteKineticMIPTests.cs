@@ -168,6 +168,48 @@ namespace Prospero.Tests
 			Assert.Equal(1250m, Convert.ToDecimal(Sql("select sum(debit) from gl_transactions where entity_id=0 and integration_id='KNTC'").Rows[0][0]));
 		}
 
+		// A MIP organisation: two segments (fund, account), their codes, GL types, a budget version
+		// and a budget session of today, posted GL lines and a budget line.
+		private void MipOrganisation(decimal rent)
+		{
+			Write("mip", "credentials", "{'username':'finance','password':'Mip-1','org':'NONPROFIT'}");
+			Write("mip", "SegmentIds", "[{'id':1,'title':'Fund','displayOrder':1},{'id':2,'title':'Account #','displayOrder':2}]");
+			Write("mip", "ChartOfAccounts", "[{'segmentId':1,'code':'10','title':'General fund'},{'segmentId':1,'code':'20','title':'Grants fund'},{'segmentId':2,'code':'1000','title':'Cash','glType':'A'},{'segmentId':2,'code':'4000','title':'Grants','glType':'R'},{'segmentId':2,'code':'6000','title':'Rent','glType':'E'}]");
+			Write("mip", "AccountGLTypeIds", "[{'id':'A','title':'Assets'},{'id':'R','title':'Revenues'},{'id':'E','title':'Expenses'}]");
+			Write("mip", "budgetversions", "[{'displayName':'BUD24','description':'Budget 2024'}]");
+			Write("mip", "sessions", "[{'sessionId':'BS1','status':'Posted','date':'" + DateTime.Today.ToString("yyyy-MM-dd") + "','budgetVersion':'BUD24'}]");
+			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Write("mip", "GeneralLedger", "[{'id':1,'sessionId':'JE1','documentNumber':'D1','documentType':'JV','effectiveDate':'2024-01-15','description':'Rent','accountNumber':'6000','dimensions':[{'code':'Fund','valueCode':'10'}],'debitAmount':" + r + ",'creditAmount':0}," +
+				"{'id':2,'sessionId':'JE1','documentNumber':'D1','documentType':'JV','effectiveDate':'2024-01-15','description':'Rent','accountNumber':'1000','dimensions':[{'code':'Fund','valueCode':'10'}],'debitAmount':0,'creditAmount':" + r + "}]");
+			Write("mip", "Budget", "[{'id':1,'sessionId':'BS1','documentNumber':'B1','documentType':'BUD','effectiveDate':'2024-03-01','description':'Rent budget','accountNumber':'6000','dimensions':[{'code':'Fund','valueCode':'10'}],'debitAmount':1300,'creditAmount':0}]");
+		}
+
+		// Job 15 with MIP: the link, its items, the integration (budget sessions give the budget
+		// lines their book), and a changed figure after the next run.
+		[Fact]
+		public void LinkListItemsAndIntegrateMIP()
+		{
+			MipOrganisation(1200m);
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_MIPAPI", "Nonprofit", erpUrl + "mip", erpUrl + "mip/api/security/login", "finance", "Mip-1", "", "NONPROFIT");
+			LinkEntity(admin, link, "1");
+			Assert.Equal(new object[] { "Actual", "BUD24" }, Column(service.GetGLItems(admin, 0, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "Fund", "Account #" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("1", "2024")));
+			Assert.Equal(new object[] { "1000", "4000", "6000" }, Column(Sql("select code from segment02 where entity_id=0 order by code"), "code"));
+			Assert.Equal(1, Sql("select natural_account from segments where entity_id=0 and segment_id=2").Rows[0][0]);
+			Assert.Equal(1200m, Figure("Actual", "10", "6000", 1));
+			Assert.Equal(1300m, Figure("BUD24", "10", "6000", 3));
+			Assert.Equal(2, Sql("select * from gl_transactions where entity_id=0 and integration_id='MIP'").Rows.Count);
+			Assert.Equal(12, service.GetCalendar(admin).Tables["calendar"].Rows.Count);
+
+			MipOrganisation(1250m);
+			Assert.Equal(0, service.Integrate(admin, Options("1", "2024")));
+			Assert.Equal(1250m, Figure("Actual", "10", "6000", 1));
+			Assert.Equal(1300m, Figure("BUD24", "10", "6000", 3));
+		}
+
 		private int CreateLink(DataSet admin, string procedure, string label, string server, string token, string user, string password, string clientId = "prospero", string clientSecret = "s3cret")
 		{
 			int integration = (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='" + procedure + "'")[0]["gl_integrations_id"];
@@ -214,11 +256,11 @@ namespace Prospero.Tests
 			return set;
 		}
 
-		// The posted figure of a book, natural account, second segment's code and period of 2024.
-		private decimal Figure(string book, string account, string second, int period)
+		// The posted figure of a book, first and second segment's codes and period of 2024.
+		private decimal Figure(string book, string first, string second, int period)
 		{
 			DataTable t = Sql("select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id inner join segment01 a on a.item_id=d.seg01_id inner join segment02 s on s.item_id=d.seg02_id " +
-				"where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "' and a.code='" + account + "' and s.code='" + second + "'");
+				"where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "' and a.code='" + first + "' and s.code='" + second + "'");
 			return t.Rows[0][0] is DBNull ? 0m : Convert.ToDecimal(t.Rows[0][0]);
 		}
 

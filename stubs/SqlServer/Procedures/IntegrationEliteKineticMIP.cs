@@ -133,14 +133,27 @@ namespace System.Data.SqlClient
 		}
 
 		// Step 95 of the connectors that stage figures by account (p_rpt.gl_account_figure_staging) and
-		// detail lines (p_rpt.gl_account_detail_staging): the year's figures go to period_data_holding
-		// with the segment codes of their account; with toTransactionStaging the detail lines (in the
-		// staged calendar's periods) go on to p_rpt.gl_transaction_staging for p_base.GLTransactionPost,
-		// with the accounts in p_rpt.gl_ac_dimension_lookup (natural account 1, the rest -1).
+		// detail lines (p_rpt.gl_account_detail_staging): the figures of the year @year go to
+		// period_data_holding with the segment codes of their account; with toTransactionStaging the
+		// detail lines (in the staged calendar's periods of that year) go on to p_rpt.gl_transaction_staging.
 		static void HoldByCodes(SqlProcedureCall call, Func<string, string[]> codes, bool toTransactionStaging)
 		{
 			string year = call["@year"].ToString().Trim();
-			call["@fin_year"] = int.Parse(year, CultureInfo.InvariantCulture);
+			HoldFigures(call, codes, int.Parse(year, CultureInfo.InvariantCulture));
+			if (!toTransactionStaging)
+				return;
+			var periods = call.Query("select period_nbr,start_date,fin_date from p_rpt.gl_period_staging" + MineE3E + " and fin_year=@fin_year").Rows.Cast<DataRow>().ToList();
+			ToTransactionStaging(call, codes, t =>
+			{
+				DateTime date = Convert.ToDateTime(t["tran_date"]);
+				DataRow period = periods.FirstOrDefault(p => Convert.ToDateTime(p["start_date"]).Date <= date.Date && date.Date <= Convert.ToDateTime(p["fin_date"]).Date);
+				return period == null ? null : year + Convert.ToInt32(period["period_nbr"]).ToString("00");
+			});
+		}
+
+		static void HoldFigures(SqlProcedureCall call, Func<string, string[]> codes, int year)
+		{
+			call["@fin_year"] = year;
 			foreach (DataRow f in call.Query("select book,account_index,period,sum(amount) amount,max(currency_code) currency_code from p_rpt.gl_account_figure_staging" + MineE3E + " and fin_year=@fin_year group by book,account_index,period").Rows)
 			{
 				var values = new List<object> { call["@integration_code"], f["book"], f["period"], year, Convert.ToDecimal(f["amount"]), f["currency_code"].ToString() };
@@ -148,24 +161,38 @@ namespace System.Data.SqlClient
 				Insert(call, "period_data_holding(entity_id,user_id,integration_type,gl_book_code,period,year,amount,currency_code,gl_seg00,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10)", values.ToArray());
 			}
 			call.Execute("delete p_rpt.gl_account_figure_staging" + MineE3E + " and fin_year=@fin_year");
-			if (!toTransactionStaging)
-				return;
+		}
 
-			var periods = call.Query("select period_nbr,start_date,fin_date from p_rpt.gl_period_staging" + MineE3E + " and fin_year=@fin_year").Rows.Cast<DataRow>().ToList();
+		// The staged detail lines into p_rpt.gl_transaction_staging for p_base.GLTransactionPost (lines
+		// outside finPeriod's periods are dropped): the account is an index, or a key of codes that
+		// gets one (p_rpt.gl_ac_dimension_lookup seg_num -2); its codes are recorded as that posting
+		// reads them (segment 1 under seg_num 1, the later ones one after another under -1).
+		static void ToTransactionStaging(SqlProcedureCall call, Func<string, string[]> codes, Func<DataRow, string> finPeriod)
+		{
 			var books = call.Query("select ledger_cd,ledger_id from p_rpt.gl_book_staging where entity_id=@garviza_entity_id").Rows.Cast<DataRow>().ToDictionary(r => r[0].ToString(), r => r[1], StringComparer.OrdinalIgnoreCase);
-			var looked = new HashSet<string>();
+			var ids = new Dictionary<string, int>();
 			foreach (DataRow t in call.Query("select * from p_rpt.gl_account_detail_staging" + MineE3E).Rows)
 			{
-				DateTime date = Convert.ToDateTime(t["tran_date"]);
-				DataRow period = periods.FirstOrDefault(p => Convert.ToDateTime(p["start_date"]).Date <= date.Date && date.Date <= Convert.ToDateTime(p["fin_date"]).Date);
+				string period = finPeriod(t);
 				if (period == null)
 					continue;
 				string index = t["account_index"].ToString();
 				int id;
-				if (!int.TryParse(index, NumberStyles.Integer, CultureInfo.InvariantCulture, out id))
-					continue;
-				if (looked.Add(index))
+				if (!ids.TryGetValue(index, out id))
 				{
+					call["@key"] = index;
+					if (!int.TryParse(index, NumberStyles.Integer, CultureInfo.InvariantCulture, out id))
+					{
+						call["@item"] = DBNull.Value;
+						call.Execute("select @item=max(item_id) from p_rpt.gl_ac_dimension_lookup where entity_id=@garviza_entity_id and seg_num=-2 and code=@key");
+						if (call["@item"] is DBNull)
+						{
+							call.Execute("select @item=isnull(max(item_id),1000000)+1 from p_rpt.gl_ac_dimension_lookup where entity_id=@garviza_entity_id and seg_num=-2");
+							call.Execute("insert into p_rpt.gl_ac_dimension_lookup(entity_id,seg_num,item_id,code,label) values(@garviza_entity_id,-2,@item,@key,'')");
+						}
+						id = Convert.ToInt32(call["@item"]);
+					}
+					ids[index] = id;
 					string[] split = codes(index);
 					call["@item"] = id;
 					call["@natural"] = split[1];
@@ -175,9 +202,10 @@ namespace System.Data.SqlClient
 					call.Execute("insert into p_rpt.gl_ac_dimension_lookup(entity_id,seg_num,item_id,code,label) values(@garviza_entity_id,-1,@item,@rest,'')");
 				}
 				object ledger;
+				string module = t["module"] is DBNull || t["module"].ToString() == "" ? "GL" : t["module"].ToString();
 				Insert(call, "p_rpt.gl_transaction_staging(entity_id,user_id,branch_id,module,batch_nbr,line_nbr,ledger_id,account_id,sub_id,ref_nbr,debit,credit,tran_type,tran_class,tran_desc,tran_date,fin_period_id)",
-					null, "GL", t["batch"], t["line"], books.TryGetValue(t["book"].ToString(), out ledger) ? ledger : null, id, id, t["batch"],
-					t["debit"], t["credit"], t["tran_type"], "", t["description"], date, year + Convert.ToInt32(period["period_nbr"]).ToString("00"));
+					null, module, t["batch"], t["line"], books.TryGetValue(t["book"].ToString(), out ledger) ? ledger : null, id, id, t["batch"],
+					t["debit"], t["credit"], t["tran_type"], "", t["description"], Convert.ToDateTime(t["tran_date"]), period);
 			}
 			call.Execute("delete p_rpt.gl_account_detail_staging" + MineE3E);
 		}
@@ -286,6 +314,104 @@ namespace System.Data.SqlClient
 			}
 			call.Execute("delete" + Staged);
 			call["@return_val"] = 0;
+		}
+
+		// MIP, one @integrate_step at a time; @json carries the rows of that step: the chart's codes
+		// (180), the GL types (96), posted GL and budget lines (985, 987). The lines' accounts are
+		// their accountNumber (natural segment) and dimensions (code: a segment's label, valueCode);
+		// budget lines get their book from their session's budget version (p_rpt.gl_MIP_budver_staging,
+		// kept from run to run as the connector only asks for the sessions since its last run).
+		[SqlProcedure("p_rpt.gl_integration_MIPAPI")]
+		static void GlIntegrationMIP(SqlProcedureCall call)
+		{
+			int step = Convert.ToInt32(call["@integrate_step"]);
+			string json = call["@json"] is string ? (string)call["@json"] : "";
+			JArray rows = json.Trim().StartsWith("[") ? JArray.Parse(json) : new JArray();
+			switch (step)
+			{
+				case -99:   // prepare, as Elite's
+				case 90:    // segment values into segment items
+				case 91:    // books into book codes
+				case 94:
+					GlIntegrationElite3E(call);
+					break;
+				case 180:   // the chart's codes of each segment
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_segment_staging(entity_id,user_id,seg_num,source_id,code,label,account_type)",
+							Int(r, "segmentId"), null, Str(r, "code"), First(r, "title", "description"), First(r, "glType"));
+					break;
+				case 96:    // GL account types
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_account_class_staging(entity_id,user_id,class,category)", First(r, "title", "description", "id"), Str(r, "id"));
+					AccountTypes(call);
+					break;
+				case 92:    // the calendar: years of @year that the entity lacks get twelve calendar months
+					foreach (string y in call["@year"].ToString().Split(',').Select(y => y.Trim()).Where(y => y.Length == 4))
+					{
+						call["@fin_year"] = int.Parse(y, CultureInfo.InvariantCulture);
+						if (call.Query("select 1 from gl_year where entity_id=@garviza_entity_id and fiscal_year=@fin_year").Rows.Count > 0)
+							continue;
+						for (int p = 1; p <= 12; p++)
+						{
+							var begin = new DateTime((int)call["@fin_year"], p, 1);
+							Insert(call, "p_rpt.gl_period_staging(entity_id,user_id,fin_year,period_nbr,descr,start_date,fin_date)", call["@fin_year"], p, begin.ToString("MMMM yyyy", CultureInfo.InvariantCulture), begin, begin.AddMonths(1).AddDays(-1));
+						}
+					}
+					Calendar(call);
+					break;
+				case 985:   // posted GL lines
+				case 987:   // posted budget lines
+					MipLines(call, rows, step == 987);
+					break;
+				case 990:   // the staged lines summed into figures: actual (kind 0) and budget (kind 1)
+				case 991:
+					call.Execute("delete p_rpt.gl_account_figure_staging" + MineE3E);
+					call.Execute("insert into p_rpt.gl_account_figure_staging(entity_id,user_id,kind,book,account_index,fin_year,period,amount,currency_code) select entity_id,user_id,case when module='BUDGET' then 1 else 0 end,book,account_index,fin_year,period,sum(debit-credit),'' from p_rpt.gl_account_detail_staging" + MineE3E + " group by entity_id,user_id,module,book,account_index,fin_year,period");
+					break;
+				case 95:    // the staged figures held, the posted lines staged for p_base.GLTransactionPost
+					foreach (DataRow y in call.Query("select distinct fin_year from p_rpt.gl_account_figure_staging" + MineE3E).Rows)
+						HoldFigures(call, key => key.Split('|'), Convert.ToInt32(y[0]));
+					call.Execute("delete p_rpt.gl_account_detail_staging" + MineE3E + " and module='BUDGET'");
+					ToTransactionStaging(call, key => key.Split('|'), t => Convert.ToInt32(t["fin_year"]).ToString("0000") + Convert.ToInt32(t["period"]).ToString("00"));
+					break;
+			}
+		}
+
+		// Steps 985 and 987: each line once (by session, document and line id), with its account's
+		// codes, its book and the fiscal year and period of the entity's calendar that hold its date.
+		static void MipLines(SqlProcedureCall call, JArray rows, bool budget)
+		{
+			var labels = call.Query("select segment_id,label,natural_account from segments where entity_id=@garviza_entity_id and segment_id between 0 and 10").Rows.Cast<DataRow>().ToList();
+			int natural = labels.Where(l => Convert.ToInt32(l["natural_account"]) == 1).Select(l => Convert.ToInt32(l["segment_id"])).DefaultIfEmpty(Convert.ToInt32(call["@nat_seg"])).First();
+			var sessions = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+			foreach (DataRow b in call.Query("select session,budver from p_rpt.gl_MIP_budver_staging where entity_id=@garviza_entity_id").Rows)
+				sessions[b[0].ToString()] = b[1].ToString();
+			foreach (JObject r in rows)
+			{
+				var codes = Enumerable.Repeat("", 11).ToArray();
+				codes[natural] = Str(r, "accountNumber");
+				foreach (JObject d in (r["dimensions"] as JArray ?? new JArray()).OfType<JObject>())
+				{
+					DataRow seg = labels.FirstOrDefault(l => string.Equals(l["label"].ToString(), Str(d, "code"), StringComparison.OrdinalIgnoreCase));
+					if (seg != null)
+						codes[Convert.ToInt32(seg["segment_id"])] = Str(d, "valueCode");
+				}
+				string book = "Actual", session = Str(r, "sessionId");
+				if (budget && !sessions.TryGetValue(session, out book))
+					continue;
+				DateTime date = Convert.ToDateTime(Date(r, r["effectiveDate"] != null ? "effectiveDate" : "postingDate"));
+				call["@date"] = date;
+				call["@fin_year"] = call["@period"] = DBNull.Value;
+				call.Execute("select @fin_year=fiscal_year from gl_year where entity_id=@garviza_entity_id and begin_date<=@date and end_date>=@date");
+				call.Execute("select @period=min(fiscal_period) from gl_calendar where entity_id=@garviza_entity_id and fiscal_year=@fin_year and end_date>=@date");
+				call["@batch"] = session + "/" + Str(r, "documentNumber");
+				call["@line"] = Int(r, "id");
+				call["@module"] = budget ? "BUDGET" : "GL";
+				if (call["@period"] is DBNull || call.Query("select 1 from p_rpt.gl_account_detail_staging" + MineE3E + " and batch=@batch and line=@line and module=@module").Rows.Count > 0)
+					continue;
+				Insert(call, "p_rpt.gl_account_detail_staging(entity_id,user_id,batch,line,tran_date,account_index,book,description,debit,credit,tran_type,module,fin_year,period)",
+					call["@batch"], call["@line"], date, string.Join("|", codes), book, Str(r, "description"), Dec(r, "debitAmount"), Dec(r, "creditAmount"), Str(r, "documentType"), call["@module"], call["@fin_year"], call["@period"]);
+			}
 		}
 	}
 }
