@@ -234,6 +234,595 @@ GO
 -- (end of section)
 
 -- Section: report definitions, collections, library (job 13)
+-- Report definitions (reports), their headers, footers, overrides (p_rpt.report_override) and
+-- visibility (report_assign: assign_type 1 a user's or role's row from UpdateReportVisibility, 2 a
+-- role's row added from the permissions; user_id -role for a role, -32768 for everyone). Folders of
+-- the reports tree, the report library and the collections tree are a master table of folders (fid)
+-- and a relationship table (parent -1 is the root; child_is_folder 0 is a report or collection).
+-- Columns the definition editor parses back (UpdateReportDefinitionHeader) are never NULL.
+create table reports (
+    report_id int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    lines int default -1,
+    columns int default -1,
+    create_date datetime default (getdate()),
+    modify_date datetime,
+    created_by int,
+    modify_by int,
+    is_public smallint default 0,
+    owner int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    font nvarchar(80) default '',
+    forecolor int default 0,
+    backcolor int default 16777215,
+    left_margin int default 0,
+    right_margin int default 0,
+    top_margin int default 0,
+    bottom_margin int default 0,
+    page_orientation smallint default 0,
+    rpt_year int default 0,
+    rpt_period int default 0,
+    prompt_segment_id00 int default -1,
+    prompt_segment_id01 int default -1,
+    prompt_segment_id02 int default -1,
+    prompt_segment_id03 int default -1,
+    prompt_segment_id04 int default -1,
+    prompt_segment_id05 int default -1,
+    prompt_segment_id06 int default -1,
+    prompt_segment_id07 int default -1,
+    prompt_segment_id08 int default -1,
+    prompt_segment_id09 int default -1,
+    prompt_segment_id10 int default -1,
+    prompt_book_code smallint default 0,
+    prompt_year smallint default 0,
+    prompt_period smallint default 0,
+    allow_chart smallint default 0,
+    default_chart smallint default 0,
+    chart_type int default 0,
+    chart_is_3d smallint default 0,
+    tree_scenario int default 0,
+    drill_order nvarchar(23) default '',
+    number_format int default 0,
+    decimals int default 0,
+    rpt_use_current_year smallint default 1,
+    rpt_use_current_period smallint default 1,
+    rpt_use_default_yr_per smallint default 1,
+    rpt_reverse_signs smallint default 0,
+    rpt_suppress smallint default 0,
+    use_default_font smallint default 1,
+    calc_order smallint default 0,
+    rounding smallint default 0,
+    paper_size smallint default 0,
+    chart_data_labels smallint default 0,
+    chart_legend smallint default 0,
+    covered_single nvarchar(250) default '',
+    covered_plural nvarchar(250) default '',
+    use_default_covered smallint default 1,
+    format_order smallint default 0,
+    no_prompt_override smallint default 0,
+    rpt_suppress_cols smallint default 0,
+    rpt_allow_show_hidden smallint default 0,
+    no_runtime_options smallint default 0,
+    extra_column_space int default 0,
+    extra_line_space int default 0,
+    default_library_folder int default -1,
+    use_alt_label smallint default 0,
+    drilldown_type smallint default 0,
+    include_trans smallint default 0,
+    allow_expand smallint default 0,
+    excel_options int default 0,
+    print_scaling smallint default 0,
+    output_device smallint default 0,
+    output_filename nvarchar(250) default '',
+    show_code_on_drilldown smallint default 0,
+    show_drill_label nvarchar(23) default '',
+    include_detail_rows smallint default 0,
+    allow_detail_drilldown smallint default 0,
+    use_full_account_label smallint default 0,
+    show_elapsed_time smallint default 0,
+    use_datestamp_folder smallint default 0,
+    show_code_on_fullaccount smallint default 0,
+    switch_to_account_drill smallint default 0,
+    prompt_lines int default -1,
+    freeze_columns int default 0,
+    tab_prefix nvarchar(10) default '',
+    allow_sidebar smallint default 0,
+    input_def_filter int default -1,
+    show_empty smallint default 0,
+    rounding_order smallint default 0,
+    suppress_dpr_on_drilldown smallint default 0,
+    allow_bud_details smallint default 0,
+    edit_session decimal(38,15) default 0,
+    last_used_date datetime,
+    last_published_date datetime
+)
+GO
+-- Header and footer rows: inserted positionally (Duplicate, UpdateReportHeaders/Footers).
+create table report_headers (
+    report_id int not null,
+    header_row_num int not null,
+    left_text nvarchar(250) default '',
+    left_font nvarchar(80) default '',
+    left_forecolor int default 0,
+    left_backcolor int default 16777215,
+    center_text nvarchar(250) default '',
+    center_font nvarchar(80) default '',
+    center_forecolor int default 0,
+    center_backcolor int default 16777215,
+    right_text nvarchar(250) default '',
+    right_font nvarchar(80) default '',
+    right_forecolor int default 0,
+    right_backcolor int default 16777215,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    left_use_default_font smallint default 1,
+    center_use_default_font smallint default 1,
+    right_use_default_font smallint default 1,
+    left_left_line_type int default 0,
+    left_left_line_thickness int default 0,
+    left_left_line_color int default 0,
+    left_right_line_type int default 0,
+    left_right_line_thickness int default 0,
+    left_right_line_color int default 0,
+    left_top_line_type int default 0,
+    left_top_line_thickness int default 0,
+    left_top_line_color int default 0,
+    left_bottom_line_type int default 0,
+    left_bottom_line_thickness int default 0,
+    left_bottom_line_color int default 0,
+    center_left_line_type int default 0,
+    center_left_line_thickness int default 0,
+    center_left_line_color int default 0,
+    center_right_line_type int default 0,
+    center_right_line_thickness int default 0,
+    center_right_line_color int default 0,
+    center_top_line_type int default 0,
+    center_top_line_thickness int default 0,
+    center_top_line_color int default 0,
+    center_bottom_line_type int default 0,
+    center_bottom_line_thickness int default 0,
+    center_bottom_line_color int default 0,
+    right_left_line_type int default 0,
+    right_left_line_thickness int default 0,
+    right_left_line_color int default 0,
+    right_right_line_type int default 0,
+    right_right_line_thickness int default 0,
+    right_right_line_color int default 0,
+    right_top_line_type int default 0,
+    right_top_line_thickness int default 0,
+    right_top_line_color int default 0,
+    right_bottom_line_type int default 0,
+    right_bottom_line_thickness int default 0,
+    right_bottom_line_color int default 0
+)
+GO
+create table report_footers (
+    report_id int not null,
+    footer_row_num int not null,
+    left_text nvarchar(250) default '',
+    left_font nvarchar(80) default '',
+    left_forecolor int default 0,
+    left_backcolor int default 16777215,
+    center_text nvarchar(250) default '',
+    center_font nvarchar(80) default '',
+    center_forecolor int default 0,
+    center_backcolor int default 16777215,
+    right_text nvarchar(250) default '',
+    right_font nvarchar(80) default '',
+    right_forecolor int default 0,
+    right_backcolor int default 16777215,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    left_use_default_font smallint default 1,
+    center_use_default_font smallint default 1,
+    right_use_default_font smallint default 1,
+    left_left_line_type int default 0,
+    left_left_line_thickness int default 0,
+    left_left_line_color int default 0,
+    left_right_line_type int default 0,
+    left_right_line_thickness int default 0,
+    left_right_line_color int default 0,
+    left_top_line_type int default 0,
+    left_top_line_thickness int default 0,
+    left_top_line_color int default 0,
+    left_bottom_line_type int default 0,
+    left_bottom_line_thickness int default 0,
+    left_bottom_line_color int default 0,
+    center_left_line_type int default 0,
+    center_left_line_thickness int default 0,
+    center_left_line_color int default 0,
+    center_right_line_type int default 0,
+    center_right_line_thickness int default 0,
+    center_right_line_color int default 0,
+    center_top_line_type int default 0,
+    center_top_line_thickness int default 0,
+    center_top_line_color int default 0,
+    center_bottom_line_type int default 0,
+    center_bottom_line_thickness int default 0,
+    center_bottom_line_color int default 0,
+    right_left_line_type int default 0,
+    right_left_line_thickness int default 0,
+    right_left_line_color int default 0,
+    right_right_line_type int default 0,
+    right_right_line_thickness int default 0,
+    right_right_line_color int default 0,
+    right_top_line_type int default 0,
+    right_top_line_thickness int default 0,
+    right_top_line_color int default 0,
+    right_bottom_line_type int default 0,
+    right_bottom_line_thickness int default 0,
+    right_bottom_line_color int default 0
+)
+GO
+create table report_assign (
+    entity_id int not null,
+    user_id int not null,
+    report_id int not null,
+    assign_type smallint default 1,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    can_generate smallint default 0
+)
+GO
+create table p_rpt.report_override (
+    override_id int identity(1,1) primary key,
+    entity_id int not null,
+    report_id int not null,
+    alt_lines int default -1,
+    segment_id00 int default -1,
+    expand_seg00 smallint default 0,
+    segment_id01 int default -1,
+    expand_seg01 smallint default 0,
+    segment_id02 int default -1,
+    expand_seg02 smallint default 0,
+    segment_id03 int default -1,
+    expand_seg03 smallint default 0,
+    segment_id04 int default -1,
+    expand_seg04 smallint default 0,
+    segment_id05 int default -1,
+    expand_seg05 smallint default 0,
+    segment_id06 int default -1,
+    expand_seg06 smallint default 0,
+    segment_id07 int default -1,
+    expand_seg07 smallint default 0,
+    segment_id08 int default -1,
+    expand_seg08 smallint default 0,
+    segment_id09 int default -1,
+    expand_seg09 smallint default 0,
+    segment_id10 int default -1,
+    expand_seg10 smallint default 0,
+    inactive smallint default 0,
+    comment nvarchar(250) default ''
+)
+GO
+create table report_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(80)
+)
+GO
+create table reportfolders (
+    entity_id int not null,
+    parent int not null,
+    child int not null,
+    child_is_folder smallint default 0
+)
+GO
+create table reportlib_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(80),
+    fullpath nvarchar(max) default ''
+)
+GO
+create table reportlibfolders (
+    entity_id int not null,
+    parent int not null,
+    child int not null,
+    child_is_folder smallint default 0
+)
+GO
+create table report_group_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(80)
+)
+GO
+create table reportgroupfolders (
+    entity_id int not null,
+    parent int not null,
+    child int not null,
+    child_is_folder smallint default 0
+)
+GO
+-- Report collections (report groups) and the reports in them, in sequence.
+create table p_rpt.report_collections (
+    report_group_id int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    no_runtime_options smallint default 0,
+    edit_session decimal(38,15) default 0,
+    last_used_date datetime,
+    last_used_by int,
+    default_library_folder int default -1,
+    excel_options int default 0,
+    output_device smallint default 0,
+    output_filename nvarchar(250) default '',
+    rpt_year int default 0,
+    rpt_period int default 0,
+    rpt_use_current_year smallint default 1,
+    rpt_use_current_period smallint default 1,
+    rpt_use_default_yr_per smallint default 1,
+    use_datestamp_folder smallint default 0,
+    include_detail_view smallint default 0,
+    single_file smallint default 0
+)
+GO
+create table p_rpt.report_collection_detail (
+    entity_id int not null,
+    report_group_id int not null,
+    report_id int not null,
+    sequence int default 0
+)
+GO
+-- The report library: what publishing (p_rpt.AddToReportLibrary, issue 18) stores. reportreport
+-- is the published copy of a definition at a run date (rundate, gendate as decimals), with the label
+-- it shows in the library; reportreport_map gives each published run its library id (reportlib_id
+-- > 0); reportreportfolder_map gives each published report one library node (reportlib_id < -1,
+-- child_is_folder 1 in reportlibfolders) whose children are its runs, pointing at the latest run.
+create table reportreport (
+    report_id int not null,
+    entity_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    lines int default -1,
+    columns int default -1,
+    create_date datetime default (getdate()),
+    modify_date datetime,
+    created_by int,
+    modify_by int,
+    is_public smallint default 0,
+    owner int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    font nvarchar(80) default '',
+    forecolor int default 0,
+    backcolor int default 16777215,
+    left_margin int default 0,
+    right_margin int default 0,
+    top_margin int default 0,
+    bottom_margin int default 0,
+    page_orientation smallint default 0,
+    rpt_year int default 0,
+    rpt_period int default 0,
+    prompt_segment_id00 int default -1,
+    prompt_segment_id01 int default -1,
+    prompt_segment_id02 int default -1,
+    prompt_segment_id03 int default -1,
+    prompt_segment_id04 int default -1,
+    prompt_segment_id05 int default -1,
+    prompt_segment_id06 int default -1,
+    prompt_segment_id07 int default -1,
+    prompt_segment_id08 int default -1,
+    prompt_segment_id09 int default -1,
+    prompt_segment_id10 int default -1,
+    prompt_book_code smallint default 0,
+    prompt_year smallint default 0,
+    prompt_period smallint default 0,
+    allow_chart smallint default 0,
+    default_chart smallint default 0,
+    chart_type int default 0,
+    chart_is_3d smallint default 0,
+    tree_scenario int default 0,
+    drill_order nvarchar(23) default '',
+    number_format int default 0,
+    decimals int default 0,
+    rpt_use_current_year smallint default 1,
+    rpt_use_current_period smallint default 1,
+    rpt_use_default_yr_per smallint default 1,
+    rpt_reverse_signs smallint default 0,
+    rpt_suppress smallint default 0,
+    use_default_font smallint default 1,
+    calc_order smallint default 0,
+    rounding smallint default 0,
+    paper_size smallint default 0,
+    chart_data_labels smallint default 0,
+    chart_legend smallint default 0,
+    covered_single nvarchar(250) default '',
+    covered_plural nvarchar(250) default '',
+    use_default_covered smallint default 1,
+    format_order smallint default 0,
+    no_prompt_override smallint default 0,
+    rpt_suppress_cols smallint default 0,
+    rpt_allow_show_hidden smallint default 0,
+    no_runtime_options smallint default 0,
+    extra_column_space int default 0,
+    extra_line_space int default 0,
+    default_library_folder int default -1,
+    use_alt_label smallint default 0,
+    drilldown_type smallint default 0,
+    include_trans smallint default 0,
+    allow_expand smallint default 0,
+    excel_options int default 0,
+    print_scaling smallint default 0,
+    output_device smallint default 0,
+    output_filename nvarchar(250) default '',
+    show_code_on_drilldown smallint default 0,
+    show_drill_label nvarchar(23) default '',
+    include_detail_rows smallint default 0,
+    allow_detail_drilldown smallint default 0,
+    use_full_account_label smallint default 0,
+    show_elapsed_time smallint default 0,
+    use_datestamp_folder smallint default 0,
+    show_code_on_fullaccount smallint default 0,
+    switch_to_account_drill smallint default 0,
+    prompt_lines int default -1,
+    freeze_columns int default 0,
+    tab_prefix nvarchar(10) default '',
+    allow_sidebar smallint default 0,
+    input_def_filter int default -1,
+    show_empty smallint default 0,
+    rounding_order smallint default 0,
+    suppress_dpr_on_drilldown smallint default 0,
+    allow_bud_details smallint default 0,
+    edit_session decimal(38,15) default 0,
+    last_used_date datetime,
+    last_published_date datetime,
+    rundate decimal(38,15) not null,
+    gendate decimal(38,15),
+    display_label nvarchar(80)
+)
+GO
+create table reportreport_map (
+    entity_id int not null,
+    report_id int not null,
+    reportlib_id int not null,
+    rundate decimal(38,15) not null
+)
+GO
+create table reportreportfolder_map (
+    entity_id int not null,
+    report_id int not null,
+    reportlib_id int not null,
+    latest_rundate decimal(38,15)
+)
+GO
+-- Notes on published reports (report_id is the run's reportlib_id).
+create table report_annotations (
+    comment_id int identity(1,1) primary key,
+    entity_id int not null,
+    rundate decimal(38,15),
+    report_id int,
+    comment_by int,
+    row_num int default 0,
+    column_num int default 0,
+    prompt_segment_id00 int default -1,
+    prompt_segment_id01 int default -1,
+    prompt_segment_id02 int default -1,
+    prompt_segment_id03 int default -1,
+    prompt_segment_id04 int default -1,
+    prompt_segment_id05 int default -1,
+    prompt_segment_id06 int default -1,
+    prompt_segment_id07 int default -1,
+    prompt_segment_id08 int default -1,
+    prompt_segment_id09 int default -1,
+    prompt_segment_id10 int default -1,
+    comment nvarchar(1000),
+    comment_date datetime default (getdate()),
+    comment_type smallint default 0,
+    comment_link_id uniqueidentifier
+)
+GO
+-- provisional: owned by issue 18 (the published copies of a report's line and column sets)
+create table reportline_definitions (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    set_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12)
+)
+GO
+-- provisional: owned by issue 18
+create table reportcolumn_definitions (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    set_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12)
+)
+GO
+-- provisional: owned by issue 18
+create table reportlines (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    set_id int not null,
+    expand smallint default 0,
+    detail_type smallint default 0
+)
+GO
+-- provisional: owned by issue 14
+create table line_definitions (
+    set_id int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    created_by int,
+    modify_by int,
+    owner int,
+    segment_mask nvarchar(12) default '000000000000'
+)
+GO
+-- provisional: owned by issue 14
+create table column_definitions (
+    set_id int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    created_by int,
+    modify_by int,
+    owner int,
+    segment_mask nvarchar(12) default '000000000000'
+)
+GO
+-- provisional: owned by issue 14
+create table lines (
+    entity_id int not null,
+    set_id int not null,
+    expand smallint default 0,
+    detail_type smallint default 0
+)
+GO
+-- provisional: owned by issue 15
+create table p_pln.input_def (
+    input_def_id int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(24),
+    label nvarchar(80)
+)
+GO
+-- provisional: owned by issue 13
+create table raw_tree_scenarios (
+    entity_id int not null,
+    scenario_id int not null,
+    name nvarchar(80)
+)
+GO
+-- provisional: owned by issue 13
+create table raw_tree_summary (
+    entity_id int not null,
+    scenario_id int default 0,
+    segment_id int not null,
+    parent_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+-- provisional: owned by issue 10
+create table permissions (
+    entity_id int not null,
+    role_id int not null,
+    permission_id int not null,
+    granted smallint default 0
+)
+GO
 -- (end of section)
 
 -- Section: running, publishing and drilling into reports (job 14)
