@@ -820,7 +820,9 @@ create table permissions (
     entity_id int not null,
     role_id int not null,
     permission_id int not null,
-    granted smallint default 0
+    granted smallint default 0,
+    view_order int default 0,
+    view_group int default 0
 )
 GO
 -- (end of section)
