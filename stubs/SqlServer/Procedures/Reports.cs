@@ -134,15 +134,35 @@ namespace System.Data.SqlClient
 		// and the annotations, whose report_id is a library id.
 		static IEnumerable<string> PublishedCopies(SqlProcedureCall call)
 		{
+			return TablesWith(call, "main", "report%", "entity_id", "report_id", "rundate").Except(new[] { "reportreport_map", "reportreportfolder_map", "report_annotations" });
+		}
+
+		// The tables of a schema whose names are like `like` and that have all the columns given.
+		static List<string> TablesWith(SqlProcedureCall call, string schema, string like, params string[] columns)
+		{
 			var found = new List<string>();
-			foreach (DataRow t in call.Query("select name from sqlite_master where type='table' and name like 'report%' and name not in ('reportreport_map','reportreportfolder_map','report_annotations')").Rows)
+			call["@like"] = like;
+			foreach (DataRow t in call.Query("select name from " + schema + ".sqlite_master where type='table' and name like @like").Rows)
 			{
 				call["@table"] = t[0];
-				var columns = call.Query("select name from pragma_table_info(@table)").Rows.Cast<DataRow>().Select(c => c[0].ToString()).ToList();
-				if (columns.Contains("entity_id") && columns.Contains("report_id") && columns.Contains("rundate"))
-					found.Add(t[0].ToString());
+				call["@schema"] = schema;
+				var has = call.Query("select name from pragma_table_info(@table,@schema)").Rows.Cast<DataRow>().Select(c => c[0].ToString().ToLowerInvariant()).ToList();
+				if (columns.All(has.Contains))
+					found.Add((schema == "main" ? "" : schema + ".") + t[0]);
 			}
 			return found;
+		}
+
+		// A viewer of a report run closes it (@isClosing 1): the session's working copy of that run
+		// (the work* tables keyed by session, report and run date that preparing it filled) goes.
+		[SqlProcedure("p_rpt.UpdateReportCounter")]
+		static void UpdateReportCounter(SqlProcedureCall call)
+		{
+			if (Convert.ToInt32(call["@isClosing"]) == 0)
+				return;
+			foreach (string schema in new[] { "main", "p_work" })
+				foreach (string t in TablesWith(call, schema, "work%", "session_id", "report_id", "rundate"))
+					call.Execute("delete " + t + " where session_id=@session_id and report_id=@report_id and rundate=@runDate");
 		}
 
 		// Gives each report library folder (@FolderType 0) its full path from the root, as the
