@@ -99,7 +99,7 @@ namespace System.Data.SqlClient
 				if (!nonQuery && statements.Count == 1 && statements[0].IsQuery && statements[0].Assigns == null)
 				{
 					SQLiteCommand command = Prepare(Connection, statements[0], parameters.All);
-					return new SqlDataReader(command.ExecuteReader(behavior), statements[0].ColumnTypes, command);
+					return new SqlDataReader(command.ExecuteReader(behavior), statements[0].ColumnTypes, command) { Compound = statements[0].Compound };
 				}
 				return SqlDataReader.Over(RunBatch(Connection, statements, parameters.All, out rows));
 			}
@@ -127,7 +127,7 @@ namespace System.Data.SqlClient
 					else if (st.IsQuery)
 					{
 						var table = new DataTable();
-						using (var r = new SqlDataReader(command.ExecuteReader(), st.ColumnTypes, null))
+						using (var r = new SqlDataReader(command.ExecuteReader(), st.ColumnTypes, null) { Compound = st.Compound })
 							table.Load(r);
 						tables.Add(table);
 					}

@@ -20,6 +20,10 @@ namespace System.Data.SqlClient
 		private Type[] types;
 		private bool closed;
 
+		// The rows of a UNION and the like: SQL Server gives them no key columns (SQLite reports the
+		// first SELECT's), so that filling a DataSet keeps rows that share an id.
+		internal bool Compound { get; set; }
+
 		internal SqlDataReader(DbDataReader inner, string[] converted, IDisposable owner)
 		{
 			this.inner = inner;
@@ -93,6 +97,8 @@ namespace System.Data.SqlClient
 			{
 				schema.Columns["DataType"].ReadOnly = false;
 				schema.Columns["AllowDBNull"].ReadOnly = false;
+				schema.Columns["IsKey"].ReadOnly = false;
+				schema.Columns["IsUnique"].ReadOnly = false;
 				// A join may outer-join a table: SQL Server then reports every column nullable.
 				bool join = schema.Rows.Cast<DataRow>().Select(r => r["BaseTableName"].ToString()).Where(t => t.Length > 0).Distinct().Count() > 1;
 				foreach (DataRow row in schema.Rows)
@@ -100,6 +106,8 @@ namespace System.Data.SqlClient
 					row["DataType"] = FieldType(Convert.ToInt32(row["ColumnOrdinal"]));
 					if (join)
 						row["AllowDBNull"] = true;
+					if (Compound)
+						row["IsKey"] = row["IsUnique"] = false;
 				}
 			}
 			return schema;

@@ -19,6 +19,7 @@ namespace System.Data.SqlClient
 		public List<string> Assigns;        // select @x = ...: the variable each result column goes to
 		public string[] ColumnTypes;        // the type CONVERT/CAST gives a select-list column, else null
 		public List<string> Variables = new List<string>();   // the @names the statement reads
+		public bool Compound;               // a UNION / EXCEPT / INTERSECT: its rows have no key
 	}
 
 	internal static class TSql
@@ -157,6 +158,7 @@ namespace System.Data.SqlClient
 			if (first == "select")
 			{
 				st.IsQuery = true;
+				st.Compound = s.Any(n => n.Word == "union" || n.Word == "except" || n.Word == "intersect");
 				List<List<Node>> items = SelectList(s);
 				if (items.Count > 0 && items[0].Count > 1 && items[0][0].Text.StartsWith("@") && items[0][1].Text == "=")
 				{

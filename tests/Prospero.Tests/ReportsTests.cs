@@ -172,6 +172,7 @@ namespace Prospero.Tests
             DataTable tree = service.GetCollectionsTree(admin, 0).Tables["ReportsTreeData"];
             Assert.Equal(folder, Node(tree, copy, 0)["parent"]);
             Assert.Equal(-1, Node(tree, group, 0)["parent"]);
+            Assert.Equal("Packs", Node(tree, folder, 1)["name"]);
             Assert.Equal("YE2026", Node(tree, group, 0)["name"]);
             Assert.Equal(new object[] { "YE2026", "YE2027" }, service.GetCollectionsList(admin).Tables["Reports"].Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
             Assert.Equal(2, service.GetReportGroupsList(admin).Tables["report_collections"].Rows.Count);
@@ -335,6 +336,7 @@ namespace Prospero.Tests
             DataTable tree = service.GetReportsTree(admin, 0).Tables["ReportsTreeData"];
             Assert.Equal(inner, Node(tree, report, 0)["parent"]);
             Assert.Equal("Month end", Node(tree, inner, 1)["name"]);
+            Assert.Equal(new object[] { "Finance", "PL01" }, new[] { Node(tree, outer, 1)["name"], Node(tree, report, 0)["name"] });
 
             service.DeleteReportFolder(admin, outer);
             tree = service.GetReportsTree(admin, 0).Tables["ReportsTreeData"];
