@@ -118,6 +118,8 @@ namespace Prospero.Tests
             Assert.Equal("Confidential", whole.Tables["ReportFooters"].Rows[0]["right_text"]);
             Assert.Equal(7, whole.Tables["ReportOverrides"].Rows[0]["segment_id00"]);
             Assert.Equal(1, whole.Tables["Visibility"].Rows[0]["user_id"]);
+            Assert.Equal(1, service.UpdateReportOverrides(admin, Send(whole.Tables["ReportOverrides"], r => { r["status"] = 2; r["segment_id00"] = 8; })));
+            Assert.Equal(8, service.GetReportDefinitions(admin, 0, report, false).Tables["ReportOverrides"].Rows[0]["segment_id00"]);
             Assert.Equal(1, service.CheckReportGeneration(admin, report, 0));
             Assert.Equal(1, service.ReleaseReportLock(admin, report));
             Assert.Equal(" ", service.GetReportDefinitions(admin, 0, report, false).Tables["Reports"].Rows[0]["locked_by"]);
@@ -128,6 +130,8 @@ namespace Prospero.Tests
             Assert.Equal(1, copied.Tables["ReportHeaders"].Rows.Count);
             Assert.Equal(1, copied.Tables["ReportFooters"].Rows.Count);
             Assert.Equal(1, copied.Tables["ReportOverrides"].Rows.Count);
+            Assert.Equal(1, service.UpdateReportOverrides(admin, Send(copied.Tables["ReportOverrides"], r => r["status"] = 3)));
+            Assert.Empty(service.GetReportDefinitions(admin, 0, copy, false).Tables["ReportOverrides"].Rows);
             service.RenameReport(admin, copy, "PL03", "Renamed copy");
             DataTable tree = service.GetReportsTree(admin, 0).Tables["ReportsTreeData"];
             Assert.Equal(folder, Node(tree, copy, 0)["parent"]);
@@ -177,6 +181,14 @@ namespace Prospero.Tests
             Assert.Equal(new object[] { "YE2026", "YE2027" }, service.GetCollectionsList(admin).Tables["Reports"].Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
             Assert.Equal(2, service.GetReportGroupsList(admin).Tables["report_collections"].Rows.Count);
 
+            service.RenameCollectionFolder(admin, folder, "Year end packs");
+            service.UpdateCollectionFolder(admin, group, folder, 0);
+            Assert.Equal(folder, Node(service.GetCollectionsTree(admin, 0).Tables["ReportsTreeData"], group, 0)["parent"]);
+            service.DeleteCollectionFolder(admin, folder);
+            tree = service.GetCollectionsTree(admin, 0).Tables["ReportsTreeData"];
+            Assert.Null(Node(tree, folder, 1));
+            Assert.Equal(-1, Node(tree, copy, 0)["parent"]);
+
             Assert.Equal(1, service.DeleteReportCollection(admin, copy));
             Assert.Null(Node(service.GetCollectionsTree(admin, 0).Tables["ReportsTreeData"], copy, 0));
             Assert.Equal(1, service.DeleteReportGroup(admin, group));
@@ -225,6 +237,9 @@ namespace Prospero.Tests
             service.UpdateReportDefinitionHeader(admin, Send(read.Tables["Reports"], r => { r["default_library_folder"] = quarter; r["unlock_code"] = ""; }));
             Assert.Equal("2026\\Q1", service.GetReportDefinitions(admin, 0, report, false).Tables["Reports"].Rows[0]["library_name"]);
             Assert.Equal(-1, service.GetLatestPublishedReportID(admin, report));
+            int moved = service.InsertReportLibraryFolder(admin, -1, "Drafts");
+            service.UpdateReportLibraryFolder(admin, moved, quarter, 1);
+            Assert.Equal(quarter, Node(service.GetLibraryFolders(admin).Tables["ReportsTreeData"], moved, 1)["parent"]);
 
             Published(report, 46000.5M, 1, -2, quarter);
             Published(report, 46001.25M, 2, -2, quarter);
@@ -237,6 +252,7 @@ namespace Prospero.Tests
             DataTable latest = service.GetPublishedReportDefinitions(admin, 0, -2, false, true).Tables["Reports"];
             Assert.Equal(46001.25M, latest.Rows[0]["rundate"]);
             Assert.Equal(1, latest.Rows[0]["published"]);
+            Assert.Equal(46000.5M, service.GetPublishedReportDefinitions(admin, 0, 1, false, false).Tables["Reports"].Rows[0]["rundate"]);
 
             service.RenameReportLibraryReport(admin, 1, "Income statement, January", 46000.5M);
             Assert.Equal("Income statement, January", service.GetPublishedReportProperties(admin, 0, 1).Tables["Reports"].Rows[0]["display_label"]);
