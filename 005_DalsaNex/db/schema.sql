@@ -1722,23 +1722,6 @@ create table p_pln.input_def (
     label nvarchar(80)
 )
 GO
--- provisional: owned by issue 13
-create table raw_tree_scenarios (
-    entity_id int not null,
-    scenario_id int not null,
-    name nvarchar(80)
-)
-GO
--- provisional: owned by issue 13
-create table raw_tree_summary (
-    entity_id int not null,
-    scenario_id int default 0,
-    segment_id int not null,
-    parent_id int not null,
-    code nvarchar(50),
-    label nvarchar(250)
-)
-GO
 -- provisional: owned by issue 10
 create table permissions (
     entity_id int not null,

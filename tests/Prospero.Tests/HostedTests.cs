@@ -1,15 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Xunit;
-using Xunit.Abstractions;
-
-[assembly: TestCollectionOrderer("Prospero.Tests.HostedLast", "Prospero.Tests")]
 
 namespace Prospero.Tests
 {
@@ -81,17 +76,6 @@ namespace Prospero.Tests
 
     [CollectionDefinition("Hosted middle tier")]
     public class HostedCollection : ICollectionFixture<MiddleTierHost> { }
-
-    // The collections run one after another (xunit.runner.json), this one last: once the proxy has
-    // called the host, Mono's System.Web configuration stands in for the test's own, and the
-    // in-process middle tier no longer finds its connection string.
-    public class HostedLast : ITestCollectionOrderer
-    {
-        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
-        {
-            return collections.OrderBy(c => c.DisplayName == "Hosted middle tier" ? 1 : 0);
-        }
-    }
 
     [Collection("Hosted middle tier")]
     public class HostedTests
