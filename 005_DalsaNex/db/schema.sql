@@ -1682,6 +1682,117 @@ create table reportlines (
     detail_type smallint default 0
 )
 GO
+-- provisional: owned by issue 18 (the published copies of the segment items and tree summaries)
+create table reportsegment00 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment01 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment02 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment03 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment04 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment05 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment06 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment07 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment08 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment09 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment10 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+-- provisional: owned by issue 18
+create table reportraw_tree_summary (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    segment_id int not null,
+    parent_id int not null,
+    code nvarchar(250),
+    label nvarchar(250)
+)
+GO
 -- provisional: owned by issue 14
 create table line_definitions (
     set_id int identity(1,1) primary key,

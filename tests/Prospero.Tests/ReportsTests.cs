@@ -110,10 +110,10 @@ namespace Prospero.Tests
                 r["can_generate"] = 1;
             })));
 
-            DataSet whole = service.GetReportDefinitions(admin, 0, report, false);
+            DataSet whole = service.GetReportDefinitions(admin, 11, report, false);
             DataRow def = whole.Tables["Reports"].Rows[0];
-            Assert.Equal(new object[] { "PL01", "PL", "Profit and loss", "QTR", "for the board", "admin" },
-                new[] { def["name"], def["lines_name"], def["lines_label"], def["columns_name"], def["comment"], def["locked_by"] });
+            Assert.Equal(new object[] { "PL01", "PL", "Profit and loss", "QTR", "for the board", "admin", "" },
+                new[] { def["name"], def["lines_name"], def["lines_label"], def["columns_name"], def["comment"], def["locked_by"], def["prompt_segment_code00"] });
             Assert.Equal("Profit and loss", whole.Tables["ReportHeaders"].Rows[0]["center_text"]);
             Assert.Equal("Confidential", whole.Tables["ReportFooters"].Rows[0]["right_text"]);
             Assert.Equal(7, whole.Tables["ReportOverrides"].Rows[0]["segment_id00"]);
@@ -249,13 +249,13 @@ namespace Prospero.Tests
             Assert.Equal(-2, Node(tree, 1, 0)["parent"]);
             Assert.Equal(2, service.GetPublishedReportList(admin, 0).Tables["Reports"].Rows.Count);
             Assert.Equal(2, service.GetLatestPublishedReportID(admin, report));
-            DataTable latest = service.GetPublishedReportDefinitions(admin, 0, -2, false, true).Tables["Reports"];
+            DataTable latest = service.GetPublishedReportDefinitions(admin, 11, -2, false, true).Tables["Reports"];
             Assert.Equal(46001.25M, latest.Rows[0]["rundate"]);
             Assert.Equal(1, latest.Rows[0]["published"]);
             Assert.Equal(46000.5M, service.GetPublishedReportDefinitions(admin, 0, 1, false, false).Tables["Reports"].Rows[0]["rundate"]);
 
             service.RenameReportLibraryReport(admin, 1, "Income statement, January", 46000.5M);
-            Assert.Equal("Income statement, January", service.GetPublishedReportProperties(admin, 0, 1).Tables["Reports"].Rows[0]["display_label"]);
+            Assert.Equal("Income statement, January", service.GetPublishedReportProperties(admin, 11, 1).Tables["Reports"].Rows[0]["display_label"]);
             Assert.Equal("Income statement", service.GetPublishedReportProperties(admin, 0, 2).Tables["Reports"].Rows[0]["display_label"]);
 
             DataTable note = new DataTable("report_annotations");
