@@ -29,8 +29,7 @@ create table entities (
     comment nvarchar(250),
     company_code nvarchar(50),
     company_item int,
-    inactive smallint default 0,
-    last_run datetime
+    inactive smallint default 0
 )
 GO
 create table users (
@@ -1149,6 +1148,212 @@ GO
 -- (end of section)
 
 -- Section: line sets and column sets (jobs 9, 10)
+-- Folders of the navigation trees: a master row per folder, and a relation row per folder or set
+-- (child_is_folder 1 or 0) naming its parent folder (-1: the root).
+create table line_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80)
+)
+GO
+create table linefolders (
+    entity_id int,
+    parent int,
+    child int,
+    child_is_folder smallint
+)
+GO
+-- A line set; edit_session is the session holding its edit lock (0: none). Dates that the header
+-- reads as ISNULL(date,'') start at SQL Server's zero date, which that ISNULL would give.
+create table line_definitions (
+    set_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12) default '000000000000',
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime default ('1900-01-01 00:00:00.000'),
+    modify_by int,
+    is_public smallint default 1,
+    owner int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    font nvarchar(80) default '',
+    forecolor int default 0,
+    backcolor int default 16777215,
+    number_format int default 0,
+    decimals int default 0,
+    edit_session decimal(38,15) default 0,
+    use_default_font smallint default 1,
+    display_code smallint default 0,
+    uses_date_filter smallint default 0,
+    display_mask smallint default 0,
+    last_used_date datetime default ('1900-01-01 00:00:00.000'),
+    asset_row nvarchar(24) default '',
+    liabexp_row nvarchar(24) default '',
+    adjustment_row nvarchar(24) default '',
+    adjust_limit decimal(28,9) default 0,
+    range_include_hidden smallint default 0,
+    show_balancing_indicator smallint default 0,
+    last_published_date datetime default ('1900-01-01 00:00:00.000'),
+    expand_segments nvarchar(12) default '',
+    expand_segment_label nvarchar(23) default ''
+)
+GO
+-- The lines of a set, in the order of UpdateLines' positional insert; segment_idNN is a segment
+-- item or a tree summary / range of segment NN (-1: none).
+create table lines (
+    set_id int not null,
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    book_code int, year int, period int, sequence int,
+    code nvarchar(24), label nvarchar(80), height int, suppress int, row_font nvarchar(80),
+    forecolor int, backcolor int, justification smallint, top_underline_type int, custom_underline nvarchar(10),
+    overline_type int, custom_overline nvarchar(10), reverse_sign smallint, comment nvarchar(250), inactive smallint,
+    row_type smallint, bal_type smallint, number_format int, decimals int, uses_base_period smallint,
+    uses_base_year smallint, line_formula nvarchar(max), expand smallint, levels int, top_underline_color int,
+    use_default_font smallint, span smallint, page_break smallint, use_beginning_balance smallint, suppress_with nvarchar(24),
+    base_row smallint, base_row_code nvarchar(24), underline_position int, bottom_underline_type int, bottom_underline_color int,
+    indent int, suppress_on_chart smallint, expand_format_custom smallint, expand_height int, expand_suppress int,
+    expand_font nvarchar(80), expand_forecolor int, expand_backcolor int, expand_justification smallint, expand_top_underline_type int,
+    expand_number_format int, expand_decimals int, expand_top_underline_color int, expand_underline_position int, expand_indent int,
+    expand_suppress_on_chart smallint, expand_bottom_underline_type int, expand_bottom_underline_color int, seg_mask nvarchar(12), no_drilldown smallint,
+    sort smallint, top_underline_style int, bottom_underline_style int, expand_top_underline_style int, expand_bottom_underline_style int,
+    expand_sort smallint, expand_segs nvarchar(12), suppress_underline smallint, custom_expand_segs smallint, lookup_val smallint,
+    detail_type smallint, detail_expand smallint, read_only_input smallint, suppress_on_detail smallint, show_detail smallint,
+    expand_detail_type smallint, attribute_filter_type smallint, attribute_filter_field smallint, attribute_start nvarchar(250), attribute_end nvarchar(250),
+    no_value_columns nvarchar(250), force_show_on_detail smallint, attribute_link uniqueidentifier, suppress_underline_when_zero smallint, rounding smallint
+)
+GO
+create index ix_lines_set on lines(set_id, sequence)
+GO
+-- Formulas of a line for one column (column_code) and segment items (segNN).
+create table line_calcs (
+    set_id int not null,
+    line_sequence int,
+    calc_sequence int,
+    column_code nvarchar(24),
+    formula nvarchar(max),
+    comment nvarchar(250),
+    seg00 int, seg01 int, seg02 int, seg03 int, seg04 int, seg05 int, seg06 int, seg07 int, seg08 int, seg09 int, seg10 int
+)
+GO
+-- Attribute filters of a line (attribute_link is the line's attribute_link).
+create table line_attributes (
+    set_id int not null,
+    attribute_link uniqueidentifier,
+    filter_sequence int,
+    attribute_filter_type smallint,
+    attribute_filter_field smallint,
+    attribute_start nvarchar(250),
+    attribute_end nvarchar(250),
+    comment nvarchar(250)
+)
+GO
+create table column_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80)
+)
+GO
+create table columnfolders (
+    entity_id int,
+    parent int,
+    child int,
+    child_is_folder smallint
+)
+GO
+create table column_definitions (
+    set_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12) default '000000000000',
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime default ('1900-01-01 00:00:00.000'),
+    modify_by int,
+    is_public smallint default 1,
+    owner int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    font nvarchar(80) default '',
+    forecolor int default 0,
+    backcolor int default 16777215,
+    number_format int default 0,
+    decimals int default 0,
+    edit_session decimal(38,15) default 0,
+    use_default_font smallint default 1,
+    display_code smallint default 0,
+    uses_date_filter smallint default 0,
+    display_mask smallint default 0,
+    last_used_date datetime default ('1900-01-01 00:00:00.000'),
+    range_include_hidden smallint default 0,
+    last_published_date datetime default ('1900-01-01 00:00:00.000')
+)
+GO
+-- The columns of a set, in the order of UpdateColumns' positional insert.
+create table columns (
+    set_id int not null,
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    book_code int, year int, period nvarchar(24), sequence int,
+    code nvarchar(24), label nvarchar(80), width int, suppress int, col_font nvarchar(80),
+    forecolor int, backcolor int, justification smallint, sort int, comment nvarchar(250),
+    inactive smallint, col_type smallint, bal_type smallint, number_format int, decimals int,
+    uses_base_period smallint, uses_base_year smallint, col_formula nvarchar(max), reverse smallint, use_default_font smallint,
+    start_date_flag smallint, end_date_flag smallint, start_date_period int, end_date_period int, start_date int,
+    end_date int, left_vert_line_type int, left_vert_line_color int, per_start int, per_end int,
+    start_per_base smallint, end_per_base smallint, vertline_position int, right_vert_line_type int, right_vert_line_color int,
+    suppress_on_chart smallint, extra_space int, detail_col int, curr_code nvarchar(10), curr_field int,
+    end_per_year int, left_vert_line_style int, right_vert_line_style int, read_only_input smallint, hr_input smallint
+)
+GO
+create index ix_columns_set on columns(set_id, sequence)
+GO
+-- Header rows over the columns of a set (label spanning col_span_start..col_span_end).
+create table column_headers (
+    set_id int not null,
+    header_row_num int,
+    column_num int,
+    col_span_start int,
+    col_span_end int,
+    label nvarchar(80),
+    head_font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    justification smallint,
+    use_default_font smallint,
+    span_start_base smallint,
+    span_end_base smallint,
+    left_line_type int, left_line_thickness int, left_line_color int,
+    right_line_type int, right_line_thickness int, right_line_color int,
+    top_line_type int, top_line_thickness int, top_line_color int,
+    bottom_line_type int, bottom_line_thickness int, bottom_line_color int
+)
+GO
+-- The account detail lines that a report run stores (StoreWorkingLines, p_rpt.SetAccountDetailLines):
+-- the expanded lines of its line set, for the session, report and run date; row_seq is the line's
+-- own sequence, segNN its accounts.
+create table p_rpt.account_detail_lines (
+    entity_id int, report_id int, session_id decimal(38,15), rundate decimal(38,15), user_id int, set_id int,
+    seg0 int, seg1 int, seg2 int, seg3 int, seg4 int, seg5 int, seg6 int, seg7 int, seg8 int, seg9 int, seg10 int,
+    book_code int, year int, period int, sequence int, row_seq int, code nvarchar(24), label nvarchar(80),
+    suppress int, number_format int, decimals int, uses_base_period smallint, uses_base_year smallint,
+    row_font nvarchar(80), forecolor int, backcolor int, justification smallint, top_underline_type int,
+    top_underline_color int, bottom_underline_type int, bottom_underline_color int, underline_position int,
+    indent int, suppress_on_chart smallint, seg_mask nvarchar(12), reverse_sign smallint, row_type smallint,
+    bal_type smallint, use_default_font smallint, span smallint, page_break smallint, base_row smallint,
+    base_row_code nvarchar(24), use_beginning_balance smallint, suppress_with nvarchar(24), no_drilldown smallint,
+    sort smallint, top_underline_style int, bottom_underline_style int, lookup_val smallint, expand smallint,
+    levels int, expand_indent int, suppress_underline_when_zero smallint, rounding int
+)
+GO
 -- (end of section)
 
 -- Section: input form definitions and locks (jobs 11, 17)
@@ -1855,6 +2060,220 @@ GO
 -- (end of section)
 
 -- Section: GL links and integration (job 15)
+-- The connectors that a GL link can use (CreateGLLink copies one row). proc_name picks the connector
+-- (Integrate and GetGLItems test it with Contains) and names its p_rpt staging procedure;
+-- integration_tag is the integration code that its staged, held and posted rows carry.
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
+GO
+-- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
+create table gl_mapping (
+    entity_id int not null,
+    gl_link_id int not null,
+    source_segment int,
+    dest_segment int,
+    source_start int,
+    source_end int,
+    default_item int,
+    update_seg_labels smallint default 0
+)
+GO
+-- ERP companies (map_type 0, entity 0), segments (1, per entity; GetGLItems through
+-- p_rpt.D365CompanyMapper) and the retained-earnings / YTD accounts (3 / 2) of an entity.
+create table p_rpt.gl_d365companymap (
+    pID int identity(1,1) primary key,
+    entity_id int,
+    d365ID nvarchar(50),
+    name nvarchar(100),
+    map_type smallint,
+    company_id int,
+    company_code nvarchar(50)
+)
+GO
+-- The ERP's ids of the segment values that an integration brought in (seg_num as the staging
+-- steps number them: 0 branch, 1 account, 1+n subaccount segment n, -1 whole subaccounts).
+create table p_rpt.gl_ac_dimension_lookup (
+    entity_id int,
+    seg_num int,
+    item_id int,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+-- What the connector hands to p_rpt.gl_<connector> step by step, per entity and user.
+create table p_rpt.gl_segment_staging (
+    entity_id int,
+    user_id int,
+    seg_num int,
+    source_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    account_type nvarchar(10)
+)
+GO
+create table p_rpt.gl_currency_staging (
+    entity_id int,
+    code nvarchar(10),
+    label nvarchar(80),
+    symbol nvarchar(2),
+    currency_unit int,
+    default_currency smallint,
+    user_id int
+)
+GO
+create table p_rpt.gl_period_staging (
+    entity_id int,
+    user_id int,
+    fin_year int,
+    period_nbr int,
+    descr nvarchar(100),
+    start_date datetime,
+    fin_date datetime
+)
+GO
+create table p_rpt.gl_book_staging (
+    entity_id int,
+    user_id int,
+    ledger_id int,
+    ledger_cd nvarchar(24),
+    descr nvarchar(100)
+)
+GO
+-- Period figures: kind 0 balances (GLHistory), 1 budgets, 2 transactions summed by step 95.
+create table p_rpt.gl_balance_staging (
+    entity_id int,
+    user_id int,
+    kind smallint,
+    ledger_id int,
+    branch_id int,
+    account_id int,
+    sub_id int,
+    fin_period_id nvarchar(6),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    amount decimal(38,15) default 0,
+    currency_code nvarchar(10)
+)
+GO
+create table p_rpt.gl_transaction_staging (
+    entity_id int,
+    user_id int,
+    branch_id int,
+    module nvarchar(10),
+    batch_nbr nvarchar(30),
+    line_nbr int,
+    ledger_id int,
+    account_id int,
+    sub_id int,
+    ref_nbr nvarchar(30),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    tran_type nvarchar(10),
+    tran_class nvarchar(10),
+    tran_desc nvarchar(250),
+    tran_date datetime,
+    fin_period_id nvarchar(6)
+)
+GO
+-- Figures waiting to be posted (p_base.RawPost posts those of one integration code, then deletes
+-- them). Data entry (issue 16) and file imports (issue 20) write here too.
+create table period_data_holding (
+    entity_id int,
+    user_id int,
+    integration_type nvarchar(10),
+    data_type_code int default 0,
+    upid int,
+    extra_int_01 int,
+    extra_string_00 nvarchar(250),
+    extra_string_01 nvarchar(250),
+    gl_book_code nvarchar(24),
+    period int,
+    year int,
+    amount decimal(38,15),
+    currency_code nvarchar(24),
+    gl_seg00 nvarchar(50),
+    gl_seg01 nvarchar(50),
+    gl_seg02 nvarchar(50),
+    gl_seg03 nvarchar(50),
+    gl_seg04 nvarchar(50),
+    gl_seg05 nvarchar(50),
+    gl_seg06 nvarchar(50),
+    gl_seg07 nvarchar(50),
+    gl_seg08 nvarchar(50),
+    gl_seg09 nvarchar(50),
+    gl_seg10 nvarchar(50),
+    prospero_book_code_id int,
+    prospero_seg00_id int,
+    prospero_seg01_id int,
+    prospero_seg02_id int,
+    prospero_seg03_id int,
+    prospero_seg04_id int,
+    prospero_seg05_id int,
+    prospero_seg06_id int,
+    prospero_seg07_id int,
+    prospero_seg08_id int,
+    prospero_seg09_id int,
+    prospero_seg10_id int
+)
+GO
+-- Posted figures, one row per post of a book, year, period and segment items (a figure is the
+-- sum of its rows); p_base.RawPost writes them. Data entry (issue 16) and reports read them too.
+create table period_data (
+    entity_id int not null,
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int default -1,
+    seg01_id int default -1,
+    seg02_id int default -1,
+    seg03_id int default -1,
+    seg04_id int default -1,
+    seg05_id int default -1,
+    seg06_id int default -1,
+    seg07_id int default -1,
+    seg08_id int default -1,
+    seg09_id int default -1,
+    seg10_id int default -1,
+    amount decimal(38,15) default 0,
+    currency_code nvarchar(24),
+    integration_type nvarchar(10),
+    batch_name nvarchar(24),
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
+-- Posted GL transactions (p_base.GLTransactionPost), where drill-down reads the detail of a figure.
+create table gl_transactions (
+    entity_id int not null,
+    integration_id nvarchar(10),
+    company_item int,
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int default -1,
+    seg01_id int default -1,
+    seg02_id int default -1,
+    seg03_id int default -1,
+    seg04_id int default -1,
+    seg05_id int default -1,
+    seg06_id int default -1,
+    seg07_id int default -1,
+    seg08_id int default -1,
+    seg09_id int default -1,
+    seg10_id int default -1,
+    posting_date datetime,
+    module nvarchar(10),
+    batch_nbr nvarchar(30),
+    line_nbr int,
+    ref_nbr nvarchar(30),
+    tran_type nvarchar(10),
+    description nvarchar(250),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    amount decimal(38,15) default 0,
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
 -- (end of section)
 
 -- Rows a fresh install needs
