@@ -1998,38 +1998,6 @@ create table reportraw_tree_summary (
     label nvarchar(250)
 )
 GO
--- provisional: owned by issue 14
-create table line_definitions (
-    set_id int identity(1,1) primary key,
-    entity_id int not null,
-    name nvarchar(24),
-    label nvarchar(80),
-    created_by int,
-    modify_by int,
-    owner int,
-    segment_mask nvarchar(12) default '000000000000'
-)
-GO
--- provisional: owned by issue 14
-create table column_definitions (
-    set_id int identity(1,1) primary key,
-    entity_id int not null,
-    name nvarchar(24),
-    label nvarchar(80),
-    created_by int,
-    modify_by int,
-    owner int,
-    segment_mask nvarchar(12) default '000000000000'
-)
-GO
--- provisional: owned by issue 14
-create table lines (
-    entity_id int not null,
-    set_id int not null,
-    expand smallint default 0,
-    detail_type smallint default 0
-)
-GO
 -- provisional: owned by issue 15
 create table p_pln.input_def (
     input_def_id int identity(1,1) primary key,

@@ -27,7 +27,10 @@ namespace System.Data.SqlClient
 		{
 			string[] t;
 			if (!NavBars.TryGetValue(Convert.ToInt32(call["@NavBarID"]), out t))
-				throw new SqlException("Unknown navigation bar " + call["@NavBarID"] + ".", 50000, null);
+			{
+				ReportNavBarTree(call);
+				return;
+			}
 			call.ResultSets.Add(call.Query(
 				"select f.fid+0 child,f.name name,f.name description,isnull(r.parent,-1) parent,1 child_is_folder from " + t[0] + " f" +
 				" left join " + t[1] + " r on r.entity_id=f.entity_id and r.child=f.fid and r.child_is_folder=1 where f.entity_id=@entity_id" +

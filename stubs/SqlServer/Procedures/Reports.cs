@@ -27,11 +27,10 @@ namespace System.Data.SqlClient
 				" r left join " + relation + " x on x.entity_id=r.entity_id and x.child=r." + id + " and x.child_is_folder=0 where r.entity_id=@entity_id" + where;
 		}
 
-		// The navigation trees of reports (@NavBarID 2), of the report library (3) and of report
-		// collections (5). In the library a published report is a node (its reportlib_id < -1, filed
-		// like a folder) over its runs (reportlib_id > 0, rundate the run's).
-		[SqlProcedure("p_base.GetNavBarTree")]
-		static void GetNavBarTree(SqlProcedureCall call)
+		// The navigation trees (p_base.GetNavBarTree) of reports (@NavBarID 2), of the report
+		// library (3) and of report collections (5). In the library a published report is a node (its
+		// reportlib_id < -1, filed like a folder) over its runs (reportlib_id > 0, rundate the run's).
+		static void ReportNavBarTree(SqlProcedureCall call)
 		{
 			string sql;
 			switch (Convert.ToInt32(call["@NavBarID"]))
@@ -52,7 +51,7 @@ namespace System.Data.SqlClient
 					sql = Folders("report_group_folder_master", "reportgroupfolders") + Items("p_rpt.report_collections", "report_group_id", "reportgroupfolders", "");
 					break;
 				default:
-					throw new SqlException("GetNavBarTree: no tree " + call["@NavBarID"] + ".", 50000, null);
+					throw new SqlException("Unknown navigation bar " + call["@NavBarID"] + ".", 50000, null);
 			}
 			call.ResultSets.Add(call.Query(sql + " order by 5 desc,2"));
 		}
