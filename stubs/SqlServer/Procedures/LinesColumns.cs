@@ -31,11 +31,6 @@ namespace System.Data.SqlClient
 				return;
 			}
 			string[] t;
-			if (Convert.ToInt32(call["@NavBarID"]) == 4)
-			{
-				InputNavBarTree(call);   // input forms (Inputs.cs): by visibility and type of entry
-				return;
-			}
 			if (!NavBars.TryGetValue(Convert.ToInt32(call["@NavBarID"]), out t))
 			{
 				ReportNavBarTree(call);
