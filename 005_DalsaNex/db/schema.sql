@@ -75,7 +75,7 @@ create table usersession (
 GO
 create table roles (
     entity_id int not null,
-    role_id int not null,
+    role_id int identity(1,1) not null,
     name nvarchar(100),
     message nvarchar(250) default '',
     readonly smallint default 0,
@@ -213,6 +213,115 @@ GO
 -- (end of section)
 
 -- Section: users, roles and assignments (job 5)
+-- A user's earlier passwords, masked (history_item 0), newest first by sequence 1, 2, ...; the
+-- system setting 2 bounds how many are kept and checked.
+create table user_history (
+    user_id int not null,
+    history_item int default 0,
+    sequence int default 0,
+    data0 nvarchar(250)
+)
+GO
+-- A role's 36 permissions (permission_id 0..35, the client's permission1..permission36); the
+-- administrator role 0 of entity 0 holds the view order the client sorts them by.
+create table permissions (
+    entity_id int not null,
+    role_id int not null,
+    permission_id int not null,
+    granted smallint default 0,
+    view_order int default 0,
+    view_group int default 0,
+    primary key (entity_id, role_id, permission_id)
+)
+GO
+-- provisional: owned by issue 15 (what InsertRoles and DeleteRoles use of the input definitions)
+create table p_pln.input_def (
+    entity_id int not null,
+    input_def_id int not null
+)
+GO
+-- provisional: owned by issue 15
+create table p_pln.screen_layout (
+    entity_id int,
+    input_def_id int,
+    screen_id int,
+    role_id int,
+    field_id int,
+    enabled smallint
+)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 0, 1, 0, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 1, 1, 1, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 2, 1, 2, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 3, 1, 3, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 4, 1, 4, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 5, 1, 5, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 6, 1, 6, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 7, 1, 7, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 8, 1, 8, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 9, 1, 9, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 10, 1, 10, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 11, 1, 11, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 12, 1, 12, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 13, 1, 13, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 14, 1, 14, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 15, 1, 15, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 16, 1, 16, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 17, 1, 17, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 18, 1, 18, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 19, 1, 19, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 20, 1, 20, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 21, 1, 21, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 22, 1, 22, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 23, 1, 23, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 24, 1, 24, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 25, 1, 25, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 26, 1, 26, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 27, 1, 27, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 28, 1, 28, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 29, 1, 29, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 30, 1, 30, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 31, 1, 31, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 32, 1, 32, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 33, 1, 33, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 34, 1, 34, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 35, 1, 35, 0)
+GO
 -- (end of section)
 
 -- Section: settings, preferences, dashboards, colours, events, activities, bug reports (jobs 6, 18)

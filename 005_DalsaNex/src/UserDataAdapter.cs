@@ -1586,7 +1586,7 @@ private const string UserAssignmentTableName="UserAssignments";
 				{
 					myUpdateCommand.Parameters["@mapped"].Value=SqlInt16.Parse(r[UserMappingMappedField].ToString());
 					myUpdateCommand.Parameters["@user_id"].Value=SqlInt32.Parse(r[UsersUserIdField].ToString());
-					if ((int)r[UserMappingMappedField]==0)
+					if (int.Parse(r[UserMappingMappedField].ToString())==0)
 						myUpdateCommand.Parameters["@role_id"].Value=UserUnassignedRoleID;
 					else
 						myUpdateCommand.Parameters["@role_id"].Value=SqlInt32.Parse(r[UserEntityRoleField].ToString());
