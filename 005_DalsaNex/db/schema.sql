@@ -322,6 +322,124 @@ insert into permissions(entity_id, role_id, permission_id, granted, view_order, 
 GO
 insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 35, 1, 35, 0)
 GO
+-- A user's assignments: one row a combination of segment items (segment_id00..segment_id10:
+-- an item_id of segmentNN or a summary's parent_id; -1 any item, -32768 every code).
+create table user_assign (
+    assign_id int identity(1,1) primary key,
+    entity_id int,
+    user_id int,
+    segment_id00 int default -1,
+    segment_id01 int default -1,
+    segment_id02 int default -1,
+    segment_id03 int default -1,
+    segment_id04 int default -1,
+    segment_id05 int default -1,
+    segment_id06 int default -1,
+    segment_id07 int default -1,
+    segment_id08 int default -1,
+    segment_id09 int default -1,
+    segment_id10 int default -1,
+    inactive smallint default 0,
+    type int default 0,
+    comment nvarchar(250),
+    all_data smallint default 0
+)
+GO
+-- The active assignments flattened by p_base.FlatAssignments: a summary item also stands for the
+-- items under it in the roll-up trees.
+create table flat_assign (
+    entity_id int,
+    user_id int,
+    segment_id00 int,
+    segment_id01 int,
+    segment_id02 int,
+    segment_id03 int,
+    segment_id04 int,
+    segment_id05 int,
+    segment_id06 int,
+    segment_id07 int,
+    segment_id08 int,
+    segment_id09 int,
+    segment_id10 int
+)
+GO
+-- provisional: owned by issue 11 (the dashboard selections that GetMyDashboardSettings reads)
+create table user_dashboard (
+    entity_id int,
+    user_id int,
+    report_id int,
+    dashboard_id int,
+    dashboard_type smallint,
+    source int,
+    use_latest smallint,
+    tile_size int
+)
+GO
+-- The segment items, summaries and roll-up links that assignments name:
+create table segment01 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
+GO
+create table segment02 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
+GO
+create table segment03 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
+GO
+create table segment04 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
+GO
+create table segment05 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
+GO
+create table segment06 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
+GO
+create table segment07 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
+GO
+create table segment08 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
+GO
+create table segment09 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
+GO
+create table segment10 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
+GO
+create table segment_detail01 (entity_id int, item_id int, segment0_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table segment_detail02 (entity_id int, item_id int, segment0_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table segment_detail03 (entity_id int, item_id int, segment0_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table segment_detail04 (entity_id int, item_id int, segment0_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table segment_detail05 (entity_id int, item_id int, segment0_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table segment_detail06 (entity_id int, item_id int, segment0_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table segment_detail07 (entity_id int, item_id int, segment0_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table segment_detail08 (entity_id int, item_id int, segment0_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table segment_detail09 (entity_id int, item_id int, segment0_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table segment_detail10 (entity_id int, item_id int, segment0_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table raw_tree_summary (entity_id int, scenario_id int, segment_id int, parent_id int, code nvarchar(50), label nvarchar(250)) -- provisional: owned by issue 13
+GO
+create table raw_trees00 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
+create table raw_trees01 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
+create table raw_trees02 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
+create table raw_trees03 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
+create table raw_trees04 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
+create table raw_trees05 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
+create table raw_trees06 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
+create table raw_trees07 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
+create table raw_trees08 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
+create table raw_trees09 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
+create table raw_trees10 (entity_id int, scenario_id int, parent_id int, child_id int, multiplier int) -- provisional: owned by issue 13
+GO
 -- (end of section)
 
 -- Section: settings, preferences, dashboards, colours, events, activities, bug reports (jobs 6, 18)

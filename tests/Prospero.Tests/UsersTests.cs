@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -80,6 +81,8 @@ namespace Prospero.Tests
             int plannerRole = (int)planner["role_id"];
             Assert.Equal(2, service.UpdateUsers(admin, Set("Users", UserColumns, new object[] { 2, pat, "pat", "", "pat@example.com", "Pat Planner", 0, "", "", 0, 0, plannerRole, 0, 1 })));
             Assert.Equal(plannerRole, service.GetUsers(admin, false).Tables["Users"].Select("user_id=" + pat)[0]["role_id"]);
+            Assert.Equal(2, service.SetupMyDashboard(admin, Set("Users", UserColumns, new object[] { 2, pat, "pat", "", "pat@example.com", "Pat Planner", 0, "", "", 0, 0, plannerRole, 0, 1 })));
+            Assert.Empty(service.GetMyDashboardSettings(admin, 0).Tables["dashboard"].Rows);
 
             DataSet mapping = service.GetUserMapping(admin, lee);
             mapping.Tables[0].Columns.Add("user_id", typeof(int), lee.ToString());
@@ -122,6 +125,54 @@ namespace Prospero.Tests
             Assert.Equal(1, change("two", "three"));
             Assert.Equal(-1, change("three", "two"));
             Assert.True(CanLogOn("pat", "three"));
+        }
+
+        // Segment items as the chart of accounts keeps them: companies, accounts, and a summary
+        // "EXP" (parent 100) over the account 5100.
+        private static void SegmentItems()
+        {
+            var connection = new SQLiteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "prospero-test.db"));
+            connection.Open();
+            new SQLiteCommand("insert into segment00(entity_id,code,label) values(0,'C1','Company One'); insert into segment00(entity_id,code,label) values(0,'C2','Company Two'); " +
+                "insert into segment01(entity_id,code,label) values(0,'4000','Sales'); insert into segment01(entity_id,code,label) values(0,'5100','Travel'); " +
+                "insert into raw_tree_summary(entity_id,scenario_id,segment_id,parent_id,code,label) values(0,0,1,100,'EXP','Expenses'); " +
+                "insert into raw_trees01(entity_id,scenario_id,parent_id,child_id,multiplier) values(0,0,100,2,1)", connection).ExecuteNonQuery();
+            connection.Close();
+        }
+
+        private static object[] Assignment(int status, int assign, int company, int account, int inactive)
+        {
+            return new object[] { status, assign, company, account, -1, -1, -1, -1, -1, -1, -1, -1, -1, inactive, "" };
+        }
+
+        // An assignment names one item a segment; a summary covers the items under it; the
+        // session's user is checked against their own assignments.
+        [Fact]
+        public void AssignmentsFlattenedAndChecked()
+        {
+            SegmentItems();
+            DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+            int pat = AddUser(admin, "pat", "pat-1");
+            string[] columns = new[] { "status", "assign_id" }.Concat(Enumerable.Range(0, 11).Select(i => "segment_id" + i.ToString("00"))).Concat(new[] { "inactive", "comment" }).ToArray();
+            Assert.Equal(2, service.SetUserAssignments(admin, Set("UserAssignments", columns, Assignment(1, 0, 1, 100, 0), Assignment(1, 0, 2, 1, 0)), pat));
+
+            DataSet read = service.GetUserAssignments(admin, pat, -1, 0);
+            Assert.Equal(new[] { "C1 EXP Expenses", "C2 4000 Sales" }, read.Tables["UserAssignments"].Rows.Cast<DataRow>().Select(r => r["segment_code00"] + " " + r["segment_code01"] + " " + r["segment_label01"]));
+
+            DataSet session = MiddleTierTests.LogOn(service, "pat", "pat-1");
+            Func<int, int, int> check = (company, account) =>
+                service.CheckUserAssignments(session, Set("CheckAssignments", Enumerable.Range(0, 11).Select(i => "segment_id" + i).ToArray(), new object[] { company, account, 0, 0, 0, 0, 0, 0, 0, 0, 0 }));
+            Assert.Equal(1, check(1, 2));
+            Assert.Equal(1, check(2, 1));
+            Assert.Equal(0, check(1, 1));
+
+            DataTable rows = read.Tables["UserAssignments"];
+            rows.Rows[0]["status"] = 3;
+            rows.Rows[1]["status"] = 2;
+            rows.Rows[1]["inactive"] = 1;
+            Assert.Equal(2, service.SetUserAssignments(admin, read, pat));
+            Assert.Equal(0, check(2, 1));
+            Assert.Equal(1, service.GetUserAssignments(admin, pat, -1, 0).Tables[0].Rows.Count);
         }
     }
 }
