@@ -93,6 +93,11 @@ namespace Prospero.Tests
             Assert.False(CanLogOn("lee", "lee-1"));
             Assert.DoesNotContain(service.GetUsers(admin, true).Tables["Users"].Rows.Cast<DataRow>(), r => (int)r["user_id"] == lee);
 
+            read = service.GetRolesWithPermissions(admin);
+            read.Tables["Roles"].Select("name='Planner'")[0]["status"] = 3;
+            Assert.Equal(1, service.UpdateRoles(admin, read));
+            Assert.Empty(service.GetRolesWithPermissions(admin).Tables["Roles"].Select("name='Planner'"));
+
             Assert.Equal(1, service.UpdateUsers(admin, Set("Users", UserColumns, new object[] { 3, pat, "pat", "", "", "", 0, "", "", 0, 0, 0, 0, 1 })));
             Assert.Empty(service.GetUsers(admin, false).Tables["Users"].Select("user_id=" + pat));
             Assert.False(CanLogOn("pat", "pat-1"));
