@@ -15,7 +15,16 @@ namespace System.Data.SqlClient
 		[SqlProcedure("p_base.CreateEntity")]
 		static void CreateEntity(SqlProcedureCall call)
 		{
-			call.Execute("insert into roles(entity_id,role_id,name,message,readonly,disabled,license_type) select @newEntity,role_id,name,message,readonly,disabled,license_type from roles where entity_id=@sourceEntity");
+			// Each role copied gets a new role_id (an identity, as InsertRoles reads it), with its permissions; the copy of the source's administrator role is the new entity's.
+			foreach (DataRow role in call.Query("select role_id from roles where entity_id=@sourceEntity order by role_id").Rows)
+			{
+				call["@sourceRole"] = role[0];
+				call["@newRole"] = 0;
+				call.Execute("insert into roles(entity_id,name,message,readonly,disabled,license_type) select @newEntity,name,message,readonly,disabled,license_type from roles where entity_id=@sourceEntity and role_id=@sourceRole");
+				call.Execute("select @newRole=SCOPE_IDENTITY()");
+				call.Execute("insert into permissions(entity_id,role_id,permission_id,granted,view_order,view_group) select @newEntity,@newRole,permission_id,granted,view_order,view_group from permissions where entity_id=@sourceEntity and role_id=@sourceRole");
+				call.Execute("update entities set admin_role=@newRole where entity_id=@newEntity and @sourceRole=(select admin_role from entities where entity_id=@sourceEntity)");
+			}
 			call.Execute("insert into userentity(entity_id,user_id,role_id,mapped) select entity_id,@adminUser,admin_role,1 from entities where entity_id=@newEntity and @adminUser>0");
 			call.Execute("insert into currency_definition(entity_id,code,label,currency_symbol,currency_default,currency_unit,inactive) select @newEntity,code,label,currency_symbol,currency_default,currency_unit,inactive from currency_definition where entity_id=@sourceEntity");
 			call.Execute("insert into number_formats(entity_id,format_name,format_string,inactive,comment) select @newEntity,format_name,format_string,inactive,comment from number_formats where entity_id=@sourceEntity order by format_id");
