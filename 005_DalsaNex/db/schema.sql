@@ -375,18 +375,6 @@ create table flat_assign (
     segment_id10 int
 )
 GO
--- provisional: owned by issue 11 (the dashboard selections that GetMyDashboardSettings reads)
-create table user_dashboard (
-    entity_id int,
-    user_id int,
-    report_id int,
-    dashboard_id int,
-    dashboard_type smallint,
-    source int,
-    use_latest smallint,
-    tile_size int
-)
-GO
 -- The segment items, summaries and roll-up links that assignments name:
 create table segment01 (item_id int identity(1,1) primary key, entity_id int, code nvarchar(50), label nvarchar(250), alt_label nvarchar(250), item_type int default 0, inactive smallint default 0, is_summary smallint default 0, acct_bal_type int default 1) -- provisional: owned by issue 13
 GO
