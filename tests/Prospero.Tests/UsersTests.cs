@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -132,17 +131,50 @@ namespace Prospero.Tests
             Assert.True(CanLogOn("pat", "three"));
         }
 
-        // Segment items as the chart of accounts keeps them: companies, accounts, and a summary
-        // "EXP" (parent 100) over the account 5100.
-        private static void SegmentItems()
+        // Segment items added with UpdateSegments: (segment, code, label); returns their item ids.
+        private int[] SegmentItems(DataSet admin, params object[][] items)
         {
-            var connection = new SQLiteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "prospero-test.db"));
-            connection.Open();
-            new SQLiteCommand("insert into segment00(entity_id,code,label) values(0,'C1','Company One'); insert into segment00(entity_id,code,label) values(0,'C2','Company Two'); " +
-                "insert into segment01(entity_id,code,label) values(0,'4000','Sales'); insert into segment01(entity_id,code,label) values(0,'5100','Travel'); " +
-                "insert into raw_tree_summary(entity_id,scenario_id,segment_id,parent_id,code,label) values(0,0,1,100,'EXP','Expenses'); " +
-                "insert into raw_trees01(entity_id,scenario_id,parent_id,child_id,multiplier) values(0,0,100,2,1)", connection).ExecuteNonQuery();
-            connection.Close();
+            var ids = new int[items.Length];
+            for (int i = 0; i < items.Length; i++)
+            {
+                int segment = (int)items[i][0];
+                var t = new DataTable("segment" + segment.ToString("00"));
+                foreach (string c in new[] { "status", "item_id", "code", "label", "alt_label", "inactive", "is_summary", "orig_label" })
+                    t.Columns.Add(c);
+                t.Columns.Add("item_type", typeof(int));
+                t.Rows.Add(1, -1, items[i][1], items[i][2], "", 0, 0, items[i][2], 0);
+                var set = new DataSet();
+                set.Tables.Add(t);
+                Assert.Equal(1, service.UpdateSegments(admin, segment, set, -1, -1, false));
+                ids[i] = (int)service.GetSegments(admin, segment, -1).Tables[0].Select("code='" + items[i][1] + "'")[0]["item_id"];
+            }
+            return ids;
+        }
+
+        // A summary of segment 1 over the given items, stored with StoreTreeParents and StoreTree.
+        private int Summary(DataSet admin, string code, string label, params int[] children)
+        {
+            var parents = new DataTable("RollupParentsData");
+            parents.Columns.Add("parent_id", typeof(int));
+            foreach (string c in new[] { "status", "code", "name", "alt_label", "item_type", "inactive", "comment", "is_root" })
+                parents.Columns.Add(c);
+            parents.Rows.Add(-2, 1, code, label, "", 0, 0, "", 0);
+            var set = new DataSet();
+            set.Tables.Add(parents);
+            int summary = int.Parse(service.StoreTreeParents(admin, 0, 1, -1, set, false).Tables[0].Rows[0]["parent_id"].ToString());
+            var tree = new DataTable("RollupsTreeData");
+            foreach (string c in new[] { "parent_id", "child_id", "multiplier" })
+                tree.Columns.Add(c);
+            foreach (int child in children)
+                tree.Rows.Add(summary, child, 1);
+            var linked = new DataTable("RollupParentsData");
+            linked.Columns.Add("parent_id");
+            linked.Rows.Add(summary);
+            var links = new DataSet();
+            links.Tables.Add(tree);
+            links.Tables.Add(linked);
+            Assert.Equal(children.Length, service.StoreTree(admin, 0, 1, -1, links, false));
+            return summary;
         }
 
         private static object[] Assignment(int status, int assign, int company, int account, int inactive)
@@ -155,11 +187,15 @@ namespace Prospero.Tests
         [Fact]
         public void AssignmentsFlattenedAndChecked()
         {
-            SegmentItems();
             DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+            DataSet segments = Set("segments", new[] { "entity_id", "segment_id", "code", "label", "default_code", "max_length", "presum", "active", "natural_account", "variable_length", "default_summary", "default_item", "acct_drill_label", "Status" },
+                new object[] { 0, 0, "CO", "Company", "", 10, 0, 1, 0, 0, -1, -1, 0, 2 }, new object[] { 0, 1, "ACC", "Account", "", 10, 0, 1, 1, 0, -1, -1, 0, 2 });
+            Assert.Equal(2, service.UpdateSegmentDefinitions(admin, segments));
+            int[] items = SegmentItems(admin, new object[] { 0, "C1", "Company One" }, new object[] { 0, "C2", "Company Two" }, new object[] { 1, "4000", "Sales" }, new object[] { 1, "5100", "Travel" });
+            int expenses = Summary(admin, "EXP", "Expenses", items[3]);
             int pat = AddUser(admin, "pat", "pat-1");
             string[] columns = new[] { "status", "assign_id" }.Concat(Enumerable.Range(0, 11).Select(i => "segment_id" + i.ToString("00"))).Concat(new[] { "inactive", "comment" }).ToArray();
-            Assert.Equal(2, service.SetUserAssignments(admin, Set("UserAssignments", columns, Assignment(1, 0, 1, 100, 0), Assignment(1, 0, 2, 1, 0)), pat));
+            Assert.Equal(2, service.SetUserAssignments(admin, Set("UserAssignments", columns, Assignment(1, 0, items[0], expenses, 0), Assignment(1, 0, items[1], items[2], 0)), pat));
 
             DataSet read = service.GetUserAssignments(admin, pat, -1, 0);
             Assert.Equal(new[] { "C1 EXP Expenses", "C2 4000 Sales" }, read.Tables["UserAssignments"].Rows.Cast<DataRow>().Select(r => r["segment_code00"] + " " + r["segment_code01"] + " " + r["segment_label01"]));
@@ -167,16 +203,16 @@ namespace Prospero.Tests
             DataSet session = MiddleTierTests.LogOn(service, "pat", "pat-1");
             Func<int, int, int> check = (company, account) =>
                 service.CheckUserAssignments(session, Set("CheckAssignments", Enumerable.Range(0, 11).Select(i => "segment_id" + i).ToArray(), new object[] { company, account, 0, 0, 0, 0, 0, 0, 0, 0, 0 }));
-            Assert.Equal(1, check(1, 2));
-            Assert.Equal(1, check(2, 1));
-            Assert.Equal(0, check(1, 1));
+            Assert.Equal(1, check(items[0], items[3]));
+            Assert.Equal(1, check(items[1], items[2]));
+            Assert.Equal(0, check(items[0], items[2]));
 
             DataTable rows = read.Tables["UserAssignments"];
             rows.Rows[0]["status"] = 3;
             rows.Rows[1]["status"] = 2;
             rows.Rows[1]["inactive"] = 1;
             Assert.Equal(2, service.SetUserAssignments(admin, read, pat));
-            Assert.Equal(0, check(2, 1));
+            Assert.Equal(0, check(items[1], items[2]));
             Assert.Equal(1, service.GetUserAssignments(admin, pat, -1, 0).Tables[0].Rows.Count);
         }
     }

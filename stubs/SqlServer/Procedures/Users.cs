@@ -31,8 +31,9 @@ namespace System.Data.SqlClient
 
 		// Rebuilds flat_assign for @user_id (every user of the entity when the caller passes none)
 		// from the active assignments: each combination as assigned, then, segment by segment, a
-		// summary item's combination again with each item under it in the segment's roll-up links
-		// (raw_treesNN), until no new combination appears. -1 and -32768 stay as they are.
+		// summary item's combination again with each item under it (its links in raw_treesNN, and
+		// the detail items that p_base.FlattenTree put in flat_trees, ranges included), until no new
+		// combination appears. -1 and -32768 stay as they are.
 		[SqlProcedure("p_base.FlatAssignments")]
 		static void FlatAssignments(SqlProcedureCall call)
 		{
@@ -56,7 +57,7 @@ namespace System.Data.SqlClient
 						same.AppendFormat(" and x.segment_id{0:00}={1}", j, value);
 					}
 					added += call.Execute("insert into flat_assign(entity_id,user_id," + columns + ") select distinct f.entity_id,f.user_id" + values +
-						" from flat_assign f inner join raw_trees" + segment.Substring(10) + " t on t.entity_id=f.entity_id and t.parent_id=f." + segment +
+						" from flat_assign f inner join (select entity_id,parent_id,child_id from raw_trees" + segment.Substring(10) + " union select entity_id,parent_id,child_id from flat_trees where segment_id=" + i + ") t on t.entity_id=f.entity_id and t.parent_id=f." + segment +
 						" where f.entity_id=@entity_id and (f.user_id=@user_id or @user_id is null) and f." + segment + " not in (-1,-32768)" +
 						" and not exists (select 1 from flat_assign x where x.entity_id=f.entity_id and x.user_id=f.user_id" + same + ")");
 				}
