@@ -236,7 +236,7 @@ namespace DalsaNex
 
             SqlDataAdapter adapter = new SqlDataAdapter();
 
-            string cmd = "select set_id,line_sequence,calc_sequence,column_code,formula,c.comment";
+            string cmd = "select set_id,line_sequence,calc_sequence,column_code,formula,c.comment,c.seg00,c.seg01,c.seg02,c.seg03,c.seg04,c.seg05,c.seg06,c.seg07,c.seg08,c.seg09,c.seg10";
             string segnum;
             for (int n = 0; n < iNumSegments; n++)
             {
@@ -246,8 +246,7 @@ namespace DalsaNex
                 {
                     segnum = "0";
                 }
-                cmd = cmd + "c.seg" + segnum + n.ToString();
-                cmd = cmd + ",ISNULL(s" + segnum + n.ToString() + ".code,'') seg" + segnum + n.ToString() + "_id";
+                cmd = cmd + "ISNULL(s" + segnum + n.ToString() + ".code,'') seg" + segnum + n.ToString() + "_id";
             }
             cmd = cmd + " from line_calcs c ";
 

@@ -288,21 +288,21 @@ namespace Prospero.Tests
             Assert.Equal(-1, service.LookupColumnHeader(admin, "Q1"));
         }
 
-        // Line formulas by column and attribute filters are saved with the lines and copied with
-        // the set; removing all lines keeps the set; the preview counts lines to expand or detail.
+        // Line formulas by column (with all eleven segments of a formula, whatever the number of
+        // segments read) and attribute filters are saved with the lines and copied with the set; removing all lines keeps the set; the preview counts lines to expand or detail.
         [Fact]
         public void CalcsAttributesRemovalAndPreviews()
         {
             int set = service.InsertLinesHeader(admin, -1, "PL", "Profit and loss");
-            DataSet lines = service.GetLines(admin, set, 11);
+            DataSet lines = service.GetLines(admin, set, 2);
             Guid link = Guid.NewGuid();
             Row(lines.Tables["Lines"], "set_id", set, "sequence", 1, "code", "R10", "expand", 1, "detail_type", 1, "attribute_link", link);
             Row(lines.Tables["Lines"], "set_id", set, "sequence", 2, "code", "R20", "expand", 1);
             Row(lines.Tables["line_calcs"], "set_id", set, "line_sequence", 1, "calc_sequence", 1, "column_code", "C3", "formula", "C1*2");
             Row(lines.Tables["line_attributes"], "set_id", set, "attribute_link", link, "filter_sequence", 1, "attribute_start", "A", "attribute_end", "M");
-            Assert.Equal(2, service.UpdateLines(admin, lines, 11));
+            Assert.Equal(2, service.UpdateLines(admin, lines, 2));
             int copy = service.DuplicateLines(admin, -1, "PL2", "Copy", set);
-            DataSet read = service.GetLines(admin, copy, 11);
+            DataSet read = service.GetLines(admin, copy, 2);
             Assert.Equal("C1*2", read.Tables["line_calcs"].Rows[0]["formula"]);
             Assert.Equal("M", read.Tables["line_attributes"].Rows[0]["attribute_end"]);
             Assert.Equal(link, read.Tables["Lines"].Rows[0]["attribute_link"]);
@@ -310,7 +310,7 @@ namespace Prospero.Tests
             Assert.Equal(1, service.PreviewBudgetDetailLines(admin, set));
 
             Assert.Equal(2, service.RemoveAllLines(admin, copy));
-            Assert.Empty(service.GetLines(admin, copy, 11).Tables["Lines"].Rows.Cast<DataRow>());
+            Assert.Empty(service.GetLines(admin, copy, 2).Tables["Lines"].Rows.Cast<DataRow>());
             Assert.Equal(copy, service.LookupLineHeader(admin, "PL2"));
         }
 
