@@ -11,7 +11,7 @@ namespace System.Data.SqlClient
 	internal static partial class SqlProcedures
 	{
 		// The folder master, folder relation and set tables of the navigation trees of line sets
-		// (NavBarID 0) and column sets (1), and the set table's id column.
+		// (NavBarID 0) and column sets (1), and the set table's id column; input forms (4) are in Inputs.cs.
 		static readonly Dictionary<int, string[]> NavBars = new Dictionary<int, string[]>
 		{
 			{ 0, new[] { "line_folder_master", "linefolders", "line_definitions", "set_id" } },
@@ -25,6 +25,11 @@ namespace System.Data.SqlClient
 		[SqlProcedure("p_base.GetNavBarTree")]
 		static void GetNavBarTree(SqlProcedureCall call)
 		{
+			if (Convert.ToInt32(call["@NavBarID"]) == 4)
+			{
+				InputNavBarTree(call);   // input forms (Inputs.cs)
+				return;
+			}
 			string[] t;
 			if (!NavBars.TryGetValue(Convert.ToInt32(call["@NavBarID"]), out t))
 				throw new SqlException("Unknown navigation bar " + call["@NavBarID"] + ".", 50000, null);
