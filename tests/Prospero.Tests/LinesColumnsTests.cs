@@ -132,7 +132,6 @@ namespace Prospero.Tests
             table = service.GetLines(admin, set, 0).Tables["Lines"];
             Assert.Equal(new[] { "R10", "R20", "R30" }, table.Rows.Cast<DataRow>().Select(r => (string)r["code"]));
             Assert.Equal("R10-R20", table.Rows[2]["line_formula"]);
-            Assert.Empty(service.GetLinesWhereUsed(admin, set, 0).Tables["where_used"].Rows.Cast<DataRow>());
 
             int copy = service.DuplicateLines(admin, folder, "PL2", "Profit and loss (copy)", set);
             Assert.Equal(3, service.GetLines(admin, copy, 0).Tables["Lines"].Rows.Count);
@@ -169,7 +168,6 @@ namespace Prospero.Tests
             Assert.Equal(new[] { "C1", "C2", "C3" }, table.Rows.Cast<DataRow>().Select(r => (string)r["code"]));
             Assert.Equal("2", table.Rows[1]["period"]);
             Assert.Equal("C2-C1", table.Rows[2]["col_formula"]);
-            Assert.Empty(service.GetColumnsWhereUsed(admin, set, 0).Tables["where_used"].Rows.Cast<DataRow>());
 
             DataSet headers = service.GetColumnHeaders(admin, set);
             Row(headers.Tables["Column_Headers"], "set_id", set, "header_row_num", 1, "column_num", 1, "col_span_start", 1, "col_span_end", 2, "label", "Actual");
@@ -397,6 +395,27 @@ namespace Prospero.Tests
             Assert.Equal(new[] { "INV-1", "PO-5" }, lookup(1, 2026, "", sales));
             Assert.Equal(new[] { "INV-1", "INV-2", "INV-3", "INV-4", "PO-5" }, lookup(1, 0, "", -1));
             Assert.Empty(lookup(2, 2026, "", -1));
+        }
+
+        // Where a set is used: the input forms (and reports) that name it.
+        [Fact]
+        public void WhereLineAndColumnSetsAreUsed()
+        {
+            int lines = service.InsertLinesHeader(admin, -1, "PL", "Profit and loss");
+            int columns = service.InsertColumnHeader(admin, -1, "M12", "Months");
+            int compare = service.InsertColumnHeader(admin, -1, "PY", "Prior year");
+            int form = service.InsertInputDefinitionHeader(admin, -1, "OPEX", "Operating expenses");
+            DataSet definition = service.GetInputDefinitions(admin, 0, form, true, 0);
+            DataRow header = definition.Tables["InputDef"].Rows[0];
+            header["lines_id"] = lines;
+            header["columns_id"] = columns;
+            header["columns_id2"] = compare;
+            Assert.Equal(1, service.UpdateInputDefinitionHeader(admin, definition));
+            Func<DataSet, string[]> used = set => set.Tables["where_used"].Rows.Cast<DataRow>().Select(r => r["type"] + " " + r["id"] + " " + r["name"] + " " + r["label"]).ToArray();
+            Assert.Equal(new[] { "Input Form " + form + " OPEX Operating expenses" }, used(service.GetLinesWhereUsed(admin, lines, 0)));
+            Assert.Single(used(service.GetColumnsWhereUsed(admin, columns, 0)));
+            Assert.Single(used(service.GetColumnsWhereUsed(admin, compare, 0)));
+            Assert.Empty(used(service.GetLinesWhereUsed(admin, service.InsertLinesHeader(admin, -1, "BS", "Balance sheet"), 0)));
         }
     }
 }
