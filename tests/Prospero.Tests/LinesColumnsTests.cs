@@ -411,9 +411,17 @@ namespace Prospero.Tests
             header["columns_id"] = columns;
             header["columns_id2"] = compare;
             Assert.Equal(1, service.UpdateInputDefinitionHeader(admin, definition));
+            int report = service.InsertReportDefinitionHeader(admin, -1, "PL01", "Profit and loss report");
+            DataTable reports = service.GetReportDefinitions(admin, 0, report, true).Tables["Reports"].Copy();
+            reports.Rows[0]["lines_id"] = lines;
+            reports.Rows[0]["columns_id"] = columns;
+            reports.Rows[0]["unlock_code"] = "";
+            var reportSet = new DataSet();
+            reportSet.Tables.Add(reports);
+            Assert.Equal(1, service.UpdateReportDefinitionHeader(admin, reportSet));
             Func<DataSet, string[]> used = set => set.Tables["where_used"].Rows.Cast<DataRow>().Select(r => r["type"] + " " + r["id"] + " " + r["name"] + " " + r["label"]).ToArray();
-            Assert.Equal(new[] { "Input Form " + form + " OPEX Operating expenses" }, used(service.GetLinesWhereUsed(admin, lines, 0)));
-            Assert.Single(used(service.GetColumnsWhereUsed(admin, columns, 0)));
+            Assert.Equal(new[] { "Report " + report + " PL01 Profit and loss report", "Input Form " + form + " OPEX Operating expenses" }, used(service.GetLinesWhereUsed(admin, lines, 0)));
+            Assert.Equal(2, used(service.GetColumnsWhereUsed(admin, columns, 0)).Length);
             Assert.Single(used(service.GetColumnsWhereUsed(admin, compare, 0)));
             Assert.Empty(used(service.GetLinesWhereUsed(admin, service.InsertLinesHeader(admin, -1, "BS", "Balance sheet"), 0)));
         }

@@ -20,8 +20,6 @@ namespace System.Data.SqlClient
 
 		// A navigation tree: its folders (child_is_folder 1) and sets (0) of the entity, each with
 		// the folder it is in (parent, -1: the root); name is the set's name, description its label.
-		// Folder and set ids may be equal: child is computed (no key of the result, as SQL Server
-		// gives none for a union).
 		[SqlProcedure("p_base.GetNavBarTree")]
 		static void GetNavBarTree(SqlProcedureCall call)
 		{
@@ -37,7 +35,7 @@ namespace System.Data.SqlClient
 				return;
 			}
 			call.ResultSets.Add(call.Query(
-				"select f.fid+0 child,f.name name,f.name description,isnull(r.parent,-1) parent,1 child_is_folder from " + t[0] + " f" +
+				"select f.fid child,f.name name,f.name description,isnull(r.parent,-1) parent,1 child_is_folder from " + t[0] + " f" +
 				" left join " + t[1] + " r on r.entity_id=f.entity_id and r.child=f.fid and r.child_is_folder=1 where f.entity_id=@entity_id" +
 				" union all select d." + t[3] + ",d.name,d.label,isnull(r.parent,-1),0 from " + t[2] + " d" +
 				" left join " + t[1] + " r on r.entity_id=d.entity_id and r.child=d." + t[3] + " and r.child_is_folder=0 where d.entity_id=@entity_id" +
