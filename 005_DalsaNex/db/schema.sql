@@ -1173,6 +1173,7 @@ GO
 -- (Integrate and GetGLItems test it with Contains) and names its p_rpt staging procedure;
 -- integration_tag is the integration code that its staged, held and posted rows carry.
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('D365BC', 'gl_integration_D365BC', 1, 1, 'D365 Business Central')
 GO
 -- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
 create table gl_mapping (
@@ -1208,15 +1209,19 @@ create table p_rpt.gl_ac_dimension_lookup (
     label nvarchar(250)
 )
 GO
--- What the connector hands to p_rpt.gl_<connector> step by step, per entity and user.
+-- What the connector hands to p_rpt.gl_<connector> step by step, per entity and user. The D365
+-- and IFS connectors insert segment values positionally (entity, segment, code, label, short
+-- label, source id, type, balance type, user).
 create table p_rpt.gl_segment_staging (
     entity_id int,
-    user_id int,
     seg_num int,
-    source_id int,
     code nvarchar(50),
     label nvarchar(250),
-    account_type nvarchar(10)
+    alt_label nvarchar(250),
+    source_id int,
+    account_type nvarchar(100),
+    acct_bal_type int default 1,
+    user_id int
 )
 GO
 create table p_rpt.gl_currency_staging (
@@ -1381,6 +1386,85 @@ create table gl_transactions (
     amount decimal(38,15) default 0,
     user_id int,
     post_date datetime default (getdate())
+)
+GO
+-- D365 Business Central: the years that an integration brought in (the incremental run reloads
+-- their closing entries).
+create table p_rpt.gl_D365BC_integration_periods (
+    entity_id int,
+    year int
+)
+GO
+-- General ledger entries of the D365 and IFS connectors, by codes: the account and the codes of
+-- segments 2 to 10 (the dimensions whose segment label is their name); kind 0 entries of the
+-- year, 1 closing entries. p_rpt.gl_integration_<connector> step 95 turns them into held figures.
+create table p_rpt.gl_erp_entry_staging (
+    entity_id int,
+    user_id int,
+    kind smallint default 0,
+    entry_no nvarchar(50),
+    posting_date datetime,
+    document_number nvarchar(50),
+    document_type nvarchar(50),
+    book nvarchar(24),
+    account nvarchar(50),
+    description nvarchar(250),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    currency_code nvarchar(10),
+    fiscal_year int,
+    fiscal_period int,
+    seg02 nvarchar(50),
+    seg03 nvarchar(50),
+    seg04 nvarchar(50),
+    seg05 nvarchar(50),
+    seg06 nvarchar(50),
+    seg07 nvarchar(50),
+    seg08 nvarchar(50),
+    seg09 nvarchar(50),
+    seg10 nvarchar(50)
+)
+GO
+-- Budget and transaction lines that a connector stages by codes and Prospero ids (-1: none) for
+-- p_rpt.gl_integration_<connector> to turn into held figures; period and year -1 are taken from
+-- date_applied in the entity's calendar.
+create table transaction_data_holding (
+    entity_id int,
+    user_id int,
+    gl_seg00 nvarchar(50),
+    garviza_seg00_id int default -1,
+    gl_seg01 nvarchar(50),
+    garviza_seg01_id int default -1,
+    gl_seg02 nvarchar(50),
+    garviza_seg02_id int default -1,
+    gl_seg03 nvarchar(50),
+    garviza_seg03_id int default -1,
+    gl_seg04 nvarchar(50),
+    garviza_seg04_id int default -1,
+    gl_seg05 nvarchar(50),
+    garviza_seg05_id int default -1,
+    gl_seg06 nvarchar(50),
+    garviza_seg06_id int default -1,
+    gl_seg07 nvarchar(50),
+    garviza_seg07_id int default -1,
+    gl_seg08 nvarchar(50),
+    garviza_seg08_id int default -1,
+    gl_seg09 nvarchar(50),
+    garviza_seg09_id int default -1,
+    gl_seg10 nvarchar(50),
+    garviza_seg10_id int default -1,
+    gl_book_code nvarchar(24),
+    garviza_book_code_id int default -1,
+    period int,
+    year int,
+    amount decimal(38,15) default 0,
+    native_amount decimal(38,15) default 0,
+    description nvarchar(250),
+    date_applied datetime,
+    currency_code nvarchar(24),
+    integration_type nvarchar(10),
+    status nvarchar(1),
+    unique_id nvarchar(250)
 )
 GO
 -- (end of section)

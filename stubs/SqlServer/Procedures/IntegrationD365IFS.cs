@@ -1,0 +1,248 @@
+// Part of the SQL Server stand-in: the staging procedures of 002's D365 Business Central, D365
+// Finance and Operations and IFS connectors, written from their callers (D365BCIntegrator,
+// D365FOIntegrator, IFSAPIConnector) on the tables of the schema's section "GL links and
+// integration". Each connector hands the ERP's JSON, or rows it inserted itself into the staging
+// tables, to its p_rpt.gl_integration_<connector> one @integrate_step at a time; the procedure
+// turns them into segment items, account types, book codes, the calendar, currencies and held
+// figures (period_data_holding), which p_base.RawPost then posts as for Acumatica. The ERPs name
+// accounts and dimension values by code, so their entries are staged by code
+// (p_rpt.gl_erp_entry_staging) and summed by fiscal period of the entity's calendar.
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace System.Data.SqlClient
+{
+	internal static partial class SqlProcedures
+	{
+		const string MineErp = " where entity_id=@garviza_entity_id and user_id=@user_id";
+
+		// D365 Business Central (D365BCIntegrator): step 1 the chart of accounts, 2 to 86 the values
+		// of the dimension staged as that segment, 87 budget names, 88 account categories, 89
+		// accounting periods, 98 and 99 general ledger entries (closing / of the year) with their
+		// dimension set lines; budget entries arrive in transaction_data_holding as '~D365BC~'.
+		[SqlProcedure("p_rpt.gl_integration_D365BC")]
+		static void GlIntegrationD365BC(SqlProcedureCall call)
+		{
+			int step = Convert.ToInt32(call["@integrate_step"]);
+			JArray rows = ErpRows(call);
+			switch (step)
+			{
+				case -99:
+					ErpPrepare(call, "~D365BC~");
+					break;
+				case 87:    // budget names (the ACTUAL book is added at step 91)
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_book_staging(entity_id,user_id,ledger_id,ledger_cd,descr)", null, Str(r, "Name"), Str(r, "Description"));
+					break;
+				case 88:    // account categories: subcategories numbered by entry
+					foreach (JObject r in rows)
+						ErpAccountType(call, Int(r, "Entry_No"), Str(r, "Description"));
+					break;
+				case 89:    // accounting periods: a period flagged New_Fiscal_Year starts a year, named by the
+							// calendar year it ends in; a period ends the day before the next one starts
+					ErpPeriods(call, rows.OfType<JObject>().OrderBy(r => r["Starting_Date"].ToObject<DateTime>())
+						.Select(r => Tuple.Create(r["Starting_Date"].ToObject<DateTime>(), r["New_Fiscal_Year"] != null && r["New_Fiscal_Year"].ToObject<bool>(), Str(r, "Name"))).ToList());
+					break;
+				case 90:
+					SegmentItems(call);
+					ErpAccountItemTypes(call);
+					break;
+				case 91:
+					ErpBooks(call, "ACTUAL");
+					break;
+				case 92:
+					Calendar(call);
+					break;
+				case 93:
+					ErpCurrencies(call);
+					break;
+				case 94:    // transaction detail fields: gl_transactions has fixed columns
+				case 96:    // account types: loaded at step 88, given to the accounts at step 90
+					break;
+				case 95:    // the figures of the year's entries and budgets, held under the integration code
+				case 97:    // the opening balances of an incremental run: its closing entries
+					ErpHold(call, "~D365BC~");
+					break;
+				case 98:
+				case 99:
+					foreach (JObject r in rows)
+					{
+						var dims = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+						foreach (JObject d in (r["dimensionSetLines"] as JArray ?? new JArray()).OfType<JObject>())
+							dims[Str(d, "code")] = Str(d, "valueCode");
+						ErpEntry(call, step == 98 ? 1 : 0, Str(r, "id"), Date(r, "postingDate"), Str(r, "documentNumber"), Str(r, "documentType"), "ACTUAL",
+							Str(r, "accountNumber"), Str(r, "description"), Dec(r, "debitAmount"), Dec(r, "creditAmount"), "", null, null, dims);
+					}
+					break;
+				default:    // 1: accounts; 2 on: dimension values
+					foreach (JObject r in rows)
+						ErpSegmentValue(call, step, First(r, "No", "code"), First(r, "Name", "displayName"), First(r, "Account_Subcategory_Descript"));
+					break;
+			}
+		}
+
+		static JArray ErpRows(SqlProcedureCall call)
+		{
+			string json = call["@json"] is string ? ((string)call["@json"]).Trim() : "";
+			return json.StartsWith("[") ? JArray.Parse(json) : json.StartsWith("{") ? new JArray(JObject.Parse(json)) : new JArray();
+		}
+
+		// Step -99: empties this user's staging and the connector's staged budget lines; the entity
+		// gets its segment slots 0 to 10.
+		static void ErpPrepare(SqlProcedureCall call, string tag)
+		{
+			foreach (string table in new[] { "gl_segment_staging", "gl_currency_staging", "gl_period_staging", "gl_book_staging", "gl_erp_entry_staging" })
+				call.Execute("delete p_rpt." + table + MineErp);
+			call["@tag"] = tag;
+			call.Execute("delete transaction_data_holding" + MineErp + " and integration_type=@tag");
+			for (int seg = 0; seg <= 10; seg++)
+			{
+				call["@seg"] = seg;
+				call.Execute("insert into segments(entity_id,segment_id,label) select @garviza_entity_id,@seg,'Segment ' + convert(nvarchar(2),@seg) where exists (select 1 from entities where entity_id=@garviza_entity_id) and not exists (select 1 from segments where entity_id=@garviza_entity_id and segment_id=@seg)");
+			}
+		}
+
+		static void ErpSegmentValue(SqlProcedureCall call, int seg, object code, object label, object type)
+		{
+			string text = (label ?? code ?? "").ToString();
+			Insert(call, "p_rpt.gl_segment_staging(entity_id,user_id,seg_num,code,label,alt_label,account_type)", seg, code ?? "", text, text.Length > 24 ? text.Substring(0, 24) : text, type);
+		}
+
+		static void ErpAccountType(SqlProcedureCall call, object id, string label)
+		{
+			if (id == null)
+				return;
+			call["@type_id"] = id;
+			call["@type_label"] = label;
+			call.Execute("insert into account_types(entity_id,type_id,label) select @garviza_entity_id,@type_id,@type_label where not exists (select 1 from account_types where entity_id=@garviza_entity_id and type_id=@type_id)");
+		}
+
+		// Step 90: the accounts staged with the name of an account type take that type.
+		static void ErpAccountItemTypes(SqlProcedureCall call)
+		{
+			call.Execute("update segment01 set item_type=(select max(t.type_id) from account_types t inner join p_rpt.gl_segment_staging s on s.account_type=t.label where t.entity_id=@garviza_entity_id and s.entity_id=@garviza_entity_id and s.user_id=@user_id and s.seg_num=1 and s.code=segment01.code) " +
+				"where entity_id=@garviza_entity_id and code in (select s.code from p_rpt.gl_segment_staging s inner join account_types t on t.label=s.account_type and t.entity_id=@garviza_entity_id where s.entity_id=@garviza_entity_id and s.user_id=@user_id and s.seg_num=1)");
+		}
+
+		// Periods in date order (start, starts a fiscal year, name) into gl_period_staging.
+		static void ErpPeriods(SqlProcedureCall call, List<Tuple<DateTime, bool, string>> periods)
+		{
+			int year = 0, period = 0;
+			for (int i = 0; i < periods.Count; i++)
+			{
+				DateTime start = periods[i].Item1;
+				if (periods[i].Item2 || year == 0)
+				{
+					year = start.Month == 1 ? start.Year : start.Year + 1;
+					period = 0;
+				}
+				period++;
+				DateTime end = i + 1 < periods.Count ? periods[i + 1].Item1.AddDays(-1) : start.AddMonths(1).AddDays(-1);
+				Insert(call, "p_rpt.gl_period_staging(entity_id,user_id,fin_year,period_nbr,descr,start_date,fin_date)", year, period, periods[i].Item3, start, end);
+			}
+		}
+
+		// Step 91: the actuals book and the staged ledgers or budgets become book codes.
+		static void ErpBooks(SqlProcedureCall call, string actual)
+		{
+			if (actual != null)
+				Insert(call, "p_rpt.gl_book_staging(entity_id,user_id,ledger_id,ledger_cd,descr)", null, actual, actual);
+			call.Execute("insert into book_codes(entity_id,label,inactive,comment,is_default,allow_data_entry,budget_open_years) select @garviza_entity_id,s.ledger_cd,0,max(s.descr),0,0,'' from p_rpt.gl_book_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and s.ledger_cd<>'' and not exists (select 1 from book_codes b where b.entity_id=@garviza_entity_id and b.label=s.ledger_cd) group by s.ledger_cd");
+		}
+
+		// Step 93: the staged currencies that the entity lacks, the company's own as its default.
+		static void ErpCurrencies(SqlProcedureCall call)
+		{
+			call.Execute("insert into currency_definition(entity_id,code,label,currency_symbol,currency_default,currency_unit,inactive) select @garviza_entity_id,s.code,max(s.label),max(s.symbol),max(s.default_currency),max(s.currency_unit),0 from p_rpt.gl_currency_staging s " +
+				"where s.entity_id=@garviza_entity_id and s.user_id=@user_id and s.code<>'' and not exists (select 1 from currency_definition c where c.entity_id=@garviza_entity_id and c.code=s.code) group by s.code");
+		}
+
+		// One general ledger entry by codes; dimensions go to the active segment (2 to 10) whose
+		// label is the dimension's name.
+		static void ErpEntry(SqlProcedureCall call, int kind, string entry, object date, string document, string type, string book, string account, string description,
+			decimal debit, decimal credit, string currency, object year, object period, Dictionary<string, string> dimensions)
+		{
+			var segs = new object[9];
+			foreach (DataRow s in call.Query("select segment_id,label from segments where entity_id=@garviza_entity_id and active=1 and segment_id between 2 and 10").Rows)
+			{
+				string value;
+				if (dimensions.TryGetValue(s["label"].ToString(), out value))
+					segs[Convert.ToInt32(s["segment_id"]) - 2] = value;
+			}
+			var values = new List<object> { kind, entry, date, document, type, book, account, description, debit, credit, currency, year, period };
+			values.AddRange(segs);
+			Insert(call, "p_rpt.gl_erp_entry_staging(entity_id,user_id,kind,entry_no,posting_date,document_number,document_type,book,account,description,debit,credit,currency_code,fiscal_year,fiscal_period,seg02,seg03,seg04,seg05,seg06,seg07,seg08,seg09,seg10)", values.ToArray());
+		}
+
+		// Steps 95 and 97: the staged entries and the connector's staged lines (integration_type
+		// @tag), summed by book, fiscal year and period and segment codes, into period_data_holding
+		// under @integration_code. A line without its fiscal period takes the entity's calendar
+		// period of its date (none: it is left out); a segment without a code takes the segment's
+		// default code, or underscores of its length (the connectors' "{none}" item).
+		static void ErpHold(SqlProcedureCall call, string tag)
+		{
+			var calendar = call.Query("select c.fiscal_year,c.fiscal_period,c.end_date,y.begin_date from gl_calendar c inner join gl_year y on y.entity_id=c.entity_id and y.fiscal_year=c.fiscal_year where c.entity_id=@garviza_entity_id order by c.end_date").Rows.Cast<DataRow>().ToList();
+			var none = new string[11];
+			foreach (DataRow s in call.Query("select segment_id,default_item,default_code,max_length from segments where entity_id=@garviza_entity_id and active=1 and segment_id between 2 and 10").Rows)
+				none[Convert.ToInt32(s["segment_id"])] = Convert.ToInt32(s["default_item"]) >= 0 ? s["default_code"].ToString() : new string('_', Math.Max(1, Convert.ToInt32(s["max_length"])));
+			int companyItem = call["@company_item"] is DBNull ? -1 : Convert.ToInt32(call["@company_item"]);
+			var sums = new Dictionary<string, object[]>();
+			Action<object, object, object, string, int, string[], int[], decimal, string> add = (year, period, date, bookCode, bookId, codes, ids, amount, currency) =>
+			{
+				if (year is DBNull || year == null || Convert.ToInt32(year) < 0)
+				{
+					if (date is DBNull || date == null)
+						return;
+					DateTime day = Convert.ToDateTime(date).Date;
+					DataRow p = calendar.FirstOrDefault(c => Convert.ToDateTime(c["end_date"]).Date >= day && !(c["begin_date"] is DBNull) && Convert.ToDateTime(c["begin_date"]).Date <= day);
+					if (p == null)
+						return;
+					year = p["fiscal_year"];
+					period = p["fiscal_period"];
+				}
+				for (int n = 2; n <= 10; n++)
+					if (string.IsNullOrEmpty(codes[n]) && none[n] != null)
+						codes[n] = none[n];
+				string key = string.Join("|", new object[] { bookCode, year, period, currency }.Concat(codes).Concat(ids.Cast<object>()));
+				object[] sum;
+				if (!sums.TryGetValue(key, out sum))
+				{
+					var values = new List<object> { call["@integration_code"], bookCode, Convert.ToInt32(period), Convert.ToInt32(year), 0m, currency ?? "" };
+					values.AddRange(codes);
+					values.Add(bookId >= 0 ? (object)bookId : null);
+					values.AddRange(ids.Select(i => i >= 0 ? (object)i : null));
+					sums[key] = sum = values.ToArray();
+				}
+				sum[4] = (decimal)sum[4] + amount;
+			};
+			foreach (DataRow e in call.Query("select *" + " from p_rpt.gl_erp_entry_staging" + MineErp).Rows)
+			{
+				var codes = new string[11];
+				codes[0] = "";
+				codes[1] = e["account"].ToString();
+				for (int n = 2; n <= 10; n++)
+					codes[n] = e["seg" + n.ToString("00")].ToString();
+				var ids = Enumerable.Repeat(-1, 11).ToArray();
+				ids[0] = companyItem;
+				add(e["fiscal_year"], e["fiscal_period"], e["posting_date"], e["book"].ToString(), -1, codes, ids, Convert.ToDecimal(e["debit"]) - Convert.ToDecimal(e["credit"]), e["currency_code"].ToString());
+			}
+			call["@tag"] = tag;
+			foreach (DataRow h in call.Query("select * from transaction_data_holding" + MineErp + " and integration_type=@tag").Rows)
+			{
+				var codes = Enumerable.Range(0, 11).Select(n => h["gl_seg" + n.ToString("00")].ToString()).ToArray();
+				var ids = Enumerable.Range(0, 11).Select(n => h["garviza_seg" + n.ToString("00") + "_id"] is DBNull ? -1 : Convert.ToInt32(h["garviza_seg" + n.ToString("00") + "_id"])).ToArray();
+				add(h["year"], h["period"], h["date_applied"], h["gl_book_code"].ToString(), h["garviza_book_code_id"] is DBNull ? -1 : Convert.ToInt32(h["garviza_book_code_id"]), codes, ids, Convert.ToDecimal(h["amount"]), h["currency_code"].ToString());
+			}
+			foreach (object[] sum in sums.Values)
+				Insert(call, "period_data_holding(entity_id,user_id,integration_type,gl_book_code,period,year,amount,currency_code,gl_seg00,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10,prospero_book_code_id,prospero_seg00_id,prospero_seg01_id,prospero_seg02_id,prospero_seg03_id,prospero_seg04_id,prospero_seg05_id,prospero_seg06_id,prospero_seg07_id,prospero_seg08_id,prospero_seg09_id,prospero_seg10_id)", sum);
+			foreach (object year in sums.Values.Select(s => s[3]).Distinct())
+			{
+				call["@held_year"] = year;
+				call.Execute("insert into p_rpt.gl_D365BC_integration_periods(entity_id,year) select @garviza_entity_id,@held_year where @tag='~D365BC~' and not exists (select 1 from p_rpt.gl_D365BC_integration_periods where entity_id=@garviza_entity_id and year=@held_year)");
+			}
+			call.Execute("delete p_rpt.gl_erp_entry_staging" + MineErp);
+			call.Execute("delete transaction_data_holding" + MineErp + " and integration_type=@tag");
+		}
+	}
+}

@@ -1,0 +1,222 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace Prospero.Tests
+{
+	// GL links and integration (job 15) through the D365 Business Central, D365 Finance and
+	// Operations and IFS connectors: the web methods in-process on a fresh database, against the ERP
+	// stand-in (stubs/erp) started on a free port over a data folder written here.
+	[Collection("Database")]
+	public sealed class IntegrationD365IFSTests : IDisposable
+	{
+		private readonly DalsaNex.DalsaNex service;
+		private readonly string database;
+		private readonly string data = Path.Combine(Path.GetTempPath(), "prospero-erp-" + Guid.NewGuid().ToString("N"));
+		private readonly Process erp;
+		private readonly string erpUrl;
+
+		public IntegrationD365IFSTests()
+		{
+			string folder = AppDomain.CurrentDomain.BaseDirectory;
+			database = Path.Combine(folder, "prospero-test.db");
+			SqlServerDatabase.Create("Data Source=" + database, Path.Combine(folder, "schema.sql"));
+			service = new DalsaNex.DalsaNex();
+
+			// A Business Central company: three accounts, two dimensions, twelve periods of 2024, a
+			// budget, and ledger entries with their dimensions.
+			Write("d365bc", "credentials", "{'tenant':'cronus-tenant','environment':'Production','client_id':'prospero-app','client_secret':'BcSecret1'}");
+			Write("d365bc", "companies", "[{'id':'5f1c0000-0000-0000-0000-00000000c001','name':'CRONUS','displayName':'Cronus Ltd'}]");
+			Write("d365bc", "companyInformation", "[{'displayName':'Cronus Ltd','currencyCode':'GBP'}]");
+			Write("d365bc", "currencies", "[{'id':'e1','code':'EUR','displayName':'Euro','symbol':'E','amountDecimalPlaces':'2:2'}]");
+			Write("d365bc", "dimensions", "[{'id':'d1','code':'DEPARTMENT','displayName':'Department'},{'id':'d2','code':'AREA','displayName':'Area'}]");
+			Write("d365bc", "dimensionValues", "[{'dimensionId':'d1','code':'ADM','displayName':'Administration'},{'dimensionId':'d1','code':'SALES','displayName':'Sales'},{'dimensionId':'d2','code':'EU','displayName':'Europe'}]");
+			string periods = "";
+			for (int p = 1; p <= 12; p++)
+				periods += (p > 1 ? "," : "") + string.Format("{{'Starting_Date':'2024-{0:00}-01','Name':'Month {0}','New_Fiscal_Year':{1}}}", p, p == 1 ? "true" : "false");
+			Write("d365bc", "MSXAccountingPeriods", "[" + periods + "]");
+			Write("d365bc", "Chart_of_Accounts", "[{'No':'1110','Name':'Cash','Account_Category':'Assets','Account_Subcategory_Descript':'Cash'},{'No':'6100','Name':'Sales','Account_Category':'Income','Account_Subcategory_Descript':'Income'},{'No':'8200','Name':'Rent','Account_Category':'Expense','Account_Subcategory_Descript':'Rent'}]");
+			Write("d365bc", "MSXAccountCategories", "[{'Entry_No':1,'Description':'Cash','Account_Category':'Assets'},{'Entry_No':2,'Description':'Income','Account_Category':'Income'},{'Entry_No':3,'Description':'Rent','Account_Category':'Expense'}]");
+			Write("d365bc", "MSXBudgetNames", "[{'Name':'BUD2024','Description':'Budget 2024'}]");
+			Write("d365bc", "DimensionSetEntries", "[{'Dimension_Set_ID':7,'Dimension_Code':'DEPARTMENT','Dimension_Value_Code':'ADM'}]");
+			Write("d365bc", "G_LBudgetEntries", "[{'Entry_No':1,'Budget_Name':'BUD2024','G_L_Account_No':'8200','Date':'2024-03-01','Amount':1300,'Dimension_Set_ID':7}]");
+			BCEntries(1200m);
+
+			int port = FreePort();
+			erpUrl = "http://127.0.0.1:" + port + "/";
+			erp = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(MiddleTierHost.Root, "stubs", "erp", "bin", "ErpStandIn.exe") + "\" \"" + data + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+			erp.OutputDataReceived += (s, e) => { };
+			erp.BeginOutputReadLine();
+			for (int i = 0; i < 100 && !Listening(port); i++)
+				System.Threading.Thread.Sleep(100);
+		}
+
+		public void Dispose()
+		{
+			erp.Kill();
+			erp.WaitForExit();
+			Directory.Delete(data, true);
+		}
+
+		// Job 15 through Business Central: the company listed and linked, its years, books and
+		// dimensions, and an integration that brings the accounts and dimension values in as
+		// segment items and the entries and budget as figures; a changed entry shows after the next run.
+		[Fact]
+		public void LinkListItemsAndIntegrateD365BC()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_D365BC", erpUrl + "d365bc/", erpUrl + "d365bc/token", "cronus-tenant", "Production", "prospero-app", "BcSecret1");
+			DataRow company = service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0];
+			Assert.Equal("Cronus Ltd", company["info"]);
+			LinkEntity(admin, link, company["item"].ToString(), "CRONUS");
+			Assert.Equal("2024", service.GetGLItems(admin, 3, 0).Tables["gl_items_list"].Rows[0]["item"]);
+			Assert.Equal(new object[] { "ACTUAL", "BUD2024" }, Column(service.GetGLItems(admin, 0, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "Account", "DEPARTMENT", "AREA" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(new object[] { "1110", "6100", "8200" }, Column(Sql("select code from segment01 where entity_id=0 order by code"), "code"));
+			Assert.Equal("DEPARTMENT", Sql("select label from segments where entity_id=0 and segment_id=2").Rows[0][0]);
+			Assert.Equal(1200m, Figure("ACTUAL", "8200", "ADM", 1));
+			Assert.Equal(-5000m, Figure("ACTUAL", "6100", "SALES", 2));
+			Assert.Equal(1300m, Figure("BUD2024", "8200", "ADM", 3));
+			Assert.Equal(3, Sql("select type_id from account_types a inner join segment01 s on s.item_type=a.type_id and s.entity_id=a.entity_id where s.code='8200'").Rows[0][0]);
+
+			BCEntries(1250m);
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(1250m, Figure("ACTUAL", "8200", "ADM", 1));
+		}
+
+		// A wrong client secret: no token, so no companies, and the run posts nothing.
+		[Fact]
+		public void WrongSecretPostsNothing()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_D365BC", erpUrl + "d365bc/", erpUrl + "d365bc/token", "cronus-tenant", "Production", "prospero-app", "wrong");
+			Assert.Empty(service.GetGLItems(admin, 2, link).Tables);
+			Sql("insert into p_rpt.gl_d365companymap(entity_id,d365ID,name,map_type,company_id,company_code) values(0,'5f1c0000-0000-0000-0000-00000000c001','Cronus Ltd',0,-1,'')");
+			LinkEntity(admin, link, "1", "CRONUS");
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Empty(Sql("select * from period_data").Rows);
+			Assert.NotEmpty(Sql("select * from events where feature='Integrate'").Rows);
+		}
+
+		private void BCEntries(decimal rent)
+		{
+			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Write("d365bc", "generalLedgerEntries", "[" +
+				"{'id':1,'postingDate':'2024-01-15','documentNumber':'G001','documentType':'','accountNumber':'8200','description':'Rent','debitAmount':" + r + ",'creditAmount':0,'dimensionSetLines':[{'code':'DEPARTMENT','valueCode':'ADM'}]}," +
+				"{'id':2,'postingDate':'2024-01-15','documentNumber':'G001','documentType':'','accountNumber':'1110','description':'Rent','debitAmount':0,'creditAmount':" + r + ",'dimensionSetLines':[{'code':'DEPARTMENT','valueCode':'ADM'}]}," +
+				"{'id':3,'postingDate':'2024-02-10','documentNumber':'S001','documentType':'Invoice','accountNumber':'6100','description':'Invoice','debitAmount':0,'creditAmount':5000,'dimensionSetLines':[{'code':'DEPARTMENT','valueCode':'SALES'},{'code':'AREA','valueCode':'EU'}]}," +
+				"{'id':4,'postingDate':'2024-02-10','documentNumber':'S001','documentType':'Invoice','accountNumber':'1110','description':'Invoice','debitAmount':5000,'creditAmount':0,'dimensionSetLines':[]}," +
+				"{'id':5,'postingDate':'2023-12-20','documentNumber':'G000','documentType':'','accountNumber':'8200','description':'Last year','debitAmount':99,'creditAmount':0,'dimensionSetLines':[]}]");
+		}
+
+		private int CreateLink(DataSet admin, string procedure, string server, string database, string user, string password, string client, string secret)
+		{
+			int integration = (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='" + procedure + "'")[0]["gl_integrations_id"];
+			int link = service.CreateGLLink(admin, "ERP", server, database, integration, false, user, password, client, secret, "", "");
+			Assert.True(link > 0);
+			return link;
+		}
+
+		// Entity 0's link 0 to an ERP company, made as the client makes it (UpdateEntity).
+		private void LinkEntity(DataSet admin, int link, string code, string company)
+		{
+			DataSet entities = service.GetEntities(admin, false);
+			DataSet update = new DataSet();
+			DataTable entity = entities.Tables["Entities"].Copy();
+			DataTable links = entities.Tables["entity_gl_links"].Clone();
+			update.Tables.Add(entity);
+			update.Tables.Add(links);
+			entity.Columns["status"].ReadOnly = false;
+			foreach (DataRow row in entity.Select("entity_id<>0"))
+				entity.Rows.Remove(row);
+			entity.Rows[0]["status"] = 2;
+			entity.Rows[0]["is_gl_linked"] = 1;
+			DataRow added = links.NewRow();
+			foreach (DataColumn column in links.Columns)
+				column.ReadOnly = false;
+			added["entity_id"] = 0;
+			added["sequence"] = 0;
+			added["gl_link_id"] = link;
+			added["gl_entity_code"] = code;
+			added["inactive"] = 0;
+			added["gl_link_comment"] = company;
+			added["company_code"] = company;
+			added["company_label"] = company;
+			added["company_item"] = -1;
+			links.Rows.Add(added);
+			service.UpdateEntity(admin, 0, null, update);
+		}
+
+		private static DataSet Options(string years)
+		{
+			DataTable options = new DataTable("IntegrationOptions");
+			foreach (string column in new[] { "run", "link_num", "gl_entity_code", "batch_name", "integration_code", "integrate_segments", "integrate_balances", "year_filter", "period_filter", "book_filter", "clear_posted", "reverse_signs", "default_item", "reload_data_mart" })
+				options.Columns.Add(column);
+			options.Rows.Add(1, 0, "", "GL", "", 1, 1, years, "*", "*", 1, 0, -1, 1);
+			DataSet set = new DataSet();
+			set.Tables.Add(options);
+			return set;
+		}
+
+		// The posted figure of a book, account, segment 2 item and period of 2024 in entity 0.
+		private decimal Figure(string book, string account, string segment2, int period)
+		{
+			DataTable t = Sql("select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id inner join segment01 a on a.item_id=d.seg01_id inner join segment02 s on s.item_id=d.seg02_id " +
+				"where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "' and a.code='" + account + "' and s.code='" + segment2 + "'");
+			return Convert.ToDecimal(t.Rows[0][0]);
+		}
+
+		private DataTable Sql(string query)
+		{
+			// The stand-in's SqlConnection (System.Data's has the same name).
+			Type type = typeof(SqlServerDatabase).Assembly.GetType("System.Data.SqlClient.SqlConnection");
+			using (DbConnection connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + database))
+			{
+				connection.Open();
+				DbCommand command = connection.CreateCommand();
+				command.CommandText = query;
+				DataTable table = new DataTable();
+				using (DbDataReader reader = command.ExecuteReader())
+					table.Load(reader);
+				return table;
+			}
+		}
+
+		private static object[] Column(DataTable table, string column)
+		{
+			object[] values = new object[table.Rows.Count];
+			for (int i = 0; i < values.Length; i++)
+				values[i] = table.Rows[i][column];
+			return values;
+		}
+
+		private void Write(string connector, string name, string json)
+		{
+			Directory.CreateDirectory(Path.Combine(data, connector));
+			File.WriteAllText(Path.Combine(data, connector, name + ".json"), json.Replace('\'', '"'));
+		}
+
+		private static bool Listening(int port)
+		{
+			try { using (new TcpClient("127.0.0.1", port)) return true; }
+			catch (SocketException) { return false; }
+		}
+
+		private static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+	}
+}
