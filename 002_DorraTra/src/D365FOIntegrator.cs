@@ -502,6 +502,41 @@ namespace DorraTra
                 connection.Open();
             sqlCommand.ExecuteNonQuery();
             string companyCode = sqlCommand.Parameters["@gl_company_code"].Value.ToString();
+
+            // Without Integrate (the GetGLItems lookup) the ledger's chart of accounts is not loaded
+            // yet, and the staging command that GetMainAccounts and GetD365DimValues send their pages
+            // to is made here and prepared once, as D365BCIntegrator does.
+            if (!bDefaultsLoaded) GetDefaultSetting(companyCode, connection);
+            if (integrateCommand == null)
+            {
+                integrateCommand = new System.Data.SqlClient.SqlCommand("p_rpt.gl_integration_D365FO", connection);
+                integrateCommand.CommandTimeout = 0;
+                integrateCommand.CommandType = System.Data.CommandType.StoredProcedure;
+                integrateCommand.Parameters.Add("@garviza_entity_id", System.Data.SqlDbType.Int);
+                integrateCommand.Parameters.Add("@integrate_step", System.Data.SqlDbType.SmallInt);
+                integrateCommand.Parameters.Add("@seglabels", System.Data.SqlDbType.SmallInt);
+                integrateCommand.Parameters.Add("@user_id", System.Data.SqlDbType.Int);
+                integrateCommand.Parameters.Add("@nat_seg", System.Data.SqlDbType.Int);
+                integrateCommand.Parameters.Add("@year", System.Data.SqlDbType.NVarChar, 6);
+                integrateCommand.Parameters.Add("@company_item", System.Data.SqlDbType.Int);
+                integrateCommand.Parameters.Add("@link", System.Data.SqlDbType.Int);
+                integrateCommand.Parameters.Add("@integration_code", System.Data.SqlDbType.NVarChar, 10);
+                integrateCommand.Parameters["@integration_code"].Value = "~D365FO~";
+                integrateCommand.Parameters.Add("@refresh", System.Data.SqlDbType.SmallInt);
+                integrateCommand.Parameters["@refresh"].Value = 0;
+                integrateCommand.Parameters.Add("@json", System.Data.SqlDbType.NVarChar, -1);
+                integrateCommand.Parameters["@json"].Value = "";
+                integrateCommand.Parameters["@garviza_entity_id"].Value = iGarvizaEntity;
+                integrateCommand.Parameters["@integrate_step"].Value = IntegrateStepPrepare;
+                integrateCommand.Parameters["@seglabels"].Value = 1;
+                integrateCommand.Parameters["@user_id"].Value = iGarvizaUser;
+                integrateCommand.Parameters["@nat_seg"].Value = 1;
+                integrateCommand.Parameters["@year"].Value = "";
+                integrateCommand.Parameters["@company_item"].Value = -1;
+                integrateCommand.Parameters["@link"].Value = iLink;
+                if (connection.State == System.Data.ConnectionState.Closed) connection.Open();
+                integrateCommand.ExecuteNonQuery();
+            }
             return GetSegmentDef(companyCode, connection);
 
 
@@ -531,6 +566,9 @@ namespace DorraTra
             dcSegmentDef.ReadOnly = false;
             dcSegmentDef.Unique = false;
             dtSegmentDef.Columns.Add(dcSegmentDef);
+            // The dimension's id and company, which GetGLItems records for each segment.
+            dtSegmentDef.Columns.Add("dItem", typeof(string));
+            dtSegmentDef.Columns.Add("d365Company", typeof(string));
 
             string strActionURL;
             strActionURL = theODataServerName + "/DimensionIntegrationFormats?$filter=DimensionFormatName eq 'Garviza'";
@@ -557,6 +595,8 @@ namespace DorraTra
             {
                 dcTableRow = dtSegmentDef.NewRow();
                 dcTableRow["item"] = strDimension;
+                dcTableRow["dItem"] = strDimension;
+                dcTableRow["d365Company"] = d365Company;
                 dtSegmentDef.Rows.Add(dcTableRow);
             }
 

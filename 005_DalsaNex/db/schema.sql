@@ -27,7 +27,6 @@ create table entities (
     use_company smallint default 0,
     helpdesk_role int default -1,
     comment nvarchar(250),
-    company_code nvarchar(50),
     company_item int,
     inactive smallint default 0
 )
@@ -1174,6 +1173,7 @@ GO
 -- integration_tag is the integration code that its staged, held and posted rows carry.
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('D365BC', 'gl_integration_D365BC', 1, 1, 'D365 Business Central')
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('D365FO', 'gl_integration_D365FO', 1, 1, 'D365 Finance and Operations')
 GO
 -- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
 create table gl_mapping (
@@ -1465,6 +1465,52 @@ create table transaction_data_holding (
     integration_type nvarchar(10),
     status nvarchar(1),
     unique_id nvarchar(250)
+)
+GO
+-- The books that a connector inserts (positional: entity, book, label, user).
+-- provisional: owned by issue 23
+create table p_rpt.gl_books_staging (
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    user_id int
+)
+GO
+-- The fiscal periods that a connector inserts (positional: entity, year, period, start, end,
+-- name, user).
+create table p_rpt.gl_calendar_staging (
+    entity_id int,
+    fiscal_year int,
+    fiscal_period int,
+    start_date datetime,
+    end_date datetime,
+    name nvarchar(80),
+    user_id int
+)
+GO
+-- D365 Finance and Operations: the general journal entries (SourceKey) and their account lines
+-- (GeneralJournalEntry is the entry's SourceKey) that the connector brought in, per entity; a full
+-- run starts them afresh, an incremental one adds the entries created since the last run.
+create table p_rpt.gl_D365GJE_Staging (
+    entity_id int,
+    SourceKey bigint,
+    JournalNumber nvarchar(50),
+    AccountingDate datetime,
+    FiscalCalendarPeriod nvarchar(60),
+    DocumentNumber nvarchar(50),
+    SubledgerVoucher nvarchar(50)
+)
+GO
+create table p_rpt.gl_D365GJAE_Staging (
+    entity_id int,
+    SourceKey bigint,
+    GeneralJournalEntry bigint,
+    PostingType nvarchar(50),
+    AccountingCurrencyAmount decimal(38,15) default 0,
+    TransactionCurrencyCode nvarchar(10),
+    Text nvarchar(250),
+    MainAccount nvarchar(50),
+    LedgerDimensionValuesJson nvarchar(max)
 )
 GO
 -- (end of section)

@@ -157,7 +157,7 @@ namespace ErpStandIn
 	}
 
 	// OData v4 queries over rows: $filter (eq ne gt ge lt le, and or not, parentheses; string,
-	// number, date and null literals), $select, $skip, $top, /$count, and Name('key') for one row
+	// number, date, null and enumeration Type'Member' literals), $select, $skip, $top, /$count, and Name('key') for one row
 	// (the key is the row's first field), after any parents Parent('key')/. Strings compare without
 	// case, as the ERPs' databases do.
 	public static class OData
@@ -298,6 +298,12 @@ namespace ErpStandIn
 				}
 				if (token == "null")
 					return r => null;
+				Match enumeration = Regex.Match(token, @"^[A-Za-z_][\w.]*'((?:[^']|'')*)'$");
+				if (enumeration.Success)
+				{
+					string member = enumeration.Groups[1].Value.Replace("''", "'");
+					return r => member;
+				}
 				if (token == "true" || token == "false" || char.IsDigit(token[0]) || token[0] == '-')
 					return r => token;
 				return r =>

@@ -48,6 +48,27 @@ namespace Prospero.Tests
 			Write("d365bc", "G_LBudgetEntries", "[{'Entry_No':1,'Budget_Name':'BUD2024','G_L_Account_No':'8200','Date':'2024-03-01','Amount':1300,'Dimension_Set_ID':7}]");
 			BCEntries(1200m);
 
+			// A Finance and Operations legal entity: its ledger, the dimension format, main accounts,
+			// dimension values, an opening and twelve periods of 2024, and journal entries with lines.
+			Write("d365fo", "credentials", "{'client_id':'prospero-fo','client_secret':'FoSecret1'}");
+			Write("d365fo", "Companies", "[{'DataArea':'usmf','Name':'Contoso USA'}]");
+			Write("d365fo", "Ledgers", "[{'LegalEntityId':'usmf','FiscalCalendar':'Fiscal','ReportingCurrency':'USD','ChartOfAccounts':'Shared','LedgerRecId':5637144576}]");
+			Write("d365fo", "DimensionIntegrationFormats", "[{'DimensionFormatName':'Garviza','DimensionFormatType':'Ledger','FinancialDimensionFormat':'MainAccount-Department-CostCenter','IsActive':'Yes'}]");
+			Write("d365fo", "MainAccounts", "[{'ChartOfAccounts':'Shared','MainAccountId':'110110','Name':'Bank','AccountCategoryDescription':'Cash'},{'ChartOfAccounts':'Shared','MainAccountId':'401100','Name':'Sales','AccountCategoryDescription':'Revenue'},{'ChartOfAccounts':'Shared','MainAccountId':'606300','Name':'Rent','AccountCategoryDescription':'Expense'},{'ChartOfAccounts':'Other','MainAccountId':'999','Name':'Elsewhere'}]");
+			Write("d365fo", "FinancialDimensionValues", "[{'FinancialDimension':'Department','DimensionValue':'022','Description':'Operations','IsTotal':'No'},{'FinancialDimension':'Department','DimensionValue':'030','Description':'Sales','IsTotal':'No'},{'FinancialDimension':'Department','DimensionValue':'099','Description':'All','IsTotal':'Yes'},{'FinancialDimension':'CostCenter','DimensionValue':'007','Description':'Retail','IsTotal':'No'}]");
+			Write("d365fo", "BudgetModels", "[{'dataAreaId':'usmf','BudgetModel':'FO24','Name':'Budget model 2024'}]");
+			Write("d365fo", "Currencies", "[{'CurrencyCode':'USD','Name':'US dollar','Symbol':'$','DecimalsCount_MX':'2'}]");
+			string foPeriods = "{'Calendar':'Fiscal','FiscalYear':'2024','StartDate':'2024-01-01T00:00:00Z','EndDate':'2024-01-01T00:00:00Z','PeriodName':'Opening','Type':'Opening'}";
+			for (int p = 1; p <= 12; p++)
+				foPeriods += string.Format(",{{'Calendar':'Fiscal','FiscalYear':'2024','StartDate':'2024-{0:00}-01T00:00:00Z','EndDate':'{1:yyyy-MM-dd}T00:00:00Z','PeriodName':'Period {0}','Type':'Operating'}}", p, new DateTime(2024, p, 1).AddMonths(1).AddDays(-1));
+			Write("d365fo", "FiscalPeriods", "[" + foPeriods + "]");
+			Write("d365fo", "FiscalCalendarPeriodBiEntities", "[]");
+			Write("d365fo", "GeneralJournalEntryBiEntities", "[" +
+				"{'SourceKey':5001,'JournalNumber':'GLJ001','AccountingDate':'2024-01-15T00:00:00Z','DocumentNumber':'R1','SubledgerVoucher':'V1','FiscalCalendarPeriod':'Period 1','PostingLayer':'Current','SubledgerVoucherDataAreaId':'usmf'}," +
+				"{'SourceKey':5002,'JournalNumber':'GLJ002','AccountingDate':'2024-02-10T00:00:00Z','DocumentNumber':'I1','SubledgerVoucher':'V2','FiscalCalendarPeriod':'Period 2','PostingLayer':'Current','SubledgerVoucherDataAreaId':'usmf'}," +
+				"{'SourceKey':5003,'JournalNumber':'GLJ003','AccountingDate':'2024-02-11T00:00:00Z','DocumentNumber':'T1','SubledgerVoucher':'V3','FiscalCalendarPeriod':'Period 2','PostingLayer':'Tax','SubledgerVoucherDataAreaId':'usmf'}]");
+			FOLines(1200m);
+
 			int port = FreePort();
 			erpUrl = "http://127.0.0.1:" + port + "/";
 			erp = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(MiddleTierHost.Root, "stubs", "erp", "bin", "ErpStandIn.exe") + "\" \"" + data + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
@@ -92,6 +113,30 @@ namespace Prospero.Tests
 			Assert.Equal(1250m, Figure("ACTUAL", "8200", "ADM", 1));
 		}
 
+		// Job 15 through Finance and Operations: the legal entity's items, and an integration that
+		// brings the main accounts and dimensions in and the journal lines of the current layer as
+		// figures of their fiscal periods.
+		[Fact]
+		public void LinkListItemsAndIntegrateD365FO()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_D365FO", erpUrl + "d365fo/", erpUrl + "d365fo/token", "", "", "prospero-fo", "FoSecret1");
+			Assert.Equal("usmf", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["item"]);
+			LinkEntity(admin, link, "usmf", "usmf");
+			Assert.Equal("2024", service.GetGLItems(admin, 3, 0).Tables["gl_items_list"].Rows[0]["item"]);
+			Assert.Equal(new object[] { "ACTUAL", "FO24" }, Column(service.GetGLItems(admin, 0, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "MainAccount", "Department", "CostCenter" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(new object[] { "110110", "401100", "606300" }, Column(Sql("select code from segment01 where entity_id=0 order by code"), "code"));
+			Assert.Equal(1200m, Figure("ACTUAL", "606300", "022", 1));
+			Assert.Equal(-5000m, Figure("ACTUAL", "401100", "030", 2));
+
+			FOLines(1250m);
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(1250m, Figure("ACTUAL", "606300", "022", 1));
+		}
+
 		// A wrong client secret: no token, so no companies, and the run posts nothing.
 		[Fact]
 		public void WrongSecretPostsNothing()
@@ -115,6 +160,17 @@ namespace Prospero.Tests
 				"{'id':3,'postingDate':'2024-02-10','documentNumber':'S001','documentType':'Invoice','accountNumber':'6100','description':'Invoice','debitAmount':0,'creditAmount':5000,'dimensionSetLines':[{'code':'DEPARTMENT','valueCode':'SALES'},{'code':'AREA','valueCode':'EU'}]}," +
 				"{'id':4,'postingDate':'2024-02-10','documentNumber':'S001','documentType':'Invoice','accountNumber':'1110','description':'Invoice','debitAmount':5000,'creditAmount':0,'dimensionSetLines':[]}," +
 				"{'id':5,'postingDate':'2023-12-20','documentNumber':'G000','documentType':'','accountNumber':'8200','description':'Last year','debitAmount':99,'creditAmount':0,'dimensionSetLines':[]}]");
+		}
+
+		private void FOLines(decimal rent)
+		{
+			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Write("d365fo", "GeneralJournalAccountEntryBiEntities", "[" +
+				"{'SourceKey':1,'GeneralJournalEntry':5001,'PostingType':'LedgerJournal','AccountingCurrencyAmount':" + r + ",'IsCredit':'No','TransactionCurrencyCode':'USD','Text':'Rent','MainAccount':'606300','LedgerDimensionValuesJson':'{\\'MainAccount\\':\\'606300\\',\\'Department\\':\\'022\\'}'}," +
+				"{'SourceKey':2,'GeneralJournalEntry':5001,'PostingType':'LedgerJournal','AccountingCurrencyAmount':-" + r + ",'IsCredit':'Yes','TransactionCurrencyCode':'USD','Text':'Rent','MainAccount':'110110','LedgerDimensionValuesJson':'{\\'MainAccount\\':\\'110110\\',\\'Department\\':\\'022\\'}'}," +
+				"{'SourceKey':3,'GeneralJournalEntry':5002,'PostingType':'CustRevenue','AccountingCurrencyAmount':-5000,'IsCredit':'Yes','TransactionCurrencyCode':'USD','Text':'Invoice','MainAccount':'401100','LedgerDimensionValuesJson':'{\\'MainAccount\\':\\'401100\\',\\'Department\\':\\'030\\',\\'CostCenter\\':\\'007\\'}'}," +
+				"{'SourceKey':4,'GeneralJournalEntry':5002,'PostingType':'CustBalance','AccountingCurrencyAmount':5000,'IsCredit':'No','TransactionCurrencyCode':'USD','Text':'Invoice','MainAccount':'110110','LedgerDimensionValuesJson':''}," +
+				"{'SourceKey':5,'GeneralJournalEntry':5003,'PostingType':'Tax','AccountingCurrencyAmount':-77,'IsCredit':'Yes','TransactionCurrencyCode':'USD','Text':'Tax layer','MainAccount':'401100','LedgerDimensionValuesJson':'{\\'Department\\':\\'030\\',\\'CostCenter\\':\\'007\\'}'}]");
 		}
 
 		private int CreateLink(DataSet admin, string procedure, string server, string database, string user, string password, string client, string secret)

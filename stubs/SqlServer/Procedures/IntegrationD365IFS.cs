@@ -66,12 +66,13 @@ namespace System.Data.SqlClient
 					break;
 				case 98:
 				case 99:
+					var segments = ErpDimensionSegments(call);
 					foreach (JObject r in rows)
 					{
 						var dims = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 						foreach (JObject d in (r["dimensionSetLines"] as JArray ?? new JArray()).OfType<JObject>())
 							dims[Str(d, "code")] = Str(d, "valueCode");
-						ErpEntry(call, step == 98 ? 1 : 0, Str(r, "id"), Date(r, "postingDate"), Str(r, "documentNumber"), Str(r, "documentType"), "ACTUAL",
+						ErpEntry(call, segments, step == 98 ? 1 : 0, Str(r, "id"), Date(r, "postingDate"), Str(r, "documentNumber"), Str(r, "documentType"), "ACTUAL",
 							Str(r, "accountNumber"), Str(r, "description"), Dec(r, "debitAmount"), Dec(r, "creditAmount"), "", null, null, dims);
 					}
 					break;
@@ -81,6 +82,114 @@ namespace System.Data.SqlClient
 					break;
 			}
 		}
+
+		// D365 Finance and Operations (D365FOIntegrator): step 1 the main accounts, 2 to 86 the values
+		// of the financial dimension staged as that segment; books arrive in gl_books_staging and
+		// fiscal periods in gl_calendar_staging; 990 general journal entries and 991 their account
+		// lines (kept per entity across runs, a full run starts them afresh), 99 turns the kept lines
+		// into entries by code and fiscal period, 95 holds those of @year.
+		[SqlProcedure("p_rpt.gl_integration_D365FO")]
+		static void GlIntegrationD365FO(SqlProcedureCall call)
+		{
+			int step = Convert.ToInt32(call["@integrate_step"]);
+			JArray rows = ErpRows(call);
+			switch (step)
+			{
+				case -99:
+					ErpPrepare(call, "~D365FO~");
+					if (Convert.ToInt32(call["@refresh"]) == 1)
+					{
+						call.Execute("delete p_rpt.gl_D365GJE_Staging where entity_id=@garviza_entity_id");
+						call.Execute("delete p_rpt.gl_D365GJAE_Staging where entity_id=@garviza_entity_id");
+					}
+					break;
+				case 90:
+					SegmentItems(call);
+					ErpAccountItemTypes(call);
+					break;
+				case 91:    // the books that the connector staged (ACTUAL among them)
+					call.Execute("insert into p_rpt.gl_book_staging(entity_id,user_id,ledger_cd,descr) select entity_id,user_id,name,label from p_rpt.gl_books_staging" + MineErp);
+					ErpBooks(call, null);
+					break;
+				case 92:    // the staged fiscal periods (an opening period is period 0) into the calendar
+					call.Execute("insert into p_rpt.gl_period_staging(entity_id,user_id,fin_year,period_nbr,descr,start_date,fin_date) select entity_id,user_id,fiscal_year,fiscal_period,name,start_date,end_date from p_rpt.gl_calendar_staging" + MineErp);
+					Calendar(call);
+					break;
+				case 921:   // calendar periods of the BI entity: the same periods arrive in gl_calendar_staging
+				case 94:
+					break;
+				case 93:
+					ErpCurrencies(call);
+					break;
+				case 95:
+					int year;
+					ErpHold(call, "~D365FO~", int.TryParse(call["@year"].ToString().Trim(), out year) ? year : 0);
+					break;
+				case 990:
+					foreach (JObject r in rows)
+					{
+						call["@key"] = Int64(r, "SourceKey");
+						call.Execute("delete p_rpt.gl_D365GJE_Staging where entity_id=@garviza_entity_id and SourceKey=@key");
+						call["@journal"] = Str(r, "JournalNumber");
+						call["@date"] = Date(r, "AccountingDate") ?? DBNull.Value;
+						call["@period_name"] = Str(r, "FiscalCalendarPeriod");
+						call["@document"] = Str(r, "DocumentNumber");
+						call["@voucher"] = Str(r, "SubledgerVoucher");
+						call.Execute("insert into p_rpt.gl_D365GJE_Staging(entity_id,SourceKey,JournalNumber,AccountingDate,FiscalCalendarPeriod,DocumentNumber,SubledgerVoucher) values(@garviza_entity_id,@key,@journal,@date,@period_name,@document,@voucher)");
+					}
+					break;
+				case 991:
+					foreach (JObject r in rows)
+					{
+						call["@key"] = Int64(r, "SourceKey");
+						call.Execute("delete p_rpt.gl_D365GJAE_Staging where entity_id=@garviza_entity_id and SourceKey=@key");
+						call["@entry"] = Int64(r, "GeneralJournalEntry");
+						call["@posting_type"] = Str(r, "PostingType");
+						call["@amount"] = Dec(r, "AccountingCurrencyAmount");
+						call["@currency"] = Str(r, "TransactionCurrencyCode");
+						call["@text"] = Str(r, "Text");
+						call["@account"] = Str(r, "MainAccount");
+						call["@dimensions"] = Str(r, "LedgerDimensionValuesJson");
+						call.Execute("insert into p_rpt.gl_D365GJAE_Staging(entity_id,SourceKey,GeneralJournalEntry,PostingType,AccountingCurrencyAmount,TransactionCurrencyCode,Text,MainAccount,LedgerDimensionValuesJson) values(@garviza_entity_id,@key,@entry,@posting_type,@amount,@currency,@text,@account,@dimensions)");
+					}
+					break;
+				case 99:
+					D365FOEntries(call);
+					break;
+				default:    // 1: main accounts; 2 on: dimension values (totals are not posted to)
+					foreach (JObject r in rows)
+						if (!string.Equals(Str(r, "IsTotal"), "Yes", StringComparison.OrdinalIgnoreCase))
+							ErpSegmentValue(call, step, First(r, "MainAccountId", "DimensionValue"), First(r, "Name", "Description"), First(r, "AccountCategoryDescription"));
+					break;
+			}
+		}
+
+		// Step 99: every kept account line of the entity as an entry; its fiscal period is the
+		// calendar period named by its journal entry's FiscalCalendarPeriod in the year of its
+		// accounting date (else the period of the date), its dimensions those of
+		// LedgerDimensionValuesJson ({"Dimension":"value",...}).
+		static void D365FOEntries(SqlProcedureCall call)
+		{
+			call.Execute("delete p_rpt.gl_erp_entry_staging" + MineErp);
+			var segments = ErpDimensionSegments(call);
+			var calendar = call.Query("select c.fiscal_year,c.fiscal_period,c.description,y.begin_date,y.end_date from gl_calendar c inner join gl_year y on y.entity_id=c.entity_id and y.fiscal_year=c.fiscal_year where c.entity_id=@garviza_entity_id").Rows.Cast<DataRow>().ToList();
+			foreach (DataRow l in call.Query("select l.*,e.JournalNumber,e.AccountingDate,e.FiscalCalendarPeriod from p_rpt.gl_D365GJAE_Staging l inner join p_rpt.gl_D365GJE_Staging e on e.entity_id=l.entity_id and e.SourceKey=l.GeneralJournalEntry where l.entity_id=@garviza_entity_id").Rows)
+			{
+				object date = l["AccountingDate"];
+				DataRow period = date is DBNull ? null : calendar.FirstOrDefault(c => c["description"].ToString() == l["FiscalCalendarPeriod"].ToString()
+					&& Convert.ToDateTime(c["begin_date"]).Date <= Convert.ToDateTime(date).Date && Convert.ToDateTime(c["end_date"]).Date >= Convert.ToDateTime(date).Date);
+				var dimensions = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+				string json = l["LedgerDimensionValuesJson"].ToString().Trim();
+				if (json.StartsWith("{"))
+					foreach (JProperty p in JObject.Parse(json).Properties())
+						dimensions[p.Name] = p.Value.ToString();
+				decimal amount = Convert.ToDecimal(l["AccountingCurrencyAmount"]);
+				ErpEntry(call, segments, 0, l["SourceKey"].ToString(), date, l["JournalNumber"].ToString(), l["PostingType"].ToString(), "ACTUAL", l["MainAccount"].ToString(), l["Text"].ToString(),
+					amount > 0 ? amount : 0, amount < 0 ? -amount : 0, "", period == null ? null : period["fiscal_year"], period == null ? null : period["fiscal_period"], dimensions);
+			}
+		}
+
+		static object Int64(JObject row, string field) { object v = First(row, field); return v == null ? null : (object)long.Parse((string)v, System.Globalization.CultureInfo.InvariantCulture); }
 
 		static JArray ErpRows(SqlProcedureCall call)
 		{
@@ -92,7 +201,7 @@ namespace System.Data.SqlClient
 		// gets its segment slots 0 to 10.
 		static void ErpPrepare(SqlProcedureCall call, string tag)
 		{
-			foreach (string table in new[] { "gl_segment_staging", "gl_currency_staging", "gl_period_staging", "gl_book_staging", "gl_erp_entry_staging" })
+			foreach (string table in new[] { "gl_segment_staging", "gl_currency_staging", "gl_period_staging", "gl_book_staging", "gl_books_staging", "gl_calendar_staging", "gl_erp_entry_staging" })
 				call.Execute("delete p_rpt." + table + MineErp);
 			call["@tag"] = tag;
 			call.Execute("delete transaction_data_holding" + MineErp + " and integration_type=@tag");
@@ -158,17 +267,25 @@ namespace System.Data.SqlClient
 				"where s.entity_id=@garviza_entity_id and s.user_id=@user_id and s.code<>'' and not exists (select 1 from currency_definition c where c.entity_id=@garviza_entity_id and c.code=s.code) group by s.code");
 		}
 
-		// One general ledger entry by codes; dimensions go to the active segment (2 to 10) whose
-		// label is the dimension's name.
-		static void ErpEntry(SqlProcedureCall call, int kind, string entry, object date, string document, string type, string book, string account, string description,
+		// The active segments 2 to 10 by label (the dimensions' names).
+		static Dictionary<string, int> ErpDimensionSegments(SqlProcedureCall call)
+		{
+			var segments = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+			foreach (DataRow s in call.Query("select segment_id,label from segments where entity_id=@garviza_entity_id and active=1 and segment_id between 2 and 10").Rows)
+				segments[s["label"].ToString()] = Convert.ToInt32(s["segment_id"]);
+			return segments;
+		}
+
+		// One general ledger entry by codes; dimensions go to the segment of their name.
+		static void ErpEntry(SqlProcedureCall call, Dictionary<string, int> segments, int kind, string entry, object date, string document, string type, string book, string account, string description,
 			decimal debit, decimal credit, string currency, object year, object period, Dictionary<string, string> dimensions)
 		{
 			var segs = new object[9];
-			foreach (DataRow s in call.Query("select segment_id,label from segments where entity_id=@garviza_entity_id and active=1 and segment_id between 2 and 10").Rows)
+			foreach (var d in dimensions)
 			{
-				string value;
-				if (dimensions.TryGetValue(s["label"].ToString(), out value))
-					segs[Convert.ToInt32(s["segment_id"]) - 2] = value;
+				int seg;
+				if (segments.TryGetValue(d.Key, out seg))
+					segs[seg - 2] = d.Value;
 			}
 			var values = new List<object> { kind, entry, date, document, type, book, account, description, debit, credit, currency, year, period };
 			values.AddRange(segs);
@@ -176,11 +293,12 @@ namespace System.Data.SqlClient
 		}
 
 		// Steps 95 and 97: the staged entries and the connector's staged lines (integration_type
-		// @tag), summed by book, fiscal year and period and segment codes, into period_data_holding
+		// @tag), of the year onlyYear when given, summed by book, fiscal year and period and segment
+		// codes, into period_data_holding
 		// under @integration_code. A line without its fiscal period takes the entity's calendar
 		// period of its date (none: it is left out); a segment without a code takes the segment's
 		// default code, or underscores of its length (the connectors' "{none}" item).
-		static void ErpHold(SqlProcedureCall call, string tag)
+		static void ErpHold(SqlProcedureCall call, string tag, int onlyYear = 0)
 		{
 			var calendar = call.Query("select c.fiscal_year,c.fiscal_period,c.end_date,y.begin_date from gl_calendar c inner join gl_year y on y.entity_id=c.entity_id and y.fiscal_year=c.fiscal_year where c.entity_id=@garviza_entity_id order by c.end_date").Rows.Cast<DataRow>().ToList();
 			var none = new string[11];
@@ -192,6 +310,7 @@ namespace System.Data.SqlClient
 			{
 				if (year is DBNull || year == null || Convert.ToInt32(year) < 0)
 				{
+					year = null;
 					if (date is DBNull || date == null)
 						return;
 					DateTime day = Convert.ToDateTime(date).Date;
@@ -201,6 +320,8 @@ namespace System.Data.SqlClient
 					year = p["fiscal_year"];
 					period = p["fiscal_period"];
 				}
+				if (onlyYear > 0 && Convert.ToInt32(year) != onlyYear)
+					return;
 				for (int n = 2; n <= 10; n++)
 					if (string.IsNullOrEmpty(codes[n]) && none[n] != null)
 						codes[n] = none[n];
