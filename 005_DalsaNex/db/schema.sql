@@ -1174,6 +1174,7 @@ GO
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('D365BC', 'gl_integration_D365BC', 1, 1, 'D365 Business Central')
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('D365FO', 'gl_integration_D365FO', 1, 1, 'D365 Finance and Operations')
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('IFS', 'gl_integration_IFSAPI', 1, 1, 'IFS')
 GO
 -- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
 create table gl_mapping (
@@ -1511,6 +1512,21 @@ create table p_rpt.gl_D365GJAE_Staging (
     Text nvarchar(250),
     MainAccount nvarchar(50),
     LedgerDimensionValuesJson nvarchar(max)
+)
+GO
+-- IFS: the segment that each code part's values were brought in as (A: accounts, segment 1), and
+-- the account types of a run (code, description).
+create table p_rpt.gl_ifs_code_parts (
+    entity_id int,
+    code_part nvarchar(5),
+    seg_num int
+)
+GO
+create table p_rpt.gl_account_type_staging (
+    entity_id int,
+    user_id int,
+    code nvarchar(50),
+    label nvarchar(100)
 )
 GO
 -- (end of section)

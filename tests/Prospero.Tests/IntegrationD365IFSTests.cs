@@ -69,6 +69,24 @@ namespace Prospero.Tests
 				"{'SourceKey':5003,'JournalNumber':'GLJ003','AccountingDate':'2024-02-11T00:00:00Z','DocumentNumber':'T1','SubledgerVoucher':'V3','FiscalCalendarPeriod':'Period 2','PostingLayer':'Tax','SubledgerVoucherDataAreaId':'usmf'}]");
 			FOLines(1200m);
 
+			// An IFS company: code parts A (accounts), B and C with their values, account types,
+			// twelve accounting periods of 2024, voucher rows, period and consolidation balances.
+			Write("ifs", "credentials", "{'client_id':'prospero-ifs','client_secret':'IfsSecret1'}");
+			Write("ifs", "CompanySet", "[{'Company':'10','Name':'Northwind Ltd'}]");
+			Write("ifs", "AccountingYearSet", "[{'Company':'10','AccountingYear':2024}]");
+			string ifsPeriods = "";
+			for (int p = 1; p <= 12; p++)
+				ifsPeriods += (p > 1 ? "," : "") + string.Format("{{'Company':'10','AccountingYear':2024,'AccountingPeriod':{0},'LedgerId':'00','Description':'Period {0}','PeriodStatus':'Open','DateFrom':'2024-{0:00}-01','DateUntil':'{1:yyyy-MM-dd}'}}", p, new DateTime(2024, p, 1).AddMonths(1).AddDays(-1));
+			Write("ifs", "Reference_AccPeriodLedgerInfo", "[" + ifsPeriods + "]");
+			Write("ifs", "CurrencyCodeSet", "[{'Company':'10','CurrencyCode':'SEK','Description':'Swedish krona','CurrencyRounding':'2'}]");
+			Write("ifs", "AccountingCodePartsSet", "[{'Company':'10','CodePart':'A','CodeName':'Account','Description':'Account','CodePartUsed':'Y','MaxNumberOfChar':10},{'Company':'10','CodePart':'B','CodeName':'CostCenter','Description':'Cost center','CodePartUsed':'Y','MaxNumberOfChar':5},{'Company':'10','CodePart':'C','CodeName':'Project','Description':'Project','CodePartUsed':'Y','MaxNumberOfChar':6}]");
+			Write("ifs", "Reference_AccountingCodePartValueLov", "[{'Company':'10','CodePart':'A','CodePartValue':'1910','Description':'Bank','AccntType':'ASSET'},{'Company':'10','CodePart':'A','CodePartValue':'3010','Description':'Sales','AccntType':'REV'},{'Company':'10','CodePart':'A','CodePartValue':'5010','Description':'Rent','AccntType':'EXP'}," +
+				"{'Company':'10','CodePart':'B','CodePartValue':'100','Description':'Head office'},{'Company':'10','CodePart':'B','CodePartValue':'200','Description':'Stores'},{'Company':'10','CodePart':'C','CodePartValue':'P1','Description':'Project one'},{'Company':'20','CodePart':'B','CodePartValue':'900','Description':'Other company'}]");
+			Write("ifs", "AccountTypes", "[{'Company':'10','AccntType':'ASSET','LogicalAccountType':'A','Description':'Assets'},{'Company':'10','AccntType':'REV','LogicalAccountType':'R','Description':'Revenue'},{'Company':'10','AccntType':'EXP','LogicalAccountType':'C','Description':'Costs'}]");
+			Write("ifs", "GenLedVoucherRows", "[{'Company':'10','VoucherType':'M','AccountingYear':2024,'AccountingPeriod':1,'VoucherNo':1,'RowNo':1,'VoucherDate':'2024-01-15','Account':'5010','CodeB':'100','Amount':1200,'CurrencyAmount':1200,'CurrencyCode':'SEK','Text':'Rent'}]");
+			Write("ifs", "ConsolBalancesSecuredQuerySet", "[{'MasterCompany':'10','YearPeriod':'2024-01','Account':'5010','CodeB':'100','BalanceAmount':1200,'CurrencyCode':'SEK'},{'MasterCompany':'10','YearPeriod':'2024-03','Account':'5010','CodeB':'200','BalanceAmount':300,'CurrencyCode':'SEK'}]");
+			IFSBalances(1200m);
+
 			int port = FreePort();
 			erpUrl = "http://127.0.0.1:" + port + "/";
 			erp = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(MiddleTierHost.Root, "stubs", "erp", "bin", "ErpStandIn.exe") + "\" \"" + data + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
@@ -137,6 +155,34 @@ namespace Prospero.Tests
 			Assert.Equal(1250m, Figure("ACTUAL", "606300", "022", 1));
 		}
 
+		// Job 15 through IFS: the company's items, and an integration that brings the code part
+		// values in as segment items and accounts with their types, and the period balances as
+		// figures (simulation vouchers left out), with consolidation balances where the company
+		// has none.
+		[Fact]
+		public void LinkListItemsAndIntegrateIFS()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_IFSAPI", erpUrl + "ifs/projection", erpUrl + "ifs/token", "", "", "prospero-ifs", "IfsSecret1");
+			Assert.Equal("Northwind Ltd", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["info"]);
+			LinkEntity(admin, link, "10", "10");
+			Assert.Equal("2024", service.GetGLItems(admin, 3, 0).Tables["gl_items_list"].Rows[0]["item"]);
+			Assert.Equal("ACTUAL", service.GetGLItems(admin, 0, 0).Tables["gl_items_list"].Rows[0]["item"]);
+			Assert.Equal(new object[] { "Account", "CostCenter", "Project" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(new object[] { "100", "200", "_____" }, Column(Sql("select code from segment02 where entity_id=0 order by code"), "code"));
+			Assert.Equal("Costs", Sql("select a.label from account_types a inner join segment01 s on s.item_type=a.type_id and s.entity_id=a.entity_id where s.code='5010'").Rows[0][0]);
+			Assert.Equal(1200m, Figure("ACTUAL", "5010", "100", 1));
+			Assert.Equal(-5000m, Figure("ACTUAL", "3010", "200", 2));
+			Assert.Equal("P1", Sql("select s.code from period_data d inner join segment03 s on s.item_id=d.seg03_id where d.period=2").Rows[0][0]);
+			Assert.Equal(300m, Figure("ACTUAL", "5010", "200", 3));
+
+			IFSBalances(1250m);
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(1250m, Figure("ACTUAL", "5010", "100", 1));
+		}
+
 		// A wrong client secret: no token, so no companies, and the run posts nothing.
 		[Fact]
 		public void WrongSecretPostsNothing()
@@ -171,6 +217,16 @@ namespace Prospero.Tests
 				"{'SourceKey':3,'GeneralJournalEntry':5002,'PostingType':'CustRevenue','AccountingCurrencyAmount':-5000,'IsCredit':'Yes','TransactionCurrencyCode':'USD','Text':'Invoice','MainAccount':'401100','LedgerDimensionValuesJson':'{\\'MainAccount\\':\\'401100\\',\\'Department\\':\\'030\\',\\'CostCenter\\':\\'007\\'}'}," +
 				"{'SourceKey':4,'GeneralJournalEntry':5002,'PostingType':'CustBalance','AccountingCurrencyAmount':5000,'IsCredit':'No','TransactionCurrencyCode':'USD','Text':'Invoice','MainAccount':'110110','LedgerDimensionValuesJson':''}," +
 				"{'SourceKey':5,'GeneralJournalEntry':5003,'PostingType':'Tax','AccountingCurrencyAmount':-77,'IsCredit':'Yes','TransactionCurrencyCode':'USD','Text':'Tax layer','MainAccount':'401100','LedgerDimensionValuesJson':'{\\'Department\\':\\'030\\',\\'CostCenter\\':\\'007\\'}'}]");
+		}
+
+		private void IFSBalances(decimal rent)
+		{
+			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Write("ifs", "GLBalances", "[" +
+				"{'Company':'10','AccountingYear':2024,'AccountingPeriod':1,'YearPeriodKey':202401,'PostingCombinationId':1,'SimulationVoucher':'FALSE','Account':'5010','CodeB':'100','AmountBalance':" + r + ",'CurrAmountBalance':" + r + ",'CurrencyCode':'SEK'}," +
+				"{'Company':'10','AccountingYear':2024,'AccountingPeriod':1,'YearPeriodKey':202401,'PostingCombinationId':1,'SimulationVoucher':'TRUE','Account':'5010','CodeB':'100','AmountBalance':999,'CurrAmountBalance':999,'CurrencyCode':'SEK'}," +
+				"{'Company':'10','AccountingYear':2024,'AccountingPeriod':2,'YearPeriodKey':202402,'PostingCombinationId':2,'SimulationVoucher':'FALSE','Account':'3010','CodeB':'200','CodeC':'P1','AmountBalance':-5000,'CurrAmountBalance':-5000,'CurrencyCode':'SEK'}," +
+				"{'Company':'20','AccountingYear':2024,'AccountingPeriod':1,'YearPeriodKey':202401,'PostingCombinationId':3,'SimulationVoucher':'FALSE','Account':'5010','CodeB':'100','AmountBalance':70,'CurrAmountBalance':70,'CurrencyCode':'SEK'}]");
 		}
 
 		private int CreateLink(DataSet admin, string procedure, string server, string database, string user, string password, string client, string secret)

@@ -76,7 +76,9 @@ namespace System.Data.SqlClient
 							Str(r, "accountNumber"), Str(r, "description"), Dec(r, "debitAmount"), Dec(r, "creditAmount"), "", null, null, dims);
 					}
 					break;
-				default:    // 1: accounts; 2 on: dimension values
+				default:    // 1: accounts; 2 to 86: dimension values
+					if (step < 1 || step > 86)
+						break;
 					foreach (JObject r in rows)
 						ErpSegmentValue(call, step, First(r, "No", "code"), First(r, "Name", "displayName"), First(r, "Account_Subcategory_Descript"));
 					break;
@@ -156,7 +158,9 @@ namespace System.Data.SqlClient
 				case 99:
 					D365FOEntries(call);
 					break;
-				default:    // 1: main accounts; 2 on: dimension values (totals are not posted to)
+				default:    // 1: main accounts; 2 to 86: dimension values (totals are not posted to)
+					if (step < 1 || step > 86)
+						break;
 					foreach (JObject r in rows)
 						if (!string.Equals(Str(r, "IsTotal"), "Yes", StringComparison.OrdinalIgnoreCase))
 							ErpSegmentValue(call, step, First(r, "MainAccountId", "DimensionValue"), First(r, "Name", "Description"), First(r, "AccountCategoryDescription"));
@@ -190,6 +194,127 @@ namespace System.Data.SqlClient
 		}
 
 		static object Int64(JObject row, string field) { object v = First(row, field); return v == null ? null : (object)long.Parse((string)v, System.Globalization.CultureInfo.InvariantCulture); }
+
+		// IFS (IFSAPIConnector): step 1 the values of code part A (accounts), 2 to 86 those of the code
+		// part staged as that segment, 88 account types; books arrive in gl_books_staging and
+		// accounting periods in gl_calendar_staging; 990 voucher rows (kept in transaction_data_holding
+		// as '~IFS~', the detail), 991 the period balances of the company and 992 its consolidation
+		// balances, held as figures at once (the connector posts without a data step): a figure is the
+		// period's balance amount, and a consolidation balance only where the company has none.
+		[SqlProcedure("p_rpt.gl_integration_IFS")]
+		static void GlIntegrationIFS(SqlProcedureCall call)
+		{
+			int step = Convert.ToInt32(call["@integrate_step"]);
+			JArray rows = ErpRows(call);
+			switch (step)
+			{
+				case -99:
+					ErpPrepare(call, "~IFS~");
+					call.Execute("delete p_rpt.gl_account_type_staging" + MineErp);
+					break;
+				case 88:
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_account_type_staging(entity_id,user_id,code,label)", Str(r, "AccntType"), First(r, "Description", "AccntType"));
+					break;
+				case 96:    // the staged account types that the entity lacks, numbered after its others
+					foreach (DataRow t in call.Query("select distinct label from p_rpt.gl_account_type_staging" + MineErp).Rows)
+					{
+						call["@type_label"] = t[0];
+						call.Execute("insert into account_types(entity_id,type_id,label) select @garviza_entity_id,(select isnull(max(type_id),0)+1 from account_types where entity_id=@garviza_entity_id),@type_label where not exists (select 1 from account_types where entity_id=@garviza_entity_id and label=@type_label)");
+					}
+					break;
+				case 90:    // items; an account takes the type named by its account type code
+					SegmentItems(call);
+					call.Execute("update p_rpt.gl_segment_staging set account_type=(select max(a.label) from p_rpt.gl_account_type_staging a where a.entity_id=@garviza_entity_id and a.user_id=@user_id and a.code=p_rpt.gl_segment_staging.account_type)" + MineErp + " and seg_num=1");
+					ErpAccountItemTypes(call);
+					break;
+				case 91:
+					call.Execute("insert into p_rpt.gl_book_staging(entity_id,user_id,ledger_cd,descr) select entity_id,user_id,name,label from p_rpt.gl_books_staging" + MineErp);
+					ErpBooks(call, null);
+					break;
+				case 92:
+					call.Execute("insert into p_rpt.gl_period_staging(entity_id,user_id,fin_year,period_nbr,descr,start_date,fin_date) select entity_id,user_id,fiscal_year,fiscal_period,name,start_date,end_date from p_rpt.gl_calendar_staging" + MineErp);
+					Calendar(call);
+					break;
+				case 93:
+					ErpCurrencies(call);
+					break;
+				case 990:   // voucher rows: the detail of the figures, by code, period and voucher
+					{
+						var parts = IFSCodeParts(call);
+						foreach (JObject r in rows)
+						{
+							var values = new List<object>();
+							string[] codes = IFSCodes(r, parts);
+							for (int n = 0; n <= 10; n++)
+								values.AddRange(new object[] { codes[n], -1 });
+							values.AddRange(new object[] { "ACTUAL", -1, Int(r, "AccountingPeriod"), Int(r, "AccountingYear"), Dec(r, "Amount"), Dec(r, "CurrencyAmount"), Str(r, "Text"), Date(r, "VoucherDate"), Str(r, "CurrencyCode"), "~IFS~", null,
+								Str(r, "VoucherType") + "_" + Str(r, "VoucherNo") + "_" + Str(r, "RowNo") });
+							Insert(call, "transaction_data_holding(entity_id,user_id,gl_seg00,garviza_seg00_id,gl_seg01,garviza_seg01_id,gl_seg02,garviza_seg02_id,gl_seg03,garviza_seg03_id,gl_seg04,garviza_seg04_id,gl_seg05,garviza_seg05_id,gl_seg06,garviza_seg06_id,gl_seg07,garviza_seg07_id,gl_seg08,garviza_seg08_id,gl_seg09,garviza_seg09_id,gl_seg10,garviza_seg10_id,gl_book_code,garviza_book_code_id,period,year,amount,native_amount,description,date_applied,currency_code,integration_type,status,unique_id)", values.ToArray());
+						}
+					}
+					break;
+				case 991:
+				case 992:
+					{
+						var parts = IFSCodeParts(call);
+						var segments = ErpDimensionSegments(call);
+						foreach (JObject r in rows)
+						{
+							if (string.Equals(Str(r, "SimulationVoucher"), "TRUE", StringComparison.OrdinalIgnoreCase))
+								continue;
+							string[] codes = IFSCodes(r, parts);
+							var dimensions = new Dictionary<string, string>();
+							foreach (var seg in segments)
+								dimensions[seg.Key] = codes[seg.Value];
+							string yearPeriod = Str(r, "YearPeriod");
+							object year = step == 991 ? Int(r, "AccountingYear") : int.Parse(yearPeriod.Substring(0, 4));
+							object period = step == 991 ? Int(r, "AccountingPeriod") : int.Parse(yearPeriod.Substring(5));
+							decimal amount = Dec(r, step == 991 ? "AmountBalance" : "BalanceAmount");
+							ErpEntry(call, segments, step == 991 ? 2 : 3, "", null, "", "", "ACTUAL", codes[1], "", amount > 0 ? amount : 0, amount < 0 ? -amount : 0, "", year, period, dimensions);
+						}
+						ErpHold(call, null, 0, step == 992);
+					}
+					break;
+				case 94:    // transaction detail fields: gl_transactions has fixed columns
+					break;
+				default:    // 1: accounts (code part A) with their account type; 2 to 86: code part values
+					if (step < 1 || step > 86)
+						break;
+					foreach (JObject r in rows)
+					{
+						call["@code_part"] = Str(r, "CodePart");
+						call["@seg"] = step;
+						call.Execute("delete p_rpt.gl_ifs_code_parts where entity_id=@garviza_entity_id and (code_part=@code_part or seg_num=@seg)");
+						call.Execute("insert into p_rpt.gl_ifs_code_parts(entity_id,code_part,seg_num) values(@garviza_entity_id,@code_part,@seg)");
+						ErpSegmentValue(call, step, First(r, "CodePartValue"), First(r, "Description"), First(r, "AccntType"));
+					}
+					break;
+			}
+		}
+
+		// The entity's segment of each code part (B to J) whose values were brought in.
+		static Dictionary<string, int> IFSCodeParts(SqlProcedureCall call)
+		{
+			var parts = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+			foreach (DataRow p in call.Query("select code_part,seg_num from p_rpt.gl_ifs_code_parts where entity_id=@garviza_entity_id").Rows)
+				parts[p[0].ToString()] = Convert.ToInt32(p[1]);
+			return parts;
+		}
+
+		// A row's codes by segment: Account in segment 1, CodeB to CodeJ in their code parts' segments.
+		static string[] IFSCodes(JObject row, Dictionary<string, int> parts)
+		{
+			var codes = Enumerable.Repeat("", 11).ToArray();
+			codes[1] = Str(row, "Account");
+			foreach (char part in "BCDEFGHIJ")
+			{
+				int seg;
+				if (parts.TryGetValue(part.ToString(), out seg) && seg >= 2 && seg <= 10)
+					codes[seg] = Str(row, "Code" + part);
+			}
+			return codes;
+		}
 
 		static JArray ErpRows(SqlProcedureCall call)
 		{
@@ -296,15 +421,24 @@ namespace System.Data.SqlClient
 		// @tag), of the year onlyYear when given, summed by book, fiscal year and period and segment
 		// codes, into period_data_holding
 		// under @integration_code. A line without its fiscal period takes the entity's calendar
-		// period of its date (none: it is left out); a segment without a code takes the segment's
-		// default code, or underscores of its length (the connectors' "{none}" item).
-		static void ErpHold(SqlProcedureCall call, string tag, int onlyYear = 0)
+		// period of its date (none: it is left out); segment 0 is the link's company; a segment without
+		// a code takes the segment's default code, or underscores of its length (the connectors'
+		// "{none}" item). With skipHeld, a figure whose year, period and segments 1 to 10 are held
+		// already is left out.
+		static void ErpHold(SqlProcedureCall call, string tag, int onlyYear = 0, bool skipHeld = false)
 		{
 			var calendar = call.Query("select c.fiscal_year,c.fiscal_period,c.end_date,y.begin_date from gl_calendar c inner join gl_year y on y.entity_id=c.entity_id and y.fiscal_year=c.fiscal_year where c.entity_id=@garviza_entity_id order by c.end_date").Rows.Cast<DataRow>().ToList();
 			var none = new string[11];
 			foreach (DataRow s in call.Query("select segment_id,default_item,default_code,max_length from segments where entity_id=@garviza_entity_id and active=1 and segment_id between 2 and 10").Rows)
 				none[Convert.ToInt32(s["segment_id"])] = Convert.ToInt32(s["default_item"]) >= 0 ? s["default_code"].ToString() : new string('_', Math.Max(1, Convert.ToInt32(s["max_length"])));
 			int companyItem = call["@company_item"] is DBNull ? -1 : Convert.ToInt32(call["@company_item"]);
+			call["@company_code"] = "";
+			call.Execute("select @company_code=isnull(company_code,'') from entity_gl_link where entity_id=@garviza_entity_id and sequence=@link");
+			string companyCode = call["@company_code"].ToString();
+			var held = new HashSet<string>();
+			if (skipHeld)
+				foreach (DataRow h in call.Query("select year,period,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10 from period_data_holding" + MineErp + " and integration_type=@integration_code").Rows)
+					held.Add(string.Join("|", h.ItemArray));
 			var sums = new Dictionary<string, object[]>();
 			Action<object, object, object, string, int, string[], int[], decimal, string> add = (year, period, date, bookCode, bookId, codes, ids, amount, currency) =>
 			{
@@ -325,6 +459,8 @@ namespace System.Data.SqlClient
 				for (int n = 2; n <= 10; n++)
 					if (string.IsNullOrEmpty(codes[n]) && none[n] != null)
 						codes[n] = none[n];
+				if (skipHeld && held.Contains(string.Join("|", new object[] { year, period }.Concat(codes.Skip(1)))))
+					return;
 				string key = string.Join("|", new object[] { bookCode, year, period, currency }.Concat(codes).Concat(ids.Cast<object>()));
 				object[] sum;
 				if (!sums.TryGetValue(key, out sum))
@@ -340,7 +476,7 @@ namespace System.Data.SqlClient
 			foreach (DataRow e in call.Query("select *" + " from p_rpt.gl_erp_entry_staging" + MineErp).Rows)
 			{
 				var codes = new string[11];
-				codes[0] = "";
+				codes[0] = companyCode;
 				codes[1] = e["account"].ToString();
 				for (int n = 2; n <= 10; n++)
 					codes[n] = e["seg" + n.ToString("00")].ToString();
@@ -348,8 +484,8 @@ namespace System.Data.SqlClient
 				ids[0] = companyItem;
 				add(e["fiscal_year"], e["fiscal_period"], e["posting_date"], e["book"].ToString(), -1, codes, ids, Convert.ToDecimal(e["debit"]) - Convert.ToDecimal(e["credit"]), e["currency_code"].ToString());
 			}
-			call["@tag"] = tag;
-			foreach (DataRow h in call.Query("select * from transaction_data_holding" + MineErp + " and integration_type=@tag").Rows)
+			call["@tag"] = tag ?? "";
+			foreach (DataRow h in call.Query("select * from transaction_data_holding" + MineErp + " and integration_type=@tag and @tag<>''").Rows)
 			{
 				var codes = Enumerable.Range(0, 11).Select(n => h["gl_seg" + n.ToString("00")].ToString()).ToArray();
 				var ids = Enumerable.Range(0, 11).Select(n => h["garviza_seg" + n.ToString("00") + "_id"] is DBNull ? -1 : Convert.ToInt32(h["garviza_seg" + n.ToString("00") + "_id"])).ToArray();
@@ -363,7 +499,7 @@ namespace System.Data.SqlClient
 				call.Execute("insert into p_rpt.gl_D365BC_integration_periods(entity_id,year) select @garviza_entity_id,@held_year where @tag='~D365BC~' and not exists (select 1 from p_rpt.gl_D365BC_integration_periods where entity_id=@garviza_entity_id and year=@held_year)");
 			}
 			call.Execute("delete p_rpt.gl_erp_entry_staging" + MineErp);
-			call.Execute("delete transaction_data_holding" + MineErp + " and integration_type=@tag");
+			call.Execute("delete transaction_data_holding" + MineErp + " and integration_type=@tag and @tag<>''");
 		}
 	}
 }

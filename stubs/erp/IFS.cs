@@ -1,0 +1,58 @@
+// Stand-in for an IFS Cloud host, as IFSAPIConnector (002_DorraTra) calls it: the OAuth token
+// endpoint (client credentials) and the OData projections (<Service>.svc/<EntitySet>) under
+// /ifs/projection/.
+//
+// A GL link points at it with its server http://127.0.0.1:<port>/ifs/projection, its database
+// name (token endpoint) http://127.0.0.1:<port>/ifs/token, and its client id and secret.
+//
+// Data folder: <data folder>/ifs/
+//   credentials.json   {"client_id":..,"client_secret":..}: only this client gets a token
+//   <EntitySet>.json   the rows of each entity set that the connector reads, whichever projection
+//                      serves it: CompanySet, AccountingYearSet, Reference_AccPeriodLedgerInfo,
+//                      CurrencyCodeSet, AccountingCodePartsSet, Reference_AccountingCodePartValueLov,
+//                      AccountTypes, GenLedVoucherRows, GLBalances, ConsolBalancesSecuredQuerySet
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
+
+namespace ErpStandIn
+{
+	public sealed class IFSRoutes : IErpRoutes
+	{
+		private const string Connector = "ifs";
+		private readonly HashSet<string> tokens = new HashSet<string>();
+
+		public void Register(Router router)
+		{
+			router.Add("POST", "/ifs/token/?", Token);
+			router.Add("GET", "/ifs/projection/(?<service>[^/]+\\.svc)/(?<resource>.+)", Entities);
+		}
+
+		private ErpResponse Token(ErpRequest request)
+		{
+			JObject known = request.Data.Read(Connector, "credentials") as JObject;
+			if (request.Form.ContainsKey("grant_type") && request.Form["grant_type"] != "client_credentials")
+				return ErpResponse.Json(new JObject { ["error"] = "unsupported_grant_type" }, 400);
+			foreach (string field in new[] { "client_id", "client_secret" })
+			{
+				string given;
+				if (known == null || !request.Form.TryGetValue(field, out given) || given != (string)known[field])
+					return ErpResponse.Json(new JObject { ["error"] = "unauthorized_client", ["error_description"] = "Invalid client or Invalid client credentials" }, 401);
+			}
+			string token = Guid.NewGuid().ToString("N");
+			lock (tokens)
+				tokens.Add(token);
+			return ErpResponse.Json(new JObject { ["access_token"] = token, ["expires_in"] = 300, ["token_type"] = "Bearer", ["scope"] = request.Form.ContainsKey("scope") ? request.Form["scope"] : "" });
+		}
+
+		private ErpResponse Entities(ErpRequest request)
+		{
+			string token = request.Bearer();
+			lock (tokens)
+				if (token == null || !tokens.Contains(token))
+					return ErpResponse.Error(401, "Unauthorized");
+			string service = request.Match.Groups["service"].Value;
+			return OData.Serve(request, Connector, request.Match.Groups["resource"].Value, "http://" + request.Headers["Host"] + "/ifs/projection/" + service + "/");
+		}
+	}
+}
