@@ -124,6 +124,7 @@ namespace Prospero.Tests
 			Assert.Equal(1200m, Figure("ACTUAL", "8200", "ADM", 1));
 			Assert.Equal(-5000m, Figure("ACTUAL", "6100", "SALES", 2));
 			Assert.Equal(1300m, Figure("BUD2024", "8200", "ADM", 3));
+			Assert.Equal("ADM", Sql("select s.code from gl_transactions t inner join segment01 a on a.item_id=t.seg01_id inner join segment02 s on s.item_id=t.seg02_id where t.integration_id='D365BC' and a.code='8200' and t.period=1 and t.debit=1200").Rows[0][0]);
 			Assert.Equal(3, Sql("select type_id from account_types a inner join segment01 s on s.item_type=a.type_id and s.entity_id=a.entity_id where s.code='8200'").Rows[0][0]);
 
 			BCEntries(1250m);

@@ -298,6 +298,10 @@ namespace System.Data.SqlClient
 					codes[2] = sub;
 				for (int n = 0, at = 0; n < lengths.Count && n + 2 <= 10 && at < sub.Length; at += lengths[n], n++)
 					codes[n + 2] = sub.Substring(at, Math.Min(lengths[n], sub.Length - at));
+				// A subaccount recorded segment by segment (seg_num 2 to 10) needs no split.
+				for (int n = 2; n <= 10; n++)
+					if (names.ContainsKey(n + "|" + row["sub_id"]))
+						codes[n] = Name(n + "|" + row["sub_id"]);
 				return codes;
 			}
 

@@ -198,7 +198,7 @@ namespace System.Data.SqlClient
 		// IFS (IFSAPIConnector): step 1 the values of code part A (accounts), 2 to 86 those of the code
 		// part staged as that segment, 88 account types; books arrive in gl_books_staging and
 		// accounting periods in gl_calendar_staging; 990 voucher rows (kept in transaction_data_holding
-		// as '~IFS~', the detail), 991 the period balances of the company and 992 its consolidation
+		// as '~IFS~' and staged for p_base.GLTransactionPost: the detail), 991 the period balances of the company and 992 its consolidation
 		// balances, held as figures at once (the connector posts without a data step): a figure is the
 		// period's balance amount, and a consolidation balance only where the company has none.
 		[SqlProcedure("p_rpt.gl_integration_IFS")]
@@ -239,13 +239,23 @@ namespace System.Data.SqlClient
 				case 93:
 					ErpCurrencies(call);
 					break;
-				case 990:   // voucher rows: the detail of the figures, by code, period and voucher
+				case 990:   // voucher rows: the detail of the figures, by code, period and voucher, and for drill-down
 					{
 						var parts = IFSCodeParts(call);
+						string[] none = ErpNone(call);
+						string company = ErpCompany(call);
+						var ids = new Dictionary<string, int>();
 						foreach (JObject r in rows)
 						{
 							var values = new List<object>();
 							string[] codes = IFSCodes(r, parts);
+							codes[0] = company;
+							for (int n = 2; n <= 10; n++)
+								if (codes[n].Length == 0 && none[n] != null)
+									codes[n] = none[n];
+							decimal amount = Dec(r, "Amount");
+							ErpTransaction(call, ids, codes, (int)Int(r, "AccountingYear"), (int)Int(r, "AccountingPeriod"), Str(r, "VoucherType"), Str(r, "VoucherNo"), Int(r, "RowNo"), "ACTUAL",
+								amount > 0 ? amount : 0, amount < 0 ? -amount : 0, Str(r, "Text"), Date(r, "VoucherDate"));
 							for (int n = 0; n <= 10; n++)
 								values.AddRange(new object[] { codes[n], -1 });
 							values.AddRange(new object[] { "ACTUAL", -1, Int(r, "AccountingPeriod"), Int(r, "AccountingYear"), Dec(r, "Amount"), Dec(r, "CurrencyAmount"), Str(r, "Text"), Date(r, "VoucherDate"), Str(r, "CurrencyCode"), "~IFS~", null,
@@ -316,6 +326,75 @@ namespace System.Data.SqlClient
 			return codes;
 		}
 
+		// The code of a segment's "{none}" item (2 to 10): the segment's default code, or underscores
+		// of its length.
+		static string[] ErpNone(SqlProcedureCall call)
+		{
+			var none = new string[11];
+			foreach (DataRow s in call.Query("select segment_id,default_item,default_code,max_length from segments where entity_id=@garviza_entity_id and active=1 and segment_id between 2 and 10").Rows)
+				none[Convert.ToInt32(s["segment_id"])] = Convert.ToInt32(s["default_item"]) >= 0 ? s["default_code"].ToString() : new string('_', Math.Max(1, Convert.ToInt32(s["max_length"])));
+			return none;
+		}
+
+		// The company code of the entity's link @link.
+		static string ErpCompany(SqlProcedureCall call)
+		{
+			call["@company_code"] = "";
+			call.Execute("select @company_code=isnull(company_code,'') from entity_gl_link where entity_id=@garviza_entity_id and sequence=@link");
+			return call["@company_code"].ToString();
+		}
+
+		// One detail line into p_rpt.gl_transaction_staging for p_base.GLTransactionPost, under the
+		// ids that it reads back (p_rpt.gl_ac_dimension_lookup): the company's and the account's item
+		// ids as branch and account, and for the codes of segments 2 to 10 one id (numbered from
+		// 2000001, its key recorded under seg_num -3) recorded segment by segment; the ledger is the
+		// book's (step 91).
+		static void ErpTransaction(SqlProcedureCall call, Dictionary<string, int> ids, string[] codes, int year, int period, string module, string batch, object line, string book,
+			decimal debit, decimal credit, string description, object date)
+		{
+			Func<string, string, int, int> id = (key, find, seg) =>
+			{
+				int found;
+				if (ids.TryGetValue(key, out found))
+					return found;
+				call["@item"] = -1;
+				call.Execute(find);
+				found = Convert.ToInt32(call["@item"]);
+				call["@seg"] = seg;
+				if (found >= 0 && seg >= 0)
+				{
+					call.Execute("delete p_rpt.gl_ac_dimension_lookup where entity_id=@garviza_entity_id and seg_num=@seg and item_id=@item");
+					call.Execute("insert into p_rpt.gl_ac_dimension_lookup(entity_id,seg_num,item_id,code,label) values(@garviza_entity_id,@seg,@item,@code,'')");
+				}
+				return ids[key] = found;
+			};
+			call["@code"] = codes[0];
+			int branch = codes[0].Length == 0 ? -1 : id("0|" + codes[0], "select @item=item_id from segment00 where entity_id=@garviza_entity_id and code=@code", 0);
+			call["@code"] = codes[1];
+			int account = id("1|" + codes[1], "select @item=item_id from segment01 where entity_id=@garviza_entity_id and code=@code", 1);
+			string key = string.Join("|", codes.Skip(2));
+			call["@code"] = key;
+			int sub = id("sub|" + key, "select @item=isnull(max(item_id),-1) from p_rpt.gl_ac_dimension_lookup where entity_id=@garviza_entity_id and seg_num=-3 and code=@code", -1);
+			if (sub < 0)
+			{
+				call.Execute("select @item=isnull(max(item_id),2000000)+1 from p_rpt.gl_ac_dimension_lookup where entity_id=@garviza_entity_id and seg_num=-3");
+				sub = ids["sub|" + key] = Convert.ToInt32(call["@item"]);
+				call.Execute("insert into p_rpt.gl_ac_dimension_lookup(entity_id,seg_num,item_id,code,label) values(@garviza_entity_id,-3,@item,@code,'')");
+				for (int n = 2; n <= 10; n++)
+				{
+					call["@seg"] = n;
+					call["@code"] = codes[n];
+					call.Execute("insert into p_rpt.gl_ac_dimension_lookup(entity_id,seg_num,item_id,code,label) values(@garviza_entity_id,@seg,@item,@code,'')");
+				}
+			}
+			call["@code"] = book;
+			int ledger = id("book|" + book, "select @item=isnull(max(ledger_id),-1) from p_rpt.gl_book_staging where entity_id=@garviza_entity_id and ledger_cd=@code", -1);
+			int number;
+			Insert(call, "p_rpt.gl_transaction_staging(entity_id,user_id,branch_id,module,batch_nbr,line_nbr,ledger_id,account_id,sub_id,ref_nbr,debit,credit,tran_type,tran_class,tran_desc,tran_date,fin_period_id)",
+				branch < 0 ? null : (object)branch, module.Length == 0 ? "GL" : module, batch, int.TryParse(Convert.ToString(line), out number) ? (object)number : null, ledger < 0 ? null : (object)ledger, account < 0 ? null : (object)account, sub,
+				batch, debit, credit, module, "", description, date, year.ToString("0000") + period.ToString("00"));
+		}
+
 		static JArray ErpRows(SqlProcedureCall call)
 		{
 			string json = call["@json"] is string ? ((string)call["@json"]).Trim() : "";
@@ -326,7 +405,7 @@ namespace System.Data.SqlClient
 		// gets its segment slots 0 to 10.
 		static void ErpPrepare(SqlProcedureCall call, string tag)
 		{
-			foreach (string table in new[] { "gl_segment_staging", "gl_currency_staging", "gl_period_staging", "gl_book_staging", "gl_books_staging", "gl_calendar_staging", "gl_erp_entry_staging" })
+			foreach (string table in new[] { "gl_segment_staging", "gl_currency_staging", "gl_period_staging", "gl_book_staging", "gl_books_staging", "gl_calendar_staging", "gl_erp_entry_staging", "gl_transaction_staging" })
 				call.Execute("delete p_rpt." + table + MineErp);
 			call["@tag"] = tag;
 			call.Execute("delete transaction_data_holding" + MineErp + " and integration_type=@tag");
@@ -377,12 +456,14 @@ namespace System.Data.SqlClient
 			}
 		}
 
-		// Step 91: the actuals book and the staged ledgers or budgets become book codes.
+		// Step 91: the actuals book and the staged ledgers or budgets become book codes, whose ids
+		// are the staged books' ledger ids.
 		static void ErpBooks(SqlProcedureCall call, string actual)
 		{
 			if (actual != null)
 				Insert(call, "p_rpt.gl_book_staging(entity_id,user_id,ledger_id,ledger_cd,descr)", null, actual, actual);
 			call.Execute("insert into book_codes(entity_id,label,inactive,comment,is_default,allow_data_entry,budget_open_years) select @garviza_entity_id,s.ledger_cd,0,max(s.descr),0,0,'' from p_rpt.gl_book_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and s.ledger_cd<>'' and not exists (select 1 from book_codes b where b.entity_id=@garviza_entity_id and b.label=s.ledger_cd) group by s.ledger_cd");
+			call.Execute("update p_rpt.gl_book_staging set ledger_id=(select max(b.book_code_id) from book_codes b where b.entity_id=@garviza_entity_id and b.label=p_rpt.gl_book_staging.ledger_cd)" + MineErp);
 		}
 
 		// Step 93: the staged currencies that the entity lacks, the company's own as its default.
@@ -428,39 +509,36 @@ namespace System.Data.SqlClient
 		static void ErpHold(SqlProcedureCall call, string tag, int onlyYear = 0, bool skipHeld = false)
 		{
 			var calendar = call.Query("select c.fiscal_year,c.fiscal_period,c.end_date,y.begin_date from gl_calendar c inner join gl_year y on y.entity_id=c.entity_id and y.fiscal_year=c.fiscal_year where c.entity_id=@garviza_entity_id order by c.end_date").Rows.Cast<DataRow>().ToList();
-			var none = new string[11];
-			foreach (DataRow s in call.Query("select segment_id,default_item,default_code,max_length from segments where entity_id=@garviza_entity_id and active=1 and segment_id between 2 and 10").Rows)
-				none[Convert.ToInt32(s["segment_id"])] = Convert.ToInt32(s["default_item"]) >= 0 ? s["default_code"].ToString() : new string('_', Math.Max(1, Convert.ToInt32(s["max_length"])));
+			string[] none = ErpNone(call);
 			int companyItem = call["@company_item"] is DBNull ? -1 : Convert.ToInt32(call["@company_item"]);
-			call["@company_code"] = "";
-			call.Execute("select @company_code=isnull(company_code,'') from entity_gl_link where entity_id=@garviza_entity_id and sequence=@link");
-			string companyCode = call["@company_code"].ToString();
+			string companyCode = ErpCompany(call);
 			var held = new HashSet<string>();
 			if (skipHeld)
 				foreach (DataRow h in call.Query("select year,period,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10 from period_data_holding" + MineErp + " and integration_type=@integration_code").Rows)
 					held.Add(string.Join("|", h.ItemArray));
 			var sums = new Dictionary<string, object[]>();
-			Action<object, object, object, string, int, string[], int[], decimal, string> add = (year, period, date, bookCode, bookId, codes, ids, amount, currency) =>
+			var ledgers = new Dictionary<string, int>();
+			Func<object, object, object, string, int, string[], int[], decimal, string, object[]> add = (year, period, date, bookCode, bookId, codes, ids, amount, currency) =>
 			{
 				if (year is DBNull || year == null || Convert.ToInt32(year) < 0)
 				{
 					year = null;
 					if (date is DBNull || date == null)
-						return;
+						return null;
 					DateTime day = Convert.ToDateTime(date).Date;
 					DataRow p = calendar.FirstOrDefault(c => Convert.ToDateTime(c["end_date"]).Date >= day && !(c["begin_date"] is DBNull) && Convert.ToDateTime(c["begin_date"]).Date <= day);
 					if (p == null)
-						return;
+						return null;
 					year = p["fiscal_year"];
 					period = p["fiscal_period"];
 				}
 				if (onlyYear > 0 && Convert.ToInt32(year) != onlyYear)
-					return;
+					return null;
 				for (int n = 2; n <= 10; n++)
 					if (string.IsNullOrEmpty(codes[n]) && none[n] != null)
 						codes[n] = none[n];
 				if (skipHeld && held.Contains(string.Join("|", new object[] { year, period }.Concat(codes.Skip(1)))))
-					return;
+					return null;
 				string key = string.Join("|", new object[] { bookCode, year, period, currency }.Concat(codes).Concat(ids.Cast<object>()));
 				object[] sum;
 				if (!sums.TryGetValue(key, out sum))
@@ -472,6 +550,7 @@ namespace System.Data.SqlClient
 					sums[key] = sum = values.ToArray();
 				}
 				sum[4] = (decimal)sum[4] + amount;
+				return new[] { year, period };
 			};
 			foreach (DataRow e in call.Query("select *" + " from p_rpt.gl_erp_entry_staging" + MineErp).Rows)
 			{
@@ -482,7 +561,10 @@ namespace System.Data.SqlClient
 					codes[n] = e["seg" + n.ToString("00")].ToString();
 				var ids = Enumerable.Repeat(-1, 11).ToArray();
 				ids[0] = companyItem;
-				add(e["fiscal_year"], e["fiscal_period"], e["posting_date"], e["book"].ToString(), -1, codes, ids, Convert.ToDecimal(e["debit"]) - Convert.ToDecimal(e["credit"]), e["currency_code"].ToString());
+				object[] at = add(e["fiscal_year"], e["fiscal_period"], e["posting_date"], e["book"].ToString(), -1, codes, ids, Convert.ToDecimal(e["debit"]) - Convert.ToDecimal(e["credit"]), e["currency_code"].ToString());
+				if (at != null && Convert.ToInt32(e["kind"]) <= 1)
+					ErpTransaction(call, ledgers, codes, Convert.ToInt32(at[0]), Convert.ToInt32(at[1]), e["document_type"].ToString(), e["document_number"].ToString(), e["entry_no"], e["book"].ToString(),
+						Convert.ToDecimal(e["debit"]), Convert.ToDecimal(e["credit"]), e["description"].ToString(), e["posting_date"]);
 			}
 			call["@tag"] = tag ?? "";
 			foreach (DataRow h in call.Query("select * from transaction_data_holding" + MineErp + " and integration_type=@tag and @tag<>''").Rows)
