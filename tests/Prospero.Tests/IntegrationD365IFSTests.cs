@@ -150,6 +150,7 @@ namespace Prospero.Tests
 			Assert.Equal(new object[] { "110110", "401100", "606300" }, Column(Sql("select code from segment01 where entity_id=0 order by code"), "code"));
 			Assert.Equal(1200m, Figure("ACTUAL", "606300", "022", 1));
 			Assert.Equal(-5000m, Figure("ACTUAL", "401100", "030", 2));
+			Assert.Equal(4, Sql("select * from gl_transactions where integration_id='D365FO'").Rows.Count);
 
 			FOLines(1250m);
 			Assert.Equal(0, service.Integrate(admin, Options("2024")));

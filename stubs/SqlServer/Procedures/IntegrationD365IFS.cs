@@ -149,7 +149,7 @@ namespace System.Data.SqlClient
 						call["@posting_type"] = Str(r, "PostingType");
 						call["@amount"] = Dec(r, "AccountingCurrencyAmount");
 						call["@currency"] = Str(r, "TransactionCurrencyCode");
-						call["@text"] = Str(r, "Text");
+						call["@text"] = Cut(Str(r, "Text"), 250);
 						call["@account"] = Str(r, "MainAccount");
 						call["@dimensions"] = Str(r, "LedgerDimensionValuesJson");
 						call.Execute("insert into p_rpt.gl_D365GJAE_Staging(entity_id,SourceKey,GeneralJournalEntry,PostingType,AccountingCurrencyAmount,TransactionCurrencyCode,Text,MainAccount,LedgerDimensionValuesJson) values(@garviza_entity_id,@key,@entry,@posting_type,@amount,@currency,@text,@account,@dimensions)");
@@ -258,7 +258,7 @@ namespace System.Data.SqlClient
 								amount > 0 ? amount : 0, amount < 0 ? -amount : 0, Str(r, "Text"), Date(r, "VoucherDate"));
 							for (int n = 0; n <= 10; n++)
 								values.AddRange(new object[] { codes[n], -1 });
-							values.AddRange(new object[] { "ACTUAL", -1, Int(r, "AccountingPeriod"), Int(r, "AccountingYear"), Dec(r, "Amount"), Dec(r, "CurrencyAmount"), Str(r, "Text"), Date(r, "VoucherDate"), Str(r, "CurrencyCode"), "~IFS~", null,
+							values.AddRange(new object[] { "ACTUAL", -1, Int(r, "AccountingPeriod"), Int(r, "AccountingYear"), Dec(r, "Amount"), Dec(r, "CurrencyAmount"), Cut(Str(r, "Text"), 250), Date(r, "VoucherDate"), Str(r, "CurrencyCode"), "~IFS~", null,
 								Str(r, "VoucherType") + "_" + Str(r, "VoucherNo") + "_" + Str(r, "RowNo") });
 							Insert(call, "transaction_data_holding(entity_id,user_id,gl_seg00,garviza_seg00_id,gl_seg01,garviza_seg01_id,gl_seg02,garviza_seg02_id,gl_seg03,garviza_seg03_id,gl_seg04,garviza_seg04_id,gl_seg05,garviza_seg05_id,gl_seg06,garviza_seg06_id,gl_seg07,garviza_seg07_id,gl_seg08,garviza_seg08_id,gl_seg09,garviza_seg09_id,gl_seg10,garviza_seg10_id,gl_book_code,garviza_book_code_id,period,year,amount,native_amount,description,date_applied,currency_code,integration_type,status,unique_id)", values.ToArray());
 						}
@@ -347,8 +347,8 @@ namespace System.Data.SqlClient
 		// One detail line into p_rpt.gl_transaction_staging for p_base.GLTransactionPost, under the
 		// ids that it reads back (p_rpt.gl_ac_dimension_lookup): the company's and the account's item
 		// ids as branch and account, and for the codes of segments 2 to 10 one id (numbered from
-		// 2000001, its key recorded under seg_num -3) recorded segment by segment; the ledger is the
-		// book's (step 91).
+		// 2000001, its key (the codes, or a digest of long ones) recorded under seg_num -3) recorded
+		// segment by segment; the ledger is the book's (step 91). Texts are cut to the columns' sizes.
 		static void ErpTransaction(SqlProcedureCall call, Dictionary<string, int> ids, string[] codes, int year, int period, string module, string batch, object line, string book,
 			decimal debit, decimal credit, string description, object date)
 		{
@@ -373,6 +373,9 @@ namespace System.Data.SqlClient
 			call["@code"] = codes[1];
 			int account = id("1|" + codes[1], "select @item=item_id from segment01 where entity_id=@garviza_entity_id and code=@code", 1);
 			string key = string.Join("|", codes.Skip(2));
+			if (key.Length > 50)
+				using (var md5 = System.Security.Cryptography.MD5.Create())
+					key = "#" + BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(key))).Replace("-", "");
 			call["@code"] = key;
 			int sub = id("sub|" + key, "select @item=isnull(max(item_id),-1) from p_rpt.gl_ac_dimension_lookup where entity_id=@garviza_entity_id and seg_num=-3 and code=@code", -1);
 			if (sub < 0)
@@ -391,8 +394,13 @@ namespace System.Data.SqlClient
 			int ledger = id("book|" + book, "select @item=isnull(max(ledger_id),-1) from p_rpt.gl_book_staging where entity_id=@garviza_entity_id and ledger_cd=@code", -1);
 			int number;
 			Insert(call, "p_rpt.gl_transaction_staging(entity_id,user_id,branch_id,module,batch_nbr,line_nbr,ledger_id,account_id,sub_id,ref_nbr,debit,credit,tran_type,tran_class,tran_desc,tran_date,fin_period_id)",
-				branch < 0 ? null : (object)branch, module.Length == 0 ? "GL" : module, batch, int.TryParse(Convert.ToString(line), out number) ? (object)number : null, ledger < 0 ? null : (object)ledger, account < 0 ? null : (object)account, sub,
-				batch, debit, credit, module, "", description, date, year.ToString("0000") + period.ToString("00"));
+				branch < 0 ? null : (object)branch, Cut(module.Length == 0 ? "GL" : module, 10), Cut(batch, 30), int.TryParse(Convert.ToString(line), out number) ? (object)number : null, ledger < 0 ? null : (object)ledger, account < 0 ? null : (object)account, sub,
+				Cut(batch, 30), debit, credit, Cut(module, 10), "", Cut(description, 250), date, year.ToString("0000") + period.ToString("00"));
+		}
+
+		static string Cut(string text, int length)
+		{
+			return text.Length > length ? text.Substring(0, length) : text;
 		}
 
 		static JArray ErpRows(SqlProcedureCall call)
@@ -493,7 +501,7 @@ namespace System.Data.SqlClient
 				if (segments.TryGetValue(d.Key, out seg))
 					segs[seg - 2] = d.Value;
 			}
-			var values = new List<object> { kind, entry, date, document, type, book, account, description, debit, credit, currency, year, period };
+			var values = new List<object> { kind, Cut(entry, 50), date, Cut(document, 50), Cut(type, 50), book, account, Cut(description, 250), debit, credit, currency, year, period };
 			values.AddRange(segs);
 			Insert(call, "p_rpt.gl_erp_entry_staging(entity_id,user_id,kind,entry_no,posting_date,document_number,document_type,book,account,description,debit,credit,currency_code,fiscal_year,fiscal_period,seg02,seg03,seg04,seg05,seg06,seg07,seg08,seg09,seg10)", values.ToArray());
 		}
