@@ -4,9 +4,10 @@
 // integration". Each connector hands the ERP's JSON, or rows it inserted itself into the staging
 // tables, to its p_rpt.gl_integration_<connector> one @integrate_step at a time; the procedure
 // turns them into segment items, account types, book codes, the calendar, currencies and held
-// figures (period_data_holding), which p_base.RawPost then posts as for Acumatica. The ERPs name
-// accounts and dimension values by code, so their entries are staged by code
-// (p_rpt.gl_erp_entry_staging) and summed by fiscal period of the entity's calendar.
+// figures (period_data_holding), which p_base.RawPost then posts as for Acumatica, and detail
+// lines (p_rpt.gl_transaction_staging) for p_base.GLTransactionPost. The ERPs name accounts and
+// dimension values by code, so their entries are staged by code (p_rpt.gl_erp_entry_staging) and
+// summed by fiscal period of the entity's calendar.
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
