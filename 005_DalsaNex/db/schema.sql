@@ -2203,7 +2203,9 @@ create table workline_definitions (
     adjust_limit decimal(28,9),
     range_include_hidden smallint,
     show_balancing_indicator smallint,
-    last_published_date datetime
+    last_published_date datetime,
+    expand_segments nvarchar(12),
+    expand_segment_label nvarchar(23)
 )
 GO
 create table workline_calcs (
@@ -2989,7 +2991,187 @@ create table report_annotations (
     comment_link_id uniqueidentifier
 )
 GO
--- provisional: owned by issue 18 (the published copies of a report's line and column sets)
+-- (end of section)
+
+-- Section: running, publishing and drilling into reports (job 14)
+-- A session's run of a report (p_rpt.PrepareReportData, keyed by session, report and run date like
+-- the work* tables of job 12 that it fills too): the line and column sets it uses, whether it
+-- shows a published run (source 1: the published cells of gendate), and its report headers and
+-- footers. workreport_data holds the cells of its last p_rpt.GetReportData, in the shape of the
+-- ReportData result: one row a line and column.
+create table workreport_runs (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    entity_id int,
+    lines int,
+    columns int,
+    source int default 0,
+    gendate decimal(38,15)
+)
+GO
+create table workreport_headers (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    header_row_num int,
+    left_text nvarchar(250),
+    left_font nvarchar(80),
+    left_forecolor int,
+    left_backcolor int,
+    center_text nvarchar(250),
+    center_font nvarchar(80),
+    center_forecolor int,
+    center_backcolor int,
+    right_text nvarchar(250),
+    right_font nvarchar(80),
+    right_forecolor int,
+    right_backcolor int,
+    inactive smallint,
+    comment nvarchar(250),
+    left_use_default_font smallint,
+    center_use_default_font smallint,
+    right_use_default_font smallint,
+    left_left_line_type int,
+    left_left_line_thickness int,
+    left_left_line_color int,
+    left_right_line_type int,
+    left_right_line_thickness int,
+    left_right_line_color int,
+    left_top_line_type int,
+    left_top_line_thickness int,
+    left_top_line_color int,
+    left_bottom_line_type int,
+    left_bottom_line_thickness int,
+    left_bottom_line_color int,
+    center_left_line_type int,
+    center_left_line_thickness int,
+    center_left_line_color int,
+    center_right_line_type int,
+    center_right_line_thickness int,
+    center_right_line_color int,
+    center_top_line_type int,
+    center_top_line_thickness int,
+    center_top_line_color int,
+    center_bottom_line_type int,
+    center_bottom_line_thickness int,
+    center_bottom_line_color int,
+    right_left_line_type int,
+    right_left_line_thickness int,
+    right_left_line_color int,
+    right_right_line_type int,
+    right_right_line_thickness int,
+    right_right_line_color int,
+    right_top_line_type int,
+    right_top_line_thickness int,
+    right_top_line_color int,
+    right_bottom_line_type int,
+    right_bottom_line_thickness int,
+    right_bottom_line_color int
+)
+GO
+create table workreport_footers (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    footer_row_num int,
+    left_text nvarchar(250),
+    left_font nvarchar(80),
+    left_forecolor int,
+    left_backcolor int,
+    center_text nvarchar(250),
+    center_font nvarchar(80),
+    center_forecolor int,
+    center_backcolor int,
+    right_text nvarchar(250),
+    right_font nvarchar(80),
+    right_forecolor int,
+    right_backcolor int,
+    inactive smallint,
+    comment nvarchar(250),
+    left_use_default_font smallint,
+    center_use_default_font smallint,
+    right_use_default_font smallint,
+    left_left_line_type int,
+    left_left_line_thickness int,
+    left_left_line_color int,
+    left_right_line_type int,
+    left_right_line_thickness int,
+    left_right_line_color int,
+    left_top_line_type int,
+    left_top_line_thickness int,
+    left_top_line_color int,
+    left_bottom_line_type int,
+    left_bottom_line_thickness int,
+    left_bottom_line_color int,
+    center_left_line_type int,
+    center_left_line_thickness int,
+    center_left_line_color int,
+    center_right_line_type int,
+    center_right_line_thickness int,
+    center_right_line_color int,
+    center_top_line_type int,
+    center_top_line_thickness int,
+    center_top_line_color int,
+    center_bottom_line_type int,
+    center_bottom_line_thickness int,
+    center_bottom_line_color int,
+    right_left_line_type int,
+    right_left_line_thickness int,
+    right_left_line_color int,
+    right_right_line_type int,
+    right_right_line_thickness int,
+    right_right_line_color int,
+    right_top_line_type int,
+    right_top_line_thickness int,
+    right_top_line_color int,
+    right_bottom_line_type int,
+    right_bottom_line_thickness int,
+    right_bottom_line_color int
+)
+GO
+create table workreport_data (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    entity_id int,
+    line_seq int,
+    line_code nvarchar(24),
+    line_label nvarchar(80),
+    col_seq int,
+    col_code nvarchar(24),
+    row_type int,
+    read_only int,
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int, seg01_id int, seg02_id int, seg03_id int, seg04_id int, seg05_id int,
+    seg06_id int, seg07_id int, seg08_id int, seg09_id int, seg10_id int,
+    amount decimal(38,15)
+)
+GO
+-- The published cells of a run in the report library (rundate: the run's, as in reportreport_map).
+create table reportreport_data (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    line_seq int,
+    line_code nvarchar(24),
+    line_label nvarchar(80),
+    col_seq int,
+    col_code nvarchar(24),
+    row_type int,
+    read_only int,
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int, seg01_id int, seg02_id int, seg03_id int, seg04_id int, seg05_id int,
+    seg06_id int, seg07_id int, seg08_id int, seg09_id int, seg10_id int,
+    amount decimal(38,15)
+)
+GO
+-- The published copies of a run's line and column set headers, its lines' expand and detail flags,
+-- the segment items and the tree summaries, for the library's list of runs.
 create table reportline_definitions (
     entity_id int not null,
     report_id int not null,
@@ -3000,7 +3182,6 @@ create table reportline_definitions (
     segment_mask nvarchar(12)
 )
 GO
--- provisional: owned by issue 18
 create table reportcolumn_definitions (
     entity_id int not null,
     report_id int not null,
@@ -3011,7 +3192,6 @@ create table reportcolumn_definitions (
     segment_mask nvarchar(12)
 )
 GO
--- provisional: owned by issue 18
 create table reportlines (
     entity_id int not null,
     report_id int not null,
@@ -3021,7 +3201,6 @@ create table reportlines (
     detail_type smallint default 0
 )
 GO
--- provisional: owned by issue 18 (the published copies of the segment items and tree summaries)
 create table reportsegment00 (
     entity_id int not null,
     report_id int not null,
@@ -3121,7 +3300,6 @@ create table reportsegment10 (
     label nvarchar(250)
 )
 GO
--- provisional: owned by issue 18
 create table reportraw_tree_summary (
     entity_id int not null,
     report_id int not null,
@@ -3132,9 +3310,6 @@ create table reportraw_tree_summary (
     label nvarchar(250)
 )
 GO
--- (end of section)
-
--- Section: running, publishing and drilling into reports (job 14)
 -- (end of section)
 
 -- Section: catalog export (job 19)
