@@ -11,7 +11,7 @@ namespace Prospero.Tests
     // entity 0, a calendar for 2026, book 1 (Budget), accounts 4000 (item 1) and 5000 (item 2)
     // under the summary 9000 (item 3), a line set (R10 4000, R20 5000, R30 = R10-R20, R40 9000), a
     // column set (C1 period 1, C2 period 2, C3 = C2-C1, the variance), the form BUDGET (1) over its
-    // first three lines and the report PL (1) over both sets.
+    // first three lines, the report PL (1) over both sets, and two GL transactions of 4000 in period 1.
     [Collection("Database")]
     public class ReportDataTests
     {
@@ -49,6 +49,10 @@ GO
 insert into p_pln.input_def(entity_id, name, label, lines, entry_columns) values (0, 'BUDGET', 'Budget entry', 1, 1)
 GO
 insert into reports(entity_id, name, label, lines, columns, owner) values (0, 'PL', 'Profit and loss', 1, 1, 1)
+GO
+insert into gl_transactions(entity_id, book_code_id, year, period, seg00_id, batch_nbr, line_nbr, description, amount) values (0, 1, 2026, 1, 1, 'B1', 1, 'Shop', 60)
+GO
+insert into gl_transactions(entity_id, book_code_id, year, period, seg00_id, batch_nbr, line_nbr, description, amount) values (0, 1, 2026, 1, 1, 'B1', 2, 'Web', 40)
 GO
 ";
 
@@ -125,6 +129,117 @@ GO
             run = Run(1m, false);
             Assert.Equal(new[] { 30m, 70m, 40m }, Row(run, "R20"));
             Assert.Equal(new[] { 130m, 220m, 90m }, Row(run, "R40"));
+
+            service.LogReportActivity(admin, "1", false);
+            Assert.Single(service.GetActivities(admin).Tables[0].Select("activity_string1='1' and activity_string2='Run'"));
+        }
+
+        private DataSet Drill(int summary, int option)
+        {
+            return service.GetDrillDownData(admin, 1, 0, "", 1, 1, 0, summary, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, option, 0, 1m, 0,
+                false, Guid.Empty, false, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 0);
+        }
+
+        // A drill into the summary line's cell lists its accounts (segment 0, the one the look-ahead
+        // finds under the summary and not under an account), the full drill the same accounts; a
+        // drill into the margin line lists the accounts of the lines its formula names, signed.
+        [Fact]
+        public void DrillIntoSummaryAndFormula()
+        {
+            Enter(new object[] { 1, 1, 100 }, new object[] { 2, 1, 30 });
+            Run(1m, true);
+            Assert.Equal(0, service.GetDrillDownLookAhead(admin, -1, 11, "", 1, 1, 0, 3, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 1m, 0));
+            Assert.Equal(-1, service.GetDrillDownLookAhead(admin, -1, 11, "", 1, 1, 0, 1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 1m, 0));
+
+            DataSet drill = Drill(3, 0);
+            Assert.Equal(new[] { 100m, 30m }, new[] { "4000", "5000" }.Select(a => Cell(drill, a, "C1")));
+            Assert.Equal(new[] { "Sales", "Costs" }, drill.Tables["ReportData"].Select("col_code='C1'").Select(r => r["line_label"]));
+            Assert.Equal(3, drill.Tables["Columns"].Rows.Count);
+            Assert.Equal(new[] { 100m, 30m }, new[] { "4000", "5000" }.Select(a => Cell(Drill(3, 1), a, "C1")));
+
+            var formula = new DataTable("Formula");
+            formula.Columns.Add("RowCode");
+            formula.Columns.Add("OperatorSign");
+            formula.Rows.Add("R10", 1);
+            formula.Rows.Add("R20", -1);
+            service.PrepareFormulaDrillDown(admin, formula);
+            Assert.Null(service.GetFormulaDrillDownData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 1m));
+            drill = Drill(-1, 0);
+            Assert.Equal(new[] { 100m, -30m }, new[] { "4000", "5000" }.Select(a => Cell(drill, a, "C1")));
+        }
+
+        // The raw rows (period_data) and GL transactions under the summary, the transactions under a
+        // cell of account 4000, and the full account detail of the run (each line over several
+        // accounts followed by one line an account).
+        [Fact]
+        public void RawDataTransactionsAndFullDetail()
+        {
+            Enter(new object[] { 1, 1, 100 }, new object[] { 2, 1, 30 }, new object[] { 2, 2, 5 });
+            Run(1m, true);
+            var filter = new DataSet();
+            Table(filter, "RawDataViewOptions", "FilterOn", "FilterValue").Rows.Add("seg0", 3);
+            DataTable raw = service.RawDataView(admin, 11, filter, 2026, 1, 1, false).Tables["ReportData"];
+            Assert.Equal(new object[] { "4000", "5000" }, raw.Rows.Cast<DataRow>().Select(r => r["seg00_code"]).OrderBy(c => c).ToArray());
+            DataTable trans = service.RawDataView(admin, 11, filter, 2026, 1, 1, true).Tables["ReportData"];
+            Assert.Equal(new object[] { "Shop", "Web" }, trans.Rows.Cast<DataRow>().Select(r => r["description"]).ToArray());
+
+            DataTable detail = service.GetDetailDrillDownData(admin, 1, 1, 1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 0, 0, 1m).Tables["ReportData"];
+            Assert.Equal(new[] { 60m, 40m }, detail.Rows.Cast<DataRow>().Select(r => (decimal)r["amount"]));
+            Assert.Equal("C1", detail.Rows[0]["col_code"]);
+
+            DataSet full = service.GetFullAccountDetail(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, 1m, false,
+                0, 0, 0, 0, false, false, false, 0m);
+            Assert.Equal(new[] { "R10/4000", "R20/5000", "R40/4000", "R40/5000" }, full.Tables["ReportData"].Select("col_code='C2'").Select(r => r["line_code"] + "/" + r["line_label"]));
+            Assert.Equal(new[] { 100m, 0m, -100m }, new[] { "C1", "C2", "C3" }.Select(c => (decimal)full.Tables["ReportData"].Select("line_code='R40' and line_label='4000' and col_code='" + c + "'").Single()["amount"]));
+        }
+
+        // A run published (PublishReport, then DirectPublish of a later run) goes into the library and
+        // the published lists; the published run keeps its figures after they change, and carries
+        // its annotations.
+        [Fact]
+        public void PublishAndAnnotate()
+        {
+            Enter(new object[] { 1, 1, 100 });
+            Run(5m, true);
+            int published = service.PublishReport(admin, 1, 5m, -1, false, "PL January");
+            Assert.True(published > 0);
+            DataRow listed = service.GetPublishedReportList(admin, 0).Tables["Reports"].Rows.Cast<DataRow>().Single();
+            Assert.Equal("PL January", listed["label"]);
+            Assert.Equal(published, service.GetLatestPublishedReportID(admin, 1));
+
+            Enter(new object[] { 1, 1, 120 });
+            var note = new DataSet();
+            DataTable notes = Table(note, "report_annotations", new[] { "comment_id", "report_id", "rundate", "row_num", "comment", "comment_type", "comment_link_id" }
+                .Concat(Enumerable.Range(0, 11).Select(n => "prompt_segment_id" + n.ToString("00"))).ToArray());
+            notes.Rows.Add(new object[] { -1, published, 5m, 1, "Sales look low", 0, Guid.NewGuid() }.Concat(Enumerable.Range(0, 11).Select(n => (object)(-1))).ToArray());
+            Assert.True(service.AnnotateReport(admin, note) > 0);
+            DataSet opened = service.GetReportData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, 5m, true,
+                0, 0, 0, 0, true, false, false, 5m, false, false, 0, 0);
+            Assert.Equal(100m, Cell(opened, "R10", "C1"));
+            Assert.Equal("Sales look low", opened.Tables["report_annotations"].Rows[0]["comment"]);
+
+            service.DirectPublish(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, 6m, false,
+                0, 0, 0, 0, true, false, false, -1, false, 6m, false, false, 0, 0);
+            Assert.Equal(published + 1, service.GetLatestPublishedReportID(admin, 1));
+            Assert.Equal(120m, Cell(service.GetReportData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, 6m, true,
+                0, 0, 0, 0, true, false, false, 6m, false, false, 0, 0), "R10", "C1"));
+        }
+
+        // A run for a period outside the calendar comes back without figures (the error is logged);
+        // PreCheckReportData: 0 outside the calendar, -1 when a line covers several accounts and
+        // the upload has no transactions, else 1; publishing a run the session never made gives -1.
+        [Fact]
+        public void PeriodOutsideTheCalendar()
+        {
+            DataSet run = service.GetReportData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2027, 1, 1, 0, 0, 0, 0, 1m, false,
+                0, 0, 0, 0, true, false, false, 0m, false, false, 0, 0);
+            Assert.False(run.Tables.Contains("ReportData"));
+            Assert.True(run.Tables.Contains("Lines"));
+
+            Assert.Equal(0, service.PreCheckReportData(admin, 1, 2027, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 0));
+            Assert.Equal(-1, service.PreCheckReportData(admin, 1, 2026, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 0));
+            Assert.Equal(1, service.PreCheckReportData(admin, 1, 2026, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 1));
+            Assert.Equal(-1, service.PublishReport(admin, 1, 9m, -1, false, ""));
         }
     }
 }

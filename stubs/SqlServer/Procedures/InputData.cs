@@ -556,7 +556,10 @@ namespace System.Data.SqlClient
 			call["@transok"] = 0;
 			call["@result"] = 0;
 			if (Convert.ToInt32(call["@lookup_type"]) == 0)
+			{
+				ReportPreLookup(call);
 				return;
+			}
 			call["@entity_id"] = call["@entity"];
 			var grid = new InputGrid(call, "@entity", "@lookup_id", null, null, "@s#", (int)call["@year"], (int)call["@period"], -1);
 			grid.Scenario = Convert.ToInt32(call["@scenario"]);

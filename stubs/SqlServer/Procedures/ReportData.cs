@@ -37,7 +37,8 @@ namespace System.Data.SqlClient
 		// Prepares a session's run of a report: the working copies of its line set (an override's
 		// for the prompt items, if one matches, else @lines_id_temp when given), column set, formulas,
 		// column headers and report headers and footers, and the run's row (@source 1: a published
-		// run, its cells those published at @genDate). @override_line: the line set the run uses.
+		// run, its cells those published at @genDate) with its cells for the prompt items, year, period
+		// and book (a period in the calendar). @override_line: the line set the run uses.
 		[SqlProcedure("p_rpt.PrepareReportData")]
 		static void PrepareReportData(SqlProcedureCall call)
 		{
@@ -68,6 +69,11 @@ namespace System.Data.SqlClient
 				// made by an earlier run of the session
 			}
 			call.Execute("delete " + formulas);
+			call["@entity"] = call["@entity_id"];
+			call["@lines_id"] = call["@p_lines"];
+			call["@columns_id"] = call["@p_cols"];
+			if (InCalendar(call, call["@def_year"], call["@def_per"]))
+				StoreRunCells(call, ReportGrid(call));
 			call["@override_line"] = call["@p_lines"];
 		}
 
@@ -124,7 +130,11 @@ namespace System.Data.SqlClient
 		[SqlProcedure("p_rpt.GetReportData")]
 		static void GetReportData(SqlProcedureCall call)
 		{
-			InputGrid grid = ReportGrid(call);
+			call.ResultSets.Add(StoreRunCells(call, ReportGrid(call)));
+		}
+
+		private static DataTable StoreRunCells(SqlProcedureCall call, InputGrid grid)
+		{
 			DataTable run = RunRow(call);
 			DataTable cells;
 			if (run.Rows.Count > 0 && Number(run.Rows[0]["source"], 0) == 1)
@@ -143,7 +153,317 @@ namespace System.Data.SqlClient
 					call["@w_" + c] = r[c];
 				call.Execute(insert);
 			}
-			call.ResultSets.Add(cells);
+			return cells;
+		}
+
+		// The code and label of item of segment n (a tree summary: raw_tree_summary's).
+		private static string[] ItemName(SqlProcedureCall call, int n, int item)
+		{
+			call["@i_seg"] = n;
+			call["@i_item"] = item;
+			DataTable found = call.Query(item < -1 ? "select code,label from raw_tree_summary where entity_id=@entity and parent_id=@i_item"
+				: "select code,label from segment" + n.ToString("00") + " where entity_id=@entity and item_id=@i_item");
+			return found.Rows.Count == 0 ? new[] { item.ToString(), "" } : new[] { found.Rows[0][0].ToString(), found.Rows[0][1].ToString() };
+		}
+
+		// The cells of lines of their own for accounts (segment items a row, -1 the prompt's), each
+		// with its code, label and sign (-1 turns it), over the grid's columns.
+		private static DataTable AccountCells(SqlProcedureCall call, InputGrid grid, List<int[]> accounts, List<string[]> names, List<int> signs)
+		{
+			DataTable lines = grid.Lines.Clone();
+			for (int i = 0; i < accounts.Count; i++)
+			{
+				DataRow line = lines.NewRow();
+				line["set_id"] = -1;
+				for (int n = 0; n <= 10; n++)
+					line["segment_id" + n.ToString("00")] = accounts[i][n];
+				line["sequence"] = i + 1;
+				line["code"] = names[i][0];
+				line["label"] = names[i][1];
+				line["line_formula"] = "";
+				line["row_type"] = 0;
+				line["read_only_input"] = 1;
+				line["reverse_sign"] = signs[i] < 0 ? 1 : 0;
+				lines.Rows.Add(line);
+			}
+			grid.Lines = lines;
+			call["@g_lines"] = -1;
+			DataTable cells = grid.Cells(Convert.ToInt32(call["@reverse"]), Convert.ToInt32(call["@rounding"]));
+			cells.TableName = "ReportData";
+			return cells;
+		}
+
+		// The items of segment n under item (-1: every item that period_data holds for it).
+		private static List<int> DrillItems(SqlProcedureCall call, InputGrid grid, int n, int item)
+		{
+			if (item != -1)
+				return grid.Details(n, item);
+			return call.Query("select distinct seg" + n.ToString("00") + "_id from period_data where entity_id=@entity and seg" + n.ToString("00") + "_id<>-1 order by 1")
+				.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToList();
+		}
+
+		// The accounts of the line of a cell (the prompt items) as period_data holds them: every
+		// combination of detail items of all segments (full), else the items of @drill_segment.
+		private static void AccountsUnder(SqlProcedureCall call, InputGrid grid, int[] items, int drill, bool full, int sign, List<int[]> accounts, List<string[]> names, List<int> signs)
+		{
+			if (full)
+			{
+				DataTable line = grid.Lines.Clone();
+				DataRow row = line.NewRow();
+				row["set_id"] = -1;
+				for (int n = 0; n <= 10; n++)
+					row["segment_id" + n.ToString("00")] = items[n];
+				line.Rows.Add(row);
+				int[] single;
+				string where = grid.AccountFilter(row, out single);
+				foreach (DataRow r in call.Query("select distinct " + string.Join(",", Enumerable.Range(0, 11).Select(n => "seg" + n.ToString("00") + "_id")) + " from period_data where entity_id=@entity and " + where + " order by 1,2,3,4,5,6,7,8,9,10,11").Rows)
+				{
+					int[] account = Enumerable.Range(0, 11).Select(n => Convert.ToInt32(r[n])).ToArray();
+					var parts = Enumerable.Range(0, 11).Where(n => account[n] != -1).Select(n => ItemName(call, n, account[n])).ToList();
+					accounts.Add(account);
+					names.Add(new[] { string.Join("-", parts.Select(x => x[0])), string.Join(" - ", parts.Select(x => x[1])) });
+					signs.Add(sign);
+				}
+				return;
+			}
+			if (drill < 0 || drill > 10)
+				return;
+			foreach (int item in DrillItems(call, grid, drill, items[drill]))
+			{
+				int[] account = (int[])items.Clone();
+				account[drill] = item;
+				accounts.Add(account);
+				names.Add(ItemName(call, drill, item));
+				signs.Add(sign);
+			}
+		}
+
+		// A drill into a cell: the accounts under its line (the prompt items) for @drill_segment, or
+		// for a formula line those under each line that PrepareFormulaDrillDown named (its operator
+		// sign on them; the rows are used up). @blookup, @lineGuid, @bb_line, @useAltLabel and
+		// @switch_to_full do not change the accounts listed.
+		[SqlProcedure("p_rpt.GetDrillDownData")]
+		static void GetDrillDownData(SqlProcedureCall call)
+		{
+			Drill(call, false);
+		}
+
+		// A drill into a cell over every segment: each account (combination of detail items) under it.
+		[SqlProcedure("p_rpt.GetFullDrillDownData")]
+		static void GetFullDrillDownData(SqlProcedureCall call)
+		{
+			Drill(call, true);
+		}
+
+		private static void Drill(SqlProcedureCall call, bool full)
+		{
+			InputGrid grid = ReportGrid(call);
+			int drill = Convert.ToInt32(call["@drill_segment"]);
+			var accounts = new List<int[]>();
+			var names = new List<string[]>();
+			var signs = new List<int>();
+			DataTable formula;
+			try
+			{
+				formula = call.Query("select rowcode,operator from " + FormulaTable(call));
+				call.Execute("delete " + FormulaTable(call));
+			}
+			catch (SqlException)
+			{
+				formula = new DataTable();
+			}
+			if (formula.Rows.Count > 0)
+				foreach (DataRow f in formula.Rows)
+				{
+					DataRow line = grid.Lines.Rows.Cast<DataRow>().FirstOrDefault(l => l["code"].ToString() == f["rowcode"].ToString() && !InputGrid.IsFormula(l, "line_formula"));
+					if (line != null)
+						AccountsUnder(call, grid, Enumerable.Range(0, 11).Select(n => grid.Item(line, n)).ToArray(), drill, full, Number(f["operator"], 1), accounts, names, signs);
+				}
+			else
+				AccountsUnder(call, grid, grid.Prompts, drill, full, 1, accounts, names, signs);
+			call.ResultSets.Add(AccountCells(call, grid, accounts, names, signs));
+		}
+
+		// The run's cells with each line over several accounts followed by one line an account
+		// (line_code the report line's, line_label the account's codes).
+		[SqlProcedure("p_rpt.GetReportDataFullDetail")]
+		static void GetReportDataFullDetail(SqlProcedureCall call)
+		{
+			InputGrid grid = ReportGrid(call);
+			DataTable lines = grid.Lines;
+			var accounts = new List<int[]>();
+			var names = new List<string[]>();
+			var signs = new List<int>();
+			foreach (DataRow line in lines.Rows)
+			{
+				if (InputGrid.IsFormula(line, "line_formula"))
+					continue;
+				int first = names.Count;
+				AccountsUnder(call, grid, Enumerable.Range(0, 11).Select(n => grid.Item(line, n)).ToArray(), -1, true, Number(line["reverse_sign"], 0) == 1 ? -1 : 1, accounts, names, signs);
+				for (int i = first; i < names.Count; i++)
+					names[i] = new[] { line["code"].ToString(), names[i][0] };
+			}
+			call.ResultSets.Add(AccountCells(call, grid, accounts, names, signs));
+		}
+
+		// The next segment to drill into after @last_drill in the drill order (a comma list of
+		// segment numbers; empty: 0 to @num_segs-1) whose prompt item covers more than one item:
+		// @ret_val, -1 when none does.
+		[SqlProcedure("p_rpt.GetDrillSegment")]
+		static void GetDrillSegment(SqlProcedureCall call)
+		{
+			call["@ret_val"] = -1;
+			int segs = Convert.ToInt32(call["@num_segs"]);
+			List<int> order = (call["@drillOrder"] is DBNull ? "" : call["@drillOrder"].ToString()).Split(',').Select(x => Number(x.Trim(), -1)).Where(x => x >= 0 && x < segs && x <= 10).ToList();
+			if (order.Count == 0)
+				order = Enumerable.Range(0, Math.Min(segs, 11)).ToList();
+			int last = Convert.ToInt32(call["@last_drill"]);
+			call["@no_form"] = -1;
+			var grid = new InputGrid(call, "@entity", "@no_form", null, null, "@seg#_id", 0, 0, -1);
+			grid.Scenario = Convert.ToInt32(call["@tree_scenario"]);
+			foreach (int n in order.Skip(order.IndexOf(last) + 1))
+				if (DrillItems(call, grid, n, grid.Prompts[n]).Count > 1)
+				{
+					call["@ret_val"] = n;
+					return;
+				}
+		}
+
+		private static readonly string[] TransactionColumns = { "posting_date", "module", "batch_nbr", "line_nbr", "ref_nbr", "tran_type", "description", "debit", "credit" };
+
+		// The GL transactions under a cell's accounts (the prompt items) for each data column of the
+		// run's column set, in that column's book (when it names one), year and periods.
+		[SqlProcedure("p_rpt.GetDetailDrillDownData")]
+		static void GetDetailDrillDownData(SqlProcedureCall call)
+		{
+			call["@lines_id"] = -1;
+			InputGrid grid = ReportGrid(call);
+			DataTable line = grid.Lines.Clone();
+			DataRow row = line.NewRow();
+			row["set_id"] = -1;
+			for (int n = 0; n <= 10; n++)
+				row["segment_id" + n.ToString("00")] = -1;
+			line.Rows.Add(row);
+			int[] single;
+			string where = grid.AccountFilter(row, out single);
+			var result = new DataTable();
+			int reverse = Convert.ToInt32(call["@reverse"]) == 1 ? -1 : 1;
+			foreach (DataRow col in grid.Cols.Rows)
+			{
+				if (InputGrid.IsFormula(col, "col_formula"))
+					continue;
+				int book, year, period, first;
+				grid.Place(col, out book, out year, out period, out first);
+				call["@g_book"] = book;
+				call["@g_year"] = year;
+				call["@g_first"] = first;
+				call["@g_last"] = period;
+				call["@col_seq"] = col["sequence"];
+				call["@col_code"] = col["code"];
+				DataTable found = call.Query("select @col_seq col_seq,@col_code col_code,t.book_code_id,t.year,t.period," + string.Join(",", Enumerable.Range(0, 11).Select(n => "t.seg" + n.ToString("00") + "_id")) + "," +
+					string.Join(",", TransactionColumns.Select(c => "t." + c)) + ",t.amount from gl_transactions t where t.entity_id=@entity and (@g_book<0 or t.book_code_id=@g_book) and t.year=@g_year and t.period between @g_first and @g_last and " +
+					where.Replace("seg", "t.seg") + " order by t.posting_date,t.batch_nbr,t.line_nbr");
+				if (result.Columns.Count == 0)
+					result = found.Clone();
+				foreach (DataRow t in found.Rows)
+				{
+					t["amount"] = reverse * Convert.ToDecimal(t["amount"]);
+					result.Rows.Add(t.ItemArray);
+				}
+			}
+			result.TableName = "ReportData";
+			call.ResultSets.Add(result);
+		}
+
+		// The rows of period_data (p_base.ExtractRawData) or gl_transactions (ExtractTransactionData)
+		// for a year and period (0 or less: all periods), the segment items given (-1: any; a summary:
+		// its detail items) and the books of the column set @columns_id (when it names any), with
+		// each item's code.
+		[SqlProcedure("p_base.ExtractRawData")]
+		static void ExtractRawData(SqlProcedureCall call)
+		{
+			Extract(call, "period_data", new[] { "integration_type", "batch_name", "user_id" });
+		}
+
+		[SqlProcedure("p_base.ExtractTransactionData")]
+		static void ExtractTransactionData(SqlProcedureCall call)
+		{
+			Extract(call, "gl_transactions", TransactionColumns);
+		}
+
+		private static void Extract(SqlProcedureCall call, string table, string[] extra)
+		{
+			call["@no_form"] = -1;
+			var grid = new InputGrid(call, "@entity", "@no_form", null, null, "@seg#_id", 0, 0, -1);
+			var where = new List<string> { "d.entity_id=@entity", "d.year=@extract_year", "(@extract_period<=0 or d.period=@extract_period)" };
+			for (int n = 0; n <= 10; n++)
+				if (grid.Prompts[n] != -1)
+					where.Add("d.seg" + n.ToString("00") + "_id in (" + string.Join(",", grid.Details(n, grid.Prompts[n])) + ")");
+			var books = call.Query("select distinct book_code from columns where set_id=@columns_id and book_code>=0").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToList();
+			if (books.Count > 0)
+				where.Add("d.book_code_id in (" + string.Join(",", books) + ")");
+			string sql = "select d.book_code_id,b.label book_code,d.year,d.period," + string.Join(",", Enumerable.Range(0, 11).Select(n => "d.seg" + n.ToString("00") + "_id,isnull(s" + n + ".code,'') seg" + n.ToString("00") + "_code")) + "," +
+				string.Join(",", extra.Select(c => "d." + c)) + ",d.amount from " + table + " d left join book_codes b on b.book_code_id=d.book_code_id" +
+				string.Concat(Enumerable.Range(0, 11).Select(n => " left join segment" + n.ToString("00") + " s" + n + " on s" + n + ".item_id=d.seg" + n.ToString("00") + "_id")) +
+				" where " + string.Join(" and ", where) + " order by d.book_code_id,d.year,d.period";
+			call.ResultSets.Add(call.Query(sql));
+		}
+
+		// Publishes a session's run (as its last GetReportData left it) to the report library: the
+		// definition (reportreport, labelled @display_label or the report's label), the copies of its
+		// sets, lines, segment items and tree summaries, and its cells; the run gets the next library
+		// id (@pubreport_id, -1 when the session has no such run), and the report its library node
+		// (filed in folder @folder_id the first time) pointing at its latest run. @is_chart_view is
+		// not kept.
+		[SqlProcedure("p_rpt.AddToReportLibrary")]
+		static void AddToReportLibrary(SqlProcedureCall call)
+		{
+			call["@pubreport_id"] = -1;
+			DataTable run = RunRow(call);
+			if (run.Rows.Count == 0)
+				return;
+			call["@p_lines"] = run.Rows[0]["lines"];
+			call["@p_cols"] = run.Rows[0]["columns"];
+			const string Published = " where entity_id=@entity_id and report_id=@report_id and rundate=@runDate";
+			foreach (string t in new[] { "reportreport", "reportreport_map", "reportreport_data", "reportline_definitions", "reportcolumn_definitions", "reportlines", "reportraw_tree_summary" }.Concat(Enumerable.Range(0, 11).Select(n => "reportsegment" + n.ToString("00"))))
+				call.Execute("delete " + t + Published);
+			var definition = call.Query("select * from reports where 1=0").Columns.Cast<DataColumn>().Select(c => c.ColumnName).Where(c => c != "lines" && c != "columns").ToList();
+			call.Execute("insert into reportreport(" + string.Join(",", definition) + ",lines,columns,rundate,gendate,display_label) select " + string.Join(",", definition.Select(c => "r." + c)) +
+				",@p_lines,@p_cols,@runDate,@runDate,case when isnull(@display_label,'')='' then r.label else @display_label end from reports r where r.entity_id=@entity_id and r.report_id=@report_id");
+			call.Execute("insert into reportline_definitions select @entity_id,@report_id,@runDate,set_id,name,label,segment_mask from line_definitions where set_id=@p_lines");
+			call.Execute("insert into reportcolumn_definitions select @entity_id,@report_id,@runDate,set_id,name,label,segment_mask from column_definitions where set_id=@p_cols");
+			call.Execute("insert into reportlines select @entity_id,@report_id,@runDate,set_id,isnull(expand,0),isnull(detail_type,0) from lines where set_id=@p_lines");
+			for (int n = 0; n <= 10; n++)
+				call.Execute("insert into reportsegment" + n.ToString("00") + " select @entity_id,@report_id,@runDate,item_id,code,label from segment" + n.ToString("00") + " where entity_id=@entity_id");
+			call.Execute("insert into reportraw_tree_summary select @entity_id,@report_id,@runDate,segment_id,parent_id,code,label from raw_tree_summary where entity_id=@entity_id");
+			call.Execute("insert into reportreport_data select @entity_id,@report_id,@runDate," + string.Join(",", InputGrid.Columns) + " from workreport_data where session_id=@session_id and report_id=@report_id and rundate=@runDate");
+			call["@pubreport_id"] = Convert.ToInt32(call.Query("select isnull(max(reportlib_id),0)+1 from reportreport_map").Rows[0][0]);
+			call.Execute("insert into reportreport_map values(@entity_id,@report_id,@pubreport_id,@runDate)");
+			if (call.Execute("update reportreportfolder_map set latest_rundate=@runDate where entity_id=@entity_id and report_id=@report_id") == 0)
+			{
+				call["@p_node"] = Convert.ToInt32(call.Query("select isnull(min(reportlib_id),-1)-1 from reportreportfolder_map").Rows[0][0]);
+				call.Execute("insert into reportreportfolder_map values(@entity_id,@report_id,@p_node,@runDate)");
+				call.Execute("insert into reportlibfolders(entity_id,parent,child,child_is_folder) values(@entity_id,case when @folder_id>0 then @folder_id else -1 end,@p_node,1)");
+			}
+			call.Execute("update reports set last_published_date=GETDATE() where entity_id=@entity_id and report_id=@report_id");
+		}
+
+		// p_base.BatchPreLookup for a report (@lookup_type 0): @result 1 when the report @lookup_id
+		// exists and the period is in the calendar (else 0); @transok 1 when the upload supports
+		// transactions (@trans) or each of the report's data lines names one account.
+		private static void ReportPreLookup(SqlProcedureCall call)
+		{
+			call["@entity_id"] = call["@entity"];
+			DataTable report = call.Query("select lines,columns from reports where entity_id=@entity and report_id=@lookup_id");
+			if (report.Rows.Count == 0 || !InCalendar(call, call["@year"], call["@period"]))
+				return;
+			call["@r_lines"] = report.Rows[0]["lines"];
+			call["@no_form"] = -1;
+			var grid = new InputGrid(call, "@entity", "@no_form", "@r_lines", null, "@s#", (int)call["@year"], (int)call["@period"], -1);
+			grid.Scenario = Convert.ToInt32(call["@scenario"]);
+			int[] single;
+			call["@result"] = 1;
+			call["@transok"] = Convert.ToInt32(call["@trans"]) != 0 || grid.Lines.Rows.Cast<DataRow>().Where(l => !InputGrid.IsFormula(l, "line_formula")).All(l => { grid.AccountFilter(l, out single); return single != null; }) ? 1 : 0;
 		}
 	}
 }
