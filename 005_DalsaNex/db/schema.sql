@@ -27,7 +27,6 @@ create table entities (
     use_company smallint default 0,
     helpdesk_role int default -1,
     comment nvarchar(250),
-    company_code nvarchar(50),
     company_item int,
     inactive smallint default 0
 )
@@ -1380,6 +1379,10 @@ GO
 -- integration_tag is the integration code that its staged, held and posted rows carry.
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
 GO
+
+-- Colleague, Colleague Ethos and Epicor 7 (Lannetor; its connector stages to p_rpt.gl_integration_GBEpicorAPI)
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ECLG', 'gl_integration_ECLGAPI', 1, 1, 'Colleague')
+GO
 -- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
 create table gl_mapping (
     entity_id int not null,
@@ -1587,6 +1590,14 @@ create table gl_transactions (
     amount decimal(38,15) default 0,
     user_id int,
     post_date datetime default (getdate())
+)
+GO
+-- Colleague, Colleague Ethos and Epicor 7: the books that the connector lists (positional insert).
+create table p_rpt.gl_books_staging (
+    entity_id int,
+    name nvarchar(24),
+    description nvarchar(80),
+    user_id int
 )
 GO
 -- (end of section)

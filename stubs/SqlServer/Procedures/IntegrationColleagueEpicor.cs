@@ -1,0 +1,183 @@
+// Part of the SQL Server stand-in: the staging procedures of 002's Colleague, Colleague Ethos and
+// Epicor 7 (Lannetor) connectors, written from the connectors' calls. Each connector hands the ERP's
+// rows to its procedure step by step as JSON (@integrate_step, @json); the procedure turns them
+// into segment items, book codes, the calendar, held figures (period_data_holding, which
+// p_base.RawPost posts) and staged transactions (p_rpt.gl_transaction_staging, which
+// p_base.GLTransactionPost posts), like p_rpt.gl_integration_Acumatica (Integration.cs, whose
+// helpers these share).
+//
+// Accounts arrive as whole account strings ("10-100000-51000-01") or as segment codes; segment n of
+// the ERP is the entity's segment n (segment01 on). A staged transaction names its book, account and
+// remaining segments by ids that p_rpt.gl_ac_dimension_lookup resolves (ledger_id: the book code,
+// account_id: the segment01 item, sub_id: the codes of segments 2 on, joined), as GLTransactionPost reads them.
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace System.Data.SqlClient
+{
+	internal static partial class SqlProcedures
+	{
+		// Colleague (ColleagueAPIConnector): -99 prepare; 88 account types; 1 to 4 the values of the
+		// segments Fund, Department, Object, Special; 90 segment items; 91 books; 80 fiscal years
+		// (with the calendar); 94 nothing to do; 990 transactions; 991 period balances; 992
+		// beginning balances (period 0); 993 budgets. The connector posts after each year itself.
+		[SqlProcedure("p_rpt.gl_integration_ECLGAPI")]
+		static void GlIntegrationColleague(SqlProcedureCall call)
+		{
+			int step = Convert.ToInt32(call["@integrate_step"]);
+			JArray rows = JsonRows(call);
+			switch (step)
+			{
+				case -99:
+					ErpPrepare(call);
+					break;
+				case 88:
+					AccountTypes(call, rows, "acctType", "description");
+					break;
+				case 90:
+					SegmentItems(call);
+					break;
+				case 91:
+					ErpBooks(call);
+					break;
+				case 80:    // fiscal years: each year's months from its start date (1 January when none)
+					foreach (JObject r in rows)
+					{
+						int year = Convert.ToInt32(Int(r, "fiscalYear"));
+						DateTime start = Date(r, "startDate") as DateTime? ?? new DateTime(year, 1, 1);
+						int periods = Int(r, "periods") == null ? 12 : Convert.ToInt32(Int(r, "periods"));
+						for (int p = 1; p <= periods; p++)
+							Insert(call, "p_rpt.gl_period_staging(entity_id,user_id,fin_year,period_nbr,descr,start_date,fin_date)", year, p, start.AddMonths(p - 1).ToString("MMMM yyyy", CultureInfo.InvariantCulture), start.AddMonths(p - 1), start.AddMonths(p).AddDays(-1));
+					}
+					Calendar(call);
+					break;
+				case 990:
+					foreach (JObject r in rows)
+						ErpTransaction(call, "ACTUAL", Convert.ToInt32(Int(r, "year")), Convert.ToInt32(Int(r, "period")), AccountCodes(Str(r, "glNumber")), Date(r, "date"),
+							Str(r, "source"), Str(r, "batch"), Int(r, "line"), Str(r, "reference"), Str(r, "description"), Dec(r, "debit"), Dec(r, "credit"));
+					break;
+				case 991:
+					foreach (JObject r in rows)
+						ErpHold(call, "ACTUAL", Convert.ToInt32(Int(r, "year")), Convert.ToInt32(Int(r, "period")), AccountCodes(Str(r, "glNumber")), Dec(r, "debit") - Dec(r, "credit"), "");
+					break;
+				case 992:
+					foreach (JObject r in rows)
+						ErpHold(call, "ACTUAL", Convert.ToInt32(Int(r, "fiscalYear")), 0, AccountCodes(Str(r, "glNumber")), Dec(r, "amount"), "");
+					break;
+				case 993:
+					foreach (JObject r in rows)
+						ErpHold(call, Str(r, "budget").Length > 0 ? Str(r, "budget") : "BUDGET.ORIGINAL", Convert.ToInt32(Int(r, "fiscalYear")), Convert.ToInt32(Int(r, "period")), AccountCodes(Str(r, "glNumber")), Dec(r, "amount"), "");
+					break;
+				default:    // the values of segment @integrate_step
+					if (step >= 1 && step <= 10)
+						foreach (JObject r in rows)
+							Insert(call, "p_rpt.gl_segment_staging(entity_id,user_id,seg_num,source_id,code,label,account_type)", step, null, Str(r, "code"), Str(r, "description"), First(r, "acctType"));
+					break;
+			}
+		}
+
+		// @json's rows: a JSON array, else none (an error body or an empty export).
+		static JArray JsonRows(SqlProcedureCall call)
+		{
+			string json = call["@json"] is string ? ((string)call["@json"]).Trim() : "";
+			return json.StartsWith("[") ? JArray.Parse(json) : new JArray();
+		}
+
+		// Prepare: empty this user's staging and held figures of the integration code; the entity gets
+		// its segment slots 0 to 10.
+		static void ErpPrepare(SqlProcedureCall call)
+		{
+			const string Mine = " where entity_id=@garviza_entity_id and user_id=@user_id";
+			foreach (string table in new[] { "gl_segment_staging", "gl_currency_staging", "gl_period_staging", "gl_books_staging", "gl_transaction_staging" })
+				call.Execute("delete p_rpt." + table + Mine);
+			call.Execute("delete period_data_holding" + Mine + " and integration_type=@integration_code");
+			for (int seg = 0; seg <= 10; seg++)
+			{
+				call["@seg"] = seg;
+				call.Execute("insert into segments(entity_id,segment_id,label) select @garviza_entity_id,@seg,'Segment ' + convert(nvarchar(2),@seg) where exists (select 1 from entities where entity_id=@garviza_entity_id) and not exists (select 1 from segments where entity_id=@garviza_entity_id and segment_id=@seg)");
+			}
+		}
+
+		// The ERP's account types become the entity's account types (type id and label).
+		static void AccountTypes(SqlProcedureCall call, JArray rows, string id, string label)
+		{
+			foreach (JObject r in rows)
+			{
+				call["@type_id"] = Int(r, id);
+				call["@label"] = Str(r, label);
+				if (call.Execute("update account_types set label=@label where entity_id=@garviza_entity_id and type_id=@type_id") == 0)
+					call.Execute("insert into account_types(entity_id,type_id,label) values(@garviza_entity_id,@type_id,@label)");
+			}
+		}
+
+		// Books: the user's p_rpt.gl_books_staging rows become book codes; gl_book_staging keeps each
+		// book code's id as its ledger id for the transactions.
+		static void ErpBooks(SqlProcedureCall call)
+		{
+			call.Execute("insert into book_codes(entity_id,label,inactive,comment,is_default,allow_data_entry,budget_open_years) select distinct @garviza_entity_id,s.name,0,s.description,0,0,'' from p_rpt.gl_books_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and not exists (select 1 from book_codes b where b.entity_id=@garviza_entity_id and b.label=s.name)");
+			call.Execute("insert into p_rpt.gl_book_staging(entity_id,user_id,ledger_id,ledger_cd,descr) select @garviza_entity_id,@user_id,b.book_code_id,b.label,b.comment from book_codes b where b.entity_id=@garviza_entity_id and b.label in (select name from p_rpt.gl_books_staging where entity_id=@garviza_entity_id and user_id=@user_id) and not exists (select 1 from p_rpt.gl_book_staging g where g.entity_id=@garviza_entity_id and g.ledger_id=b.book_code_id)");
+			call.Execute("delete p_rpt.gl_books_staging where entity_id=@garviza_entity_id and user_id=@user_id");
+		}
+
+		// Segment codes 1 on of an account string whose parts are joined by '-'.
+		static string[] AccountCodes(string account)
+		{
+			var codes = Enumerable.Repeat("", 11).ToArray();
+			string[] parts = account.Split('-');
+			for (int n = 0; n < parts.Length && n + 1 <= 10; n++)
+				codes[n + 1] = parts[n].Trim();
+			return codes;
+		}
+
+		// A figure of a book, fiscal year and period for segment codes, held under the integration code.
+		static void ErpHold(SqlProcedureCall call, string book, int year, int period, string[] codes, decimal amount, string currency)
+		{
+			var values = new List<object> { call["@integration_code"], book, period, year, amount, currency };
+			values.AddRange(codes);
+			Insert(call, "period_data_holding(entity_id,user_id,integration_type,gl_book_code,period,year,amount,currency_code,gl_seg00,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10)", values.ToArray());
+		}
+
+		// A transaction line of a book, fiscal year and period for segment codes, staged for
+		// GLTransactionPost with the ids that it looks up.
+		static void ErpTransaction(SqlProcedureCall call, string book, int year, int period, string[] codes, object date, string module, string batch, object line, string reference, string description, decimal debit, decimal credit)
+		{
+			call["@code"] = book;
+			call["@item"] = DBNull.Value;
+			call.Execute("select @item=book_code_id from book_codes where entity_id=@garviza_entity_id and label=@code");
+			object ledger = call["@item"];
+			call["@code"] = codes[1];
+			call["@item"] = DBNull.Value;
+			call.Execute("select @item=item_id from segment01 where entity_id=@garviza_entity_id and code=@code");
+			object account = call["@item"];
+			if (!(account is DBNull))
+				ErpLookup(call, 1, account, codes[1]);
+			string sub = string.Concat(codes.Skip(2));
+			object subId = DBNull.Value;
+			if (sub.Length > 0)
+			{
+				call["@code"] = sub;
+				call["@item"] = DBNull.Value;
+				call.Execute("select @item=item_id from p_rpt.gl_ac_dimension_lookup where entity_id=@garviza_entity_id and seg_num=-1 and code=@code");
+				if (call["@item"] is DBNull)
+				{
+					call.Execute("select @item=isnull(max(item_id),0)+1 from p_rpt.gl_ac_dimension_lookup where entity_id=@garviza_entity_id and seg_num=-1");
+					ErpLookup(call, -1, call["@item"], sub);
+				}
+				subId = call["@item"];
+			}
+			Insert(call, "p_rpt.gl_transaction_staging(entity_id,user_id,branch_id,module,batch_nbr,line_nbr,ledger_id,account_id,sub_id,ref_nbr,debit,credit,tran_type,tran_class,tran_desc,tran_date,fin_period_id)",
+				null, module, batch, line, ledger, account, subId, reference, debit, credit, module, "", description, date, year.ToString("0000") + period.ToString("00"));
+		}
+
+		static void ErpLookup(SqlProcedureCall call, int seg, object id, string code)
+		{
+			call["@seg"] = seg;
+			call["@item"] = id;
+			call["@code"] = code;
+			call.Execute("delete p_rpt.gl_ac_dimension_lookup where entity_id=@garviza_entity_id and seg_num=@seg and item_id=@item");
+			call.Execute("insert into p_rpt.gl_ac_dimension_lookup(entity_id,seg_num,item_id,code,label) values(@garviza_entity_id,@seg,@item,@code,@code)");
+		}
+	}
+}

@@ -1,0 +1,217 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace Prospero.Tests
+{
+	// GL integration through the Colleague, Colleague Ethos and Epicor 7 connectors (job 15): the web
+	// methods in-process on a fresh database, against the ERP stand-in (stubs/erp) started on a free
+	// port over a data folder written here.
+	[Collection("Database")]
+	public sealed class IntegrationColleagueEpicorTests : IDisposable
+	{
+		private readonly DalsaNex.DalsaNex service;
+		private readonly string database;
+		private readonly string data = Path.Combine(Path.GetTempPath(), "prospero-erp-" + Guid.NewGuid().ToString("N"));
+		private readonly Process erp;
+		private readonly string erpUrl;
+
+		public IntegrationColleagueEpicorTests()
+		{
+			string folder = AppDomain.CurrentDomain.BaseDirectory;
+			database = Path.Combine(folder, "prospero-test.db");
+			SqlServerDatabase.Create("Data Source=" + database, Path.Combine(folder, "schema.sql"));
+			service = new DalsaNex.DalsaNex();
+			Directory.CreateDirectory(data);
+			int port = FreePort();
+			erpUrl = "http://127.0.0.1:" + port + "/";
+			erp = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(MiddleTierHost.Root, "stubs", "erp", "bin", "ErpStandIn.exe") + "\" \"" + data + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+			erp.OutputDataReceived += (s, e) => { };
+			erp.BeginOutputReadLine();
+			for (int i = 0; i < 100 && !Listening(port); i++)
+				System.Threading.Thread.Sleep(100);
+		}
+
+		public void Dispose()
+		{
+			erp.Kill();
+			erp.WaitForExit();
+			Directory.Delete(data, true);
+		}
+
+		// Colleague: a college's fund accounting in the saved exports; its fixed company, books and
+		// segments, the fiscal years of its export, and an integration that brings the four
+		// segments' values, the balances and budgets, and the transactions; a changed balance
+		// arrives with the next run.
+		[Fact]
+		public void IntegrateColleague()
+		{
+			ColleagueCompany(1200m);
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_ECLGAPI", "College", erpUrl + "colleague", erpUrl + "colleague/token", "reader", "pass", "prospero", "s3cret");
+			Assert.Equal("Zalsatia", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["item"]);
+			LinkEntity(admin, link, "Zalsatia");
+			Assert.Equal(new object[] { "2024" }, Column(service.GetGLItems(admin, 3, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "ACTUAL", "BUDGET.ORIGINAL" }, Column(service.GetGLItems(admin, 0, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "Fund", "Department", "Object", "Special" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("Zalsatia", "2024")));
+			Assert.Equal(new object[] { "10", "20" }, Column(Sql("select code from segment01 where entity_id=0 order by code"), "code"));
+			Assert.Equal("Object", Sql("select label from segments where entity_id=0 and segment_id=3").Rows[0][0]);
+			Assert.Equal(1200m, Figure("ACTUAL", "10", "100000", "51000", 1));
+			Assert.Equal(-5000m, Figure("ACTUAL", "20", "200000", "40000", 2));
+			Assert.Equal(300m, Figure("ACTUAL", "10", "100000", "51000", 0));
+			Assert.Equal(1300m, Figure("BUDGET.ORIGINAL", "10", "100000", "51000", 3));
+			Assert.Equal(new DateTime(2023, 7, 31), service.GetCalendar(admin).Tables["calendar"].Rows[0]["end_date"]);
+			DataTable lines = Sql("select t.amount,s.code from gl_transactions t inner join segment03 s on s.item_id=t.seg03_id where t.entity_id=0 and t.integration_id='ECLG' order by t.amount");
+			Assert.Equal(new object[] { -1200m, 1200m }, Column(lines, "amount"));
+			Assert.Equal("51000", lines.Rows[1]["code"]);
+
+			ColleagueCompany(1250m);
+			Assert.Equal(0, service.Integrate(admin, Options("Zalsatia", "2024")));
+			Assert.Equal(1250m, Figure("ACTUAL", "10", "100000", "51000", 1));
+		}
+
+		// A wrong client secret: the ERP gives no token, the items and the run fail with the error in
+		// the event log, and nothing is posted.
+		[Fact]
+		public void WrongSecretPostsNothing()
+		{
+			ColleagueCompany(1200m);
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_ECLGAPI", "College", erpUrl + "colleague", erpUrl + "colleague/token", "reader", "pass", "prospero", "wrong");
+			LinkEntity(admin, link, "Zalsatia");
+			Assert.Empty(service.GetGLItems(admin, 3, 0).Tables);
+			Assert.Equal(0, service.Integrate(admin, Options("Zalsatia", "2024")));
+			Assert.Empty(Sql("select * from period_data").Rows);
+			Assert.Empty(Sql("select * from segment01").Rows);
+			Assert.NotEmpty(Sql("select * from events where feature='D365'").Rows);
+		}
+
+		private void ColleagueCompany(decimal salaries)
+		{
+			string s = salaries.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Write("colleague", "credentials", "{'client_id':'prospero','client_secret':'s3cret'}");
+			Write("colleague", "fiscal_years", "[{'fiscalYear':2024,'startDate':'2023-07-01'}]");
+			Write("colleague", "segment1", "[{'code':'10','description':'General Fund'},{'code':'20','description':'Restricted Fund'}]");
+			Write("colleague", "segment2", "[{'code':'100000','description':'Academics'},{'code':'200000','description':'Administration'}]");
+			Write("colleague", "segment3", "[{'code':'51000','description':'Salaries'},{'code':'40000','description':'Tuition'}]");
+			Write("colleague", "segment4", "[{'code':'01','description':'Main campus'}]");
+			Write("colleague", "account_types", "[{'acctType':'1','description':'Asset'},{'acctType':'5','description':'Expense'}]");
+			Write("colleague", "period_balances", "[{'year':'2024','period':1,'glNumber':'10-100000-51000-01','debit':" + s + ",'credit':0}," +
+				"{'year':'2024','period':2,'glNumber':'20-200000-40000-01','debit':0,'credit':5000},{'year':'2023','period':2,'glNumber':'20-200000-40000-01','debit':0,'credit':9}]");
+			Write("colleague", "beginning_balances", "[{'fiscalYear':'2024','glNumber':'10-100000-51000-01','amount':300}]");
+			Write("colleague", "budgets", "[{'fiscalYear':'2024','period':3,'glNumber':'10-100000-51000-01','amount':1300}]");
+			Write("colleague", "transactions", "[{'year':'2024','period':1,'glNumber':'10-100000-51000-01','date':'2023-07-15','source':'JE','batch':'B1','line':1,'reference':'JE1','description':'Payroll','debit':1200,'credit':0}," +
+				"{'year':'2024','period':1,'glNumber':'10-200000-40000-01','date':'2023-07-15','source':'JE','batch':'B1','line':2,'reference':'JE1','description':'Payroll','debit':0,'credit':1200}]");
+		}
+
+		private int CreateLink(DataSet admin, string proc, string label, string server, string name, string uid, string key, string clientId, string secret)
+		{
+			int integration = (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='" + proc + "'")[0]["gl_integrations_id"];
+			int link = service.CreateGLLink(admin, label, server, name, integration, false, uid, key, clientId, secret, "", "");
+			Assert.True(link > 0);
+			return link;
+		}
+
+		// Entity 0's link 0 to a company, made as the client makes it (UpdateEntity).
+		private void LinkEntity(DataSet admin, int link, string company)
+		{
+			DataSet entities = service.GetEntities(admin, false);
+			DataSet update = new DataSet();
+			DataTable entity = entities.Tables["Entities"].Copy();
+			DataTable links = entities.Tables["entity_gl_links"].Clone();
+			update.Tables.Add(entity);
+			update.Tables.Add(links);
+			entity.Columns["status"].ReadOnly = false;
+			foreach (DataRow row in entity.Select("entity_id<>0"))
+				entity.Rows.Remove(row);
+			entity.Rows[0]["status"] = 2;
+			entity.Rows[0]["is_gl_linked"] = 1;
+			DataRow added = links.NewRow();
+			foreach (DataColumn column in links.Columns)
+				column.ReadOnly = false;
+			added["entity_id"] = 0;
+			added["sequence"] = 0;
+			added["gl_link_id"] = link;
+			added["gl_entity_code"] = company;
+			added["inactive"] = 0;
+			added["gl_link_comment"] = company;
+			added["company_code"] = company;
+			added["company_label"] = company;
+			added["company_item"] = -1;
+			links.Rows.Add(added);
+			service.UpdateEntity(admin, 0, null, update);
+		}
+
+		private static DataSet Options(string company, string years)
+		{
+			DataTable options = new DataTable("IntegrationOptions");
+			foreach (string column in new[] { "run", "link_num", "gl_entity_code", "batch_name", "integration_code", "integrate_segments", "integrate_balances", "year_filter", "period_filter", "book_filter", "clear_posted", "reverse_signs", "default_item", "reload_data_mart" })
+				options.Columns.Add(column);
+			options.Rows.Add(1, 0, company, "GL", "", 1, 1, years, "*", "*", 1, 0, -1, 1);
+			DataSet set = new DataSet();
+			set.Tables.Add(options);
+			return set;
+		}
+
+		// The posted figure of a book, the codes of segments 1 to 3 and a period of 2024 in entity 0.
+		private decimal Figure(string book, string seg1, string seg2, string seg3, int period)
+		{
+			DataTable t = Sql("select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id inner join segment01 a on a.item_id=d.seg01_id inner join segment02 s on s.item_id=d.seg02_id inner join segment03 o on o.item_id=d.seg03_id " +
+				"where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "' and a.code='" + seg1 + "' and s.code='" + seg2 + "' and o.code='" + seg3 + "'");
+			return Convert.ToDecimal(t.Rows[0][0]);
+		}
+
+		private DataTable Sql(string query)
+		{
+			// The stand-in's SqlConnection (System.Data's has the same name).
+			Type type = typeof(SqlServerDatabase).Assembly.GetType("System.Data.SqlClient.SqlConnection");
+			using (DbConnection connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + database))
+			{
+				connection.Open();
+				DbCommand command = connection.CreateCommand();
+				command.CommandText = query;
+				DataTable table = new DataTable();
+				using (DbDataReader reader = command.ExecuteReader())
+					table.Load(reader);
+				return table;
+			}
+		}
+
+		private static object[] Column(DataTable table, string column)
+		{
+			object[] values = new object[table.Rows.Count];
+			for (int i = 0; i < values.Length; i++)
+				values[i] = table.Rows[i][column];
+			return values;
+		}
+
+		private void Write(string connector, string name, string json)
+		{
+			Directory.CreateDirectory(Path.Combine(data, connector));
+			File.WriteAllText(Path.Combine(data, connector, name + ".json"), json.Replace('\'', '"'));
+		}
+
+		private static bool Listening(int port)
+		{
+			try { using (new TcpClient("127.0.0.1", port)) return true; }
+			catch (SocketException) { return false; }
+		}
+
+		private static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+	}
+}
