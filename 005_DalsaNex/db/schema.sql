@@ -1383,6 +1383,8 @@ GO
 -- Colleague, Colleague Ethos and Epicor 7 (Lannetor; its connector stages to p_rpt.gl_integration_GBEpicorAPI)
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ECLG', 'gl_integration_ECLGAPI', 1, 1, 'Colleague')
 GO
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ETHS', 'gl_integration_VelvavanEthos', 1, 1, 'Colleague Ethos')
+GO
 -- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
 create table gl_mapping (
     entity_id int not null,
@@ -1598,6 +1600,39 @@ create table p_rpt.gl_books_staging (
     name nvarchar(24),
     description nvarchar(80),
     user_id int
+)
+GO
+-- Colleague Ethos: its fiscal years and their ids (GetTransactionsMulti reads uid).
+create table p_rpt.gl_year_staging (
+    entity_id int,
+    user_id int,
+    fiscal_year int,
+    uid uniqueidentifier,
+    title nvarchar(100),
+    start_on datetime,
+    end_on datetime
+)
+GO
+-- Colleague Ethos and Epicor 7: the ERP's transaction lines of a run (status P posted, U unposted),
+-- summed into held figures and staged for drill-down; the Epicor connector reads the periods that
+-- it held.
+create table transaction_data_holding (
+    entity_id int,
+    user_id int,
+    integration_type nvarchar(10),
+    status nvarchar(1),
+    year int,
+    period int,
+    tran_date datetime,
+    account nvarchar(250),
+    currency_code nvarchar(10),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    module nvarchar(10),
+    batch_nbr nvarchar(30),
+    line_nbr int,
+    ref_nbr nvarchar(30),
+    description nvarchar(250)
 )
 GO
 -- (end of section)

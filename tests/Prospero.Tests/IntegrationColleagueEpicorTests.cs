@@ -78,6 +78,34 @@ namespace Prospero.Tests
 			Assert.Equal(1250m, Figure("ACTUAL", "10", "100000", "51000", 1));
 		}
 
+		// Colleague Ethos: a college in the Ethos API; its employer, fiscal years, books and
+		// accounting string components, and an integration that brings the subcomponent values,
+		// the calendar and the year's ledger activities as figures and transactions; a changed
+		// activity arrives with the next run.
+		[Fact]
+		public void IntegrateColleagueEthos()
+		{
+			EthosCompany(1200m);
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_VelvavanEthos", "Ethos", erpUrl + "ethos/", erpUrl + "ethos/auth", "", "", "", "ethos-key");
+			Assert.Equal("Zalsatia College", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["info"]);
+			LinkEntity(admin, link, "ZC");
+			Assert.Equal(new object[] { "2024" }, Column(service.GetGLItems(admin, 3, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "FUND", "UNIT", "OBJECT" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("ZC", "2024")));
+			Assert.Equal(new object[] { "11000", "51000" }, Column(Sql("select code from segment03 where entity_id=0 order by code"), "code"));
+			Assert.Equal(1, Convert.ToInt32(Sql("select natural_account from segments where entity_id=0 and segment_id=3").Rows[0][0]));
+			Assert.Equal(1200m, Figure("ACTUAL", "10", "100000", "51000", 1));
+			Assert.Equal(-1200m, Figure("ACTUAL", "10", "100000", "11000", 1));
+			Assert.Equal(new DateTime(2024, 6, 30), service.GetCalendar(admin).Tables["calendar"].Rows[11]["end_date"]);
+			Assert.Equal(2, Sql("select * from gl_transactions where entity_id=0 and integration_id='ETHS'").Rows.Count);
+
+			EthosCompany(1250m);
+			Assert.Equal(0, service.Integrate(admin, Options("ZC", "2024")));
+			Assert.Equal(1250m, Figure("ACTUAL", "10", "100000", "51000", 1));
+		}
+
 		// A wrong client secret: the ERP gives no token, the items and the run fail with the error in
 		// the event log, and nothing is posted.
 		[Fact]
@@ -110,6 +138,30 @@ namespace Prospero.Tests
 			Write("colleague", "budgets", "[{'fiscalYear':'2024','period':3,'glNumber':'10-100000-51000-01','amount':1300}]");
 			Write("colleague", "transactions", "[{'year':'2024','period':1,'glNumber':'10-100000-51000-01','date':'2023-07-15','source':'JE','batch':'B1','line':1,'reference':'JE1','description':'Payroll','debit':1200,'credit':0}," +
 				"{'year':'2024','period':1,'glNumber':'10-200000-40000-01','date':'2023-07-15','source':'JE','batch':'B1','line':2,'reference':'JE1','description':'Payroll','debit':0,'credit':1200}]");
+		}
+
+		private void EthosCompany(decimal salaries)
+		{
+			string s = salaries.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			const string fy = "6f1c3a52-0d7e-4b1a-9c55-2a1e0c9d4f01", old = "0b2f6e14-7c3d-4e8a-a1b2-c3d4e5f60718";
+			Write("ethos", "credentials", "{'api_key':'ethos-key'}");
+			Write("ethos", "institution-employers", "[{'id':'e1','title':'Zalsatia College','code':'ZC'}]");
+			Write("ethos", "general-ledger", "{'MajorComponents':[{'ComponentName':'Object','ComponentLength':5,'StartPosition':10},{'ComponentName':'Fund','ComponentLength':2,'StartPosition':1},{'ComponentName':'Unit','ComponentLength':6,'StartPosition':4}]}");
+			Write("ethos", "fiscal-years", "[{'id':'" + fy + "','title':'FY 2024','startOn':'2023-07-01T00:00:00','endOn':'2024-06-30T00:00:00'}]");
+			string periods = "";
+			for (int p = 1; p <= 12; p++)
+			{
+				DateTime start = new DateTime(2023, 7, 1).AddMonths(p - 1);
+				periods += (p > 1 ? "," : "") + "{'id':'p" + p + "','title':'" + start.ToString("MMM yyyy") + "','fiscalYear':{'id':'" + fy + "'},'period':" + p + ",'startOn':'" + start.ToString("yyyy-MM-dd") + "','endOn':'" + start.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd") + "'}";
+			}
+			Write("ethos", "fiscal-periods", "[" + periods + "]");
+			Write("ethos", "accounting-string-subcomponents", "[{'id':'c1','title':'Fund'},{'id':'c2','title':'Unit'},{'id':'c3','title':'Object'}]");
+			Write("ethos", "accounting-string-subcomponent-values", "[{'code':'10','title':'General Fund','subComponent':{'id':'c1'}},{'code':'100000','title':'Academics','subComponent':{'id':'c2'}}," +
+				"{'code':'51000','title':'Salaries','subComponent':{'id':'c3'}},{'code':'11000','title':'Cash','subComponent':{'id':'c3'}}]");
+			Write("ethos", "ledger-activities", "[" +
+				"{'id':'a1','fiscalYear':{'id':'" + fy + "'},'transactionDate':'2023-07-15','accountingString':'10-100000-51000','amount':{'value':" + s + ",'currency':'USD'},'type':'debit','documentId':'JE1','description':'Payroll'}," +
+				"{'id':'a2','fiscalYear':{'id':'" + fy + "'},'transactionDate':'2023-07-15','accountingString':'10-100000-11000','amount':{'value':" + s + ",'currency':'USD'},'type':'credit','documentId':'JE1','description':'Payroll'}," +
+				"{'id':'a3','fiscalYear':{'id':'" + old + "'},'transactionDate':'2022-07-15','accountingString':'10-100000-51000','amount':{'value':99,'currency':'USD'},'type':'debit','documentId':'JE0','description':'Old year'}]");
 		}
 
 		private int CreateLink(DataSet admin, string proc, string label, string server, string name, string uid, string key, string clientId, string secret)

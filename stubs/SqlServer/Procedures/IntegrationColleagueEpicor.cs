@@ -78,6 +78,115 @@ namespace System.Data.SqlClient
 			}
 		}
 
+		// Colleague Ethos (ColleagueEthosAPIConnector): -99 prepare (and the fiscal years); 96
+		// account types; 80 the accounting string's subcomponents; 81 their values, which go to the
+		// segment whose label is the subcomponent's title; 90 segment items; 91 books; 86 fiscal
+		// years (with their ids); 89 fiscal periods (a page at a time); 92 calendar; 94 and 82
+		// nothing to do; 985 ledger activities (a page at a time, from several connections at
+		// once); 990 the year's activities staged as transactions; 95 and as held figures.
+		[SqlProcedure("p_rpt.gl_integration_VelvavanEthos")]
+		static void GlIntegrationColleagueEthos(SqlProcedureCall call)
+		{
+			int step = Convert.ToInt32(call["@integrate_step"]);
+			JArray rows = JsonRows(call);
+			switch (step)
+			{
+				case -99:
+					ErpPrepare(call);
+					call.Execute("delete p_rpt.gl_year_staging where entity_id=@garviza_entity_id and user_id=@user_id");
+					call.Execute("delete transaction_data_holding where entity_id=@garviza_entity_id and user_id=@user_id and integration_type=@integration_code");
+					break;
+				case 96:
+					AccountTypes(call, rows, "acctType", "description");
+					break;
+				case 80:    // subcomponents: kept as seg_num -2 rows (code: id, label: title) for step 81
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_segment_staging(entity_id,user_id,seg_num,source_id,code,label,account_type)", -2, null, Str(r, "id"), Str(r, "title"), null);
+					break;
+				case 81:
+					foreach (JObject r in rows)
+					{
+						call["@code"] = r["subComponent"] is JObject ? (string)r["subComponent"]["id"] : "";
+						call["@seg"] = DBNull.Value;
+						call.Execute("select @seg=g.segment_id from p_rpt.gl_segment_staging c inner join segments g on g.entity_id=c.entity_id and upper(g.label)=upper(c.label) where c.entity_id=@garviza_entity_id and c.user_id=@user_id and c.seg_num=-2 and c.code=@code and g.segment_id between 1 and 10");
+						if (!(call["@seg"] is DBNull))
+							Insert(call, "p_rpt.gl_segment_staging(entity_id,user_id,seg_num,source_id,code,label,account_type)", call["@seg"], null, Str(r, "code"), Str(r, "title"), null);
+					}
+					break;
+				case 90:
+					SegmentItems(call);
+					break;
+				case 91:
+					ErpBooks(call);
+					break;
+				case 86:
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_year_staging(entity_id,user_id,fiscal_year,uid,title,start_on,end_on)", ((DateTime)Date(r, "endOn")).Year, Str(r, "id"), Str(r, "title"), Date(r, "startOn"), Date(r, "endOn"));
+					break;
+				case 89:
+					foreach (JObject r in rows)
+					{
+						call["@code"] = r["fiscalYear"] is JObject ? (string)r["fiscalYear"]["id"] : "";
+						call["@item"] = DBNull.Value;
+						call.Execute("select @item=fiscal_year from p_rpt.gl_year_staging where entity_id=@garviza_entity_id and user_id=@user_id and uid=@code");
+						if (!(call["@item"] is DBNull))
+							Insert(call, "p_rpt.gl_period_staging(entity_id,user_id,fin_year,period_nbr,descr,start_date,fin_date)", call["@item"], Int(r, "period"), Str(r, "title"), Date(r, "startOn"), Date(r, "endOn"));
+					}
+					break;
+				case 92:
+					Calendar(call);
+					break;
+				case 985:   // the fiscal period is the staged period that holds the transaction date
+					foreach (JObject r in rows)
+					{
+						JToken amount = r["amount"] ?? new JObject();
+						decimal value = amount["value"] == null ? 0m : (decimal)amount["value"];
+						bool credit = string.Equals(Str(r, "type"), "credit", StringComparison.OrdinalIgnoreCase);
+						ErpLine(call, "P", Date(r, "transactionDate"), Str(r, "accountingString"), (string)amount["currency"] ?? "", credit ? 0m : value, credit ? value : 0m, "GL", Str(r, "documentId"), null, Str(r, "documentId"), Str(r, "description"));
+					}
+					break;
+				case 990:
+					ErpLinesToTransactions(call, "ACTUAL");
+					break;
+				case 95:
+					ErpLinesToFigures(call, "ACTUAL");
+					break;
+			}
+		}
+
+		// A transaction line of the ERP in transaction_data_holding, in the fiscal period of the staged
+		// calendar that holds its date (a line outside the calendar is left out).
+		static void ErpLine(SqlProcedureCall call, string status, object date, string account, string currency, decimal debit, decimal credit, string module, string batch, object line, string reference, string description)
+		{
+			if (date == null)
+				return;
+			call["@date"] = ((DateTime)date).Date;
+			call["@fin_year"] = call["@fin_period"] = DBNull.Value;
+			call.Execute("select @fin_year=fin_year,@fin_period=period_nbr from p_rpt.gl_period_staging where entity_id=@garviza_entity_id and user_id=@user_id and start_date<=@date and fin_date>=@date");
+			if (call["@fin_year"] is DBNull)
+				return;
+			Insert(call, "transaction_data_holding(entity_id,user_id,integration_type,status,year,period,tran_date,account,currency_code,debit,credit,module,batch_nbr,line_nbr,ref_nbr,description)",
+				call["@integration_code"], status, call["@fin_year"], call["@fin_period"], date, account, currency, debit, credit, module, batch, line, reference, description);
+		}
+
+		// The held lines' posted ones (status P) staged as transactions of a book.
+		static void ErpLinesToTransactions(SqlProcedureCall call, string book)
+		{
+			foreach (DataRow t in call.Query("select * from transaction_data_holding where entity_id=@garviza_entity_id and user_id=@user_id and integration_type=@integration_code and status='P'").Rows)
+				ErpTransaction(call, book, Convert.ToInt32(t["year"]), Convert.ToInt32(t["period"]), AccountCodes(t["account"].ToString()), t["tran_date"] is DBNull ? null : t["tran_date"],
+					t["module"].ToString(), t["batch_nbr"].ToString(), t["line_nbr"] is DBNull ? null : t["line_nbr"], t["ref_nbr"].ToString(), t["description"].ToString(), Convert.ToDecimal(t["debit"]), Convert.ToDecimal(t["credit"]));
+		}
+
+		// The held lines summed by fiscal year, period and account into held figures of a book; the
+		// lines are done with.
+		static void ErpLinesToFigures(SqlProcedureCall call, string book)
+		{
+			const string Held = " from transaction_data_holding where entity_id=@garviza_entity_id and user_id=@user_id and integration_type=@integration_code";
+			foreach (DataRow f in call.Query("select year,period,account,currency_code,sum(debit-credit) amount" + Held + " group by year,period,account,currency_code").Rows)
+				ErpHold(call, book, Convert.ToInt32(f["year"]), Convert.ToInt32(f["period"]), AccountCodes(f["account"].ToString()), Convert.ToDecimal(f["amount"]), f["currency_code"].ToString());
+			call.Execute("delete" + Held);
+		}
+
 		// @json's rows: a JSON array, else none (an error body or an empty export).
 		static JArray JsonRows(SqlProcedureCall call)
 		{
