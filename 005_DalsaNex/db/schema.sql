@@ -1385,6 +1385,8 @@ insert into gl_integrations(integration_tag, proc_name, integration_installed, c
 GO
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ETHS', 'gl_integration_VelvavanEthos', 1, 1, 'Colleague Ethos')
 GO
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('E7', 'gl_integration_Lannetor', 1, 1, 'Epicor 7')
+GO
 -- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
 create table gl_mapping (
     entity_id int not null,
@@ -1634,6 +1636,19 @@ create table transaction_data_holding (
     ref_nbr nvarchar(30),
     description nvarchar(250)
 )
+GO
+-- Epicor 7: whether an entity's chart has a GL reference type as its last segment (GetSegmentDef
+-- reads the entity's row); entity 0 has none.
+create table p_rpt.e7_glref_usage (
+    entity_id int not null primary key,
+    use_glref int default 0,
+    ref_type nvarchar(24) default ''
+)
+GO
+insert into p_rpt.e7_glref_usage(entity_id, use_glref, ref_type) values (0, 0, '')
+GO
+-- Epicor 7: when a link's chart (segments, accounts, calendar, books, currencies) was last read.
+alter table entity_gl_link add last_meta_run datetime
 GO
 -- (end of section)
 

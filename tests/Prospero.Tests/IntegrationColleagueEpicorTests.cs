@@ -64,10 +64,10 @@ namespace Prospero.Tests
 			Assert.Equal(0, service.Integrate(admin, Options("Zalsatia", "2024")));
 			Assert.Equal(new object[] { "10", "20" }, Column(Sql("select code from segment01 where entity_id=0 order by code"), "code"));
 			Assert.Equal("Object", Sql("select label from segments where entity_id=0 and segment_id=3").Rows[0][0]);
-			Assert.Equal(1200m, Figure("ACTUAL", "10", "100000", "51000", 1));
-			Assert.Equal(-5000m, Figure("ACTUAL", "20", "200000", "40000", 2));
-			Assert.Equal(300m, Figure("ACTUAL", "10", "100000", "51000", 0));
-			Assert.Equal(1300m, Figure("BUDGET.ORIGINAL", "10", "100000", "51000", 3));
+			Assert.Equal(1200m, Figure("ACTUAL", 1, "10", "100000", "51000"));
+			Assert.Equal(-5000m, Figure("ACTUAL", 2, "20", "200000", "40000"));
+			Assert.Equal(300m, Figure("ACTUAL", 0, "10", "100000", "51000"));
+			Assert.Equal(1300m, Figure("BUDGET.ORIGINAL", 3, "10", "100000", "51000"));
 			Assert.Equal(new DateTime(2023, 7, 31), service.GetCalendar(admin).Tables["calendar"].Rows[0]["end_date"]);
 			DataTable lines = Sql("select t.amount,s.code from gl_transactions t inner join segment03 s on s.item_id=t.seg03_id where t.entity_id=0 and t.integration_id='ECLG' order by t.amount");
 			Assert.Equal(new object[] { -1200m, 1200m }, Column(lines, "amount"));
@@ -75,7 +75,7 @@ namespace Prospero.Tests
 
 			ColleagueCompany(1250m);
 			Assert.Equal(0, service.Integrate(admin, Options("Zalsatia", "2024")));
-			Assert.Equal(1250m, Figure("ACTUAL", "10", "100000", "51000", 1));
+			Assert.Equal(1250m, Figure("ACTUAL", 1, "10", "100000", "51000"));
 		}
 
 		// Colleague Ethos: a college in the Ethos API; its employer, fiscal years, books and
@@ -96,14 +96,45 @@ namespace Prospero.Tests
 			Assert.Equal(0, service.Integrate(admin, Options("ZC", "2024")));
 			Assert.Equal(new object[] { "11000", "51000" }, Column(Sql("select code from segment03 where entity_id=0 order by code"), "code"));
 			Assert.Equal(1, Convert.ToInt32(Sql("select natural_account from segments where entity_id=0 and segment_id=3").Rows[0][0]));
-			Assert.Equal(1200m, Figure("ACTUAL", "10", "100000", "51000", 1));
-			Assert.Equal(-1200m, Figure("ACTUAL", "10", "100000", "11000", 1));
+			Assert.Equal(1200m, Figure("ACTUAL", 1, "10", "100000", "51000"));
+			Assert.Equal(-1200m, Figure("ACTUAL", 1, "10", "100000", "11000"));
 			Assert.Equal(new DateTime(2024, 6, 30), service.GetCalendar(admin).Tables["calendar"].Rows[11]["end_date"]);
 			Assert.Equal(2, Sql("select * from gl_transactions where entity_id=0 and integration_id='ETHS'").Rows.Count);
 
 			EthosCompany(1250m);
 			Assert.Equal(0, service.Integrate(admin, Options("ZC", "2024")));
-			Assert.Equal(1250m, Figure("ACTUAL", "10", "100000", "51000", 1));
+			Assert.Equal(1250m, Figure("ACTUAL", 1, "10", "100000", "51000"));
+		}
+
+		// Epicor 7: a company whose ledger tables the query service reads; the control database's
+		// companies, the years, books and segments of its tables, and an integration (once a year)
+		// that brings the segment values, calendar, posted journal lines, beginning and retained
+		// earnings balances and budgets; a changed line arrives with the next run.
+		[Fact]
+		public void IntegrateEpicor7()
+		{
+			Epicor7Company(1200m);
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_Lannetor", "Acme 7", erpUrl + "epicor7/query", "ewcontrol", "E7READER", "Ledger#7", "", "");
+			Assert.Equal("ACME7", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["item"]);
+			LinkEntity(admin, link, "ACME7");
+			Assert.Equal(new object[] { "2024" }, Column(service.GetGLItems(admin, 3, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "Actuals", "B2024" }, Column(service.GetGLItems(admin, 0, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(new object[] { "Account", "seg2" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("ACME7", "2024")));
+			Assert.Equal(new object[] { "1000", "3000", "6000" }, Column(Sql("select code from segment01 where entity_id=0 order by code"), "code"));
+			Assert.Equal(1200m, Figure("Actuals", 1, "6000", "100"));
+			Assert.Equal(-1200m, Figure("Actuals", 1, "1000", "100"));
+			Assert.Equal(5000m, Figure("Actuals", 0, "1000", "100"));
+			Assert.Equal(-700m, Figure("Actuals", 2, "3000", "100"));
+			Assert.Equal(1300m, Figure("B2024", 3, "6000", "100"));
+			Assert.Equal(3, Convert.ToInt32(Sql("select current_period from gl_year where entity_id=0 and fiscal_year=2024").Rows[0][0]));
+			Assert.Equal(2, Sql("select * from gl_transactions where entity_id=0 and integration_id='E7'").Rows.Count);
+
+			Epicor7Company(1250m);
+			Assert.Equal(0, service.Integrate(admin, Options("ACME7", "2024")));
+			Assert.Equal(1250m, Figure("Actuals", 1, "6000", "100"));
 		}
 
 		// A wrong client secret: the ERP gives no token, the items and the run fail with the error in
@@ -164,6 +195,36 @@ namespace Prospero.Tests
 				"{'id':'a3','fiscalYear':{'id':'" + old + "'},'transactionDate':'2022-07-15','accountingString':'10-100000-51000','amount':{'value':99,'currency':'USD'},'type':'debit','documentId':'JE0','description':'Old year'}]");
 		}
 
+		private void Epicor7Company(decimal rent)
+		{
+			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Func<DateTime, int> j = d => (d - new DateTime(1900, 1, 1)).Days + 693596;    // the ERP's day numbers
+			Write("epicor7", "credentials", "{'user':'E7READER','key':'Ledger#7'}");
+			Write("epicor7", "ewcontrol/ewcomp", "[{'company_code':'ACME7','description':'Acme Seven','db_name':'acme7'}]");
+			string periods = "";
+			for (int p = 1; p <= 12; p++)
+				periods += (p > 1 ? "," : "") + "{'period_start_date':" + j(new DateTime(2024, p, 1)) + ",'period_end_date':" + j(new DateTime(2024, p, 1).AddMonths(1).AddDays(-1)) + ",'period_description':'Period " + p + "','period_type':" + (p == 1 ? 1001 : 1003) + "}";
+			Write("epicor7", "acme7/glprd", "[" + periods + "]");
+			Write("epicor7", "acme7/glco", "[{'period_end_date':" + j(new DateTime(2024, 3, 31)) + ",'home_currency':'USD'}]");
+			Write("epicor7", "acme7/glaccdef", "[{'acct_level':1,'description':'Account','start_col':1,'length':4,'natural_acct_flag':1},{'acct_level':2,'description':' ','start_col':5,'length':7,'natural_acct_flag':0}]");
+			Write("epicor7", "acme7/glseg1", "[{'seg_code':'1000','description':'Cash','short_desc':'Cash','account_type':100},{'seg_code':'3000','description':'Retained earnings','short_desc':'RE','account_type':350},{'seg_code':'6000','description':'Rent','short_desc':'Rent','account_type':400}]");
+			Write("epicor7", "acme7/glseg2", "[{'seg_code':'100','description':'Head office','short_desc':'HO','account_type':0}]");
+			Write("epicor7", "acme7/glchart", "[{'account_code':'1000100','seg1_code':'1000','seg2_code':'100','seg3_code':'','seg4_code':'','account_description':'Cash HO','account_type':100}]");
+			Write("epicor7", "acme7/glactype", "[{'type_code':100,'type_description':'Assets'},{'type_code':350,'type_description':'Retained earnings'},{'type_code':400,'type_description':'Expenses'}]");
+			Write("epicor7", "acme7/glcurr_vw", "[{'currency_code':'USD','description':'US Dollar','symbol':'$','curr_precision':'2'}]");
+			Write("epicor7", "acme7/glref", "[{'reference_code':'CF1','reference_type':'Cashflow','description':'Operating','status_flag':1}]");
+			Write("epicor7", "acme7/glbud", "[{'budget_code':'B2024','budget_description':'Budget 2024'}]");
+			Write("epicor7", "acme7/glbuddet", "[{'budget_code':'B2024','period_end_date':" + j(new DateTime(2024, 3, 31)) + ",'nat_cur_code':'USD','nat_net_change':1300.0,'net_change_oper':1300.0,'seg1_code':'6000','seg2_code':'100'}]");
+			Write("epicor7", "acme7/glbal", "[{'balance_date':" + j(new DateTime(2023, 12, 31)) + ",'balance_until':" + j(new DateTime(2024, 1, 31)) + ",'bal_fwd_flag':1,'account_type':100,'currency_code':'USD','home_current_balance':5000.0,'current_balance_oper':5000.0,'home_net_change':0.0,'net_change_oper':0.0,'seg1_code':'1000','seg2_code':'100'}," +
+				"{'balance_date':" + j(new DateTime(2024, 2, 10)) + ",'balance_until':" + j(new DateTime(2024, 12, 31)) + ",'bal_fwd_flag':0,'account_type':350,'currency_code':'USD','home_current_balance':-700.0,'current_balance_oper':-700.0,'home_net_change':-700.0,'net_change_oper':-700.0,'seg1_code':'3000','seg2_code':'100'}]");
+			Write("epicor7", "acme7/gltrx", "[{'journal_ctrl_num':'JE1','date_applied':" + j(new DateTime(2024, 1, 15)) + ",'date_entered':" + j(new DateTime(2024, 1, 15)) + ",'journal_description':'January rent','document_1':'D1','source_batch_code':'','batch_code':'B1','company_code':'ACME7','journal_type':'GJ','posted_flag':1}," +
+				"{'journal_ctrl_num':'JE2','date_applied':" + j(new DateTime(2024, 2, 15)) + ",'date_entered':" + j(new DateTime(2024, 2, 15)) + ",'journal_description':'Draft','document_1':'D2','source_batch_code':'','batch_code':'B2','company_code':'ACME7','journal_type':'GJ','posted_flag':0}]");
+			Write("epicor7", "acme7/gltrxtyp", "[{'trx_type':111,'trx_type_desc':'Journal'}]");
+			Func<int, int, string, string, string> line = (journal, sequence, account, balance) => "{'journal_ctrl_num':'JE" + journal + "','sequence_id':" + sequence + ",'account_code':'" + account + "100','reference_code':null,'description':'Rent','nat_cur_code':'USD'," +
+				"'balance':" + balance + ",'balance_oper':" + balance + ",'rate':1.0,'document_1':'','document_2':'','trx_type':111,'rec_company_code':'ACME7','seg1_code':'" + account + "','seg2_code':'100'}";
+			Write("epicor7", "acme7/gltrxdet", "[" + line(1, 1, "6000", r) + "," + line(1, 2, "1000", "-" + r) + "," + line(2, 1, "6000", "50") + "]");
+		}
+
 		private int CreateLink(DataSet admin, string proc, string label, string server, string name, string uid, string key, string clientId, string secret)
 		{
 			int integration = (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='" + proc + "'")[0]["gl_integrations_id"];
@@ -213,12 +274,13 @@ namespace Prospero.Tests
 			return set;
 		}
 
-		// The posted figure of a book, the codes of segments 1 to 3 and a period of 2024 in entity 0.
-		private decimal Figure(string book, string seg1, string seg2, string seg3, int period)
+		// The posted figure of a book and a period of 2024 in entity 0 for the codes of segments 1 on.
+		private decimal Figure(string book, int period, params string[] codes)
 		{
-			DataTable t = Sql("select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id inner join segment01 a on a.item_id=d.seg01_id inner join segment02 s on s.item_id=d.seg02_id inner join segment03 o on o.item_id=d.seg03_id " +
-				"where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "' and a.code='" + seg1 + "' and s.code='" + seg2 + "' and o.code='" + seg3 + "'");
-			return Convert.ToDecimal(t.Rows[0][0]);
+			string sql = "select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id";
+			for (int n = 1; n <= codes.Length; n++)
+				sql += " inner join segment0" + n + " s" + n + " on s" + n + ".item_id=d.seg0" + n + "_id and s" + n + ".code='" + codes[n - 1] + "'";
+			return Convert.ToDecimal(Sql(sql + " where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "'").Rows[0][0]);
 		}
 
 		private DataTable Sql(string query)
@@ -247,8 +309,9 @@ namespace Prospero.Tests
 
 		private void Write(string connector, string name, string json)
 		{
-			Directory.CreateDirectory(Path.Combine(data, connector));
-			File.WriteAllText(Path.Combine(data, connector, name + ".json"), json.Replace('\'', '"'));
+			string file = Path.Combine(data, connector, name + ".json");
+			Directory.CreateDirectory(Path.GetDirectoryName(file));
+			File.WriteAllText(file, json.Replace('\'', '"'));
 		}
 
 		private static bool Listening(int port)

@@ -154,19 +154,23 @@ namespace System.Data.SqlClient
 			}
 		}
 
-		// A transaction line of the ERP in transaction_data_holding, in the fiscal period of the staged
-		// calendar that holds its date (a line outside the calendar is left out).
+		// A transaction line of the ERP in transaction_data_holding, in the fiscal period of the
+		// entity's calendar that holds its date (a line outside the calendar is left out).
 		static void ErpLine(SqlProcedureCall call, string status, object date, string account, string currency, decimal debit, decimal credit, string module, string batch, object line, string reference, string description)
 		{
-			if (date == null)
-				return;
-			call["@date"] = ((DateTime)date).Date;
-			call["@fin_year"] = call["@fin_period"] = DBNull.Value;
-			call.Execute("select @fin_year=fin_year,@fin_period=period_nbr from p_rpt.gl_period_staging where entity_id=@garviza_entity_id and user_id=@user_id and start_date<=@date and fin_date>=@date");
-			if (call["@fin_year"] is DBNull)
+			if (date == null || !ErpPeriod(call, (DateTime)date))
 				return;
 			Insert(call, "transaction_data_holding(entity_id,user_id,integration_type,status,year,period,tran_date,account,currency_code,debit,credit,module,batch_nbr,line_nbr,ref_nbr,description)",
 				call["@integration_code"], status, call["@fin_year"], call["@fin_period"], date, account, currency, debit, credit, module, batch, line, reference, description);
+		}
+
+		// @fin_year and @fin_period: the period of the entity's calendar that holds a date.
+		static bool ErpPeriod(SqlProcedureCall call, DateTime date)
+		{
+			call["@date"] = date.Date;
+			call["@fin_year"] = call["@fin_period"] = DBNull.Value;
+			call.Execute("select @fin_year=fiscal_year,@fin_period=fiscal_period from gl_calendar where entity_id=@garviza_entity_id and end_date=(select min(end_date) from gl_calendar where entity_id=@garviza_entity_id and end_date>=@date)");
+			return !(call["@fin_year"] is DBNull);
 		}
 
 		// The held lines' posted ones (status P) staged as transactions of a book.
@@ -177,14 +181,110 @@ namespace System.Data.SqlClient
 					t["module"].ToString(), t["batch_nbr"].ToString(), t["line_nbr"] is DBNull ? null : t["line_nbr"], t["ref_nbr"].ToString(), t["description"].ToString(), Convert.ToDecimal(t["debit"]), Convert.ToDecimal(t["credit"]));
 		}
 
-		// The held lines summed by fiscal year, period and account into held figures of a book; the
+		// The held posted lines summed by fiscal year, period and account into held figures of a book; the
 		// lines are done with.
 		static void ErpLinesToFigures(SqlProcedureCall call, string book)
 		{
 			const string Held = " from transaction_data_holding where entity_id=@garviza_entity_id and user_id=@user_id and integration_type=@integration_code";
-			foreach (DataRow f in call.Query("select year,period,account,currency_code,sum(debit-credit) amount" + Held + " group by year,period,account,currency_code").Rows)
+			foreach (DataRow f in call.Query("select year,period,account,currency_code,sum(debit-credit) amount" + Held + " and status='P' group by year,period,account,currency_code").Rows)
 				ErpHold(call, book, Convert.ToInt32(f["year"]), Convert.ToInt32(f["period"]), AccountCodes(f["account"].ToString()), Convert.ToDecimal(f["amount"]), f["currency_code"].ToString());
 			call.Execute("delete" + Held);
+		}
+
+		// Epicor 7 (LannetorEpicor7Connector, from the link whose proc_name names Lannetor), once a
+		// year: -99 prepare; 88 account types; 1 on the values of each segment; 90 segment items;
+		// 86 the full accounts and 96, 94 nothing to do; 89 the periods, numbered from each year's
+		// first period (period_type 1001; a year is named after the calendar year it ends in); 92
+		// calendar; 87 books and 91 book codes; 93 currencies; 99 posted (P) and unposted (U)
+		// journal lines; 98 beginning balances (period 0 of the year that starts the next day); 85
+		// period balances; 97 budgets; 95 the posted lines as held figures and staged transactions.
+		// Dates are the ERP's day numbers (day 693596 is 1 January 1900).
+		[SqlProcedure("p_rpt.gl_integration_GBEpicorAPI")]
+		static void GlIntegrationEpicor7(SqlProcedureCall call)
+		{
+			int step = Convert.ToInt32(call["@integrate_step"]);
+			JArray rows = JsonRows(call);
+			switch (step)
+			{
+				case -99:
+					ErpPrepare(call);
+					call.Execute("delete transaction_data_holding where entity_id=@garviza_entity_id and user_id=@user_id and integration_type=@integration_code");
+					break;
+				case 88:
+					AccountTypes(call, rows, "prosp_type_code", "type_description");
+					break;
+				case 90:
+					SegmentItems(call);
+					break;
+				case 89:
+					int year = 0, period = 0;
+					foreach (JObject r in rows.OfType<JObject>().OrderBy(r => (DateTime)Date(r, "period_start_date")))
+					{
+						DateTime start = (DateTime)Date(r, "period_start_date");
+						if (Str(r, "period_type") == "1001")
+						{
+							year = start.Month != 1 ? start.Year + 1 : start.Year;
+							period = 0;
+						}
+						period++;
+						if (year > 0)
+							Insert(call, "p_rpt.gl_period_staging(entity_id,user_id,fin_year,period_nbr,descr,start_date,fin_date)", year, period, Str(r, "period_description"), start, Date(r, "period_end_date"));
+					}
+					break;
+				case 92:
+					Calendar(call);
+					break;
+				case 87:
+					foreach (JObject r in rows)
+						Insert(call, "p_rpt.gl_books_staging(entity_id,name,description,user_id)", "@garviza_entity_id", new object[] { Str(r, "item"), Str(r, "info"), call["@user_id"] });
+					break;
+				case 91:
+					ErpBooks(call);
+					break;
+				case 93:
+					call.Execute("insert into currency_definition(entity_id,code,label,currency_default,inactive) select distinct @garviza_entity_id,s.code,s.label,s.default_currency,0 from p_rpt.gl_currency_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and not exists (select 1 from currency_definition c where c.entity_id=@garviza_entity_id and c.code=s.code)");
+					break;
+				case 99:
+					foreach (JObject r in rows)
+					{
+						decimal balance = Dec(r, "balance");
+						ErpLine(call, Str(r, "status"), EpicorDate(r, "date_applied"), EpicorAccount(r), Str(r, "nat_cur_code"), balance > 0 ? balance : 0m, balance < 0 ? -balance : 0m,
+							Str(r, "tjtype"), Str(r, "tsdoc"), Int(r, "tseq"), Str(r, "tdoc"), Str(r, "tdesc"));
+					}
+					break;
+				case 98:
+					foreach (JObject r in rows)
+						if (ErpPeriod(call, ((DateTime)EpicorDate(r, "date_applied")).AddDays(1)))
+							ErpHold(call, "Actuals", Convert.ToInt32(call["@fin_year"]), 0, AccountCodes(EpicorAccount(r)), Dec(r, "balance"), Str(r, "nat_cur_code"));
+					break;
+				case 85:
+				case 97:
+					foreach (JObject r in rows)
+						if (ErpPeriod(call, (DateTime)EpicorDate(r, "date_applied")))
+							ErpHold(call, step == 85 ? "Actuals" : Str(r, "book"), Convert.ToInt32(call["@fin_year"]), Convert.ToInt32(call["@fin_period"]), AccountCodes(EpicorAccount(r)), Dec(r, "balance"), Str(r, "nat_cur_code"));
+					break;
+				case 95:
+					ErpLinesToTransactions(call, "Actuals");
+					ErpLinesToFigures(call, "Actuals");
+					break;
+				default:    // the values of segment @integrate_step
+					if (step >= 1 && step <= 10)
+						foreach (JObject r in rows)
+							Insert(call, "p_rpt.gl_segment_staging(entity_id,user_id,seg_num,source_id,code,label,account_type)", step, null, Str(r, "code"), Str(r, "description"), Str(r, "account_type"));
+					break;
+			}
+		}
+
+		static object EpicorDate(JObject row, string field)
+		{
+			object day = Int(row, field);
+			return day == null ? null : (object)new DateTime(1900, 1, 1).AddDays(Convert.ToInt32(day) - 693596);
+		}
+
+		// The account string of a row's seg1 to seg10.
+		static string EpicorAccount(JObject row)
+		{
+			return string.Join("-", Enumerable.Range(1, 10).Select(n => Str(row, "seg" + n)));
 		}
 
 		// @json's rows: a JSON array, else none (an error body or an empty export).
