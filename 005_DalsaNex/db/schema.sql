@@ -1356,12 +1356,1612 @@ GO
 -- (end of section)
 
 -- Section: input form definitions and locks (jobs 11, 17)
+-- Input form folders (p_base.input_folder_master) and the tree of folders (child_is_folder 1) and
+-- forms (0) under them (p_base.inputfolders; parent -1: the root).
+create table p_base.input_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80)
+)
+GO
+create table p_base.inputfolders (
+    entity_id int,
+    parent int,
+    child int,
+    child_is_folder smallint default 0
+)
+GO
+-- An input form: its line set (lines), entry and compare column sets, options and defaults;
+-- edit_session is the session holding its edit lock (0: none). Names are unique in an entity.
+create table p_pln.input_def (
+    input_def_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    lines int default -1,
+    entry_columns int default -1,
+    compare_columns int default -1,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime default ('1900-01-01 00:00:00.000'),
+    modify_by int,
+    is_public smallint default 1,
+    font nvarchar(80) default '',
+    forecolor int default 0,
+    backcolor int default 16777215,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    number_format int default -1,
+    decimals int default 0,
+    reverse_signs smallint default 0,
+    suppress smallint default 0,
+    calc_order smallint default 0,
+    rounding smallint default 0,
+    format_order smallint default 0,
+    allow_show_hidden smallint default 0,
+    default_segment_id00 int default -1,
+    default_segment_id01 int default -1,
+    default_segment_id02 int default -1,
+    default_segment_id03 int default -1,
+    default_segment_id04 int default -1,
+    default_segment_id05 int default -1,
+    default_segment_id06 int default -1,
+    default_segment_id07 int default -1,
+    default_segment_id08 int default -1,
+    default_segment_id09 int default -1,
+    default_segment_id10 int default -1,
+    edit_session decimal(38,15) default 0,
+    last_used_date datetime default ('1900-01-01 00:00:00.000'),
+    use_alt_label smallint default 0,
+    allow_expand smallint default 0,
+    read_only smallint default 0,
+    period_option smallint default -1,
+    input_year int default 0,
+    input_period int default 0,
+    input_use_current_year smallint default 1,
+    input_use_current_period smallint default 1,
+    use_line_items smallint default 0,
+    use_hr smallint default 0,
+    use_capital smallint default 0,
+    use_custom smallint default 0,
+    enable_workflow smallint default 0,
+    enable_audit_history smallint default 0,
+    annual_hr smallint default 0,
+    use_pay_types smallint default 0,
+    always_use_default_rows smallint default 0,
+    use_default_font smallint default 1,
+    hr_increase_periods smallint default 0,
+    hr_benefit_filters smallint default 0,
+    enable_commissions smallint default 0,
+    enable_increases smallint default 0,
+    enable_filters smallint default 0,
+    user_field_name00 nvarchar(24) default '',
+    user_field_name01 nvarchar(24) default '',
+    user_field_name02 nvarchar(24) default '',
+    user_field_name03 nvarchar(24) default '',
+    user_field_name04 nvarchar(24) default '',
+    user_field_name05 nvarchar(24) default '',
+    user_field_name06 nvarchar(24) default '',
+    user_field_name07 nvarchar(24) default '',
+    user_field_name08 nvarchar(24) default '',
+    user_field_name09 nvarchar(24) default '',
+    user_field_name10 nvarchar(24) default '',
+    user_field_name11 nvarchar(24) default '',
+    user_field_name12 nvarchar(24) default '',
+    user_field_name13 nvarchar(24) default '',
+    user_field_name14 nvarchar(24) default '',
+    user_field_name15 nvarchar(24) default '',
+    user_field_name16 nvarchar(24) default '',
+    user_field_name17 nvarchar(24) default '',
+    user_field_name18 nvarchar(24) default '',
+    user_field_name19 nvarchar(24) default '',
+    hide_filtered_segments smallint default 0,
+    allow_zero_asset smallint default 0,
+    hours_per_year int default 2080,
+    prevent_entry smallint default 0,
+    prevent_capital_entry smallint default 0,
+    history_no_change_text nvarchar(24) default '',
+    show_row_code smallint default 0,
+    hr_info_name1 nvarchar(24) default '',
+    hr_info_name2 nvarchar(24) default '',
+    hrsc nvarchar(250) default '',
+    hrsce int default 0,
+    enable_unitsrates smallint default 0,
+    custom_name nvarchar(24) default '',
+    custom_segment_name1 nvarchar(24) default '',
+    custom_segment_name2 nvarchar(24) default '',
+    freeze_columns int default 0,
+    custom_entry_screen_name nvarchar(40) default '',
+    custom_entry_units_name nvarchar(40) default '',
+    custom_entry_rates_name nvarchar(40) default '',
+    rate_filter_name00 nvarchar(24) default '',
+    rate_filter_name01 nvarchar(24) default '',
+    rate_filter_name02 nvarchar(24) default '',
+    rate_filter_name03 nvarchar(24) default '',
+    rate_filter_name04 nvarchar(24) default '',
+    rate_filter_name05 nvarchar(24) default '',
+    rate_filter_name06 nvarchar(24) default '',
+    rate_filter_name07 nvarchar(24) default '',
+    rate_filter_name08 nvarchar(24) default '',
+    rate_filter_name09 nvarchar(24) default '',
+    rate_filter_name10 nvarchar(24) default '',
+    enable_rate_filters smallint default 0,
+    num_rate_filters smallint default 0,
+    full_salary smallint default 0,
+    enable_bonuses smallint default 0,
+    enable_profitsharing smallint default 0,
+    hr_bonuses smallint default 0,
+    bonus_field_name00 nvarchar(24) default '',
+    bonus_field_name01 nvarchar(24) default '',
+    bonus_field_name02 nvarchar(24) default '',
+    bonus_field_name03 nvarchar(24) default '',
+    bonus_field_name04 nvarchar(24) default '',
+    hr_profit_sharing_levels smallint default 0,
+    custom_information1 nvarchar(24) default '',
+    custom_information2 nvarchar(24) default '',
+    unique (entity_id, name)
+)
+GO
+-- Who sees a form: a user (user_id), a role (minus the role id) or everyone (-32768).
+create table p_pln.input_assign (
+    entity_id int,
+    user_id int,
+    input_id int,
+    assign_type smallint default 1,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    can_generate smallint default 0
+)
+GO
+-- Alternate line sets of a form for given segment items (-1: any).
+create table p_pln.input_override (
+    override_id int identity(1,1) primary key,
+    entity_id int,
+    input_def_id int,
+    alt_lines int,
+    segment_id00 int default -1,
+    segment_id01 int default -1,
+    segment_id02 int default -1,
+    segment_id03 int default -1,
+    segment_id04 int default -1,
+    segment_id05 int default -1,
+    segment_id06 int default -1,
+    segment_id07 int default -1,
+    segment_id08 int default -1,
+    segment_id09 int default -1,
+    segment_id10 int default -1,
+    inactive smallint default 0,
+    comment nvarchar(250) default ''
+)
+GO
+-- Spread methods of a form: one row per column (col_seq) of each method.
+create table p_pln.spread_methods (
+    entity_id int,
+    input_def_id int,
+    spread_method_uid uniqueidentifier,
+    name nvarchar(40),
+    col_seq int,
+    value decimal(38,15) default 0,
+    comment nvarchar(250) default '',
+    num_periods int default 0,
+    use_for_hr smallint default 0
+)
+GO
+-- The filters of a form's HR benefits and custom values (filter_field: which filter), and which
+-- filters each benefit (benefit_id) or custom value (custom_id) is mapped to.
+create table p_pln.hr_benefit_filters (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    filter_id uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    comment nvarchar(250) default ''
+)
+GO
+create table p_pln.hr_benefit_filter_map (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    benefit_id uniqueidentifier,
+    filter_id uniqueidentifier
+)
+GO
+create table p_pln.custom_value_filters (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    filter_id uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    comment nvarchar(250) default ''
+)
+GO
+create table p_pln.custom_value_filter_map (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    custom_id uniqueidentifier,
+    filter_id uniqueidentifier
+)
+GO
+-- The entry screens of a form: which fields a role sees (screen_layout) and how each field is
+-- formatted and edited (screen_format).
+create table p_pln.screen_layout (
+    entity_id int,
+    input_def_id int,
+    screen_id smallint,
+    role_id int,
+    field_id int,
+    enabled smallint default 1
+)
+GO
+create table p_pln.screen_format (
+    entity_id int,
+    input_def_id int,
+    screen_id smallint,
+    field_id int,
+    format_id int,
+    decimals smallint default 0,
+    editability smallint default 0
+)
+GO
+-- The HR benefit types of a form and the pay they are figured on.
+create table p_pln.benefit_types (
+    entity_id int,
+    input_def_id int,
+    benefit_type_uid uniqueidentifier,
+    name nvarchar(24),
+    base_pay smallint default 0,
+    bonus_pay smallint default 0,
+    overtime_pay smallint default 0,
+    commission_pay smallint default 0,
+    comment nvarchar(250) default ''
+)
+GO
+-- The capital types of a form, with the segment items their cost and depreciation post to.
+create table p_pln.capital_type_def (
+    entity_id int,
+    input_def_id int,
+    capital_type_uid uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    useful_life int default 0,
+    depreciation_type smallint default 0,
+    default_price decimal(38,15) default 0,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    comment nvarchar(250) default '',
+    capital_seg_id00 int default -1,
+    depreciation_seg_id00 int default -1,
+    capital_seg_id01 int default -1,
+    depreciation_seg_id01 int default -1,
+    capital_seg_id02 int default -1,
+    depreciation_seg_id02 int default -1,
+    capital_seg_id03 int default -1,
+    depreciation_seg_id03 int default -1,
+    capital_seg_id04 int default -1,
+    depreciation_seg_id04 int default -1,
+    capital_seg_id05 int default -1,
+    depreciation_seg_id05 int default -1,
+    capital_seg_id06 int default -1,
+    depreciation_seg_id06 int default -1,
+    capital_seg_id07 int default -1,
+    depreciation_seg_id07 int default -1,
+    capital_seg_id08 int default -1,
+    depreciation_seg_id08 int default -1,
+    capital_seg_id09 int default -1,
+    depreciation_seg_id09 int default -1,
+    capital_seg_id10 int default -1,
+    depreciation_seg_id10 int default -1
+)
+GO
+-- The custom entry types of a form (with the accounts they post to) and their values (with rates
+-- and the accounts of their results).
+create table p_pln.customtype_def (
+    entity_id int,
+    input_def_id int,
+    cstm_type_uid uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    comment nvarchar(250) default '',
+    inactive smallint default 0,
+    acct_00 int default -1,
+    acct_01 int default -1,
+    acct_02 int default -1,
+    acct_03 int default -1,
+    acct_04 int default -1,
+    acct_05 int default -1,
+    acct_06 int default -1,
+    acct_07 int default -1,
+    acct_08 int default -1,
+    acct_09 int default -1,
+    acct_10 int default -1
+)
+GO
+create table p_pln.customvalue_def (
+    entity_id int,
+    input_def_id int,
+    cstm_value_uid uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    result_account_00 int default -1,
+    result_account_01 int default -1,
+    result_account_02 int default -1,
+    result_account_03 int default -1,
+    result_account_04 int default -1,
+    result_account_05 int default -1,
+    result_account_06 int default -1,
+    result_account_07 int default -1,
+    result_account_08 int default -1,
+    result_account_09 int default -1,
+    result_account_10 int default -1,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    rate decimal(38,15) default 0
+)
+GO
+-- HR setup of a form: the entity's pay grade master list, the form's pay grades (pay, bonuses,
+-- increases, profit sharing, commission and the accounts they post to), their pay types (with the
+-- accounts of each kind of pay) and the form's benefits.
+create table p_pln.pay_grade_master (
+    entity_id int,
+    paygrade_uid uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    create_date datetime default (getdate()),
+    created_by int
+)
+GO
+create table p_pln.paygrade_def (
+    entity_id int,
+    input_def_id int,
+    code nvarchar(24),
+    label nvarchar(80),
+    base_salary decimal(38,15) default 0,
+    bonus_amount decimal(38,15) default 0,
+    bonus_percent decimal(38,15) default 0,
+    bonus_accrued smallint default 0,
+    bonus_periods nvarchar(250) default '',
+    bonus_even_spread smallint default 0,
+    increase_amount1 decimal(38,15) default 0,
+    increase_percent1 decimal(38,15) default 0,
+    increase_period1 int default 0,
+    increase_amount2 decimal(38,15) default 0,
+    increase_percent2 decimal(38,15) default 0,
+    increase_period2 int default 0,
+    pay_calc_type smallint default 0,
+    revenue_acct_00 int default -1,
+    commission_acct_00 int default -1,
+    revenue_acct_01 int default -1,
+    commission_acct_01 int default -1,
+    revenue_acct_02 int default -1,
+    commission_acct_02 int default -1,
+    revenue_acct_03 int default -1,
+    commission_acct_03 int default -1,
+    revenue_acct_04 int default -1,
+    commission_acct_04 int default -1,
+    revenue_acct_05 int default -1,
+    commission_acct_05 int default -1,
+    revenue_acct_06 int default -1,
+    commission_acct_06 int default -1,
+    revenue_acct_07 int default -1,
+    commission_acct_07 int default -1,
+    revenue_acct_08 int default -1,
+    commission_acct_08 int default -1,
+    revenue_acct_09 int default -1,
+    commission_acct_09 int default -1,
+    revenue_acct_10 int default -1,
+    commission_acct_10 int default -1,
+    commission_rate decimal(38,15) default 0,
+    spread_method_uid uniqueidentifier,
+    paygrade_uid uniqueidentifier,
+    paygrade_master_uid uniqueidentifier,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    bonus_amount1 decimal(38,15) default 0,
+    bonus_amount2 decimal(38,15) default 0,
+    bonus_amount3 decimal(38,15) default 0,
+    bonus_amount4 decimal(38,15) default 0,
+    bonus_periods1 nvarchar(250) default '',
+    bonus_periods2 nvarchar(250) default '',
+    bonus_periods3 nvarchar(250) default '',
+    bonus_periods4 nvarchar(250) default '',
+    profit_share_delay smallint default 0,
+    profit_share_rate1 decimal(38,15) default 0,
+    profit_share_limit1 decimal(38,15) default 0,
+    profit_share_rate2 decimal(38,15) default 0,
+    profit_share_limit2 decimal(38,15) default 0,
+    profit_share_rate3 decimal(38,15) default 0,
+    profit_share_limit3 decimal(38,15) default 0
+)
+GO
+create table p_pln.paygradetype (
+    entity_id int,
+    input_def_id int,
+    pay_grade_id int default -1,
+    pay_type_id int,
+    code nvarchar(24),
+    label nvarchar(80),
+    pay_type_percent decimal(38,15) default 0,
+    pay_factor decimal(38,15) default 0,
+    pay_account_00 int default -1,
+    bonus_acct_00 int default -1,
+    bonus1_acct_00 int default -1,
+    bonus2_acct_00 int default -1,
+    bonus3_acct_00 int default -1,
+    bonus4_acct_00 int default -1,
+    profit_sharing_acct_00 int default -1,
+    hours_account_00 int default -1,
+    heads_account_00 int default -1,
+    fte_account_00 int default -1,
+    pay_account_01 int default -1,
+    bonus_acct_01 int default -1,
+    bonus1_acct_01 int default -1,
+    bonus2_acct_01 int default -1,
+    bonus3_acct_01 int default -1,
+    bonus4_acct_01 int default -1,
+    profit_sharing_acct_01 int default -1,
+    hours_account_01 int default -1,
+    heads_account_01 int default -1,
+    fte_account_01 int default -1,
+    pay_account_02 int default -1,
+    bonus_acct_02 int default -1,
+    bonus1_acct_02 int default -1,
+    bonus2_acct_02 int default -1,
+    bonus3_acct_02 int default -1,
+    bonus4_acct_02 int default -1,
+    profit_sharing_acct_02 int default -1,
+    hours_account_02 int default -1,
+    heads_account_02 int default -1,
+    fte_account_02 int default -1,
+    pay_account_03 int default -1,
+    bonus_acct_03 int default -1,
+    bonus1_acct_03 int default -1,
+    bonus2_acct_03 int default -1,
+    bonus3_acct_03 int default -1,
+    bonus4_acct_03 int default -1,
+    profit_sharing_acct_03 int default -1,
+    hours_account_03 int default -1,
+    heads_account_03 int default -1,
+    fte_account_03 int default -1,
+    pay_account_04 int default -1,
+    bonus_acct_04 int default -1,
+    bonus1_acct_04 int default -1,
+    bonus2_acct_04 int default -1,
+    bonus3_acct_04 int default -1,
+    bonus4_acct_04 int default -1,
+    profit_sharing_acct_04 int default -1,
+    hours_account_04 int default -1,
+    heads_account_04 int default -1,
+    fte_account_04 int default -1,
+    pay_account_05 int default -1,
+    bonus_acct_05 int default -1,
+    bonus1_acct_05 int default -1,
+    bonus2_acct_05 int default -1,
+    bonus3_acct_05 int default -1,
+    bonus4_acct_05 int default -1,
+    profit_sharing_acct_05 int default -1,
+    hours_account_05 int default -1,
+    heads_account_05 int default -1,
+    fte_account_05 int default -1,
+    pay_account_06 int default -1,
+    bonus_acct_06 int default -1,
+    bonus1_acct_06 int default -1,
+    bonus2_acct_06 int default -1,
+    bonus3_acct_06 int default -1,
+    bonus4_acct_06 int default -1,
+    profit_sharing_acct_06 int default -1,
+    hours_account_06 int default -1,
+    heads_account_06 int default -1,
+    fte_account_06 int default -1,
+    pay_account_07 int default -1,
+    bonus_acct_07 int default -1,
+    bonus1_acct_07 int default -1,
+    bonus2_acct_07 int default -1,
+    bonus3_acct_07 int default -1,
+    bonus4_acct_07 int default -1,
+    profit_sharing_acct_07 int default -1,
+    hours_account_07 int default -1,
+    heads_account_07 int default -1,
+    fte_account_07 int default -1,
+    pay_account_08 int default -1,
+    bonus_acct_08 int default -1,
+    bonus1_acct_08 int default -1,
+    bonus2_acct_08 int default -1,
+    bonus3_acct_08 int default -1,
+    bonus4_acct_08 int default -1,
+    profit_sharing_acct_08 int default -1,
+    hours_account_08 int default -1,
+    heads_account_08 int default -1,
+    fte_account_08 int default -1,
+    pay_account_09 int default -1,
+    bonus_acct_09 int default -1,
+    bonus1_acct_09 int default -1,
+    bonus2_acct_09 int default -1,
+    bonus3_acct_09 int default -1,
+    bonus4_acct_09 int default -1,
+    profit_sharing_acct_09 int default -1,
+    hours_account_09 int default -1,
+    heads_account_09 int default -1,
+    fte_account_09 int default -1,
+    pay_account_10 int default -1,
+    bonus_acct_10 int default -1,
+    bonus1_acct_10 int default -1,
+    bonus2_acct_10 int default -1,
+    bonus3_acct_10 int default -1,
+    bonus4_acct_10 int default -1,
+    profit_sharing_acct_10 int default -1,
+    hours_account_10 int default -1,
+    heads_account_10 int default -1,
+    fte_account_10 int default -1,
+    calculate_benefits smallint default 0,
+    calculate_taxes smallint default 0,
+    calculate_bonus smallint default 0,
+    paygrade_uid uniqueidentifier,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int
+)
+GO
+create table p_pln.hr_benefits (
+    entity_id int,
+    input_def_id int,
+    code nvarchar(24),
+    label nvarchar(80),
+    benefit_type_uid uniqueidentifier,
+    result_account_00 int default -1,
+    result_account_01 int default -1,
+    result_account_02 int default -1,
+    result_account_03 int default -1,
+    result_account_04 int default -1,
+    result_account_05 int default -1,
+    result_account_06 int default -1,
+    result_account_07 int default -1,
+    result_account_08 int default -1,
+    result_account_09 int default -1,
+    result_account_10 int default -1,
+    rate decimal(38,15) default 0,
+    is_fixed_rate smallint default 0,
+    increment decimal(38,15) default 0,
+    salary_limit decimal(38,15) default 0,
+    benefit_limit decimal(38,15) default 0,
+    user_field00 nvarchar(250) default '',
+    user_field01 nvarchar(250) default '',
+    user_field02 nvarchar(250) default '',
+    user_field03 nvarchar(250) default '',
+    user_field04 nvarchar(250) default '',
+    user_field05 nvarchar(250) default '',
+    user_field06 nvarchar(250) default '',
+    user_field07 nvarchar(250) default '',
+    user_field08 nvarchar(250) default '',
+    user_field09 nvarchar(250) default '',
+    user_field10 nvarchar(250) default '',
+    benefit_uid uniqueidentifier,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    fte_or_headcount smallint default 0
+)
+GO
+-- Entry locks on a form, held by a session: lock_type 0 on the segment items entered (seg0_id to
+-- seg10_id), 1 on HR management, 2 on custom management.
+create table p_pln.input_locks (
+    input_lock_id int identity(1,1) primary key,
+    entity_id int,
+    input_def_id int,
+    lock_type int default 0,
+    session_id decimal(38,15),
+    user_id int,
+    seg0_id int default -1,
+    seg1_id int default -1,
+    seg2_id int default -1,
+    seg3_id int default -1,
+    seg4_id int default -1,
+    seg5_id int default -1,
+    seg6_id int default -1,
+    seg7_id int default -1,
+    seg8_id int default -1,
+    seg9_id int default -1,
+    seg10_id int default -1,
+    lock_date datetime default (getdate())
+)
+GO
 -- (end of section)
 
 -- Section: budget data entry (job 12)
+-- The working copy of a form's definitions that p_pln.PrepareInputData makes for a session, form
+-- (report_id) and run date: the line set and column set headers, formulas and column headers as
+-- they stood when the form was opened (report runs use the same tables).
+create table workline_definitions (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12),
+    create_date datetime,
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    is_public smallint,
+    owner int,
+    inactive smallint,
+    comment nvarchar(250),
+    unlock_code nvarchar(250),
+    font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    number_format int,
+    decimals int,
+    edit_session decimal(38,15),
+    use_default_font smallint,
+    display_code smallint,
+    uses_date_filter smallint,
+    display_mask smallint,
+    last_used_date datetime,
+    asset_row nvarchar(24),
+    liabexp_row nvarchar(24),
+    adjustment_row nvarchar(24),
+    adjust_limit decimal(28,9),
+    range_include_hidden smallint,
+    show_balancing_indicator smallint,
+    last_published_date datetime
+)
+GO
+create table workline_calcs (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    line_sequence int,
+    calc_sequence int,
+    column_code nvarchar(24),
+    formula nvarchar(max),
+    comment nvarchar(250),
+    seg00 int, seg01 int, seg02 int, seg03 int, seg04 int, seg05 int, seg06 int, seg07 int, seg08 int, seg09 int, seg10 int
+)
+GO
+create table workcolumn_definitions (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12),
+    create_date datetime,
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    is_public smallint,
+    owner int,
+    inactive smallint,
+    comment nvarchar(250),
+    unlock_code nvarchar(250),
+    font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    number_format int,
+    decimals int,
+    edit_session decimal(38,15),
+    use_default_font smallint,
+    display_code smallint,
+    uses_date_filter smallint,
+    display_mask smallint,
+    last_used_date datetime,
+    range_include_hidden smallint,
+    last_published_date datetime
+)
+GO
+create table workcolumn_headers (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    header_row_num int,
+    column_num int,
+    col_span_start int,
+    col_span_end int,
+    label nvarchar(80),
+    head_font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    justification smallint,
+    use_default_font smallint,
+    span_start_base smallint,
+    span_end_base smallint,
+    left_line_type int, left_line_thickness int, left_line_color int,
+    right_line_type int, right_line_thickness int, right_line_color int,
+    top_line_type int, top_line_thickness int, top_line_color int,
+    bottom_line_type int, bottom_line_thickness int, bottom_line_color int
+)
+GO
+-- Notes on a form's cells (row_num, column_num) for the prompt segment items they were made under.
+create table p_pln.input_annotations (
+    comment_id int identity(1,1) primary key,
+    entity_id int,
+    input_id int,
+    rundate decimal(38,15) default 0,
+    row_num int,
+    column_num int default -1,
+    prompt_segment_id00 int default -1,
+    prompt_segment_id01 int default -1,
+    prompt_segment_id02 int default -1,
+    prompt_segment_id03 int default -1,
+    prompt_segment_id04 int default -1,
+    prompt_segment_id05 int default -1,
+    prompt_segment_id06 int default -1,
+    prompt_segment_id07 int default -1,
+    prompt_segment_id08 int default -1,
+    prompt_segment_id09 int default -1,
+    prompt_segment_id10 int default -1,
+    comment nvarchar(1000),
+    comment_by int,
+    comment_date datetime default (getdate()),
+    comment_type smallint default 0,
+    comment_link_id uniqueidentifier
+)
+GO
+-- The audit history of a form's saves (InputSave with history): one row a changed figure.
+create table p_pln.input_history (
+    history_id int identity(1,1) primary key,
+    entity_id int,
+    input_def_id int,
+    user_id int,
+    change_date datetime default (getdate()),
+    batch_name nvarchar(24),
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int, seg01_id int, seg02_id int, seg03_id int, seg04_id int, seg05_id int,
+    seg06_id int, seg07_id int, seg08_id int, seg09_id int, seg10_id int,
+    old_amount decimal(38,15),
+    new_amount decimal(38,15)
+)
+GO
+-- The line items of a form (the detail under a figure): their amounts make up the figure.
+create table p_pln.line_items (
+    entity_id int,
+    input_def_id int,
+    line_item_id uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int, seg01_id int, seg02_id int, seg03_id int, seg04_id int, seg05_id int,
+    seg06_id int, seg07_id int, seg08_id int, seg09_id int, seg10_id int,
+    amount decimal(38,15),
+    currency_code nvarchar(24),
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
+-- HR: the employees of an entity (hr_master), their positions on forms (hr_input, and the
+-- master copies hr_master_input), the allocation of each position by column (hr_periods) and the
+-- amounts that the client computes for them (hr_detail_item).
+create table p_pln.hr_master (
+    hr_id int identity(1,1) primary key,
+    entity_id int,
+    emp_id nvarchar(250),
+    name nvarchar(100),
+    start_date datetime,
+    termination_date datetime,
+    default_pay_grade_id int default -1,
+    default_paygrade_uid uniqueidentifier,
+    created_by int,
+    create_date datetime default (getdate()),
+    modify_by int,
+    modify_date datetime,
+    default_hr_uid uniqueidentifier,
+    years_of_service int default 0,
+    inactive smallint default 0
+)
+GO
+create table p_pln.hr_input (
+    entity_id int,
+    input_def_id int,
+    hr_id int,
+    name nvarchar(100),
+    comment nvarchar(250),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    pay_grade_id int, start_per int, end_per int, allocation decimal(38,15), pay_rate decimal(38,15),
+    increase1 decimal(38,15), increase_period1 int, increase2 decimal(38,15), increase_period2 int,
+    bonus decimal(38,15), bonus_periods nvarchar(250), bonus_accrued smallint, bonus_even_spread smallint,
+    use_default_salary smallint, use_default_increase smallint, use_default_bonus smallint,
+    hr_unique_id uniqueidentifier, created_by int, create_date datetime default (getdate()), modify_by int, modify_date datetime,
+    user_field00 nvarchar(250), user_field01 nvarchar(250), user_field02 nvarchar(250), user_field03 nvarchar(250), user_field04 nvarchar(250),
+    user_field05 nvarchar(250), user_field06 nvarchar(250), user_field07 nvarchar(250), user_field08 nvarchar(250), user_field09 nvarchar(250),
+    user_field10 nvarchar(250), user_field11 nvarchar(250), user_field12 nvarchar(250), user_field13 nvarchar(250), user_field14 nvarchar(250),
+    user_field15 nvarchar(250), user_field16 nvarchar(250), user_field17 nvarchar(250), user_field18 nvarchar(250), user_field19 nvarchar(250),
+    revenue_portion decimal(38,15), commission_rate decimal(38,15), use_default_commission smallint,
+    overtime_percent decimal(38,15), use_default_overtime smallint, paygrade_uid uniqueidentifier, hr_main_uid uniqueidentifier,
+    info2 nvarchar(250), position_hc int,
+    bonus_amount1 decimal(38,15), bonus_amount2 decimal(38,15), bonus_amount3 decimal(38,15), bonus_amount4 decimal(38,15),
+    bonus_periods1 nvarchar(250), bonus_periods2 nvarchar(250), bonus_periods3 nvarchar(250), bonus_periods4 nvarchar(250),
+    use_default_bonus1 smallint, use_default_bonus2 smallint, use_default_bonus3 smallint, use_default_bonus4 smallint,
+    profit_share_rate1 decimal(38,15), profit_share_limit1 decimal(38,15), profit_share_rate2 decimal(38,15), profit_share_limit2 decimal(38,15),
+    profit_share_rate3 decimal(38,15), profit_share_limit3 decimal(38,15), use_default_profit_share smallint, profit_share_delay smallint
+)
+GO
+create table p_pln.hr_master_input (
+    entity_id int,
+    input_def_id int,
+    hr_id int,
+    name nvarchar(100),
+    comment nvarchar(250),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    pay_grade_id int, start_per int, end_per int, allocation decimal(38,15), pay_rate decimal(38,15),
+    increase1 decimal(38,15), increase_period1 int, increase2 decimal(38,15), increase_period2 int,
+    bonus decimal(38,15), bonus_periods nvarchar(250), bonus_accrued smallint, bonus_even_spread smallint,
+    use_default_salary smallint, use_default_increase smallint, use_default_bonus smallint,
+    hr_main_inp_id uniqueidentifier, created_by int, create_date datetime default (getdate()), modify_by int, modify_date datetime,
+    user_field00 nvarchar(250), user_field01 nvarchar(250), user_field02 nvarchar(250), user_field03 nvarchar(250), user_field04 nvarchar(250),
+    user_field05 nvarchar(250), user_field06 nvarchar(250), user_field07 nvarchar(250), user_field08 nvarchar(250), user_field09 nvarchar(250),
+    user_field10 nvarchar(250), user_field11 nvarchar(250), user_field12 nvarchar(250), user_field13 nvarchar(250), user_field14 nvarchar(250),
+    user_field15 nvarchar(250), user_field16 nvarchar(250), user_field17 nvarchar(250), user_field18 nvarchar(250), user_field19 nvarchar(250),
+    revenue_portion decimal(38,15), commission_rate decimal(38,15), use_default_commission smallint,
+    overtime_percent decimal(38,15), use_default_overtime smallint, paygrade_uid uniqueidentifier, hr_main_uid uniqueidentifier,
+    info2 nvarchar(250), position_hc int,
+    bonus_amount1 decimal(38,15), bonus_amount2 decimal(38,15), bonus_amount3 decimal(38,15), bonus_amount4 decimal(38,15),
+    bonus_periods1 nvarchar(250), bonus_periods2 nvarchar(250), bonus_periods3 nvarchar(250), bonus_periods4 nvarchar(250),
+    use_default_bonus1 smallint, use_default_bonus2 smallint, use_default_bonus3 smallint, use_default_bonus4 smallint,
+    profit_share_rate1 decimal(38,15), profit_share_limit1 decimal(38,15), profit_share_rate2 decimal(38,15), profit_share_limit2 decimal(38,15),
+    profit_share_rate3 decimal(38,15), profit_share_limit3 decimal(38,15), use_default_profit_share smallint, profit_share_delay smallint
+)
+GO
+create table p_pln.hr_periods (
+    entity_id int,
+    input_def_id int,
+    hr_unique_id uniqueidentifier,
+    col_seq int,
+    allocation decimal(38,15)
+)
+GO
+create table p_pln.hr_detail_item (
+    entity_id int,
+    input_def_id int,
+    hr_unique_id uniqueidentifier,
+    segment_id00 int, segment_id01 int, segment_id02 int, segment_id03 int, segment_id04 int, segment_id05 int,
+    segment_id06 int, segment_id07 int, segment_id08 int, segment_id09 int, segment_id10 int,
+    book_code_id int,
+    year int,
+    period int,
+    amount decimal(38,15),
+    detail_type int,
+    detail_name nvarchar(100),
+    detail_desc nvarchar(100)
+)
+GO
+-- Capital: the purchases entered on a form and the amounts that the client computes for them.
+create table p_pln.capital_input (
+    entity_id int,
+    input_def_id int,
+    capital_id uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    purchase_price decimal(38,15),
+    purchase_date datetime,
+    depreciation_start datetime,
+    purchase_num int,
+    use_default smallint,
+    created_by int,
+    capital_type_uid uniqueidentifier,
+    create_date datetime default (getdate()),
+    modify_by int,
+    modify_date datetime
+)
+GO
+create table p_pln.cap_detail_item (
+    entity_id int,
+    input_def_id int,
+    cap_unique_id uniqueidentifier,
+    segment_id00 int, segment_id01 int, segment_id02 int, segment_id03 int, segment_id04 int, segment_id05 int,
+    segment_id06 int, segment_id07 int, segment_id08 int, segment_id09 int, segment_id10 int,
+    book_code_id int,
+    year int,
+    period int,
+    amount decimal(38,15),
+    detail_type int,
+    detail_name nvarchar(100),
+    detail_desc nvarchar(100)
+)
+GO
+-- Custom entry: units times rates of a custom type and value, over periods start_per..end_per.
+create table p_pln.custom_input (
+    entity_id int,
+    input_def_id int,
+    custom_id uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    start_per int,
+    end_per int,
+    year int,
+    cstm_type_uid uniqueidentifier,
+    cstm_value_uid uniqueidentifier,
+    units decimal(38,15),
+    rates decimal(38,15),
+    information1 nvarchar(100),
+    information2 nvarchar(100)
+)
+GO
 -- (end of section)
 
 -- Section: report definitions, collections, library (job 13)
+-- Report definitions (reports), their headers, footers, overrides (p_rpt.report_override) and
+-- visibility (report_assign: assign_type 1 a user's or role's row from UpdateReportVisibility, 2 a
+-- role's row added from the permissions; user_id -role for a role, -32768 for everyone). Folders of
+-- the reports tree, the report library and the collections tree are a master table of folders (fid)
+-- and a relationship table (parent -1 is the root; child_is_folder 0 is a report or collection).
+-- Columns the definition editor parses back (UpdateReportDefinitionHeader) are never NULL.
+create table reports (
+    report_id int identity(1,1) primary key,
+    name nvarchar(24),
+    label nvarchar(80),
+    lines int default -1,
+    columns int default -1,
+    create_date datetime default (getdate()),
+    modify_date datetime,
+    last_used_date datetime,
+    entity_id int not null,
+    tree_scenario int default 0,
+    is_public smallint default 0,
+    owner int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    left_margin int default 0,
+    right_margin int default 0,
+    top_margin int default 0,
+    bottom_margin int default 0,
+    page_orientation smallint default 0,
+    forecolor int default 0,
+    backcolor int default 16777215,
+    rpt_period int default 0,
+    rpt_year int default 0,
+    font nvarchar(80) default '',
+    allow_chart smallint default 0,
+    default_chart smallint default 0,
+    chart_type int default 0,
+    chart_is_3d smallint default 0,
+    drill_order nvarchar(23) default '',
+    number_format int default 0,
+    decimals int default 0,
+    rpt_use_current_year smallint default 1,
+    rpt_use_current_period smallint default 1,
+    rpt_use_default_yr_per smallint default 1,
+    rpt_reverse_signs smallint default 0,
+    rpt_suppress smallint default 0,
+    use_default_font smallint default 1,
+    calc_order smallint default 0,
+    rounding smallint default 0,
+    paper_size smallint default 0,
+    chart_data_labels smallint default 0,
+    chart_legend smallint default 0,
+    covered_single nvarchar(250) default '',
+    covered_plural nvarchar(250) default '',
+    use_default_covered smallint default 1,
+    format_order smallint default 0,
+    no_prompt_override smallint default 0,
+    rpt_suppress_cols smallint default 0,
+    rpt_allow_show_hidden smallint default 0,
+    no_runtime_options smallint default 0,
+    extra_column_space int default 0,
+    extra_line_space int default 0,
+    prompt_segment_id00 int default -1,
+    prompt_segment_id01 int default -1,
+    prompt_segment_id02 int default -1,
+    prompt_segment_id03 int default -1,
+    prompt_segment_id04 int default -1,
+    prompt_segment_id05 int default -1,
+    prompt_segment_id06 int default -1,
+    prompt_segment_id07 int default -1,
+    prompt_segment_id08 int default -1,
+    prompt_segment_id09 int default -1,
+    prompt_segment_id10 int default -1,
+    edit_session decimal(38,15) default 0,
+    default_library_folder int default -1,
+    use_alt_label smallint default 0,
+    drilldown_type smallint default 0,
+    include_trans smallint default 0,
+    allow_expand smallint default 0,
+    excel_options int default 0,
+    print_scaling smallint default 0,
+    output_device smallint default 0,
+    output_filename nvarchar(250) default '',
+    show_code_on_drilldown smallint default 0,
+    show_drill_label nvarchar(23) default '',
+    include_detail_rows smallint default 0,
+    allow_detail_drilldown smallint default 0,
+    use_full_account_label smallint default 0,
+    show_elapsed_time smallint default 0,
+    use_datestamp_folder smallint default 0,
+    show_code_on_fullaccount smallint default 0,
+    switch_to_account_drill smallint default 0,
+    prompt_lines int default -1,
+    freeze_columns int default 0,
+    tab_prefix nvarchar(10) default '',
+    allow_sidebar smallint default 0,
+    input_def_filter int default -1,
+    show_empty smallint default 0,
+    rounding_order smallint default 0,
+    suppress_dpr_on_drilldown smallint default 0,
+    allow_bud_details smallint default 0,
+    created_by int,
+    modify_by int,
+    prompt_book_code smallint default 0,
+    prompt_year smallint default 0,
+    prompt_period smallint default 0,
+    last_published_date datetime
+)
+GO
+-- Header and footer rows: inserted positionally (Duplicate, UpdateReportHeaders/Footers).
+create table report_headers (
+    report_id int not null,
+    header_row_num int not null,
+    left_text nvarchar(250) default '',
+    left_font nvarchar(80) default '',
+    left_forecolor int default 0,
+    left_backcolor int default 16777215,
+    center_text nvarchar(250) default '',
+    center_font nvarchar(80) default '',
+    center_forecolor int default 0,
+    center_backcolor int default 16777215,
+    right_text nvarchar(250) default '',
+    right_font nvarchar(80) default '',
+    right_forecolor int default 0,
+    right_backcolor int default 16777215,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    left_use_default_font smallint default 1,
+    center_use_default_font smallint default 1,
+    right_use_default_font smallint default 1,
+    left_left_line_type int default 0,
+    left_left_line_thickness int default 0,
+    left_left_line_color int default 0,
+    left_right_line_type int default 0,
+    left_right_line_thickness int default 0,
+    left_right_line_color int default 0,
+    left_top_line_type int default 0,
+    left_top_line_thickness int default 0,
+    left_top_line_color int default 0,
+    left_bottom_line_type int default 0,
+    left_bottom_line_thickness int default 0,
+    left_bottom_line_color int default 0,
+    center_left_line_type int default 0,
+    center_left_line_thickness int default 0,
+    center_left_line_color int default 0,
+    center_right_line_type int default 0,
+    center_right_line_thickness int default 0,
+    center_right_line_color int default 0,
+    center_top_line_type int default 0,
+    center_top_line_thickness int default 0,
+    center_top_line_color int default 0,
+    center_bottom_line_type int default 0,
+    center_bottom_line_thickness int default 0,
+    center_bottom_line_color int default 0,
+    right_left_line_type int default 0,
+    right_left_line_thickness int default 0,
+    right_left_line_color int default 0,
+    right_right_line_type int default 0,
+    right_right_line_thickness int default 0,
+    right_right_line_color int default 0,
+    right_top_line_type int default 0,
+    right_top_line_thickness int default 0,
+    right_top_line_color int default 0,
+    right_bottom_line_type int default 0,
+    right_bottom_line_thickness int default 0,
+    right_bottom_line_color int default 0
+)
+GO
+create table report_footers (
+    report_id int not null,
+    footer_row_num int not null,
+    left_text nvarchar(250) default '',
+    left_font nvarchar(80) default '',
+    left_forecolor int default 0,
+    left_backcolor int default 16777215,
+    center_text nvarchar(250) default '',
+    center_font nvarchar(80) default '',
+    center_forecolor int default 0,
+    center_backcolor int default 16777215,
+    right_text nvarchar(250) default '',
+    right_font nvarchar(80) default '',
+    right_forecolor int default 0,
+    right_backcolor int default 16777215,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    left_use_default_font smallint default 1,
+    center_use_default_font smallint default 1,
+    right_use_default_font smallint default 1,
+    left_left_line_type int default 0,
+    left_left_line_thickness int default 0,
+    left_left_line_color int default 0,
+    left_right_line_type int default 0,
+    left_right_line_thickness int default 0,
+    left_right_line_color int default 0,
+    left_top_line_type int default 0,
+    left_top_line_thickness int default 0,
+    left_top_line_color int default 0,
+    left_bottom_line_type int default 0,
+    left_bottom_line_thickness int default 0,
+    left_bottom_line_color int default 0,
+    center_left_line_type int default 0,
+    center_left_line_thickness int default 0,
+    center_left_line_color int default 0,
+    center_right_line_type int default 0,
+    center_right_line_thickness int default 0,
+    center_right_line_color int default 0,
+    center_top_line_type int default 0,
+    center_top_line_thickness int default 0,
+    center_top_line_color int default 0,
+    center_bottom_line_type int default 0,
+    center_bottom_line_thickness int default 0,
+    center_bottom_line_color int default 0,
+    right_left_line_type int default 0,
+    right_left_line_thickness int default 0,
+    right_left_line_color int default 0,
+    right_right_line_type int default 0,
+    right_right_line_thickness int default 0,
+    right_right_line_color int default 0,
+    right_top_line_type int default 0,
+    right_top_line_thickness int default 0,
+    right_top_line_color int default 0,
+    right_bottom_line_type int default 0,
+    right_bottom_line_thickness int default 0,
+    right_bottom_line_color int default 0
+)
+GO
+create table report_assign (
+    entity_id int not null,
+    user_id int not null,
+    report_id int not null,
+    assign_type smallint default 1,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    can_generate smallint default 0
+)
+GO
+create table p_rpt.report_override (
+    override_id int identity(1,1) primary key,
+    entity_id int not null,
+    report_id int not null,
+    alt_lines int default -1,
+    segment_id00 int default -1,
+    expand_seg00 smallint default 0,
+    segment_id01 int default -1,
+    expand_seg01 smallint default 0,
+    segment_id02 int default -1,
+    expand_seg02 smallint default 0,
+    segment_id03 int default -1,
+    expand_seg03 smallint default 0,
+    segment_id04 int default -1,
+    expand_seg04 smallint default 0,
+    segment_id05 int default -1,
+    expand_seg05 smallint default 0,
+    segment_id06 int default -1,
+    expand_seg06 smallint default 0,
+    segment_id07 int default -1,
+    expand_seg07 smallint default 0,
+    segment_id08 int default -1,
+    expand_seg08 smallint default 0,
+    segment_id09 int default -1,
+    expand_seg09 smallint default 0,
+    segment_id10 int default -1,
+    expand_seg10 smallint default 0,
+    inactive smallint default 0,
+    comment nvarchar(250) default ''
+)
+GO
+create table report_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(80)
+)
+GO
+create table reportfolders (
+    entity_id int not null,
+    parent int not null,
+    child int not null,
+    child_is_folder smallint default 0
+)
+GO
+create table reportlib_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(80),
+    fullpath nvarchar(max) default ''
+)
+GO
+create table reportlibfolders (
+    entity_id int not null,
+    parent int not null,
+    child int not null,
+    child_is_folder smallint default 0
+)
+GO
+create table report_group_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(80)
+)
+GO
+create table reportgroupfolders (
+    entity_id int not null,
+    parent int not null,
+    child int not null,
+    child_is_folder smallint default 0
+)
+GO
+-- Report collections (report groups) and the reports in them, in sequence.
+create table p_rpt.report_collections (
+    report_group_id int identity(1,1) primary key,
+    entity_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    no_runtime_options smallint default 0,
+    edit_session decimal(38,15) default 0,
+    last_used_date datetime,
+    last_used_by int,
+    default_library_folder int default -1,
+    excel_options int default 0,
+    output_device smallint default 0,
+    output_filename nvarchar(250) default '',
+    rpt_year int default 0,
+    rpt_period int default 0,
+    rpt_use_current_year smallint default 1,
+    rpt_use_current_period smallint default 1,
+    rpt_use_default_yr_per smallint default 1,
+    use_datestamp_folder smallint default 0,
+    include_detail_view smallint default 0,
+    single_file smallint default 0
+)
+GO
+create table p_rpt.report_collection_detail (
+    entity_id int not null,
+    report_group_id int not null,
+    report_id int not null,
+    sequence int default 0
+)
+GO
+-- The report library: what publishing (p_rpt.AddToReportLibrary, issue 18) stores. reportreport
+-- is the published copy of a definition at a run date (rundate, gendate as decimals), with the label
+-- it shows in the library; reportreport_map gives each published run its library id (reportlib_id
+-- > 0); reportreportfolder_map gives each published report one library node (reportlib_id < -1,
+-- child_is_folder 1 in reportlibfolders) whose children are its runs, pointing at the latest run.
+create table reportreport (
+    report_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    lines int default -1,
+    columns int default -1,
+    create_date datetime default (getdate()),
+    modify_date datetime,
+    last_used_date datetime,
+    entity_id int not null,
+    tree_scenario int default 0,
+    is_public smallint default 0,
+    owner int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    left_margin int default 0,
+    right_margin int default 0,
+    top_margin int default 0,
+    bottom_margin int default 0,
+    page_orientation smallint default 0,
+    forecolor int default 0,
+    backcolor int default 16777215,
+    rpt_period int default 0,
+    rpt_year int default 0,
+    font nvarchar(80) default '',
+    allow_chart smallint default 0,
+    default_chart smallint default 0,
+    chart_type int default 0,
+    chart_is_3d smallint default 0,
+    drill_order nvarchar(23) default '',
+    number_format int default 0,
+    decimals int default 0,
+    rpt_use_current_year smallint default 1,
+    rpt_use_current_period smallint default 1,
+    rpt_use_default_yr_per smallint default 1,
+    rpt_reverse_signs smallint default 0,
+    rpt_suppress smallint default 0,
+    use_default_font smallint default 1,
+    calc_order smallint default 0,
+    rounding smallint default 0,
+    paper_size smallint default 0,
+    chart_data_labels smallint default 0,
+    chart_legend smallint default 0,
+    covered_single nvarchar(250) default '',
+    covered_plural nvarchar(250) default '',
+    use_default_covered smallint default 1,
+    format_order smallint default 0,
+    no_prompt_override smallint default 0,
+    rpt_suppress_cols smallint default 0,
+    rpt_allow_show_hidden smallint default 0,
+    no_runtime_options smallint default 0,
+    extra_column_space int default 0,
+    extra_line_space int default 0,
+    prompt_segment_id00 int default -1,
+    prompt_segment_id01 int default -1,
+    prompt_segment_id02 int default -1,
+    prompt_segment_id03 int default -1,
+    prompt_segment_id04 int default -1,
+    prompt_segment_id05 int default -1,
+    prompt_segment_id06 int default -1,
+    prompt_segment_id07 int default -1,
+    prompt_segment_id08 int default -1,
+    prompt_segment_id09 int default -1,
+    prompt_segment_id10 int default -1,
+    edit_session decimal(38,15) default 0,
+    default_library_folder int default -1,
+    use_alt_label smallint default 0,
+    drilldown_type smallint default 0,
+    include_trans smallint default 0,
+    allow_expand smallint default 0,
+    excel_options int default 0,
+    print_scaling smallint default 0,
+    output_device smallint default 0,
+    output_filename nvarchar(250) default '',
+    show_code_on_drilldown smallint default 0,
+    show_drill_label nvarchar(23) default '',
+    include_detail_rows smallint default 0,
+    allow_detail_drilldown smallint default 0,
+    use_full_account_label smallint default 0,
+    show_elapsed_time smallint default 0,
+    use_datestamp_folder smallint default 0,
+    show_code_on_fullaccount smallint default 0,
+    switch_to_account_drill smallint default 0,
+    prompt_lines int default -1,
+    freeze_columns int default 0,
+    tab_prefix nvarchar(10) default '',
+    allow_sidebar smallint default 0,
+    input_def_filter int default -1,
+    show_empty smallint default 0,
+    rounding_order smallint default 0,
+    suppress_dpr_on_drilldown smallint default 0,
+    allow_bud_details smallint default 0,
+    created_by int,
+    modify_by int,
+    prompt_book_code smallint default 0,
+    prompt_year smallint default 0,
+    prompt_period smallint default 0,
+    last_published_date datetime,
+    rundate decimal(38,15) not null,
+    gendate decimal(38,15),
+    display_label nvarchar(80)
+)
+GO
+create table reportreport_map (
+    entity_id int not null,
+    report_id int not null,
+    reportlib_id int not null,
+    rundate decimal(38,15) not null
+)
+GO
+create table reportreportfolder_map (
+    entity_id int not null,
+    report_id int not null,
+    reportlib_id int not null,
+    latest_rundate decimal(38,15)
+)
+GO
+-- Notes on published reports (report_id is the run's reportlib_id).
+create table report_annotations (
+    comment_id int identity(1,1) primary key,
+    entity_id int not null,
+    rundate decimal(38,15),
+    report_id int,
+    comment_by int,
+    row_num int default 0,
+    column_num int default 0,
+    prompt_segment_id00 int default -1,
+    prompt_segment_id01 int default -1,
+    prompt_segment_id02 int default -1,
+    prompt_segment_id03 int default -1,
+    prompt_segment_id04 int default -1,
+    prompt_segment_id05 int default -1,
+    prompt_segment_id06 int default -1,
+    prompt_segment_id07 int default -1,
+    prompt_segment_id08 int default -1,
+    prompt_segment_id09 int default -1,
+    prompt_segment_id10 int default -1,
+    comment nvarchar(1000),
+    comment_date datetime default (getdate()),
+    comment_type smallint default 0,
+    comment_link_id uniqueidentifier
+)
+GO
+-- provisional: owned by issue 18 (the published copies of a report's line and column sets)
+create table reportline_definitions (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    set_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12)
+)
+GO
+-- provisional: owned by issue 18
+create table reportcolumn_definitions (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    set_id int not null,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12)
+)
+GO
+-- provisional: owned by issue 18
+create table reportlines (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    set_id int not null,
+    expand smallint default 0,
+    detail_type smallint default 0
+)
+GO
+-- provisional: owned by issue 18 (the published copies of the segment items and tree summaries)
+create table reportsegment00 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment01 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment02 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment03 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment04 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment05 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment06 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment07 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment08 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment09 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+create table reportsegment10 (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+-- provisional: owned by issue 18
+create table reportraw_tree_summary (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    segment_id int not null,
+    parent_id int not null,
+    code nvarchar(250),
+    label nvarchar(250)
+)
+GO
+-- provisional: owned by issue 10
+create table permissions (
+    entity_id int not null,
+    role_id int not null,
+    permission_id int not null,
+    granted smallint default 0,
+    view_order int default 0,
+    view_group int default 0
+)
+GO
 -- (end of section)
 
 -- Section: running, publishing and drilling into reports (job 14)
@@ -1378,6 +2978,13 @@ GO
 -- (Integrate and GetGLItems test it with Contains) and names its p_rpt staging procedure;
 -- integration_tag is the integration code that its staged, held and posted rows carry.
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
+GO
+
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('E3E', 'gl_integration_Elite3EAPI', 1, 1, 'Elite 3E')
+GO
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('KNTC', 'gl_integration_KineticAPI', 1, 1, 'Kinetic')
+GO
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('MIP', 'gl_integration_MIPAPI', 1, 1, 'MIP')
 GO
 
 -- Colleague, Colleague Ethos and Epicor 7 (Lannetor; its connector stages to p_rpt.gl_integration_GBEpicorAPI)
@@ -1596,12 +3203,75 @@ create table gl_transactions (
     post_date datetime default (getdate())
 )
 GO
--- Colleague, Colleague Ethos and Epicor 7: the books that the connector lists (positional insert).
+-- The Elite 3E, Kinetic and MIP connectors: the books that they insert (positional: entity, book,
+-- label, user), Kinetic's ERP segment numbers (source) of the entity's segments (dest), and what
+-- their procedures stage by account (an index, or the segment codes joined by '|'): full accounts
+-- (index and segment codes one after another), account classes, period figures (kind 0 actual,
+-- 1 budget) and detail lines.
 create table p_rpt.gl_books_staging (
     entity_id int,
     name nvarchar(24),
-    description nvarchar(80),
+    label nvarchar(80),
     user_id int
+)
+GO
+create table p_rpt.gl_segdef_map (
+    entity_id int,
+    source_seg int,
+    dest_seg int,
+    user_id int
+)
+GO
+-- MIP's budget sessions and their budget versions (positional: entity, version, session, date).
+create table p_rpt.gl_MIP_budver_staging (
+    entity_id int,
+    budver nvarchar(31),
+    session nvarchar(31),
+    session_date datetime
+)
+GO
+create table p_rpt.gl_full_account_staging (
+    entity_id int,
+    user_id int,
+    account_index nvarchar(250),
+    account_code nvarchar(100),
+    label nvarchar(250)
+)
+GO
+create table p_rpt.gl_account_class_staging (
+    entity_id int,
+    user_id int,
+    class nvarchar(100),
+    category nvarchar(100)
+)
+GO
+create table p_rpt.gl_account_figure_staging (
+    entity_id int,
+    user_id int,
+    kind smallint,
+    book nvarchar(24),
+    account_index nvarchar(250),
+    fin_year int,
+    period int,
+    amount decimal(38,15) default 0,
+    currency_code nvarchar(10)
+)
+GO
+create table p_rpt.gl_account_detail_staging (
+    entity_id int,
+    user_id int,
+    batch nvarchar(30),
+    line int,
+    tran_date datetime,
+    account_index nvarchar(250),
+    book nvarchar(24),
+    description nvarchar(250),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    tran_type nvarchar(10),
+    module nvarchar(10),
+    fin_year int,
+    period int
 )
 GO
 -- Colleague Ethos: its fiscal years and their ids (GetTransactionsMulti reads uid).

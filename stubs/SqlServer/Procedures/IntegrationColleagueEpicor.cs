@@ -236,7 +236,7 @@ namespace System.Data.SqlClient
 					break;
 				case 87:
 					foreach (JObject r in rows)
-						Insert(call, "p_rpt.gl_books_staging(entity_id,name,description,user_id)", "@garviza_entity_id", new object[] { Str(r, "item"), Str(r, "info"), call["@user_id"] });
+						Insert(call, "p_rpt.gl_books_staging(entity_id,name,label,user_id)", "@garviza_entity_id", new object[] { Str(r, "item"), Str(r, "info"), call["@user_id"] });
 					break;
 				case 91:
 					ErpBooks(call);
@@ -325,7 +325,7 @@ namespace System.Data.SqlClient
 		// book code's id as its ledger id for the transactions.
 		static void ErpBooks(SqlProcedureCall call)
 		{
-			call.Execute("insert into book_codes(entity_id,label,inactive,comment,is_default,allow_data_entry,budget_open_years) select distinct @garviza_entity_id,s.name,0,s.description,0,0,'' from p_rpt.gl_books_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and not exists (select 1 from book_codes b where b.entity_id=@garviza_entity_id and b.label=s.name)");
+			call.Execute("insert into book_codes(entity_id,label,inactive,comment,is_default,allow_data_entry,budget_open_years) select distinct @garviza_entity_id,s.name,0,s.label,0,0,'' from p_rpt.gl_books_staging s where s.entity_id=@garviza_entity_id and s.user_id=@user_id and not exists (select 1 from book_codes b where b.entity_id=@garviza_entity_id and b.label=s.name)");
 			call.Execute("insert into p_rpt.gl_book_staging(entity_id,user_id,ledger_id,ledger_cd,descr) select @garviza_entity_id,@user_id,b.book_code_id,b.label,b.comment from book_codes b where b.entity_id=@garviza_entity_id and b.label in (select name from p_rpt.gl_books_staging where entity_id=@garviza_entity_id and user_id=@user_id) and not exists (select 1 from p_rpt.gl_book_staging g where g.entity_id=@garviza_entity_id and g.ledger_id=b.book_code_id)");
 			call.Execute("delete p_rpt.gl_books_staging where entity_id=@garviza_entity_id and user_id=@user_id");
 		}

@@ -11,7 +11,7 @@ namespace System.Data.SqlClient
 	internal static partial class SqlProcedures
 	{
 		// The folder master, folder relation and set tables of the navigation trees of line sets
-		// (NavBarID 0) and column sets (1), and the set table's id column.
+		// (NavBarID 0) and column sets (1), and the set table's id column; input forms (4) are in Inputs.cs.
 		static readonly Dictionary<int, string[]> NavBars = new Dictionary<int, string[]>
 		{
 			{ 0, new[] { "line_folder_master", "linefolders", "line_definitions", "set_id" } },
@@ -25,9 +25,17 @@ namespace System.Data.SqlClient
 		[SqlProcedure("p_base.GetNavBarTree")]
 		static void GetNavBarTree(SqlProcedureCall call)
 		{
+			if (Convert.ToInt32(call["@NavBarID"]) == 4)
+			{
+				InputNavBarTree(call);   // input forms (Inputs.cs)
+				return;
+			}
 			string[] t;
 			if (!NavBars.TryGetValue(Convert.ToInt32(call["@NavBarID"]), out t))
-				throw new SqlException("Unknown navigation bar " + call["@NavBarID"] + ".", 50000, null);
+			{
+				ReportNavBarTree(call);
+				return;
+			}
 			call.ResultSets.Add(call.Query(
 				"select f.fid+0 child,f.name name,f.name description,isnull(r.parent,-1) parent,1 child_is_folder from " + t[0] + " f" +
 				" left join " + t[1] + " r on r.entity_id=f.entity_id and r.child=f.fid and r.child_is_folder=1 where f.entity_id=@entity_id" +
