@@ -108,8 +108,8 @@ namespace Prospero.Tests
 
 		// Epicor 7: a company whose ledger tables the query service reads; the control database's
 		// companies, the years, books and segments of its tables, and an integration (once a year)
-		// that brings the segment values, calendar, posted journal lines, beginning and retained
-		// earnings balances and budgets; a changed line arrives with the next run.
+		// that brings the segment values, calendar, posted journal lines (under the run's default item),
+		// beginning and retained earnings balances and budgets; a changed line arrives with the next run.
 		[Fact]
 		public void IntegrateEpicor7()
 		{
@@ -122,7 +122,7 @@ namespace Prospero.Tests
 			Assert.Equal(new object[] { "Actuals", "B2024" }, Column(service.GetGLItems(admin, 0, 0).Tables["gl_items_list"], "item"));
 			Assert.Equal(new object[] { "Account", "seg2" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
 
-			Assert.Equal(0, service.Integrate(admin, Options("ACME7", "2024")));
+			Assert.Equal(0, service.Integrate(admin, Options("ACME7", "2024", 7)));
 			Assert.Equal(new object[] { "1000", "3000", "6000" }, Column(Sql("select code from segment01 where entity_id=0 order by code"), "code"));
 			Assert.Equal(1200m, Figure("Actuals", 1, "6000", "100"));
 			Assert.Equal(-1200m, Figure("Actuals", 1, "1000", "100"));
@@ -130,7 +130,7 @@ namespace Prospero.Tests
 			Assert.Equal(-700m, Figure("Actuals", 2, "3000", "100"));
 			Assert.Equal(1300m, Figure("B2024", 3, "6000", "100"));
 			Assert.Equal(3, Convert.ToInt32(Sql("select current_period from gl_year where entity_id=0 and fiscal_year=2024").Rows[0][0]));
-			Assert.Equal(2, Sql("select * from gl_transactions where entity_id=0 and integration_id='E7'").Rows.Count);
+			Assert.Equal(2, Sql("select * from gl_transactions where entity_id=0 and integration_id='E7' and company_item=7").Rows.Count);
 
 			Epicor7Company(1250m);
 			Assert.Equal(0, service.Integrate(admin, Options("ACME7", "2024")));
@@ -263,12 +263,12 @@ namespace Prospero.Tests
 			service.UpdateEntity(admin, 0, null, update);
 		}
 
-		private static DataSet Options(string company, string years)
+		private static DataSet Options(string company, string years, int defaultItem = -1)
 		{
 			DataTable options = new DataTable("IntegrationOptions");
 			foreach (string column in new[] { "run", "link_num", "gl_entity_code", "batch_name", "integration_code", "integrate_segments", "integrate_balances", "year_filter", "period_filter", "book_filter", "clear_posted", "reverse_signs", "default_item", "reload_data_mart" })
 				options.Columns.Add(column);
-			options.Rows.Add(1, 0, company, "GL", "", 1, 1, years, "*", "*", 1, 0, -1, 1);
+			options.Rows.Add(1, 0, company, "GL", "", 1, 1, years, "*", "*", 1, 0, defaultItem, 1);
 			DataSet set = new DataSet();
 			set.Tables.Add(options);
 			return set;
