@@ -56,10 +56,29 @@ namespace Prospero.Tests
             DataRow inTree = Tree().Select("child_is_folder=0").Single();
             Assert.Equal(new object[] { form, "OPEX", folder }, new object[] { Convert.ToInt32(inTree["child"]), inTree["name"], Convert.ToInt32(inTree["parent"]) });
 
+            int lines = service.InsertLinesHeader(admin, -1, "PL", "Profit and loss");
+            int columns = service.InsertColumnHeader(admin, -1, "M12", "Months");
+            DataSet columnSet = service.GetColumns(admin, columns);
+            DataTable columnRows = columnSet.Tables["Columns"];
+            foreach (string code in new[] { "C1", "C2", "H1" })
+            {
+                DataRow column = columnRows.NewRow();
+                foreach (DataColumn c in columnRows.Columns)
+                    column[c] = c.DataType == typeof(string) ? "" : c.ColumnName.StartsWith("segment_id") ? -1 : Convert.ChangeType(0, c.DataType);
+                column["set_id"] = columns;
+                column["sequence"] = columnRows.Rows.Count + 1;
+                column["code"] = code;
+                column["hr_input"] = code == "H1" ? 1 : 0;
+                columnRows.Rows.Add(column);
+            }
+            Assert.Equal(3, service.UpdateColumns(admin, columnSet));
+
             DataSet definition = service.GetInputDefinitions(admin, 3, form, true, 0);
             DataRow header = definition.Tables["InputDef"].Rows.Cast<DataRow>().Single();
             header["comment"] = "Monthly entry";
             header["use_line_items"] = 1;
+            header["lines_id"] = lines;
+            header["columns_id"] = columns;
             DataTable capital = definition.Tables["capital_type_def"];
             DataRow type = capital.NewRow();
             foreach (DataColumn c in capital.Columns)
@@ -85,6 +104,10 @@ namespace Prospero.Tests
             Assert.Equal(36, definition.Tables["capital_type_def"].Rows.Cast<DataRow>().Single()["useful_life"]);
             Assert.Equal("All", definition.Tables["Visibility"].Rows.Cast<DataRow>().Single()["vistype"]);
             Assert.Single(service.GetInputList(admin, 3, 1).Tables["InputDef"].Rows);
+            Assert.Equal("PL", definition.Tables["InputDef"].Rows[0]["lines_name"]);
+            Assert.Equal("OPEX", service.GetLinesWhereUsed(admin, lines, 0).Tables["where_used"].Rows.Cast<DataRow>().Single()["name"]);
+            Assert.Equal("OPEX", service.GetColumnsWhereUsed(admin, columns, 0).Tables["where_used"].Rows.Cast<DataRow>().Single()["name"]);
+            Assert.Equal(1, service.GetInputDetailPeriodCount(admin, columns));
 
             int copy = service.DuplicateInput(admin, folder, "OPEX2", "Operating expenses (copy)", form);
             Assert.True(copy > form);
@@ -167,6 +190,52 @@ namespace Prospero.Tests
             Assert.Equal(1, service.RemoveAllInputVisibility(admin, hr));
             Assert.Empty(service.GetInputList(planner, 5, -1).Tables["InputDef"].Rows);
             Assert.Equal(2, service.GetInputTree(planner, 0, -1).Tables["InputTreeData"].Rows.Count);
+        }
+
+        // A new row of a definition table, every column zero or empty, then the values named.
+        private static DataRow NewRow(DataTable table, params object[] values)
+        {
+            DataRow row = table.NewRow();
+            foreach (DataColumn c in table.Columns)
+                row[c] = c.DataType == typeof(string) ? "" : c.DataType == typeof(Guid) ? Guid.NewGuid() : c.DataType == typeof(DateTime) ? (object)DateTime.Now : Convert.ChangeType(0, c.DataType);
+            for (int i = 0; i < values.Length; i += 2)
+                row[(string)values[i]] = values[i + 1];
+            table.Rows.Add(row);
+            return row;
+        }
+
+        // The HR setup is saved and read one row per pay grade and pay type; custom entry types are
+        // saved with the header too.
+        [Fact]
+        public void HrAndCustomSetupSavedWithTheHeader()
+        {
+            int form = service.InsertInputDefinitionHeader(admin, -1, "STAFF", "Staff plan");
+            DataSet definition = service.GetInputDefinitions(admin, 0, form, true, 0);
+            NewRow(definition.Tables["paygrade_def"], "input_def_id", form, "code", "G1", "label", "Grade 1", "base_salary", 52000m, "pay_type_id", 1, "ptcode", "REG", "ptlabel", "Regular", "pay_factor", 1m, "status", 1);
+            NewRow(definition.Tables["custom_entry_types"], "input_def_id", form, "code", "TRAVEL", "label", "Travel", "status", 1);
+            Assert.Equal(1, service.UpdateInputDefinitionHeader(admin, definition));
+
+            definition = service.GetInputDefinitions(admin, 0, form, false, 0);
+            DataRow grade = definition.Tables["paygrade_def"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "G1", 52000m, 1, "REG", "Regular" }, new[] { grade["code"], grade["base_salary"], grade["pay_type_id"], grade["ptcode"], grade["ptlabel"] });
+            Assert.Equal("REG", definition.Tables["paytypes_def"].Rows.Cast<DataRow>().Single()["code"]);
+            Assert.Equal("TRAVEL", definition.Tables["custom_entry_types"].Rows.Cast<DataRow>().Single()["code"]);
+        }
+
+        // The employees that can be added to a form are the active ones of the employee list.
+        [Fact]
+        public void ActiveEmployeesCanBeAdded()
+        {
+            int form = service.InsertInputDefinitionHeader(admin, -1, "STAFF", "Staff plan");
+            DataTable employees = new DataTable("InputSaveHRData");
+            foreach (string column in new[] { "status", "emp_id", "name", "start_date", "default_hr_uid", "years_of_service", "inactive" })
+                employees.Columns.Add(column);
+            employees.Rows.Add(2, "E100", "Ann Lee", "2024-02-01", Guid.NewGuid(), 2, 0);
+            employees.Rows.Add(2, "E200", "Bo Chen", "2020-05-01", Guid.NewGuid(), 6, 1);
+            DataSet master = new DataSet();
+            master.Tables.Add(employees);
+            service.SaveHRManagement(admin, master, false, true, form);
+            Assert.Equal(new[] { "E100" }, service.GetEmployeeList(admin, form).Tables["hr_input"].Rows.Cast<DataRow>().Select(r => r["emp_id"]).ToArray());
         }
 
         private DataTable GetInputLock(DataSet session, int form, int segment)

@@ -135,6 +135,12 @@ namespace Prospero.Tests
 			Epicor7Company(1250m);
 			Assert.Equal(0, service.Integrate(admin, Options("ACME7", "2024")));
 			Assert.Equal(1250m, Figure("Actuals", 1, "6000", "100"));
+
+			// A year with no periods in the ERP: the connector answers IntegrationNoData and that
+			// year is neither posted nor logged.
+			int runs = Sql("select * from activities where feature='Integrate(F)'").Rows.Count;
+			Assert.Equal(-500, service.Integrate(admin, Options("ACME7", "2031")));
+			Assert.Equal(runs, Sql("select * from activities where feature='Integrate(F)'").Rows.Count);
 		}
 
 		// A wrong client secret: the ERP gives no token, the items and the run fail with the error in

@@ -28,6 +28,8 @@ namespace System.Data.SqlClient
 			new[] { "p_pln.paygrade_def", "input_def_id" },
 			new[] { "p_pln.paygradetype", "input_def_id" },
 			new[] { "p_pln.hr_benefits", "input_def_id" },
+			new[] { "p_pln.custom_segment", "input_def_id" },
+			new[] { "p_pln.custom_unit_rates", "input_def_id" },
 		};
 
 		// Removes input form @input_def_id of entity @entity with its visibility, overrides, spread
@@ -178,25 +180,35 @@ namespace System.Data.SqlClient
 			}
 		}
 
-		// Pay grades: the entity's master list (@master 1, with master_status 0) or a form's pay grades
-		// (each with status 0 and master_status 0 for the caller to mark).
+		// Pay grades: the entity's master list (@master 1, with master_status 0), or a form's pay grades,
+		// one row for each of its pay types (pay_type_id -1 when it has none) with the pay type's code
+		// and label (ptcode, ptlabel), figures and accounts, each with status 0 and master_status 0
+		// for the caller to mark (UpdateInputDefHRSetup saves both from such rows).
 		[SqlProcedure("p_pln.GetPayGrades")]
 		static void GetPayGrades(SqlProcedureCall call)
 		{
 			if (Convert.ToInt32(call["@master"]) == 1)
+			{
 				call.ResultSets.Add(call.Query("select *,0 master_status from p_pln.pay_grade_master where entity_id=@entity_id order by code"));
-			else
-				call.ResultSets.Add(call.Query("select *,0 status,0 master_status from p_pln.paygrade_def where entity_id=@entity_id and input_def_id=@input_def_id order by code"));
+				return;
+			}
+			string types = "";
+			foreach (string account in new[] { "pay_account", "bonus_acct", "bonus1_acct", "bonus2_acct", "bonus3_acct", "bonus4_acct", "profit_sharing_acct", "hours_account", "heads_account", "fte_account" })
+				for (int i = 0; i < 11; i++)
+					types += ",isnull(t." + account + "_" + i.ToString("00") + ",-1) " + account + "_" + i.ToString("00");
+			call.ResultSets.Add(call.Query("select g.*,isnull(t.pay_type_id,-1) pay_type_id,isnull(t.code,'') ptcode,isnull(t.label,'') ptlabel," +
+				"isnull(t.pay_type_percent,0) pay_type_percent,isnull(t.pay_factor,0) pay_factor" + types +
+				",isnull(t.calculate_benefits,0) calculate_benefits,isnull(t.calculate_taxes,0) calculate_taxes,isnull(t.calculate_bonus,0) calculate_bonus,0 status,0 master_status" +
+				" from p_pln.paygrade_def g left join p_pln.paygradetype t on t.entity_id=g.entity_id and t.input_def_id=g.input_def_id and t.paygrade_uid=g.paygrade_uid" +
+				" where g.entity_id=@entity_id and g.input_def_id=@input_def_id order by g.code,t.pay_type_id"));
 		}
 
-		// The pay types of a form's pay grades, with the grade's code and label (ptcode, ptlabel) and
-		// status 0 for the caller to mark.
+		// The pay types that a form's pay grades use.
 		[SqlProcedure("p_pln.GetPayTypes")]
 		static void GetPayTypes(SqlProcedureCall call)
 		{
-			call.ResultSets.Add(call.Query("select t.*,isnull(g.code,'') ptcode,isnull(g.label,'') ptlabel,0 status from p_pln.paygradetype t" +
-				" left join p_pln.paygrade_def g on g.entity_id=t.entity_id and g.input_def_id=t.input_def_id and g.paygrade_uid=t.paygrade_uid" +
-				" where t.entity_id=@entity_id and t.input_def_id=@input_def_id order by ptcode,t.pay_type_id"));
+			call.ResultSets.Add(call.Query("select distinct pay_type_id,code,label from p_pln.paygradetype" +
+				" where entity_id=@entity_id and input_def_id=@input_def_id order by pay_type_id"));
 		}
 
 		// A form's HR benefits, each with status 0 for the caller to mark.
@@ -206,14 +218,39 @@ namespace System.Data.SqlClient
 			call.ResultSets.Add(call.Query("select *,0 status from p_pln.hr_benefits where entity_id=@entity_id and input_def_id=@input_def_id order by code"));
 		}
 
-		// The employees that can be added to input form @input_def_id: those of the entity's HR entry
-		// (p_pln.hr_input of budget data entry) not yet on the form.
+		// A form's custom segments, each with status 0 for the caller to mark.
+		[SqlProcedure("p_pln.GetCustomSegmentItems")]
+		static void GetCustomSegmentItems(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select *,0 status from p_pln.custom_segment where entity_id=@entity_id and input_def_id=@input_def_id order by segment_id,code"));
+		}
+
+		// The unit rates of a form's custom segments, each with status 0 for the caller to mark.
+		[SqlProcedure("p_pln.GetCustomRates")]
+		static void GetCustomRates(SqlProcedureCall call)
+		{
+			call.ResultSets.Add(call.Query("select *,0 status from p_pln.custom_unit_rates where entity_id=@entity_id and input_def_id=@input_def_id order by code,col_seq"));
+		}
+
+		// After a form's custom entry types and values change (UpdateInputDefCustomValueDef): the
+		// custom entries of the form that name a type or value (a uid, not NULL or Guid.Empty) that the
+		// form no longer defines go.
+		[SqlProcedure("p_pln.VerifyCustomValues")]
+		static void VerifyCustomValues(SqlProcedureCall call)
+		{
+			call["@none"] = Guid.Empty;
+			call.Execute("delete p_pln.custom_input where entity_id=@entity_id and input_def_id=@input_def_id" +
+				" and ((isnull(cstm_type_uid,@none)<>@none and cstm_type_uid not in (select cstm_type_uid from p_pln.customtype_def where entity_id=@entity_id and input_def_id=@input_def_id))" +
+				" or (isnull(cstm_value_uid,@none)<>@none and cstm_value_uid not in (select cstm_value_uid from p_pln.customvalue_def where entity_id=@entity_id and input_def_id=@input_def_id)))");
+		}
+
+		// The employees that can be added to input form @input_def_id: the active ones of the entity's
+		// employee list (p_pln.hr_master, kept by HR management) not yet on the form (p_pln.hr_input).
 		[SqlProcedure("p_pln.GetEmployeeAddList")]
 		static void GetEmployeeAddList(SqlProcedureCall call)
 		{
-			call.ResultSets.Add(call.Query("select emp_id,max(name) name from p_pln.hr_input where entity_id=@entity_id and isnull(emp_id,'')<>''" +
-				" and emp_id not in (select emp_id from p_pln.hr_input where entity_id=@entity_id and input_def_id=@input_def_id and emp_id is not null)" +
-				" group by emp_id order by emp_id"));
+			call.ResultSets.Add(call.Query("select * from p_pln.hr_master where entity_id=@entity_id and isnull(inactive,0)=0 and hr_id not in" +
+				" (select hr_id from p_pln.hr_input where entity_id=@entity_id and input_def_id=@input_def_id and hr_id is not null) order by name"));
 		}
 
 		// Takes (or finds) an entry lock of session @session_id on input form @input_def_id: @locktype
@@ -307,19 +344,21 @@ namespace System.Data.SqlClient
 			call.ResultSets.Add(result);
 		}
 
-		// Drops what session @session_id prepared to enter input form @input_id at run date @runDate:
-		// its working rows (p_work.workperiod_data_<session>, made when the form is opened).
+		// Drops what session @session_id prepared to enter input form @input_id at run date @runDate
+		// (p_pln.PrepareInputData): the working copies of its line and column sets and its cells.
 		[SqlProcedure("p_pln.CleanInputData")]
 		static void CleanInputData(SqlProcedureCall call)
 		{
+			call["@input_def_id"] = call["@input_id"];
+			foreach (string t in new[] { "workline_definitions", "workline_calcs", "workcolumn_definitions", "workcolumn_headers" })
+				call.Execute("delete " + t + " where session_id=@session_id and report_id=@input_def_id and rundate=@runDate");
 			try
 			{
-				call.Execute("delete p_work.workperiod_data_" + Convert.ToDecimal(call["@session_id"]).ToString("0") +
-					" where report_id=@input_id and entity_id=@entity_id and session_id=@session_id and rundate=@runDate");
+				call.Execute("delete " + WorkTable(call) + " where report_id=@input_def_id and entity_id=@entity_id and session_id=@session_id and rundate=@runDate");
 			}
 			catch (SqlException)
 			{
-				// no working table: the session has prepared nothing
+				// no cells: the session has not opened the form
 			}
 		}
 	}

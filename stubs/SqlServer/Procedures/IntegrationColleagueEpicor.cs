@@ -8,8 +8,10 @@
 //
 // Accounts arrive as whole account strings ("10-100000-51000-01") or as segment codes; segment n of
 // the ERP is the entity's segment n (segment01 on). A staged transaction names its book, account and
-// remaining segments by ids that p_rpt.gl_ac_dimension_lookup resolves (ledger_id: the book code,
-// account_id: the segment01 item, sub_id: the codes of segments 2 on, joined), as GLTransactionPost reads them.
+// remaining segments by ids, as GLTransactionPost reads them: ledger_id the book code's id,
+// account_id the segment01 item, sub_id a p_rpt.gl_ac_dimension_lookup row (seg_num -1) of the codes
+// of segments 2 on joined, which GLTransactionPost splits again by the segments' lengths (so each
+// code is read back when it has its segment's full length, as the ERPs' account strings do).
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -154,14 +156,16 @@ namespace System.Data.SqlClient
 			}
 		}
 
-		// A transaction line of the ERP in transaction_data_holding, in the fiscal period of the
-		// entity's calendar that holds its date (a line outside the calendar is left out).
+		// A transaction line of the ERP in transaction_data_holding (its segment codes, amount, the
+		// fiscal period of the entity's calendar that holds its date, and in unique_id its module,
+		// batch, line and reference joined by '|'); a line outside the calendar is left out.
 		static void ErpLine(SqlProcedureCall call, string status, object date, string account, string currency, decimal debit, decimal credit, string module, string batch, object line, string reference, string description)
 		{
 			if (date == null || !ErpPeriod(call, (DateTime)date))
 				return;
-			Insert(call, "transaction_data_holding(entity_id,user_id,integration_type,status,year,period,tran_date,account,currency_code,debit,credit,module,batch_nbr,line_nbr,ref_nbr,description)",
-				call["@integration_code"], status, call["@fin_year"], call["@fin_period"], date, account, currency, debit, credit, module, batch, line, reference, description);
+			var values = new List<object>(AccountCodes(account));
+			values.AddRange(new object[] { call["@fin_period"], call["@fin_year"], debit - credit, debit - credit, description, date, currency, call["@integration_code"], status, string.Join("|", module, batch, line, reference) });
+			Insert(call, "transaction_data_holding(entity_id,user_id,gl_seg00,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10,period,year,amount,native_amount,description,date_applied,currency_code,integration_type,status,unique_id)", values.ToArray());
 		}
 
 		// @fin_year and @fin_period: the period of the entity's calendar that holds a date.
@@ -177,17 +181,23 @@ namespace System.Data.SqlClient
 		static void ErpLinesToTransactions(SqlProcedureCall call, string book)
 		{
 			foreach (DataRow t in call.Query("select * from transaction_data_holding where entity_id=@garviza_entity_id and user_id=@user_id and integration_type=@integration_code and status='P'").Rows)
-				ErpTransaction(call, book, Convert.ToInt32(t["year"]), Convert.ToInt32(t["period"]), AccountCodes(t["account"].ToString()), t["tran_date"] is DBNull ? null : t["tran_date"],
-					t["module"].ToString(), t["batch_nbr"].ToString(), t["line_nbr"] is DBNull ? null : t["line_nbr"], t["ref_nbr"].ToString(), t["description"].ToString(), Convert.ToDecimal(t["debit"]), Convert.ToDecimal(t["credit"]));
+			{
+				string[] codes = Enumerable.Range(0, 11).Select(n => t["gl_seg" + n.ToString("00")].ToString()).ToArray();
+				string[] source = (t["unique_id"].ToString() + "|||").Split('|');
+				decimal amount = Convert.ToDecimal(t["amount"]);
+				ErpTransaction(call, book, Convert.ToInt32(t["year"]), Convert.ToInt32(t["period"]), codes, t["date_applied"] is DBNull ? null : t["date_applied"],
+					source[0], source[1], source[2].Length == 0 ? null : (object)int.Parse(source[2]), source[3], t["description"].ToString(), amount > 0 ? amount : 0m, amount < 0 ? -amount : 0m);
+			}
 		}
 
-		// The held posted lines summed by fiscal year, period and account into held figures of a book; the
-		// lines are done with.
+		// The held posted lines summed by fiscal year, period and segment codes into held figures of a
+		// book; the lines are done with.
 		static void ErpLinesToFigures(SqlProcedureCall call, string book)
 		{
 			const string Held = " from transaction_data_holding where entity_id=@garviza_entity_id and user_id=@user_id and integration_type=@integration_code";
-			foreach (DataRow f in call.Query("select year,period,account,currency_code,sum(debit-credit) amount" + Held + " and status='P' group by year,period,account,currency_code").Rows)
-				ErpHold(call, book, Convert.ToInt32(f["year"]), Convert.ToInt32(f["period"]), AccountCodes(f["account"].ToString()), Convert.ToDecimal(f["amount"]), f["currency_code"].ToString());
+			const string Codes = "gl_seg00,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10";
+			foreach (DataRow f in call.Query("select year,period,currency_code," + Codes + ",sum(amount) amount" + Held + " and status='P' group by year,period,currency_code," + Codes).Rows)
+				ErpHold(call, book, Convert.ToInt32(f["year"]), Convert.ToInt32(f["period"]), Enumerable.Range(0, 11).Select(n => f["gl_seg" + n.ToString("00")].ToString()).ToArray(), Convert.ToDecimal(f["amount"]), f["currency_code"].ToString());
 			call.Execute("delete" + Held);
 		}
 
