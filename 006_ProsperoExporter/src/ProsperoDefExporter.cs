@@ -157,7 +157,7 @@ namespace ProsperoExporter
                 // working directory. CodeBase is a URI, so it is turned into a local path first.
                 string curDir = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath).ToString();
 
-                string strTemplate = curDir + "\\template.prxf";
+                string strTemplate = Path.Combine(curDir, "template.prxf");
 
                 // The copy gives the new file the template's schema and version row. The export
                 // tables below are filled into that schema, so their columns must match the

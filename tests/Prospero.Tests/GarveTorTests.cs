@@ -17,7 +17,10 @@ namespace Prospero.Tests
 {
     // Job 22: GarveTor's Excel helpers, GarvizaExcelWrapper on EPPlus and GarvizaExcel on the Excel
     // stand-in. Both report errors in a message box: under an X display (xvfb-run) each box is
-    // closed as it opens and its text kept; the error-path test needs one.
+    // closed as it opens and its text kept; the error-path test needs one. Mono's Application.Idle
+    // and OpenForms are global, so this class runs in the collection of CatalogTests, which closes
+    // 006's boxes the same way, and not beside it.
+    [Collection("Database")]
     public class GarveTorTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "garvetor-" + Guid.NewGuid().ToString("N"));
