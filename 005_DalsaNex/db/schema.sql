@@ -19,7 +19,7 @@ create table entities (
     gl_entity nvarchar(100) default '',
     default_bgfile_name nvarchar(250),
     current_tree_scenario_id int default 0,
-    archive_tree_scenario_id int default 0,
+    archive_tree_scenario_id int default -1,
     gl_entity_code nvarchar(100) default '',
     dbeid uniqueidentifier,
     gl_segment_separator nvarchar(1) default '-',
@@ -29,8 +29,7 @@ create table entities (
     comment nvarchar(250),
     company_code nvarchar(50),
     company_item int,
-    inactive smallint default 0,
-    last_run datetime
+    inactive smallint default 0
 )
 GO
 create table users (
@@ -382,15 +381,1940 @@ GO
 -- (end of section)
 
 -- Section: chart of accounts: segments and trees (job 8)
+-- Segment definitions (segments 0 to 10; 0 is the company segment when entities.use_company
+-- is set). The items of segment NN are in segmentNN (segment00 above, with its attributes added
+-- here; a code once per entity), their labels per company item (segment0_id) in segment_detailNN. Roll-up trees: the
+-- summary items of every segment and tree scenario are in raw_tree_summary, numbered down from -2
+-- (item ids count up from 1, so a tree's child_id names either); raw_treesNN links a summary
+-- (parent_id) to its children; a range summary (is_range 1) takes the items between code_start
+-- and code_end (or like code_start when is_wildcard) of raw_tree_rangeNN, less the codes in
+-- raw_tree_exceptionsNN. p_base.FlattenTree writes every summary's detail items, with the product
+-- of the multipliers on the way down, into flat_trees. Tree scenarios are raw_tree_scenarios;
+-- scenario -1 holds the summaries that line formulas make.
+create table segments (
+    entity_id int not null,
+    segment_id int not null,
+    code nvarchar(3),
+    label nvarchar(80),
+    active smallint default 0,
+    max_length int default 0,
+    presum int default 0,
+    natural_account int default 0,
+    default_code nvarchar(24) default '',
+    variable_length int default 0,
+    default_summary int default -1,
+    acct_drill_label smallint default 0,
+    default_item int default -1,
+    primary key (entity_id, segment_id)
+)
+GO
+alter table segment00 add attribute0 int default -1
+GO
+alter table segment00 add attribute1 int default -1
+GO
+alter table segment00 add attribute2 int default -1
+GO
+alter table segment00 add attribute3 int default -1
+GO
+alter table segment00 add attribute4 int default -1
+GO
+alter table segment00 add attribute5 int default -1
+GO
+alter table segment00 add attribute6 int default -1
+GO
+alter table segment00 add attribute7 int default -1
+GO
+alter table segment00 add attribute8 int default -1
+GO
+alter table segment00 add attribute9 int default -1
+GO
+create table segment01 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment02 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment03 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment04 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment05 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment06 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment07 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment08 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment09 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment10 (
+    item_id int identity(1,1) primary key,
+    entity_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    attribute0 int default -1,
+    attribute1 int default -1,
+    attribute2 int default -1,
+    attribute3 int default -1,
+    attribute4 int default -1,
+    attribute5 int default -1,
+    attribute6 int default -1,
+    attribute7 int default -1,
+    attribute8 int default -1,
+    attribute9 int default -1,
+    inactive smallint default 0,
+    is_summary smallint default 0,
+    acct_bal_type int default 1
+)
+GO
+create table segment_detail00 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail01 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail02 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail03 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail04 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail05 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail06 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail07 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail08 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail09 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table segment_detail10 (
+    entity_id int not null,
+    segment0_id int not null,
+    item_id int not null,
+    code nvarchar(50),
+    label nvarchar(250),
+    alt_label nvarchar(250)
+)
+GO
+create table raw_tree_scenarios (
+    scenario_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80),
+    inactive smallint default 0,
+    unlock_code nvarchar(250),
+    comment nvarchar(250),
+    edit_session decimal(38,15) default 0
+)
+GO
+create table raw_tree_summary (
+    parent_id int identity(-2,-1) primary key,
+    entity_id int,
+    scenario_id int,
+    segment_id int,
+    code nvarchar(250),
+    label nvarchar(250),
+    alt_label nvarchar(250),
+    item_type int default 0,
+    acct_bal_type int default 1,
+    inactive smallint default 0,
+    is_root smallint default 0,
+    is_range smallint default 0,
+    is_formula smallint default 0,
+    set_ref int default -1,
+    system_def smallint default 0,
+    comment nvarchar(250),
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int
+)
+GO
+create table raw_trees00 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range00 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions00 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees01 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range01 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions01 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees02 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range02 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions02 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees03 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range03 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions03 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees04 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range04 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions04 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees05 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range05 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions05 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees06 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range06 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions06 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees07 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range07 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions07 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees08 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range08 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions08 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees09 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range09 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions09 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create table raw_trees10 (
+    entity_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1,
+    root_id int default 0,
+    range_id int default 0,
+    system_def smallint default 0
+)
+GO
+create table raw_tree_range10 (
+    range_id int identity(1,1) primary key,
+    entity_id int,
+    scenario_id int,
+    parent_id int,
+    range_value nvarchar(250),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
+    is_wildcard smallint default 0,
+    has_exceptions smallint default 0
+)
+GO
+create table raw_tree_exceptions10 (
+    entity_id int not null,
+    scenario_id int not null,
+    range_id int not null,
+    exception_code nvarchar(50)
+)
+GO
+create unique index ux_segment00 on segment00(entity_id, code)
+GO
+create unique index ux_segment01 on segment01(entity_id, code)
+GO
+create unique index ux_segment02 on segment02(entity_id, code)
+GO
+create unique index ux_segment03 on segment03(entity_id, code)
+GO
+create unique index ux_segment04 on segment04(entity_id, code)
+GO
+create unique index ux_segment05 on segment05(entity_id, code)
+GO
+create unique index ux_segment06 on segment06(entity_id, code)
+GO
+create unique index ux_segment07 on segment07(entity_id, code)
+GO
+create unique index ux_segment08 on segment08(entity_id, code)
+GO
+create unique index ux_segment09 on segment09(entity_id, code)
+GO
+create unique index ux_segment10 on segment10(entity_id, code)
+GO
+create table flat_trees (
+    entity_id int not null,
+    scenario_id int not null,
+    segment_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int default 1
+)
+GO
+create index ix_flat_trees on flat_trees(entity_id, segment_id, parent_id)
+GO
+insert into raw_tree_scenarios(scenario_id, entity_id, name) values (0, 0, 'Current')
+GO
 -- (end of section)
 
 -- Section: line sets and column sets (jobs 9, 10)
+-- Folders of the navigation trees: a master row per folder, and a relation row per folder or set
+-- (child_is_folder 1 or 0) naming its parent folder (-1: the root).
+create table line_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80)
+)
+GO
+create table linefolders (
+    entity_id int,
+    parent int,
+    child int,
+    child_is_folder smallint
+)
+GO
+-- A line set; edit_session is the session holding its edit lock (0: none). Dates that the header
+-- reads as ISNULL(date,'') start at SQL Server's zero date, which that ISNULL would give.
+create table line_definitions (
+    set_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12) default '000000000000',
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime default ('1900-01-01 00:00:00.000'),
+    modify_by int,
+    is_public smallint default 1,
+    owner int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    font nvarchar(80) default '',
+    forecolor int default 0,
+    backcolor int default 16777215,
+    number_format int default 0,
+    decimals int default 0,
+    edit_session decimal(38,15) default 0,
+    use_default_font smallint default 1,
+    display_code smallint default 0,
+    uses_date_filter smallint default 0,
+    display_mask smallint default 0,
+    last_used_date datetime default ('1900-01-01 00:00:00.000'),
+    asset_row nvarchar(24) default '',
+    liabexp_row nvarchar(24) default '',
+    adjustment_row nvarchar(24) default '',
+    adjust_limit decimal(28,9) default 0,
+    range_include_hidden smallint default 0,
+    show_balancing_indicator smallint default 0,
+    last_published_date datetime default ('1900-01-01 00:00:00.000'),
+    expand_segments nvarchar(12) default '',
+    expand_segment_label nvarchar(23) default ''
+)
+GO
+-- The lines of a set, in the order of UpdateLines' positional insert; segment_idNN is a segment
+-- item or a tree summary / range of segment NN (-1: none).
+create table lines (
+    set_id int not null,
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    book_code int, year int, period int, sequence int,
+    code nvarchar(24), label nvarchar(80), height int, suppress int, row_font nvarchar(80),
+    forecolor int, backcolor int, justification smallint, top_underline_type int, custom_underline nvarchar(10),
+    overline_type int, custom_overline nvarchar(10), reverse_sign smallint, comment nvarchar(250), inactive smallint,
+    row_type smallint, bal_type smallint, number_format int, decimals int, uses_base_period smallint,
+    uses_base_year smallint, line_formula nvarchar(max), expand smallint, levels int, top_underline_color int,
+    use_default_font smallint, span smallint, page_break smallint, use_beginning_balance smallint, suppress_with nvarchar(24),
+    base_row smallint, base_row_code nvarchar(24), underline_position int, bottom_underline_type int, bottom_underline_color int,
+    indent int, suppress_on_chart smallint, expand_format_custom smallint, expand_height int, expand_suppress int,
+    expand_font nvarchar(80), expand_forecolor int, expand_backcolor int, expand_justification smallint, expand_top_underline_type int,
+    expand_number_format int, expand_decimals int, expand_top_underline_color int, expand_underline_position int, expand_indent int,
+    expand_suppress_on_chart smallint, expand_bottom_underline_type int, expand_bottom_underline_color int, seg_mask nvarchar(12), no_drilldown smallint,
+    sort smallint, top_underline_style int, bottom_underline_style int, expand_top_underline_style int, expand_bottom_underline_style int,
+    expand_sort smallint, expand_segs nvarchar(12), suppress_underline smallint, custom_expand_segs smallint, lookup_val smallint,
+    detail_type smallint, detail_expand smallint, read_only_input smallint, suppress_on_detail smallint, show_detail smallint,
+    expand_detail_type smallint, attribute_filter_type smallint, attribute_filter_field smallint, attribute_start nvarchar(250), attribute_end nvarchar(250),
+    no_value_columns nvarchar(250), force_show_on_detail smallint, attribute_link uniqueidentifier, suppress_underline_when_zero smallint, rounding smallint
+)
+GO
+create index ix_lines_set on lines(set_id, sequence)
+GO
+-- Formulas of a line for one column (column_code) and segment items (segNN).
+create table line_calcs (
+    set_id int not null,
+    line_sequence int,
+    calc_sequence int,
+    column_code nvarchar(24),
+    formula nvarchar(max),
+    comment nvarchar(250),
+    seg00 int, seg01 int, seg02 int, seg03 int, seg04 int, seg05 int, seg06 int, seg07 int, seg08 int, seg09 int, seg10 int
+)
+GO
+-- Attribute filters of a line (attribute_link is the line's attribute_link).
+create table line_attributes (
+    set_id int not null,
+    attribute_link uniqueidentifier,
+    filter_sequence int,
+    attribute_filter_type smallint,
+    attribute_filter_field smallint,
+    attribute_start nvarchar(250),
+    attribute_end nvarchar(250),
+    comment nvarchar(250)
+)
+GO
+create table column_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80)
+)
+GO
+create table columnfolders (
+    entity_id int,
+    parent int,
+    child int,
+    child_is_folder smallint
+)
+GO
+create table column_definitions (
+    set_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12) default '000000000000',
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime default ('1900-01-01 00:00:00.000'),
+    modify_by int,
+    is_public smallint default 1,
+    owner int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    font nvarchar(80) default '',
+    forecolor int default 0,
+    backcolor int default 16777215,
+    number_format int default 0,
+    decimals int default 0,
+    edit_session decimal(38,15) default 0,
+    use_default_font smallint default 1,
+    display_code smallint default 0,
+    uses_date_filter smallint default 0,
+    display_mask smallint default 0,
+    last_used_date datetime default ('1900-01-01 00:00:00.000'),
+    range_include_hidden smallint default 0,
+    last_published_date datetime default ('1900-01-01 00:00:00.000')
+)
+GO
+-- The columns of a set, in the order of UpdateColumns' positional insert.
+create table columns (
+    set_id int not null,
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    book_code int, year int, period nvarchar(24), sequence int,
+    code nvarchar(24), label nvarchar(80), width int, suppress int, col_font nvarchar(80),
+    forecolor int, backcolor int, justification smallint, sort int, comment nvarchar(250),
+    inactive smallint, col_type smallint, bal_type smallint, number_format int, decimals int,
+    uses_base_period smallint, uses_base_year smallint, col_formula nvarchar(max), reverse smallint, use_default_font smallint,
+    start_date_flag smallint, end_date_flag smallint, start_date_period int, end_date_period int, start_date int,
+    end_date int, left_vert_line_type int, left_vert_line_color int, per_start int, per_end int,
+    start_per_base smallint, end_per_base smallint, vertline_position int, right_vert_line_type int, right_vert_line_color int,
+    suppress_on_chart smallint, extra_space int, detail_col int, curr_code nvarchar(10), curr_field int,
+    end_per_year int, left_vert_line_style int, right_vert_line_style int, read_only_input smallint, hr_input smallint
+)
+GO
+create index ix_columns_set on columns(set_id, sequence)
+GO
+-- Header rows over the columns of a set (label spanning col_span_start..col_span_end).
+create table column_headers (
+    set_id int not null,
+    header_row_num int,
+    column_num int,
+    col_span_start int,
+    col_span_end int,
+    label nvarchar(80),
+    head_font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    justification smallint,
+    use_default_font smallint,
+    span_start_base smallint,
+    span_end_base smallint,
+    left_line_type int, left_line_thickness int, left_line_color int,
+    right_line_type int, right_line_thickness int, right_line_color int,
+    top_line_type int, top_line_thickness int, top_line_color int,
+    bottom_line_type int, bottom_line_thickness int, bottom_line_color int
+)
+GO
+-- The account detail lines that a report run stores (StoreWorkingLines, p_rpt.SetAccountDetailLines):
+-- the expanded lines of its line set, for the session, report and run date; row_seq is the line's
+-- own sequence, segNN its accounts.
+create table p_rpt.account_detail_lines (
+    entity_id int, report_id int, session_id decimal(38,15), rundate decimal(38,15), user_id int, set_id int,
+    seg0 int, seg1 int, seg2 int, seg3 int, seg4 int, seg5 int, seg6 int, seg7 int, seg8 int, seg9 int, seg10 int,
+    book_code int, year int, period int, sequence int, row_seq int, code nvarchar(24), label nvarchar(80),
+    suppress int, number_format int, decimals int, uses_base_period smallint, uses_base_year smallint,
+    row_font nvarchar(80), forecolor int, backcolor int, justification smallint, top_underline_type int,
+    top_underline_color int, bottom_underline_type int, bottom_underline_color int, underline_position int,
+    indent int, suppress_on_chart smallint, seg_mask nvarchar(12), reverse_sign smallint, row_type smallint,
+    bal_type smallint, use_default_font smallint, span smallint, page_break smallint, base_row smallint,
+    base_row_code nvarchar(24), use_beginning_balance smallint, suppress_with nvarchar(24), no_drilldown smallint,
+    sort smallint, top_underline_style int, bottom_underline_style int, lookup_val smallint, expand smallint,
+    levels int, expand_indent int, suppress_underline_when_zero smallint, rounding int
+)
+GO
 -- (end of section)
 
 -- Section: input form definitions and locks (jobs 11, 17)
+-- Input form folders (p_base.input_folder_master) and the tree of folders (child_is_folder 1) and
+-- forms (0) under them (p_base.inputfolders; parent -1: the root).
+create table p_base.input_folder_master (
+    fid int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(80)
+)
+GO
+create table p_base.inputfolders (
+    entity_id int,
+    parent int,
+    child int,
+    child_is_folder smallint default 0
+)
+GO
+-- An input form: its line set (lines), entry and compare column sets, options and defaults;
+-- edit_session is the session holding its edit lock (0: none). Names are unique in an entity.
+create table p_pln.input_def (
+    input_def_id int identity(1,1) primary key,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    lines int default -1,
+    entry_columns int default -1,
+    compare_columns int default -1,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime default ('1900-01-01 00:00:00.000'),
+    modify_by int,
+    is_public smallint default 1,
+    font nvarchar(80) default '',
+    forecolor int default 0,
+    backcolor int default 16777215,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    unlock_code nvarchar(250) default '',
+    number_format int default -1,
+    decimals int default 0,
+    reverse_signs smallint default 0,
+    suppress smallint default 0,
+    calc_order smallint default 0,
+    rounding smallint default 0,
+    format_order smallint default 0,
+    allow_show_hidden smallint default 0,
+    default_segment_id00 int default -1,
+    default_segment_id01 int default -1,
+    default_segment_id02 int default -1,
+    default_segment_id03 int default -1,
+    default_segment_id04 int default -1,
+    default_segment_id05 int default -1,
+    default_segment_id06 int default -1,
+    default_segment_id07 int default -1,
+    default_segment_id08 int default -1,
+    default_segment_id09 int default -1,
+    default_segment_id10 int default -1,
+    edit_session decimal(38,15) default 0,
+    last_used_date datetime default ('1900-01-01 00:00:00.000'),
+    use_alt_label smallint default 0,
+    allow_expand smallint default 0,
+    read_only smallint default 0,
+    period_option smallint default -1,
+    input_year int default 0,
+    input_period int default 0,
+    input_use_current_year smallint default 1,
+    input_use_current_period smallint default 1,
+    use_line_items smallint default 0,
+    use_hr smallint default 0,
+    use_capital smallint default 0,
+    use_custom smallint default 0,
+    enable_workflow smallint default 0,
+    enable_audit_history smallint default 0,
+    annual_hr smallint default 0,
+    use_pay_types smallint default 0,
+    always_use_default_rows smallint default 0,
+    use_default_font smallint default 1,
+    hr_increase_periods smallint default 0,
+    hr_benefit_filters smallint default 0,
+    enable_commissions smallint default 0,
+    enable_increases smallint default 0,
+    enable_filters smallint default 0,
+    user_field_name00 nvarchar(24) default '',
+    user_field_name01 nvarchar(24) default '',
+    user_field_name02 nvarchar(24) default '',
+    user_field_name03 nvarchar(24) default '',
+    user_field_name04 nvarchar(24) default '',
+    user_field_name05 nvarchar(24) default '',
+    user_field_name06 nvarchar(24) default '',
+    user_field_name07 nvarchar(24) default '',
+    user_field_name08 nvarchar(24) default '',
+    user_field_name09 nvarchar(24) default '',
+    user_field_name10 nvarchar(24) default '',
+    user_field_name11 nvarchar(24) default '',
+    user_field_name12 nvarchar(24) default '',
+    user_field_name13 nvarchar(24) default '',
+    user_field_name14 nvarchar(24) default '',
+    user_field_name15 nvarchar(24) default '',
+    user_field_name16 nvarchar(24) default '',
+    user_field_name17 nvarchar(24) default '',
+    user_field_name18 nvarchar(24) default '',
+    user_field_name19 nvarchar(24) default '',
+    hide_filtered_segments smallint default 0,
+    allow_zero_asset smallint default 0,
+    hours_per_year int default 2080,
+    prevent_entry smallint default 0,
+    prevent_capital_entry smallint default 0,
+    history_no_change_text nvarchar(24) default '',
+    show_row_code smallint default 0,
+    hr_info_name1 nvarchar(24) default '',
+    hr_info_name2 nvarchar(24) default '',
+    hrsc nvarchar(250) default '',
+    hrsce int default 0,
+    enable_unitsrates smallint default 0,
+    custom_name nvarchar(24) default '',
+    custom_segment_name1 nvarchar(24) default '',
+    custom_segment_name2 nvarchar(24) default '',
+    freeze_columns int default 0,
+    custom_entry_screen_name nvarchar(40) default '',
+    custom_entry_units_name nvarchar(40) default '',
+    custom_entry_rates_name nvarchar(40) default '',
+    rate_filter_name00 nvarchar(24) default '',
+    rate_filter_name01 nvarchar(24) default '',
+    rate_filter_name02 nvarchar(24) default '',
+    rate_filter_name03 nvarchar(24) default '',
+    rate_filter_name04 nvarchar(24) default '',
+    rate_filter_name05 nvarchar(24) default '',
+    rate_filter_name06 nvarchar(24) default '',
+    rate_filter_name07 nvarchar(24) default '',
+    rate_filter_name08 nvarchar(24) default '',
+    rate_filter_name09 nvarchar(24) default '',
+    rate_filter_name10 nvarchar(24) default '',
+    enable_rate_filters smallint default 0,
+    num_rate_filters smallint default 0,
+    full_salary smallint default 0,
+    enable_bonuses smallint default 0,
+    enable_profitsharing smallint default 0,
+    hr_bonuses smallint default 0,
+    bonus_field_name00 nvarchar(24) default '',
+    bonus_field_name01 nvarchar(24) default '',
+    bonus_field_name02 nvarchar(24) default '',
+    bonus_field_name03 nvarchar(24) default '',
+    bonus_field_name04 nvarchar(24) default '',
+    hr_profit_sharing_levels smallint default 0,
+    custom_information1 nvarchar(24) default '',
+    custom_information2 nvarchar(24) default '',
+    unique (entity_id, name)
+)
+GO
+-- Who sees a form: a user (user_id), a role (minus the role id) or everyone (-32768).
+create table p_pln.input_assign (
+    entity_id int,
+    user_id int,
+    input_id int,
+    assign_type smallint default 1,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    can_generate smallint default 0
+)
+GO
+-- Alternate line sets of a form for given segment items (-1: any).
+create table p_pln.input_override (
+    override_id int identity(1,1) primary key,
+    entity_id int,
+    input_def_id int,
+    alt_lines int,
+    segment_id00 int default -1,
+    segment_id01 int default -1,
+    segment_id02 int default -1,
+    segment_id03 int default -1,
+    segment_id04 int default -1,
+    segment_id05 int default -1,
+    segment_id06 int default -1,
+    segment_id07 int default -1,
+    segment_id08 int default -1,
+    segment_id09 int default -1,
+    segment_id10 int default -1,
+    inactive smallint default 0,
+    comment nvarchar(250) default ''
+)
+GO
+-- Spread methods of a form: one row per column (col_seq) of each method.
+create table p_pln.spread_methods (
+    entity_id int,
+    input_def_id int,
+    spread_method_uid uniqueidentifier,
+    name nvarchar(40),
+    col_seq int,
+    value decimal(38,15) default 0,
+    comment nvarchar(250) default '',
+    num_periods int default 0,
+    use_for_hr smallint default 0
+)
+GO
+-- The filters of a form's HR benefits and custom values (filter_field: which filter), and which
+-- filters each benefit (benefit_id) or custom value (custom_id) is mapped to.
+create table p_pln.hr_benefit_filters (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    filter_id uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    comment nvarchar(250) default ''
+)
+GO
+create table p_pln.hr_benefit_filter_map (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    benefit_id uniqueidentifier,
+    filter_id uniqueidentifier
+)
+GO
+create table p_pln.custom_value_filters (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    filter_id uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    comment nvarchar(250) default ''
+)
+GO
+create table p_pln.custom_value_filter_map (
+    entity_id int,
+    input_def_id int,
+    filter_field int,
+    custom_id uniqueidentifier,
+    filter_id uniqueidentifier
+)
+GO
+-- The entry screens of a form: which fields a role sees (screen_layout) and how each field is
+-- formatted and edited (screen_format).
+create table p_pln.screen_layout (
+    entity_id int,
+    input_def_id int,
+    screen_id smallint,
+    role_id int,
+    field_id int,
+    enabled smallint default 1
+)
+GO
+create table p_pln.screen_format (
+    entity_id int,
+    input_def_id int,
+    screen_id smallint,
+    field_id int,
+    format_id int,
+    decimals smallint default 0,
+    editability smallint default 0
+)
+GO
+-- The HR benefit types of a form and the pay they are figured on.
+create table p_pln.benefit_types (
+    entity_id int,
+    input_def_id int,
+    benefit_type_uid uniqueidentifier,
+    name nvarchar(24),
+    base_pay smallint default 0,
+    bonus_pay smallint default 0,
+    overtime_pay smallint default 0,
+    commission_pay smallint default 0,
+    comment nvarchar(250) default ''
+)
+GO
+-- The capital types of a form, with the segment items their cost and depreciation post to.
+create table p_pln.capital_type_def (
+    entity_id int,
+    input_def_id int,
+    capital_type_uid uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    useful_life int default 0,
+    depreciation_type smallint default 0,
+    default_price decimal(38,15) default 0,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    comment nvarchar(250) default '',
+    capital_seg_id00 int default -1,
+    depreciation_seg_id00 int default -1,
+    capital_seg_id01 int default -1,
+    depreciation_seg_id01 int default -1,
+    capital_seg_id02 int default -1,
+    depreciation_seg_id02 int default -1,
+    capital_seg_id03 int default -1,
+    depreciation_seg_id03 int default -1,
+    capital_seg_id04 int default -1,
+    depreciation_seg_id04 int default -1,
+    capital_seg_id05 int default -1,
+    depreciation_seg_id05 int default -1,
+    capital_seg_id06 int default -1,
+    depreciation_seg_id06 int default -1,
+    capital_seg_id07 int default -1,
+    depreciation_seg_id07 int default -1,
+    capital_seg_id08 int default -1,
+    depreciation_seg_id08 int default -1,
+    capital_seg_id09 int default -1,
+    depreciation_seg_id09 int default -1,
+    capital_seg_id10 int default -1,
+    depreciation_seg_id10 int default -1
+)
+GO
+-- The custom entry types of a form (with the accounts they post to) and their values (with rates
+-- and the accounts of their results).
+create table p_pln.customtype_def (
+    entity_id int,
+    input_def_id int,
+    cstm_type_uid uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    comment nvarchar(250) default '',
+    inactive smallint default 0,
+    acct_00 int default -1,
+    acct_01 int default -1,
+    acct_02 int default -1,
+    acct_03 int default -1,
+    acct_04 int default -1,
+    acct_05 int default -1,
+    acct_06 int default -1,
+    acct_07 int default -1,
+    acct_08 int default -1,
+    acct_09 int default -1,
+    acct_10 int default -1
+)
+GO
+create table p_pln.customvalue_def (
+    entity_id int,
+    input_def_id int,
+    cstm_value_uid uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    result_account_00 int default -1,
+    result_account_01 int default -1,
+    result_account_02 int default -1,
+    result_account_03 int default -1,
+    result_account_04 int default -1,
+    result_account_05 int default -1,
+    result_account_06 int default -1,
+    result_account_07 int default -1,
+    result_account_08 int default -1,
+    result_account_09 int default -1,
+    result_account_10 int default -1,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    inactive smallint default 0,
+    comment nvarchar(250) default '',
+    rate decimal(38,15) default 0
+)
+GO
+-- HR setup of a form: the entity's pay grade master list, the form's pay grades (pay, bonuses,
+-- increases, profit sharing, commission and the accounts they post to), their pay types (with the
+-- accounts of each kind of pay) and the form's benefits.
+create table p_pln.pay_grade_master (
+    entity_id int,
+    paygrade_uid uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    create_date datetime default (getdate()),
+    created_by int
+)
+GO
+create table p_pln.paygrade_def (
+    entity_id int,
+    input_def_id int,
+    code nvarchar(24),
+    label nvarchar(80),
+    base_salary decimal(38,15) default 0,
+    bonus_amount decimal(38,15) default 0,
+    bonus_percent decimal(38,15) default 0,
+    bonus_accrued smallint default 0,
+    bonus_periods nvarchar(250) default '',
+    bonus_even_spread smallint default 0,
+    increase_amount1 decimal(38,15) default 0,
+    increase_percent1 decimal(38,15) default 0,
+    increase_period1 int default 0,
+    increase_amount2 decimal(38,15) default 0,
+    increase_percent2 decimal(38,15) default 0,
+    increase_period2 int default 0,
+    pay_calc_type smallint default 0,
+    revenue_acct_00 int default -1,
+    commission_acct_00 int default -1,
+    revenue_acct_01 int default -1,
+    commission_acct_01 int default -1,
+    revenue_acct_02 int default -1,
+    commission_acct_02 int default -1,
+    revenue_acct_03 int default -1,
+    commission_acct_03 int default -1,
+    revenue_acct_04 int default -1,
+    commission_acct_04 int default -1,
+    revenue_acct_05 int default -1,
+    commission_acct_05 int default -1,
+    revenue_acct_06 int default -1,
+    commission_acct_06 int default -1,
+    revenue_acct_07 int default -1,
+    commission_acct_07 int default -1,
+    revenue_acct_08 int default -1,
+    commission_acct_08 int default -1,
+    revenue_acct_09 int default -1,
+    commission_acct_09 int default -1,
+    revenue_acct_10 int default -1,
+    commission_acct_10 int default -1,
+    commission_rate decimal(38,15) default 0,
+    spread_method_uid uniqueidentifier,
+    paygrade_uid uniqueidentifier,
+    paygrade_master_uid uniqueidentifier,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    bonus_amount1 decimal(38,15) default 0,
+    bonus_amount2 decimal(38,15) default 0,
+    bonus_amount3 decimal(38,15) default 0,
+    bonus_amount4 decimal(38,15) default 0,
+    bonus_periods1 nvarchar(250) default '',
+    bonus_periods2 nvarchar(250) default '',
+    bonus_periods3 nvarchar(250) default '',
+    bonus_periods4 nvarchar(250) default '',
+    profit_share_delay smallint default 0,
+    profit_share_rate1 decimal(38,15) default 0,
+    profit_share_limit1 decimal(38,15) default 0,
+    profit_share_rate2 decimal(38,15) default 0,
+    profit_share_limit2 decimal(38,15) default 0,
+    profit_share_rate3 decimal(38,15) default 0,
+    profit_share_limit3 decimal(38,15) default 0
+)
+GO
+create table p_pln.paygradetype (
+    entity_id int,
+    input_def_id int,
+    pay_grade_id int default -1,
+    pay_type_id int,
+    code nvarchar(24),
+    label nvarchar(80),
+    pay_type_percent decimal(38,15) default 0,
+    pay_factor decimal(38,15) default 0,
+    pay_account_00 int default -1,
+    bonus_acct_00 int default -1,
+    bonus1_acct_00 int default -1,
+    bonus2_acct_00 int default -1,
+    bonus3_acct_00 int default -1,
+    bonus4_acct_00 int default -1,
+    profit_sharing_acct_00 int default -1,
+    hours_account_00 int default -1,
+    heads_account_00 int default -1,
+    fte_account_00 int default -1,
+    pay_account_01 int default -1,
+    bonus_acct_01 int default -1,
+    bonus1_acct_01 int default -1,
+    bonus2_acct_01 int default -1,
+    bonus3_acct_01 int default -1,
+    bonus4_acct_01 int default -1,
+    profit_sharing_acct_01 int default -1,
+    hours_account_01 int default -1,
+    heads_account_01 int default -1,
+    fte_account_01 int default -1,
+    pay_account_02 int default -1,
+    bonus_acct_02 int default -1,
+    bonus1_acct_02 int default -1,
+    bonus2_acct_02 int default -1,
+    bonus3_acct_02 int default -1,
+    bonus4_acct_02 int default -1,
+    profit_sharing_acct_02 int default -1,
+    hours_account_02 int default -1,
+    heads_account_02 int default -1,
+    fte_account_02 int default -1,
+    pay_account_03 int default -1,
+    bonus_acct_03 int default -1,
+    bonus1_acct_03 int default -1,
+    bonus2_acct_03 int default -1,
+    bonus3_acct_03 int default -1,
+    bonus4_acct_03 int default -1,
+    profit_sharing_acct_03 int default -1,
+    hours_account_03 int default -1,
+    heads_account_03 int default -1,
+    fte_account_03 int default -1,
+    pay_account_04 int default -1,
+    bonus_acct_04 int default -1,
+    bonus1_acct_04 int default -1,
+    bonus2_acct_04 int default -1,
+    bonus3_acct_04 int default -1,
+    bonus4_acct_04 int default -1,
+    profit_sharing_acct_04 int default -1,
+    hours_account_04 int default -1,
+    heads_account_04 int default -1,
+    fte_account_04 int default -1,
+    pay_account_05 int default -1,
+    bonus_acct_05 int default -1,
+    bonus1_acct_05 int default -1,
+    bonus2_acct_05 int default -1,
+    bonus3_acct_05 int default -1,
+    bonus4_acct_05 int default -1,
+    profit_sharing_acct_05 int default -1,
+    hours_account_05 int default -1,
+    heads_account_05 int default -1,
+    fte_account_05 int default -1,
+    pay_account_06 int default -1,
+    bonus_acct_06 int default -1,
+    bonus1_acct_06 int default -1,
+    bonus2_acct_06 int default -1,
+    bonus3_acct_06 int default -1,
+    bonus4_acct_06 int default -1,
+    profit_sharing_acct_06 int default -1,
+    hours_account_06 int default -1,
+    heads_account_06 int default -1,
+    fte_account_06 int default -1,
+    pay_account_07 int default -1,
+    bonus_acct_07 int default -1,
+    bonus1_acct_07 int default -1,
+    bonus2_acct_07 int default -1,
+    bonus3_acct_07 int default -1,
+    bonus4_acct_07 int default -1,
+    profit_sharing_acct_07 int default -1,
+    hours_account_07 int default -1,
+    heads_account_07 int default -1,
+    fte_account_07 int default -1,
+    pay_account_08 int default -1,
+    bonus_acct_08 int default -1,
+    bonus1_acct_08 int default -1,
+    bonus2_acct_08 int default -1,
+    bonus3_acct_08 int default -1,
+    bonus4_acct_08 int default -1,
+    profit_sharing_acct_08 int default -1,
+    hours_account_08 int default -1,
+    heads_account_08 int default -1,
+    fte_account_08 int default -1,
+    pay_account_09 int default -1,
+    bonus_acct_09 int default -1,
+    bonus1_acct_09 int default -1,
+    bonus2_acct_09 int default -1,
+    bonus3_acct_09 int default -1,
+    bonus4_acct_09 int default -1,
+    profit_sharing_acct_09 int default -1,
+    hours_account_09 int default -1,
+    heads_account_09 int default -1,
+    fte_account_09 int default -1,
+    pay_account_10 int default -1,
+    bonus_acct_10 int default -1,
+    bonus1_acct_10 int default -1,
+    bonus2_acct_10 int default -1,
+    bonus3_acct_10 int default -1,
+    bonus4_acct_10 int default -1,
+    profit_sharing_acct_10 int default -1,
+    hours_account_10 int default -1,
+    heads_account_10 int default -1,
+    fte_account_10 int default -1,
+    calculate_benefits smallint default 0,
+    calculate_taxes smallint default 0,
+    calculate_bonus smallint default 0,
+    paygrade_uid uniqueidentifier,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int
+)
+GO
+create table p_pln.hr_benefits (
+    entity_id int,
+    input_def_id int,
+    code nvarchar(24),
+    label nvarchar(80),
+    benefit_type_uid uniqueidentifier,
+    result_account_00 int default -1,
+    result_account_01 int default -1,
+    result_account_02 int default -1,
+    result_account_03 int default -1,
+    result_account_04 int default -1,
+    result_account_05 int default -1,
+    result_account_06 int default -1,
+    result_account_07 int default -1,
+    result_account_08 int default -1,
+    result_account_09 int default -1,
+    result_account_10 int default -1,
+    rate decimal(38,15) default 0,
+    is_fixed_rate smallint default 0,
+    increment decimal(38,15) default 0,
+    salary_limit decimal(38,15) default 0,
+    benefit_limit decimal(38,15) default 0,
+    user_field00 nvarchar(250) default '',
+    user_field01 nvarchar(250) default '',
+    user_field02 nvarchar(250) default '',
+    user_field03 nvarchar(250) default '',
+    user_field04 nvarchar(250) default '',
+    user_field05 nvarchar(250) default '',
+    user_field06 nvarchar(250) default '',
+    user_field07 nvarchar(250) default '',
+    user_field08 nvarchar(250) default '',
+    user_field09 nvarchar(250) default '',
+    user_field10 nvarchar(250) default '',
+    benefit_uid uniqueidentifier,
+    create_date datetime default (getdate()),
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    fte_or_headcount smallint default 0
+)
+GO
+-- Entry locks on a form, held by a session: lock_type 0 on the segment items entered (seg0_id to
+-- seg10_id), 1 on HR management, 2 on custom management.
+create table p_pln.input_locks (
+    input_lock_id int identity(1,1) primary key,
+    entity_id int,
+    input_def_id int,
+    lock_type int default 0,
+    session_id decimal(38,15),
+    user_id int,
+    seg0_id int default -1,
+    seg1_id int default -1,
+    seg2_id int default -1,
+    seg3_id int default -1,
+    seg4_id int default -1,
+    seg5_id int default -1,
+    seg6_id int default -1,
+    seg7_id int default -1,
+    seg8_id int default -1,
+    seg9_id int default -1,
+    seg10_id int default -1,
+    lock_date datetime default (getdate())
+)
+GO
 -- (end of section)
 
 -- Section: budget data entry (job 12)
+-- The working copy of a form's definitions that p_pln.PrepareInputData makes for a session, form
+-- (report_id) and run date: the line set and column set headers, formulas and column headers as
+-- they stood when the form was opened (report runs use the same tables).
+create table workline_definitions (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12),
+    create_date datetime,
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    is_public smallint,
+    owner int,
+    inactive smallint,
+    comment nvarchar(250),
+    unlock_code nvarchar(250),
+    font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    number_format int,
+    decimals int,
+    edit_session decimal(38,15),
+    use_default_font smallint,
+    display_code smallint,
+    uses_date_filter smallint,
+    display_mask smallint,
+    last_used_date datetime,
+    asset_row nvarchar(24),
+    liabexp_row nvarchar(24),
+    adjustment_row nvarchar(24),
+    adjust_limit decimal(28,9),
+    range_include_hidden smallint,
+    show_balancing_indicator smallint,
+    last_published_date datetime
+)
+GO
+create table workline_calcs (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    line_sequence int,
+    calc_sequence int,
+    column_code nvarchar(24),
+    formula nvarchar(max),
+    comment nvarchar(250),
+    seg00 int, seg01 int, seg02 int, seg03 int, seg04 int, seg05 int, seg06 int, seg07 int, seg08 int, seg09 int, seg10 int
+)
+GO
+create table workcolumn_definitions (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    entity_id int,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_mask nvarchar(12),
+    create_date datetime,
+    created_by int,
+    modify_date datetime,
+    modify_by int,
+    is_public smallint,
+    owner int,
+    inactive smallint,
+    comment nvarchar(250),
+    unlock_code nvarchar(250),
+    font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    number_format int,
+    decimals int,
+    edit_session decimal(38,15),
+    use_default_font smallint,
+    display_code smallint,
+    uses_date_filter smallint,
+    display_mask smallint,
+    last_used_date datetime,
+    range_include_hidden smallint,
+    last_published_date datetime
+)
+GO
+create table workcolumn_headers (
+    session_id decimal(38,15),
+    report_id int,
+    rundate decimal(38,15),
+    set_id int,
+    header_row_num int,
+    column_num int,
+    col_span_start int,
+    col_span_end int,
+    label nvarchar(80),
+    head_font nvarchar(80),
+    forecolor int,
+    backcolor int,
+    justification smallint,
+    use_default_font smallint,
+    span_start_base smallint,
+    span_end_base smallint,
+    left_line_type int, left_line_thickness int, left_line_color int,
+    right_line_type int, right_line_thickness int, right_line_color int,
+    top_line_type int, top_line_thickness int, top_line_color int,
+    bottom_line_type int, bottom_line_thickness int, bottom_line_color int
+)
+GO
+-- Notes on a form's cells (row_num, column_num) for the prompt segment items they were made under.
+create table p_pln.input_annotations (
+    comment_id int identity(1,1) primary key,
+    entity_id int,
+    input_id int,
+    rundate decimal(38,15) default 0,
+    row_num int,
+    column_num int default -1,
+    prompt_segment_id00 int default -1,
+    prompt_segment_id01 int default -1,
+    prompt_segment_id02 int default -1,
+    prompt_segment_id03 int default -1,
+    prompt_segment_id04 int default -1,
+    prompt_segment_id05 int default -1,
+    prompt_segment_id06 int default -1,
+    prompt_segment_id07 int default -1,
+    prompt_segment_id08 int default -1,
+    prompt_segment_id09 int default -1,
+    prompt_segment_id10 int default -1,
+    comment nvarchar(1000),
+    comment_by int,
+    comment_date datetime default (getdate()),
+    comment_type smallint default 0,
+    comment_link_id uniqueidentifier
+)
+GO
+-- The audit history of a form's saves (InputSave with history): one row a changed figure.
+create table p_pln.input_history (
+    history_id int identity(1,1) primary key,
+    entity_id int,
+    input_def_id int,
+    user_id int,
+    change_date datetime default (getdate()),
+    batch_name nvarchar(24),
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int, seg01_id int, seg02_id int, seg03_id int, seg04_id int, seg05_id int,
+    seg06_id int, seg07_id int, seg08_id int, seg09_id int, seg10_id int,
+    old_amount decimal(38,15),
+    new_amount decimal(38,15)
+)
+GO
+-- The line items of a form (the detail under a figure): their amounts make up the figure.
+create table p_pln.line_items (
+    entity_id int,
+    input_def_id int,
+    line_item_id uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int, seg01_id int, seg02_id int, seg03_id int, seg04_id int, seg05_id int,
+    seg06_id int, seg07_id int, seg08_id int, seg09_id int, seg10_id int,
+    amount decimal(38,15),
+    currency_code nvarchar(24),
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
+-- HR: the employees of an entity (hr_master), their positions on forms (hr_input, and the
+-- master copies hr_master_input), the allocation of each position by column (hr_periods) and the
+-- amounts that the client computes for them (hr_detail_item).
+create table p_pln.hr_master (
+    hr_id int identity(1,1) primary key,
+    entity_id int,
+    emp_id nvarchar(250),
+    name nvarchar(100),
+    start_date datetime,
+    termination_date datetime,
+    default_pay_grade_id int default -1,
+    default_paygrade_uid uniqueidentifier,
+    created_by int,
+    create_date datetime default (getdate()),
+    modify_by int,
+    modify_date datetime,
+    default_hr_uid uniqueidentifier,
+    years_of_service int default 0,
+    inactive smallint default 0
+)
+GO
+create table p_pln.hr_input (
+    entity_id int,
+    input_def_id int,
+    hr_id int,
+    name nvarchar(100),
+    comment nvarchar(250),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    pay_grade_id int, start_per int, end_per int, allocation decimal(38,15), pay_rate decimal(38,15),
+    increase1 decimal(38,15), increase_period1 int, increase2 decimal(38,15), increase_period2 int,
+    bonus decimal(38,15), bonus_periods nvarchar(250), bonus_accrued smallint, bonus_even_spread smallint,
+    use_default_salary smallint, use_default_increase smallint, use_default_bonus smallint,
+    hr_unique_id uniqueidentifier, created_by int, create_date datetime default (getdate()), modify_by int, modify_date datetime,
+    user_field00 nvarchar(250), user_field01 nvarchar(250), user_field02 nvarchar(250), user_field03 nvarchar(250), user_field04 nvarchar(250),
+    user_field05 nvarchar(250), user_field06 nvarchar(250), user_field07 nvarchar(250), user_field08 nvarchar(250), user_field09 nvarchar(250),
+    user_field10 nvarchar(250), user_field11 nvarchar(250), user_field12 nvarchar(250), user_field13 nvarchar(250), user_field14 nvarchar(250),
+    user_field15 nvarchar(250), user_field16 nvarchar(250), user_field17 nvarchar(250), user_field18 nvarchar(250), user_field19 nvarchar(250),
+    revenue_portion decimal(38,15), commission_rate decimal(38,15), use_default_commission smallint,
+    overtime_percent decimal(38,15), use_default_overtime smallint, paygrade_uid uniqueidentifier, hr_main_uid uniqueidentifier,
+    info2 nvarchar(250), position_hc int,
+    bonus_amount1 decimal(38,15), bonus_amount2 decimal(38,15), bonus_amount3 decimal(38,15), bonus_amount4 decimal(38,15),
+    bonus_periods1 nvarchar(250), bonus_periods2 nvarchar(250), bonus_periods3 nvarchar(250), bonus_periods4 nvarchar(250),
+    use_default_bonus1 smallint, use_default_bonus2 smallint, use_default_bonus3 smallint, use_default_bonus4 smallint,
+    profit_share_rate1 decimal(38,15), profit_share_limit1 decimal(38,15), profit_share_rate2 decimal(38,15), profit_share_limit2 decimal(38,15),
+    profit_share_rate3 decimal(38,15), profit_share_limit3 decimal(38,15), use_default_profit_share smallint, profit_share_delay smallint
+)
+GO
+create table p_pln.hr_master_input (
+    entity_id int,
+    input_def_id int,
+    hr_id int,
+    name nvarchar(100),
+    comment nvarchar(250),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    pay_grade_id int, start_per int, end_per int, allocation decimal(38,15), pay_rate decimal(38,15),
+    increase1 decimal(38,15), increase_period1 int, increase2 decimal(38,15), increase_period2 int,
+    bonus decimal(38,15), bonus_periods nvarchar(250), bonus_accrued smallint, bonus_even_spread smallint,
+    use_default_salary smallint, use_default_increase smallint, use_default_bonus smallint,
+    hr_main_inp_id uniqueidentifier, created_by int, create_date datetime default (getdate()), modify_by int, modify_date datetime,
+    user_field00 nvarchar(250), user_field01 nvarchar(250), user_field02 nvarchar(250), user_field03 nvarchar(250), user_field04 nvarchar(250),
+    user_field05 nvarchar(250), user_field06 nvarchar(250), user_field07 nvarchar(250), user_field08 nvarchar(250), user_field09 nvarchar(250),
+    user_field10 nvarchar(250), user_field11 nvarchar(250), user_field12 nvarchar(250), user_field13 nvarchar(250), user_field14 nvarchar(250),
+    user_field15 nvarchar(250), user_field16 nvarchar(250), user_field17 nvarchar(250), user_field18 nvarchar(250), user_field19 nvarchar(250),
+    revenue_portion decimal(38,15), commission_rate decimal(38,15), use_default_commission smallint,
+    overtime_percent decimal(38,15), use_default_overtime smallint, paygrade_uid uniqueidentifier, hr_main_uid uniqueidentifier,
+    info2 nvarchar(250), position_hc int,
+    bonus_amount1 decimal(38,15), bonus_amount2 decimal(38,15), bonus_amount3 decimal(38,15), bonus_amount4 decimal(38,15),
+    bonus_periods1 nvarchar(250), bonus_periods2 nvarchar(250), bonus_periods3 nvarchar(250), bonus_periods4 nvarchar(250),
+    use_default_bonus1 smallint, use_default_bonus2 smallint, use_default_bonus3 smallint, use_default_bonus4 smallint,
+    profit_share_rate1 decimal(38,15), profit_share_limit1 decimal(38,15), profit_share_rate2 decimal(38,15), profit_share_limit2 decimal(38,15),
+    profit_share_rate3 decimal(38,15), profit_share_limit3 decimal(38,15), use_default_profit_share smallint, profit_share_delay smallint
+)
+GO
+create table p_pln.hr_periods (
+    entity_id int,
+    input_def_id int,
+    hr_unique_id uniqueidentifier,
+    col_seq int,
+    allocation decimal(38,15)
+)
+GO
+create table p_pln.hr_detail_item (
+    entity_id int,
+    input_def_id int,
+    hr_unique_id uniqueidentifier,
+    segment_id00 int, segment_id01 int, segment_id02 int, segment_id03 int, segment_id04 int, segment_id05 int,
+    segment_id06 int, segment_id07 int, segment_id08 int, segment_id09 int, segment_id10 int,
+    book_code_id int,
+    year int,
+    period int,
+    amount decimal(38,15),
+    detail_type int,
+    detail_name nvarchar(100),
+    detail_desc nvarchar(100)
+)
+GO
+-- Capital: the purchases entered on a form and the amounts that the client computes for them.
+create table p_pln.capital_input (
+    entity_id int,
+    input_def_id int,
+    capital_id uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    purchase_price decimal(38,15),
+    purchase_date datetime,
+    depreciation_start datetime,
+    purchase_num int,
+    use_default smallint,
+    created_by int,
+    capital_type_uid uniqueidentifier,
+    create_date datetime default (getdate()),
+    modify_by int,
+    modify_date datetime
+)
+GO
+create table p_pln.cap_detail_item (
+    entity_id int,
+    input_def_id int,
+    cap_unique_id uniqueidentifier,
+    segment_id00 int, segment_id01 int, segment_id02 int, segment_id03 int, segment_id04 int, segment_id05 int,
+    segment_id06 int, segment_id07 int, segment_id08 int, segment_id09 int, segment_id10 int,
+    book_code_id int,
+    year int,
+    period int,
+    amount decimal(38,15),
+    detail_type int,
+    detail_name nvarchar(100),
+    detail_desc nvarchar(100)
+)
+GO
+-- Custom entry: units times rates of a custom type and value, over periods start_per..end_per.
+create table p_pln.custom_input (
+    entity_id int,
+    input_def_id int,
+    custom_id uniqueidentifier,
+    name nvarchar(24),
+    label nvarchar(80),
+    segment_id00 int default -1, segment_id01 int default -1, segment_id02 int default -1, segment_id03 int default -1,
+    segment_id04 int default -1, segment_id05 int default -1, segment_id06 int default -1, segment_id07 int default -1,
+    segment_id08 int default -1, segment_id09 int default -1, segment_id10 int default -1,
+    start_per int,
+    end_per int,
+    year int,
+    cstm_type_uid uniqueidentifier,
+    cstm_value_uid uniqueidentifier,
+    units decimal(38,15),
+    rates decimal(38,15),
+    information1 nvarchar(100),
+    information2 nvarchar(100)
+)
+GO
 -- (end of section)
 
 -- Section: report definitions, collections, library (job 13)
@@ -406,6 +2330,220 @@ GO
 -- (end of section)
 
 -- Section: GL links and integration (job 15)
+-- The connectors that a GL link can use (CreateGLLink copies one row). proc_name picks the connector
+-- (Integrate and GetGLItems test it with Contains) and names its p_rpt staging procedure;
+-- integration_tag is the integration code that its staged, held and posted rows carry.
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
+GO
+-- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
+create table gl_mapping (
+    entity_id int not null,
+    gl_link_id int not null,
+    source_segment int,
+    dest_segment int,
+    source_start int,
+    source_end int,
+    default_item int,
+    update_seg_labels smallint default 0
+)
+GO
+-- ERP companies (map_type 0, entity 0), segments (1, per entity; GetGLItems through
+-- p_rpt.D365CompanyMapper) and the retained-earnings / YTD accounts (3 / 2) of an entity.
+create table p_rpt.gl_d365companymap (
+    pID int identity(1,1) primary key,
+    entity_id int,
+    d365ID nvarchar(50),
+    name nvarchar(100),
+    map_type smallint,
+    company_id int,
+    company_code nvarchar(50)
+)
+GO
+-- The ERP's ids of the segment values that an integration brought in (seg_num as the staging
+-- steps number them: 0 branch, 1 account, 1+n subaccount segment n, -1 whole subaccounts).
+create table p_rpt.gl_ac_dimension_lookup (
+    entity_id int,
+    seg_num int,
+    item_id int,
+    code nvarchar(50),
+    label nvarchar(250)
+)
+GO
+-- What the connector hands to p_rpt.gl_<connector> step by step, per entity and user.
+create table p_rpt.gl_segment_staging (
+    entity_id int,
+    user_id int,
+    seg_num int,
+    source_id int,
+    code nvarchar(50),
+    label nvarchar(250),
+    account_type nvarchar(10)
+)
+GO
+create table p_rpt.gl_currency_staging (
+    entity_id int,
+    code nvarchar(10),
+    label nvarchar(80),
+    symbol nvarchar(2),
+    currency_unit int,
+    default_currency smallint,
+    user_id int
+)
+GO
+create table p_rpt.gl_period_staging (
+    entity_id int,
+    user_id int,
+    fin_year int,
+    period_nbr int,
+    descr nvarchar(100),
+    start_date datetime,
+    fin_date datetime
+)
+GO
+create table p_rpt.gl_book_staging (
+    entity_id int,
+    user_id int,
+    ledger_id int,
+    ledger_cd nvarchar(24),
+    descr nvarchar(100)
+)
+GO
+-- Period figures: kind 0 balances (GLHistory), 1 budgets, 2 transactions summed by step 95.
+create table p_rpt.gl_balance_staging (
+    entity_id int,
+    user_id int,
+    kind smallint,
+    ledger_id int,
+    branch_id int,
+    account_id int,
+    sub_id int,
+    fin_period_id nvarchar(6),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    amount decimal(38,15) default 0,
+    currency_code nvarchar(10)
+)
+GO
+create table p_rpt.gl_transaction_staging (
+    entity_id int,
+    user_id int,
+    branch_id int,
+    module nvarchar(10),
+    batch_nbr nvarchar(30),
+    line_nbr int,
+    ledger_id int,
+    account_id int,
+    sub_id int,
+    ref_nbr nvarchar(30),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    tran_type nvarchar(10),
+    tran_class nvarchar(10),
+    tran_desc nvarchar(250),
+    tran_date datetime,
+    fin_period_id nvarchar(6)
+)
+GO
+-- Figures waiting to be posted (p_base.RawPost posts those of one integration code, then deletes
+-- them). Data entry (issue 16) and file imports (issue 20) write here too.
+create table period_data_holding (
+    entity_id int,
+    user_id int,
+    integration_type nvarchar(10),
+    data_type_code int default 0,
+    upid int,
+    extra_int_01 int,
+    extra_string_00 nvarchar(250),
+    extra_string_01 nvarchar(250),
+    gl_book_code nvarchar(24),
+    period int,
+    year int,
+    amount decimal(38,15),
+    currency_code nvarchar(24),
+    gl_seg00 nvarchar(50),
+    gl_seg01 nvarchar(50),
+    gl_seg02 nvarchar(50),
+    gl_seg03 nvarchar(50),
+    gl_seg04 nvarchar(50),
+    gl_seg05 nvarchar(50),
+    gl_seg06 nvarchar(50),
+    gl_seg07 nvarchar(50),
+    gl_seg08 nvarchar(50),
+    gl_seg09 nvarchar(50),
+    gl_seg10 nvarchar(50),
+    prospero_book_code_id int,
+    prospero_seg00_id int,
+    prospero_seg01_id int,
+    prospero_seg02_id int,
+    prospero_seg03_id int,
+    prospero_seg04_id int,
+    prospero_seg05_id int,
+    prospero_seg06_id int,
+    prospero_seg07_id int,
+    prospero_seg08_id int,
+    prospero_seg09_id int,
+    prospero_seg10_id int
+)
+GO
+-- Posted figures, one row per post of a book, year, period and segment items (a figure is the
+-- sum of its rows); p_base.RawPost writes them. Data entry (issue 16) and reports read them too.
+create table period_data (
+    entity_id int not null,
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int default -1,
+    seg01_id int default -1,
+    seg02_id int default -1,
+    seg03_id int default -1,
+    seg04_id int default -1,
+    seg05_id int default -1,
+    seg06_id int default -1,
+    seg07_id int default -1,
+    seg08_id int default -1,
+    seg09_id int default -1,
+    seg10_id int default -1,
+    amount decimal(38,15) default 0,
+    currency_code nvarchar(24),
+    integration_type nvarchar(10),
+    batch_name nvarchar(24),
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
+-- Posted GL transactions (p_base.GLTransactionPost), where drill-down reads the detail of a figure.
+create table gl_transactions (
+    entity_id int not null,
+    integration_id nvarchar(10),
+    company_item int,
+    book_code_id int,
+    year int,
+    period int,
+    seg00_id int default -1,
+    seg01_id int default -1,
+    seg02_id int default -1,
+    seg03_id int default -1,
+    seg04_id int default -1,
+    seg05_id int default -1,
+    seg06_id int default -1,
+    seg07_id int default -1,
+    seg08_id int default -1,
+    seg09_id int default -1,
+    seg10_id int default -1,
+    posting_date datetime,
+    module nvarchar(10),
+    batch_nbr nvarchar(30),
+    line_nbr int,
+    ref_nbr nvarchar(30),
+    tran_type nvarchar(10),
+    description nvarchar(250),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    amount decimal(38,15) default 0,
+    user_id int,
+    post_date datetime default (getdate())
+)
+GO
 -- (end of section)
 
 -- Rows a fresh install needs
