@@ -34,7 +34,7 @@ create table column_definitions_export (
     forecolor int,
     backcolor int,
     decimals int,
-    edit_session int,
+    edit_session decimal(38,15),
     use_default_font smallint,
     display_code smallint,
     uses_date_filter smallint,
@@ -83,7 +83,7 @@ create table columns_export (
     segment_id09 int,
     segment_id10 int,
     year int,
-    period int,
+    period nvarchar(24),
     sequence int,
     code nvarchar(24),
     label nvarchar(80),
@@ -93,7 +93,7 @@ create table columns_export (
     forecolor int,
     backcolor int,
     justification smallint,
-    sort smallint,
+    sort int,
     comment nvarchar(250),
     inactive smallint,
     col_type smallint,
@@ -102,13 +102,13 @@ create table columns_export (
     uses_base_period smallint,
     uses_base_year smallint,
     col_formula ntext,
-    reverse int,
+    reverse smallint,
     use_default_font smallint,
     start_date_flag smallint,
     end_date_flag smallint,
     start_date_period int,
     end_date_period int,
-    start_date nvarchar(250),
+    start_date int,
     end_date int,
     left_vert_line_type int,
     left_vert_line_color int,
@@ -168,7 +168,7 @@ create table line_definitions_export (
     forecolor int,
     backcolor int,
     decimals int,
-    edit_session int,
+    edit_session decimal(38,15),
     use_default_font smallint,
     display_code smallint,
     uses_date_filter smallint,
@@ -176,7 +176,7 @@ create table line_definitions_export (
     asset_row nvarchar(24),
     liabexp_row nvarchar(24),
     adjustment_row nvarchar(24),
-    adjust_limit decimal(38,15),
+    adjust_limit decimal(28,9),
     range_include_hidden smallint,
     show_balancing_indicator smallint,
     expand_segments nvarchar(12),
@@ -277,7 +277,7 @@ create table lines_export (
     force_show_on_detail smallint,
     attribute_link uniqueidentifier,
     suppress_underline_when_zero smallint,
-    rounding int,
+    rounding smallint,
     number_format int,
     book_code int
 );
@@ -344,100 +344,100 @@ create table raw_tree_exceptions10_export (
     range_id int
 );
 create table raw_tree_range00_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
 );
 create table raw_tree_range01_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
 );
 create table raw_tree_range02_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
 );
 create table raw_tree_range03_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
 );
 create table raw_tree_range04_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
 );
 create table raw_tree_range05_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
 );
 create table raw_tree_range06_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
 );
 create table raw_tree_range07_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
 );
 create table raw_tree_range08_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
 );
 create table raw_tree_range09_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
 );
 create table raw_tree_range10_export (
-    code_start nvarchar(50),
-    code_end nvarchar(50),
+    code_start nvarchar(250),
+    code_end nvarchar(250),
     has_exceptions smallint,
-    range_value nvarchar(50),
+    range_value nvarchar(250),
     is_wildcard smallint,
     parent_id int,
     scenario_id int
@@ -445,24 +445,24 @@ create table raw_tree_range10_export (
 create table raw_tree_summary_export (
     entity_id int,
     parent_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(250),
+    label nvarchar(250),
     acct_bal_type int,
     segment_id int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     is_root smallint,
     item_type int,
     inactive smallint,
     is_range smallint,
     comment nvarchar(250),
     scenario_id int,
-    system_def int
+    system_def smallint
 );
 create table raw_trees00_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -470,7 +470,7 @@ create table raw_trees01_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -478,7 +478,7 @@ create table raw_trees02_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -486,7 +486,7 @@ create table raw_trees03_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -494,7 +494,7 @@ create table raw_trees04_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -502,7 +502,7 @@ create table raw_trees05_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -510,7 +510,7 @@ create table raw_trees06_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -518,7 +518,7 @@ create table raw_trees07_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -526,7 +526,7 @@ create table raw_trees08_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -534,7 +534,7 @@ create table raw_trees09_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -542,7 +542,7 @@ create table raw_trees10_export (
     child_id int,
     multiplier int,
     range_id int,
-    system_def int,
+    system_def smallint,
     scenario_id int,
     parent_id int
 );
@@ -797,10 +797,10 @@ create table segment00_export (
 create table segment01_export (
     entity_id int,
     item_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(50),
+    label nvarchar(250),
     acct_bal_type int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     inactive smallint,
     is_summary smallint,
     item_type int
@@ -808,10 +808,10 @@ create table segment01_export (
 create table segment02_export (
     entity_id int,
     item_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(50),
+    label nvarchar(250),
     acct_bal_type int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     inactive smallint,
     is_summary smallint,
     item_type int
@@ -819,10 +819,10 @@ create table segment02_export (
 create table segment03_export (
     entity_id int,
     item_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(50),
+    label nvarchar(250),
     acct_bal_type int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     inactive smallint,
     is_summary smallint,
     item_type int
@@ -830,10 +830,10 @@ create table segment03_export (
 create table segment04_export (
     entity_id int,
     item_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(50),
+    label nvarchar(250),
     acct_bal_type int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     inactive smallint,
     is_summary smallint,
     item_type int
@@ -841,10 +841,10 @@ create table segment04_export (
 create table segment05_export (
     entity_id int,
     item_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(50),
+    label nvarchar(250),
     acct_bal_type int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     inactive smallint,
     is_summary smallint,
     item_type int
@@ -852,10 +852,10 @@ create table segment05_export (
 create table segment06_export (
     entity_id int,
     item_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(50),
+    label nvarchar(250),
     acct_bal_type int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     inactive smallint,
     is_summary smallint,
     item_type int
@@ -863,10 +863,10 @@ create table segment06_export (
 create table segment07_export (
     entity_id int,
     item_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(50),
+    label nvarchar(250),
     acct_bal_type int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     inactive smallint,
     is_summary smallint,
     item_type int
@@ -874,10 +874,10 @@ create table segment07_export (
 create table segment08_export (
     entity_id int,
     item_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(50),
+    label nvarchar(250),
     acct_bal_type int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     inactive smallint,
     is_summary smallint,
     item_type int
@@ -885,10 +885,10 @@ create table segment08_export (
 create table segment09_export (
     entity_id int,
     item_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(50),
+    label nvarchar(250),
     acct_bal_type int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     inactive smallint,
     is_summary smallint,
     item_type int
@@ -896,10 +896,10 @@ create table segment09_export (
 create table segment10_export (
     entity_id int,
     item_id int,
-    code nvarchar(24),
-    label nvarchar(80),
+    code nvarchar(50),
+    label nvarchar(250),
     acct_bal_type int,
-    alt_label nvarchar(24),
+    alt_label nvarchar(250),
     inactive smallint,
     is_summary smallint,
     item_type int
@@ -907,9 +907,9 @@ create table segment10_export (
 create table segments_export (
     label nvarchar(80),
     max_length int,
-    active int,
+    active smallint,
     segment_id int,
-    code nvarchar(24)
+    code nvarchar(3)
 );
 create table transaction_attr_export (
     name nvarchar(50),
