@@ -2952,14 +2952,6 @@ create table reportraw_tree_summary (
     label nvarchar(250)
 )
 GO
--- provisional: owned by issue 15
-create table p_pln.input_def (
-    input_def_id int identity(1,1) primary key,
-    entity_id int not null,
-    name nvarchar(24),
-    label nvarchar(80)
-)
-GO
 -- provisional: owned by issue 10
 create table permissions (
     entity_id int not null,

@@ -77,15 +77,15 @@ namespace ProsperoExporterExample {
             Print("ReadImportDefinitions", read, "report_id", "set_id", "name", "label", "line_name", "column_name");
             if (read.Tables.Contains("ReportList")) {
                 foreach (DataRow row in read.Tables["ReportList"].Rows)
-                    Print("GetReportDefinition " + row["report_id"], exporter.GetReportDefinition(file, Convert.ToInt32(row["report_id"])), "name", "label", "lines_name", "columns_name", "header_row_num", "left_text", "center_text");
+                    Print("GetReportDefinition " + row["report_id"], exporter.GetReportDefinition(file, Convert.ToInt32(row["report_id"])), "name", "label", "lines_name", "columns_name", "header_row_num", "center_text", "segment_code00", "line_name");
             }
             if (read.Tables.Contains("LinesList")) {
                 foreach (DataRow row in read.Tables["LinesList"].Rows)
-                    Print("GetLineDefinition " + row["set_id"], exporter.GetLineDefinition(file, Convert.ToInt32(row["set_id"])), "name", "sequence", "code", "label", "line_formula", "formula");
+                    Print("GetLineDefinition " + row["set_id"], exporter.GetLineDefinition(file, Convert.ToInt32(row["set_id"])), "name", "sequence", "code", "label", "segment_code00", "segment_code01", "line_formula", "formula");
             }
             if (read.Tables.Contains("ColumnsList")) {
                 foreach (DataRow row in read.Tables["ColumnsList"].Rows)
-                    Print("GetColumnDefinition " + row["set_id"], exporter.GetColumnDefinition(file, Convert.ToInt32(row["set_id"])), "name", "sequence", "code", "label", "year", "period");
+                    Print("GetColumnDefinition " + row["set_id"], exporter.GetColumnDefinition(file, Convert.ToInt32(row["set_id"])), "name", "sequence", "code", "label", "book_code", "year", "period");
             }
             DataSet segments = exporter.GetSegmentDef(file);
             Print("GetSegmentDefinition", exporter.GetSegmentDefinition(file), "code", "label");

@@ -79,6 +79,14 @@ namespace Prospero.Tests
             table.Rows.Add(row);
         }
 
+        // One table of a set that the client read, to send back on its own.
+        private static DataSet Only(DataSet read, string table)
+        {
+            var set = new DataSet();
+            set.Tables.Add(read.Tables[table].Copy());
+            return set;
+        }
+
         private static IEnumerable<string> Column(DataSet set, string table, string column)
         {
             return set.Tables[table].Rows.Cast<DataRow>().Select(r => r[column].ToString());
@@ -90,8 +98,9 @@ namespace Prospero.Tests
         }
 
         // The definitions of entity 0 (earlier jobs): segments 0 and 1 with their items, a tree in
-        // scenario 0 (REV over 4000 and 4100, TOT over REV and the range 5000 TO 5999), a book
-        // code, a number format, a line set PL over them and a column set M12 with a header row.
+        // scenario 0 (REV over 4000 and 4100, TOT over REV and the range 5000 TO 5999), book
+        // codes, a number format, a line set PL over them, a column set M12 with a header row, and
+        // a report PL01 over both with a header and an override for company 100.
         private void Define()
         {
             service.UpdateBookCodes(admin, Table("bookcodes", "status,book_code_id,label,inactive,comment,is_default,allow_data_entry,budget_open_years",
@@ -126,6 +135,19 @@ namespace Prospero.Tests
             DataSet headers = service.GetColumnHeaders(admin, set);
             Row(headers.Tables["Column_Headers"], "set_id", set, "header_row_num", 1, "column_num", 1, "col_span_start", 1, "col_span_end", 2, "label", "Budget");
             Assert.Equal(1, service.UpdateColumnHeaders(admin, headers));
+
+            int report = service.InsertReportDefinitionHeader(admin, -1, "PL01", "Profit and loss by month");
+            DataSet read = service.GetReportDefinitions(admin, 0, report, true);
+            DataRow def = read.Tables["Reports"].Rows[0];
+            def["lines_id"] = lines.Tables["Lines"].Rows[0]["set_id"];
+            def["columns_id"] = set;
+            Assert.Equal(1, service.UpdateReportDefinitionHeader(admin, Only(read, "Reports")));
+            DataSet header = Only(read, "ReportHeaders");
+            Row(header.Tables[0], "report_id", report, "header_row_num", 1, "center_text", "Head office");
+            Assert.Equal(1, service.UpdateReportHeaders(admin, header));
+            DataSet overrides = Only(read, "ReportOverrides");
+            Row(overrides.Tables[0], "status", 1, "report_id", report, "alt_lines", def["lines_id"], "segment_id00", ItemId(0, "100"));
+            Assert.Equal(1, service.UpdateReportOverrides(admin, overrides));
         }
 
         // Everything the catalog lists, chosen for export as the client chooses it (ElementType 0
@@ -148,6 +170,7 @@ namespace Prospero.Tests
         {
             Define();
             DataSet catalog = service.GetCatalogView(admin);
+            Assert.Equal(new[] { "PL01 PL M12" }, catalog.Tables["ReportList"].Rows.Cast<DataRow>().Select(r => r["name"] + " " + r["line_name"] + " " + r["column_name"]));
             Assert.Equal(new[] { "PL" }, Column(catalog, "LinesList", "name"));
             Assert.Equal(new[] { "M12 admin" }, catalog.Tables["ColumnsList"].Rows.Cast<DataRow>().Select(r => r["name"] + " " + r["created_by"]));
 
@@ -156,6 +179,12 @@ namespace Prospero.Tests
             Assert.Empty(messages);
 
             DataSet read = exporter.ReadImportDefinitions(prx);
+            DataRow listed = read.Tables["ReportList"].Rows.Cast<DataRow>().Single();
+            Assert.Equal("PL01 PL M12", listed["name"] + " " + listed["line_name"] + " " + listed["column_name"]);
+            DataSet report = exporter.GetReportDefinition(prx, Convert.ToInt32(listed["report_id"]));
+            Assert.Equal("Profit and loss by month PL M12", report.Tables["ReportDef"].Rows[0]["label"] + " " + report.Tables["ReportDef"].Rows[0]["lines_name"] + " " + report.Tables["ReportDef"].Rows[0]["columns_name"]);
+            Assert.Equal(new[] { "Head office" }, Column(report, "ReportHeaders", "center_text"));
+            Assert.Equal(new[] { "100 PL" }, report.Tables["ReportOverrides"].Rows.Cast<DataRow>().Select(r => r["segment_code00"] + " " + r["line_name"]));
             int lineSet = Convert.ToInt32(read.Tables["LinesList"].Rows.Cast<DataRow>().Single(r => r["name"].Equals("PL"))["set_id"]);
             int columnSet = Convert.ToInt32(read.Tables["ColumnsList"].Rows.Cast<DataRow>().Single(r => r["name"].Equals("M12"))["set_id"]);
             DataSet lines = exporter.GetLineDefinition(prx, lineSet);
