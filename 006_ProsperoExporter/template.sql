@@ -3,10 +3,11 @@
 -- run on an empty SQLite database:  sqlite3 template.prxf < template.sql
 -- The tables are those the writer fills (one for each table of the middle tier's GetCatlogExportData) and
 -- the readers read, with the columns that the readers select; the tables that only the writer fills
--- take the columns of the middle tier's table that the 005 adapters write. The writer's insert names
--- every column of a table here, so each must also be a column of the DataTable written into it. The
--- types are the middle tier's, which System.Data.SQLite reads back as the same .NET types; the version
--- is a decimal, which SetConnection unboxes, at the newest format the readers know (2.50027).
+-- take the columns of the middle tier's table (of the entity only its id, code, name and comment).
+-- The writer's insert names every column of a table here, so each must also be a column of the
+-- DataTable written into it. The types are the middle tier's, which System.Data.SQLite reads back as
+-- the same .NET types; the version is a decimal, which SetConnection unboxes, at the newest format
+-- the readers know (2.50027).
 PRAGMA page_size=512;
 create table version (
     ver decimal(10,5)
