@@ -73,7 +73,7 @@ create table usersession (
 GO
 create table roles (
     entity_id int not null,
-    role_id int not null,
+    role_id int identity(1,1) not null,
     name nvarchar(100),
     message nvarchar(250) default '',
     readonly smallint default 0,
@@ -223,6 +223,140 @@ GO
 -- (end of section)
 
 -- Section: users, roles and assignments (job 5)
+-- A user's earlier passwords, masked (history_item 0), newest first by sequence 1, 2, ...; the
+-- system setting 2 bounds how many are kept and checked.
+create table user_history (
+    user_id int not null,
+    history_item int default 0,
+    sequence int default 0,
+    data0 nvarchar(250)
+)
+GO
+-- A role's 36 permissions (permission_id 0..35, the client's permission1..permission36); the
+-- administrator role 0 of entity 0 holds the view order the client sorts them by.
+create table permissions (
+    entity_id int not null,
+    role_id int not null,
+    permission_id int not null,
+    granted smallint default 0,
+    view_order int default 0,
+    view_group int default 0,
+    primary key (entity_id, role_id, permission_id)
+)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 0, 1, 0, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 1, 1, 1, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 2, 1, 2, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 3, 1, 3, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 4, 1, 4, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 5, 1, 5, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 6, 1, 6, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 7, 1, 7, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 8, 1, 8, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 9, 1, 9, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 10, 1, 10, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 11, 1, 11, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 12, 1, 12, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 13, 1, 13, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 14, 1, 14, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 15, 1, 15, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 16, 1, 16, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 17, 1, 17, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 18, 1, 18, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 19, 1, 19, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 20, 1, 20, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 21, 1, 21, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 22, 1, 22, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 23, 1, 23, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 24, 1, 24, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 25, 1, 25, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 26, 1, 26, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 27, 1, 27, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 28, 1, 28, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 29, 1, 29, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 30, 1, 30, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 31, 1, 31, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 32, 1, 32, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 33, 1, 33, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 34, 1, 34, 0)
+GO
+insert into permissions(entity_id, role_id, permission_id, granted, view_order, view_group) values (0, 0, 35, 1, 35, 0)
+GO
+-- A user's assignments: one row a combination of segment items (segment_id00..segment_id10:
+-- an item_id of segmentNN or a summary's parent_id; -1 any item, -32768 every code).
+create table user_assign (
+    assign_id int identity(1,1) primary key,
+    entity_id int,
+    user_id int,
+    segment_id00 int default -1,
+    segment_id01 int default -1,
+    segment_id02 int default -1,
+    segment_id03 int default -1,
+    segment_id04 int default -1,
+    segment_id05 int default -1,
+    segment_id06 int default -1,
+    segment_id07 int default -1,
+    segment_id08 int default -1,
+    segment_id09 int default -1,
+    segment_id10 int default -1,
+    inactive smallint default 0,
+    type int default 0,
+    comment nvarchar(250),
+    all_data smallint default 0
+)
+GO
+-- The active assignments flattened by p_base.FlatAssignments: a summary item also stands for the
+-- items under it in the roll-up trees.
+create table flat_assign (
+    entity_id int,
+    user_id int,
+    segment_id00 int,
+    segment_id01 int,
+    segment_id02 int,
+    segment_id03 int,
+    segment_id04 int,
+    segment_id05 int,
+    segment_id06 int,
+    segment_id07 int,
+    segment_id08 int,
+    segment_id09 int,
+    segment_id10 int
+)
+GO
 -- (end of section)
 
 -- Section: settings, preferences, dashboards, colours, events, activities, bug reports (jobs 6, 18)
@@ -1940,23 +2074,69 @@ create table p_pln.hr_benefits (
     increment decimal(38,15) default 0,
     salary_limit decimal(38,15) default 0,
     benefit_limit decimal(38,15) default 0,
-    user_field00 nvarchar(250) default '',
-    user_field01 nvarchar(250) default '',
-    user_field02 nvarchar(250) default '',
-    user_field03 nvarchar(250) default '',
-    user_field04 nvarchar(250) default '',
-    user_field05 nvarchar(250) default '',
-    user_field06 nvarchar(250) default '',
-    user_field07 nvarchar(250) default '',
-    user_field08 nvarchar(250) default '',
-    user_field09 nvarchar(250) default '',
-    user_field10 nvarchar(250) default '',
+    user_field00 nvarchar(24) default '',
+    user_field01 nvarchar(24) default '',
+    user_field02 nvarchar(24) default '',
+    user_field03 nvarchar(24) default '',
+    user_field04 nvarchar(24) default '',
+    user_field05 nvarchar(24) default '',
+    user_field06 nvarchar(24) default '',
+    user_field07 nvarchar(24) default '',
+    user_field08 nvarchar(24) default '',
+    user_field09 nvarchar(24) default '',
+    user_field10 nvarchar(24) default '',
+    user_field11 nvarchar(24) default '',
+    user_field12 nvarchar(24) default '',
+    user_field13 nvarchar(24) default '',
+    user_field14 nvarchar(24) default '',
+    user_field15 nvarchar(24) default '',
+    user_field16 nvarchar(24) default '',
+    user_field17 nvarchar(24) default '',
+    user_field18 nvarchar(24) default '',
+    user_field19 nvarchar(24) default '',
     benefit_uid uniqueidentifier,
     create_date datetime default (getdate()),
     created_by int,
     modify_date datetime,
     modify_by int,
     fte_or_headcount smallint default 0
+)
+GO
+-- A form's custom segments (code, label and the line each posts to) and the unit rates of each
+-- by segment items and period (col_seq).
+create table p_pln.custom_segment (
+    entity_id int,
+    input_def_id int,
+    segment_id int,
+    custom_segment_uid uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    line_id int default -1,
+    comment nvarchar(250) default ''
+)
+GO
+create table p_pln.custom_unit_rates (
+    entity_id int,
+    input_def_id int,
+    custom_segment_uid uniqueidentifier,
+    custom_rate_uid uniqueidentifier,
+    code nvarchar(24),
+    label nvarchar(80),
+    locked smallint default 0,
+    segment_id00 int default -1,
+    segment_id01 int default -1,
+    segment_id02 int default -1,
+    segment_id03 int default -1,
+    segment_id04 int default -1,
+    segment_id05 int default -1,
+    segment_id06 int default -1,
+    segment_id07 int default -1,
+    segment_id08 int default -1,
+    segment_id09 int default -1,
+    segment_id10 int default -1,
+    col_seq int,
+    amount decimal(38,15) default 0,
+    comment nvarchar(250) default ''
 )
 GO
 -- Entry locks on a form, held by a session: lock_type 0 on the segment items entered (seg0_id to
@@ -2952,16 +3132,6 @@ create table reportraw_tree_summary (
     label nvarchar(250)
 )
 GO
--- provisional: owned by issue 10
-create table permissions (
-    entity_id int not null,
-    role_id int not null,
-    permission_id int not null,
-    granted smallint default 0,
-    view_order int default 0,
-    view_group int default 0
-)
-GO
 -- (end of section)
 
 -- Section: running, publishing and drilling into reports (job 14)
@@ -2978,6 +3148,9 @@ GO
 -- (Integrate and GetGLItems test it with Contains) and names its p_rpt staging procedure;
 -- integration_tag is the integration code that its staged, held and posted rows carry.
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ACMT', 'gl_integration_Acumatica', 1, 1, 'Acumatica')
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('D365BC', 'gl_integration_D365BC', 1, 1, 'D365 Business Central')
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('D365FO', 'gl_integration_D365FO', 1, 1, 'D365 Finance and Operations')
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('IFS', 'gl_integration_IFSAPI', 1, 1, 'IFS')
 GO
 
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('E3E', 'gl_integration_Elite3EAPI', 1, 1, 'Elite 3E')
@@ -3020,15 +3193,19 @@ create table p_rpt.gl_ac_dimension_lookup (
     label nvarchar(250)
 )
 GO
--- What the connector hands to p_rpt.gl_<connector> step by step, per entity and user.
+-- What the connector hands to p_rpt.gl_<connector> step by step, per entity and user. The D365
+-- and IFS connectors insert segment values positionally (entity, segment, code, label, short
+-- label, source id, type, balance type, user).
 create table p_rpt.gl_segment_staging (
     entity_id int,
-    user_id int,
     seg_num int,
-    source_id int,
     code nvarchar(50),
     label nvarchar(250),
-    account_type nvarchar(10)
+    alt_label nvarchar(250),
+    source_id int,
+    account_type nvarchar(100),
+    acct_bal_type int default 1,
+    user_id int
 )
 GO
 create table p_rpt.gl_currency_staging (
@@ -3264,6 +3441,138 @@ create table p_rpt.gl_account_detail_staging (
     module nvarchar(10),
     fin_year int,
     period int
+)
+GO
+-- D365 Business Central: the years that an integration brought in (the incremental run reloads
+-- their closing entries).
+create table p_rpt.gl_D365BC_integration_periods (
+    entity_id int,
+    year int
+)
+GO
+-- General ledger entries of the D365 and IFS connectors, by codes: the account and the codes of
+-- segments 2 to 10 (the dimensions whose segment label is their name); kind 0 entries of the
+-- year, 1 closing entries, 2 and 3 IFS's period and consolidation balances. The procedures turn
+-- them into held figures (step 95, or at once for IFS).
+create table p_rpt.gl_erp_entry_staging (
+    entity_id int,
+    user_id int,
+    kind smallint default 0,
+    entry_no nvarchar(50),
+    posting_date datetime,
+    document_number nvarchar(50),
+    document_type nvarchar(50),
+    book nvarchar(24),
+    account nvarchar(50),
+    description nvarchar(250),
+    debit decimal(38,15) default 0,
+    credit decimal(38,15) default 0,
+    currency_code nvarchar(10),
+    fiscal_year int,
+    fiscal_period int,
+    seg02 nvarchar(50),
+    seg03 nvarchar(50),
+    seg04 nvarchar(50),
+    seg05 nvarchar(50),
+    seg06 nvarchar(50),
+    seg07 nvarchar(50),
+    seg08 nvarchar(50),
+    seg09 nvarchar(50),
+    seg10 nvarchar(50)
+)
+GO
+-- Budget and transaction lines that a connector stages by codes and Prospero ids (-1: none) for
+-- p_rpt.gl_integration_<connector> to turn into held figures; period and year -1 are taken from
+-- date_applied in the entity's calendar.
+create table transaction_data_holding (
+    entity_id int,
+    user_id int,
+    gl_seg00 nvarchar(50),
+    garviza_seg00_id int default -1,
+    gl_seg01 nvarchar(50),
+    garviza_seg01_id int default -1,
+    gl_seg02 nvarchar(50),
+    garviza_seg02_id int default -1,
+    gl_seg03 nvarchar(50),
+    garviza_seg03_id int default -1,
+    gl_seg04 nvarchar(50),
+    garviza_seg04_id int default -1,
+    gl_seg05 nvarchar(50),
+    garviza_seg05_id int default -1,
+    gl_seg06 nvarchar(50),
+    garviza_seg06_id int default -1,
+    gl_seg07 nvarchar(50),
+    garviza_seg07_id int default -1,
+    gl_seg08 nvarchar(50),
+    garviza_seg08_id int default -1,
+    gl_seg09 nvarchar(50),
+    garviza_seg09_id int default -1,
+    gl_seg10 nvarchar(50),
+    garviza_seg10_id int default -1,
+    gl_book_code nvarchar(24),
+    garviza_book_code_id int default -1,
+    period int,
+    year int,
+    amount decimal(38,15) default 0,
+    native_amount decimal(38,15) default 0,
+    description nvarchar(250),
+    date_applied datetime,
+    currency_code nvarchar(24),
+    integration_type nvarchar(10),
+    status nvarchar(1),
+    unique_id nvarchar(250)
+)
+GO
+-- The fiscal periods that a connector inserts (positional: entity, year, period, start, end,
+-- name, user).
+create table p_rpt.gl_calendar_staging (
+    entity_id int,
+    fiscal_year int,
+    fiscal_period int,
+    start_date datetime,
+    end_date datetime,
+    name nvarchar(80),
+    user_id int
+)
+GO
+-- D365 Finance and Operations: the general journal entries (SourceKey) and their account lines
+-- (GeneralJournalEntry is the entry's SourceKey) that the connector brought in, per entity; a full
+-- run starts them afresh, an incremental one adds the entries created since the last run.
+create table p_rpt.gl_D365GJE_Staging (
+    entity_id int,
+    SourceKey bigint,
+    JournalNumber nvarchar(50),
+    AccountingDate datetime,
+    FiscalCalendarPeriod nvarchar(60),
+    DocumentNumber nvarchar(50),
+    SubledgerVoucher nvarchar(50)
+)
+GO
+create table p_rpt.gl_D365GJAE_Staging (
+    entity_id int,
+    SourceKey bigint,
+    GeneralJournalEntry bigint,
+    PostingType nvarchar(50),
+    AccountingCurrencyAmount decimal(38,15) default 0,
+    TransactionCurrencyCode nvarchar(10),
+    Text nvarchar(250),
+    MainAccount nvarchar(50),
+    LedgerDimensionValuesJson nvarchar(max)
+)
+GO
+-- IFS: the segment that each code part's values were brought in as (A: accounts, segment 1), and
+-- the account types of a run (code, description).
+create table p_rpt.gl_ifs_code_parts (
+    entity_id int,
+    code_part nvarchar(5),
+    seg_num int
+)
+GO
+create table p_rpt.gl_account_type_staging (
+    entity_id int,
+    user_id int,
+    code nvarchar(50),
+    label nvarchar(100)
 )
 GO
 -- (end of section)

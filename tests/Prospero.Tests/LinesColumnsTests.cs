@@ -132,7 +132,6 @@ namespace Prospero.Tests
             table = service.GetLines(admin, set, 0).Tables["Lines"];
             Assert.Equal(new[] { "R10", "R20", "R30" }, table.Rows.Cast<DataRow>().Select(r => (string)r["code"]));
             Assert.Equal("R10-R20", table.Rows[2]["line_formula"]);
-            Assert.Empty(service.GetLinesWhereUsed(admin, set, 0).Tables["where_used"].Rows.Cast<DataRow>());
 
             int copy = service.DuplicateLines(admin, folder, "PL2", "Profit and loss (copy)", set);
             Assert.Equal(3, service.GetLines(admin, copy, 0).Tables["Lines"].Rows.Count);
@@ -169,7 +168,6 @@ namespace Prospero.Tests
             Assert.Equal(new[] { "C1", "C2", "C3" }, table.Rows.Cast<DataRow>().Select(r => (string)r["code"]));
             Assert.Equal("2", table.Rows[1]["period"]);
             Assert.Equal("C2-C1", table.Rows[2]["col_formula"]);
-            Assert.Empty(service.GetColumnsWhereUsed(admin, set, 0).Tables["where_used"].Rows.Cast<DataRow>());
 
             DataSet headers = service.GetColumnHeaders(admin, set);
             Row(headers.Tables["Column_Headers"], "set_id", set, "header_row_num", 1, "column_num", 1, "col_span_start", 1, "col_span_end", 2, "label", "Actual");
@@ -288,21 +286,21 @@ namespace Prospero.Tests
             Assert.Equal(-1, service.LookupColumnHeader(admin, "Q1"));
         }
 
-        // Line formulas by column and attribute filters are saved with the lines and copied with
-        // the set; removing all lines keeps the set; the preview counts lines to expand or detail.
+        // Line formulas by column (with all eleven segments of a formula, whatever the number of
+        // segments read) and attribute filters are saved with the lines and copied with the set; removing all lines keeps the set; the preview counts lines to expand or detail.
         [Fact]
         public void CalcsAttributesRemovalAndPreviews()
         {
             int set = service.InsertLinesHeader(admin, -1, "PL", "Profit and loss");
-            DataSet lines = service.GetLines(admin, set, 11);
+            DataSet lines = service.GetLines(admin, set, 2);
             Guid link = Guid.NewGuid();
             Row(lines.Tables["Lines"], "set_id", set, "sequence", 1, "code", "R10", "expand", 1, "detail_type", 1, "attribute_link", link);
             Row(lines.Tables["Lines"], "set_id", set, "sequence", 2, "code", "R20", "expand", 1);
             Row(lines.Tables["line_calcs"], "set_id", set, "line_sequence", 1, "calc_sequence", 1, "column_code", "C3", "formula", "C1*2");
             Row(lines.Tables["line_attributes"], "set_id", set, "attribute_link", link, "filter_sequence", 1, "attribute_start", "A", "attribute_end", "M");
-            Assert.Equal(2, service.UpdateLines(admin, lines, 11));
+            Assert.Equal(2, service.UpdateLines(admin, lines, 2));
             int copy = service.DuplicateLines(admin, -1, "PL2", "Copy", set);
-            DataSet read = service.GetLines(admin, copy, 11);
+            DataSet read = service.GetLines(admin, copy, 2);
             Assert.Equal("C1*2", read.Tables["line_calcs"].Rows[0]["formula"]);
             Assert.Equal("M", read.Tables["line_attributes"].Rows[0]["attribute_end"]);
             Assert.Equal(link, read.Tables["Lines"].Rows[0]["attribute_link"]);
@@ -310,7 +308,7 @@ namespace Prospero.Tests
             Assert.Equal(1, service.PreviewBudgetDetailLines(admin, set));
 
             Assert.Equal(2, service.RemoveAllLines(admin, copy));
-            Assert.Empty(service.GetLines(admin, copy, 11).Tables["Lines"].Rows.Cast<DataRow>());
+            Assert.Empty(service.GetLines(admin, copy, 2).Tables["Lines"].Rows.Cast<DataRow>());
             Assert.Equal(copy, service.LookupLineHeader(admin, "PL2"));
         }
 
@@ -397,6 +395,35 @@ namespace Prospero.Tests
             Assert.Equal(new[] { "INV-1", "PO-5" }, lookup(1, 2026, "", sales));
             Assert.Equal(new[] { "INV-1", "INV-2", "INV-3", "INV-4", "PO-5" }, lookup(1, 0, "", -1));
             Assert.Empty(lookup(2, 2026, "", -1));
+        }
+
+        // Where a set is used: the input forms (and reports) that name it.
+        [Fact]
+        public void WhereLineAndColumnSetsAreUsed()
+        {
+            int lines = service.InsertLinesHeader(admin, -1, "PL", "Profit and loss");
+            int columns = service.InsertColumnHeader(admin, -1, "M12", "Months");
+            int compare = service.InsertColumnHeader(admin, -1, "PY", "Prior year");
+            int form = service.InsertInputDefinitionHeader(admin, -1, "OPEX", "Operating expenses");
+            DataSet definition = service.GetInputDefinitions(admin, 0, form, true, 0);
+            DataRow header = definition.Tables["InputDef"].Rows[0];
+            header["lines_id"] = lines;
+            header["columns_id"] = columns;
+            header["columns_id2"] = compare;
+            Assert.Equal(1, service.UpdateInputDefinitionHeader(admin, definition));
+            int report = service.InsertReportDefinitionHeader(admin, -1, "PL01", "Profit and loss report");
+            DataTable reports = service.GetReportDefinitions(admin, 0, report, true).Tables["Reports"].Copy();
+            reports.Rows[0]["lines_id"] = lines;
+            reports.Rows[0]["columns_id"] = columns;
+            reports.Rows[0]["unlock_code"] = "";
+            var reportSet = new DataSet();
+            reportSet.Tables.Add(reports);
+            Assert.Equal(1, service.UpdateReportDefinitionHeader(admin, reportSet));
+            Func<DataSet, string[]> used = set => set.Tables["where_used"].Rows.Cast<DataRow>().Select(r => r["type"] + " " + r["id"] + " " + r["name"] + " " + r["label"]).ToArray();
+            Assert.Equal(new[] { "Report " + report + " PL01 Profit and loss report", "Input Form " + form + " OPEX Operating expenses" }, used(service.GetLinesWhereUsed(admin, lines, 0)));
+            Assert.Equal(2, used(service.GetColumnsWhereUsed(admin, columns, 0)).Length);
+            Assert.Single(used(service.GetColumnsWhereUsed(admin, compare, 0)));
+            Assert.Empty(used(service.GetLinesWhereUsed(admin, service.InsertLinesHeader(admin, -1, "BS", "Balance sheet"), 0)));
         }
     }
 }
