@@ -3334,6 +3334,14 @@ insert into gl_integrations(integration_tag, proc_name, integration_installed, c
 GO
 insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('MIP', 'gl_integration_MIPAPI', 1, 1, 'MIP')
 GO
+
+-- Colleague, Colleague Ethos and Epicor 7 (Lannetor; its connector stages to p_rpt.gl_integration_GBEpicorAPI)
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ECLG', 'gl_integration_ECLGAPI', 1, 1, 'Colleague')
+GO
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('ETHS', 'gl_integration_VelvavanEthos', 1, 1, 'Colleague Ethos')
+GO
+insert into gl_integrations(integration_tag, proc_name, integration_installed, code_req, comment) values ('E7', 'gl_integration_Lannetor', 1, 1, 'Epicor 7')
+GO
 -- Segment mapping of a link (GetIntegrationMapping, StoreIntegrationMapping: positional insert).
 create table gl_mapping (
     entity_id int not null,
@@ -3749,6 +3757,29 @@ create table p_rpt.gl_account_type_staging (
     code nvarchar(50),
     label nvarchar(100)
 )
+-- Colleague Ethos: its fiscal years and their ids (GetTransactionsMulti reads uid).
+create table p_rpt.gl_year_staging (
+    entity_id int,
+    user_id int,
+    fiscal_year int,
+    uid uniqueidentifier,
+    title nvarchar(100),
+    start_on datetime,
+    end_on datetime
+)
+GO
+-- Epicor 7: whether an entity's chart has a GL reference type as its last segment (GetSegmentDef
+-- reads the entity's row); entity 0 has none.
+create table p_rpt.e7_glref_usage (
+    entity_id int not null primary key,
+    use_glref int default 0,
+    ref_type nvarchar(24) default ''
+)
+GO
+insert into p_rpt.e7_glref_usage(entity_id, use_glref, ref_type) values (0, 0, '')
+GO
+-- Epicor 7: when a link's chart (segments, accounts, calendar, books, currencies) was last read.
+alter table entity_gl_link add last_meta_run datetime
 GO
 -- (end of section)
 
