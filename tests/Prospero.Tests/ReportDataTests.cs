@@ -11,7 +11,8 @@ namespace Prospero.Tests
     // entity 0, a calendar for 2026, book 1 (Budget), accounts 4000 (item 1) and 5000 (item 2)
     // under the summary 9000 (item 3), a line set (R10 4000, R20 5000, R30 = R10-R20, R40 9000), a
     // column set (C1 period 1, C2 period 2, C3 = C2-C1, the variance), the form BUDGET (1) over its
-    // first three lines, the report PL (1) over both sets, and two GL transactions of 4000 in period 1.
+    // first three lines, the report PL (1) over both sets, two GL transactions of 4000 in period 1
+    // and a line item of 5000 in period 2.
     [Collection("Database")]
     public class ReportDataTests
     {
@@ -51,6 +52,8 @@ GO
 insert into reports(entity_id, name, label, lines, columns, owner) values (0, 'PL', 'Profit and loss', 1, 1, 1)
 GO
 insert into gl_transactions(entity_id, book_code_id, year, period, seg00_id, batch_nbr, line_nbr, description, amount) values (0, 1, 2026, 1, 1, 'B1', 1, 'Shop', 60)
+GO
+insert into p_pln.line_items(entity_id, input_def_id, name, label, book_code_id, year, period, seg00_id, seg01_id, seg02_id, seg03_id, seg04_id, seg05_id, seg06_id, seg07_id, seg08_id, seg09_id, seg10_id, amount) values (0, 1, 'ADS', 'Adverts', 1, 2026, 2, 2, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 20)
 GO
 insert into gl_transactions(entity_id, book_code_id, year, period, seg00_id, batch_nbr, line_nbr, description, amount) values (0, 1, 2026, 1, 1, 'B1', 2, 'Web', 40)
 GO
@@ -95,10 +98,10 @@ GO
         }
 
         // A run of the report PL for 2026 period 1, book 1, at run date runDate.
-        private DataSet Run(decimal runDate, bool fresh)
+        private DataSet Run(decimal runDate, bool fresh, int budgetDetails = 0)
         {
             return service.GetReportData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, runDate, false,
-                0, 0, 0, 0, fresh, false, false, 0m, false, false, 0, 0);
+                0, 0, 0, 0, fresh, false, false, 0m, false, false, 0, budgetDetails);
         }
 
         private static decimal Cell(DataSet run, string line, string column)
@@ -113,7 +116,7 @@ GO
 
         // Job 14: a report over the form's lines and columns shows the figures entered, the margin
         // and summary lines and the variance column follow them, and a changed figure shows in the
-        // next run.
+        // next run, with the budget details under its accounts; the run is logged as an activity.
         [Fact]
         public void RunOverEnteredFigures()
         {
@@ -126,8 +129,10 @@ GO
             Assert.Equal(3, run.Tables["Columns"].Rows.Count);
 
             Enter(new object[] { 2, 2, 70 });
-            run = Run(1m, false);
+            run = Run(1m, false, 1);
             Assert.Equal(new[] { 30m, 70m, 40m }, Row(run, "R20"));
+            Assert.Equal("R20/ADS", string.Join(",", run.Tables["ReportLineItemDetails"].Rows.Cast<DataRow>().Select(r => r["line_code"] + "/" + r["name"])));
+            Assert.Empty(run.Tables["ReportHRDetails"].Rows);
             Assert.Equal(new[] { 130m, 220m, 90m }, Row(run, "R40"));
 
             service.LogReportActivity(admin, "1", false);
@@ -169,8 +174,8 @@ GO
         }
 
         // The raw rows (period_data) and GL transactions under the summary, the transactions under a
-        // cell of account 4000, and the full account detail of the run (each line over several
-        // accounts followed by one line an account).
+        // cell of account 4000, and the full account detail of the run's own line set (each data
+        // line followed by one line an account).
         [Fact]
         public void RawDataTransactionsAndFullDetail()
         {
@@ -187,9 +192,10 @@ GO
             Assert.Equal(new[] { 60m, 40m }, detail.Rows.Cast<DataRow>().Select(r => (decimal)r["amount"]));
             Assert.Equal("C1", detail.Rows[0]["col_code"]);
 
-            DataSet full = service.GetFullAccountDetail(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, 1m, false,
+            DataSet full = service.GetFullAccountDetail(admin, 1, 1, -1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, 1m, false,
                 0, 0, 0, 0, false, false, false, 0m);
             Assert.Equal(new[] { "R10/4000", "R20/5000", "R40/4000", "R40/5000" }, full.Tables["ReportData"].Select("col_code='C2'").Select(r => r["line_code"] + "/" + r["line_label"]));
+            Assert.Equal(new[] { "Sales", "4000", "Costs", "5000", "Margin", "All accounts", "4000", "5000" }, full.Tables["Lines"].Rows.Cast<DataRow>().Select(r => r["label"]));
             Assert.Equal(new[] { 100m, 0m, -100m }, new[] { "C1", "C2", "C3" }.Select(c => (decimal)full.Tables["ReportData"].Select("line_code='R40' and line_label='4000' and col_code='" + c + "'").Single()["amount"]));
         }
 

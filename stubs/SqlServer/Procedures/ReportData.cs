@@ -107,14 +107,19 @@ namespace System.Data.SqlClient
 			call.ResultSets.Add(lines);
 		}
 
-		// The grid of a run for the prompt items, year, period and book that the call names; null when
-		// the period is not in the entity's calendar.
+		// The grid of a run for the prompt items, year, period and book that the call names, over its
+		// line and column sets (below 0: those of the session's run); an error when the period is not
+		// in the entity's calendar.
 		private static InputGrid ReportGrid(SqlProcedureCall call)
 		{
 			call["@entity_id"] = call["@entity"];
 			if (!InCalendar(call, call["@def_year"], call["@def_per"]))
 				throw new SqlException("Period " + call["@def_per"] + " of " + call["@def_year"] + " is not in the calendar.", 50000, null);
 			call["@no_form"] = -1;
+			DataTable run = RunRow(call);
+			foreach (string set in new[] { "lines", "columns" })
+				if (run.Rows.Count > 0 && Number(call["@" + set + "_id"], -1) < 0)
+					call["@" + set + "_id"] = run.Rows[0][set];
 			var grid = new InputGrid(call, "@entity", "@no_form", "@lines_id", "@columns_id", "@seg#_id", Convert.ToInt32(call["@def_year"]), Convert.ToInt32(call["@def_per"]), Number(call.Parameters.Contains("@def_book") ? call["@def_book"] : null, -1));
 			grid.Scenario = Number(call.Parameters.Contains("@tree_scenario") ? call["@tree_scenario"] : null, -1);
 			return grid;
@@ -464,6 +469,55 @@ namespace System.Data.SqlClient
 			int[] single;
 			call["@result"] = 1;
 			call["@transok"] = Convert.ToInt32(call["@trans"]) != 0 || grid.Lines.Rows.Cast<DataRow>().Where(l => !InputGrid.IsFormula(l, "line_formula")).All(l => { grid.AccountFilter(l, out single); return single != null; }) ? 1 : 0;
+		}
+
+		// The budget details behind a run's cells (@detail_type 1: HR, 2: capital, 3: line items): the
+		// detail rows of the book, year, period and accounts of a cell of one account, with the
+		// code of its line.
+		[SqlProcedure("p_rpt.GetWorkingBudgetDetails")]
+		static void GetWorkingBudgetDetails(SqlProcedureCall call)
+		{
+			int type = Convert.ToInt32(call["@detail_type"]);
+			string table = type == 1 ? "p_pln.hr_detail_item" : type == 2 ? "p_pln.cap_detail_item" : "p_pln.line_items";
+			Func<int, string> seg = n => type == 3 ? "d.seg" + n.ToString("00") + "_id" : "d.segment_id" + n.ToString("00");
+			string sql = "select distinct w.line_code,d.* from " + table + " d inner join workreport_data w on w.entity_id=d.entity_id and w.book_code_id=d.book_code_id and w.year=d.year and w.period=d.period" +
+				string.Concat(Enumerable.Range(0, 11).Select(n => " and (w.seg" + n.ToString("00") + "_id=-1 or w.seg" + n.ToString("00") + "_id=" + seg(n) + ")")) +
+				" where d.entity_id=@entity_id and w.session_id=@session_id and w.report_id=@report_id and w.rundate=@rundate and (" +
+				string.Join(" or ", Enumerable.Range(0, 11).Select(n => "w.seg" + n.ToString("00") + "_id<>-1")) + ") order by w.line_code";
+			call.ResultSets.Add(call.Query(sql));
+		}
+
+		// The lines of a run's line set (@lines below 0: the run's own) for the full account detail:
+		// each line over accounts followed by one line an account (code the line's, label the
+		// account's codes, the account's items), as p_rpt.GetReportDataFullDetail gives their cells.
+		[SqlProcedure("p_rpt.GetWorkingLinesFullDetail")]
+		static void GetWorkingLinesFullDetail(SqlProcedureCall call)
+		{
+			call["@session_id"] = call["@session"];
+			DataTable run = RunRow(call);
+			call["@entity"] = call["@entity_id"];
+			call["@no_form"] = -1;
+			call["@lines_id"] = Number(call["@lines"], -1) >= 0 || run.Rows.Count == 0 ? call["@lines"] : run.Rows[0]["lines"];
+			var grid = new InputGrid(call, "@entity", "@no_form", "@lines_id", null, "@seg#_id", 0, 0, -1);
+			grid.Scenario = Convert.ToInt32(call["@scenario"]);
+			DataTable lines = grid.Lines.Clone();
+			foreach (DataRow line in grid.Lines.Rows)
+			{
+				lines.ImportRow(line);
+				if (InputGrid.IsFormula(line, "line_formula"))
+					continue;
+				var accounts = new List<int[]>();
+				var names = new List<string[]>();
+				AccountsUnder(call, grid, Enumerable.Range(0, 11).Select(n => grid.Item(line, n)).ToArray(), -1, true, 1, accounts, names, new List<int>());
+				for (int i = 0; i < accounts.Count; i++)
+				{
+					DataRow account = lines.Rows.Add(line.ItemArray);
+					for (int n = 0; n <= 10; n++)
+						account["segment_id" + n.ToString("00")] = accounts[i][n];
+					account["label"] = names[i][0];
+				}
+			}
+			call.ResultSets.Add(lines);
 		}
 	}
 }
