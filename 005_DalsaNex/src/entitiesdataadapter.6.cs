@@ -146,9 +146,9 @@ namespace DalsaNex
                 continue;
               }
             }
-            if (dImport.Tables[ImportDataTableName].Columns[v].ColumnName.Length >= 6)
+            if (dImport.Tables[ImportDataTableName].Columns[v].ColumnName.Length >= 4)
             {
-              if (dImport.Tables[ImportDataTableName].Columns[v].ColumnName.Substring(0,6)=="gl_seg" && IsSafeColumnName(dImport.Tables[ImportDataTableName].Columns[v].ColumnName))
+              if (dImport.Tables[ImportDataTableName].Columns[v].ColumnName.StartsWith("gl_seg") && IsSafeColumnName(dImport.Tables[ImportDataTableName].Columns[v].ColumnName))
               { 
                 insertCommand.Parameters["@" + dImport.Tables[ImportDataTableName].Columns[v].ColumnName].Value = new System.Data.SqlTypes.SqlString(row[v].ToString());
               }

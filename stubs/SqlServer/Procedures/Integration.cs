@@ -189,6 +189,8 @@ namespace System.Data.SqlClient
 				return;
 			}
 			var map = new ErpCodes(call, "@entity_id");
+			if (call["@integration_id"].ToString() == FileImportType)
+				RecordImportBatch(call, held, map.Ids, map.BookId);
 			int sign = Convert.ToInt32(call["@reverse_sign"]) == 1 ? -1 : 1;
 			var rows = new List<object[]>();
 			foreach (DataRow h in held.Rows)
