@@ -184,6 +184,21 @@ GO
             Assert.Equal(new[] { 75m, 60m }, new[] { "C1", "C2" }.Select(c => Cell(form, "R20", c)));
         }
 
+        // A second file with RemoveExisting 1 replaces the account's items (the figure follows); a
+        // row naming an account that the entity lacks is left out.
+        [Fact]
+        public void LineItemsReplacedAndUnknownAccountLeftOut()
+        {
+            string[] columns = { "name", "label", "Year", "Period 1" };
+            service.ImportLineItemData(admin, Options("A"), Import("ImportLineItems", columns, new object[] { "RENT", "Office rent", 2026, "60", "5000" }, new object[] { "POWER", "Electricity", 2026, "15", "5000" }));
+            DataSet options = Options("B");
+            options.Tables[0].Rows[0]["RemoveExisting"] = 1;
+            Assert.Equal(0, service.ImportLineItemData(admin, options, Import("ImportLineItems", columns, new object[] { "LEASE", "Lease", 2026, "80", "5000" }, new object[] { "FEES", "Fees", 2026, "5", "5999" })));
+            DataSet form = Form(true);
+            Assert.Equal(new[] { "LEASE" }, form.Tables["InputLineItemsData"].Rows.Cast<DataRow>().Select(r => r["name"]));
+            Assert.Equal(80m, Cell(form, "R20", "C1"));
+        }
+
         // Job 16: an employee, a capital purchase and a custom entry of the files appear on the
         // form's HR, capital and custom screens.
         [Fact]

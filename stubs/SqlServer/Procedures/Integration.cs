@@ -177,7 +177,9 @@ namespace System.Data.SqlClient
 		// Posts the user's held figures of an integration code as a batch: @clear_posted 1 first
 		// removes what that code posted before for the same books, years and periods; @reverse_sign 1
 		// posts the amounts with the opposite sign. Codes without ids are looked up among the
-		// entity's items. @return_val: 0 posted, -2 nothing to post.
+		// entity's items. A file import's rows (~IMP_FILE~) are kept in import_batch_data too, and
+		// those naming codes that the entity lacks are not posted (Imports.cs). @return_val: 0
+		// posted, -2 nothing to post.
 		[SqlProcedure("p_base.RawPost")]
 		static void RawPost(SqlProcedureCall call)
 		{
