@@ -10,8 +10,8 @@ namespace Prospero.Tests
     // Job 14: running, publishing and drilling into a report, on a fresh database that holds, in
     // entity 0, a calendar for 2026, book 1 (Budget), accounts 4000 (item 1) and 5000 (item 2)
     // under the summary 9000 (item 3), a line set (R10 4000, R20 5000, R30 = R10-R20, R40 9000), a
-    // column set (C1 period 1, C2 period 2, C3 = C2-C1, the variance), the form BUDGET (1) over its
-    // first three lines, the report PL (1) over both sets, two GL transactions of 4000 in period 1
+    // column set (C1 period 1, C2 period 2, C3 = C2-C1, the variance), the form BUDGET (1) and the
+    // report PL (1) over both sets, two GL transactions of 4000 in period 1
     // and a line item of 5000 in period 2.
     [Collection("Database")]
     public class ReportDataTests
