@@ -9,8 +9,8 @@ namespace Prospero.Tests
 {
     // Job 14: running, publishing and drilling into a report, on a fresh database that holds, in
     // entity 0, a calendar for 2026, book 1 (Budget), accounts 4000 (item 1) and 5000 (item 2)
-    // under the summary 9000 (item 3), a line set (R10 4000, R20 5000, R30 = R10-R20, R40 9000), a
-    // column set (C1 period 1, C2 period 2, C3 = C2-C1, the variance), the form BUDGET (1) and the
+    // under the summary 9000 (item 3), a line set (R10 4000, R20 5000, R30 = R10-R20, R40 9000), an
+    // override of it for 5000 (the line set COSTS: R90 the prompt's account), a column set (C1 period 1, C2 period 2, C3 = C2-C1, the variance), the form BUDGET (1) and the
     // report PL (1) over both sets, two GL transactions of 4000 in period 1
     // and a line item of 5000 in period 2.
     [Collection("Database")]
@@ -50,6 +50,12 @@ GO
 insert into p_pln.input_def(entity_id, name, label, lines, entry_columns) values (0, 'BUDGET', 'Budget entry', 1, 1)
 GO
 insert into reports(entity_id, name, label, lines, columns, owner) values (0, 'PL', 'Profit and loss', 1, 1, 1)
+GO
+insert into line_definitions(entity_id, name, label) values (0, 'COSTS', 'Costs only')
+GO
+insert into lines(set_id, segment_id00, sequence, code, label, line_formula) values (2, -1, 1, 'R90', 'Costs', '')
+GO
+insert into p_rpt.report_override(entity_id, report_id, alt_lines, segment_id00) values (0, 1, 2, 2)
 GO
 insert into gl_transactions(entity_id, book_code_id, year, period, seg00_id, batch_nbr, line_nbr, description, amount) values (0, 1, 2026, 1, 1, 'B1', 1, 'Shop', 60)
 GO
@@ -229,6 +235,19 @@ GO
             Assert.Equal(published + 1, service.GetLatestPublishedReportID(admin, 1));
             Assert.Equal(120m, Cell(service.GetReportData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, 6m, true,
                 0, 0, 0, 0, true, false, false, 6m, false, false, 0, 0), "R10", "C1"));
+        }
+
+        // A run for the prompt item of an override uses the override's line set, its line taking the
+        // prompt's account.
+        [Fact]
+        public void OverrideForThePromptItem()
+        {
+            Enter(new object[] { 2, 1, 30 });
+            DataSet run = service.GetReportData(admin, 1, 1, 1, 0, 2, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, 1m, false,
+                0, 0, 0, 0, true, false, false, 0m, false, false, 0, 0);
+            Assert.Equal("R90", run.Tables["Lines"].Rows.Cast<DataRow>().Single()["code"]);
+            Assert.Equal(2, run.Tables["Lines"].Rows[0]["segment_id00"]);
+            Assert.Equal(new[] { 30m, 0m, -30m }, Row(run, "R90"));
         }
 
         // A run for a period outside the calendar comes back without figures (the error is logged);
