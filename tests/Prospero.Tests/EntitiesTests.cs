@@ -129,6 +129,23 @@ namespace Prospero.Tests
             Assert.Empty(service.GetEntities(admin, false).Tables["Entities"].Select("name='Scratch'"));
             Assert.Equal(0, service.GetUsersWithLogin(scratch, "admin", "admin", false).Tables["Users"].Rows.Count);
         }
+
+        // A user added before an entity is made has a row in it (as a new user gets one in every
+        // entity), so the administrator can map them to it.
+        [Fact]
+        public void UsersAddedEarlierHaveARowInANewEntity()
+        {
+            DataTable added = new DataTable("Users");
+            foreach (string column in new[] { "status", "username", "windows_id", "email", "fullname", "pw_expired", "sc", "message", "readonly", "disabled", "role_id", "entity_id", "license_type" })
+                added.Columns.Add(column);
+            added.Rows.Add(1, "lee", "", "", "Lee", 0, "lee-1", "", 0, 0, 0, 0, 2);
+            var users = new DataSet();
+            users.Tables.Add(added);
+            Assert.Equal(1, service.UpdateUsers(admin, users));
+            int lee = (int)service.GetUsers(admin, false).Tables["Users"].Select("username='lee'")[0]["user_id"];
+            int east = CreateEntity("EAST", "East", null);
+            Assert.Single(service.GetUserMapping(admin, lee).Tables[0].Select("entity_id=" + east));
+        }
         // A modified entity row updates the entity, its default currency and its logo; a taken
         // currency code fails the save with SQL Server's duplicate-key number (the rows before it stay).
         [Fact]

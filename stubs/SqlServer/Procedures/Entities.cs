@@ -27,6 +27,8 @@ namespace System.Data.SqlClient
 				call.Execute("update entities set admin_role=@newRole where entity_id=@newEntity and @sourceRole=(select admin_role from entities where entity_id=@sourceEntity)");
 			}
 			call.Execute("insert into userentity(entity_id,user_id,role_id,mapped) select entity_id,@adminUser,admin_role,1 from entities where entity_id=@newEntity and @adminUser>0");
+			// Every other user gets a row in the new entity, as InsertUsers gives a new user one in every entity.
+			call.Execute("insert into userentity(entity_id,user_id) select @newEntity,user_id from users where user_id<>@adminUser");
 			call.Execute("insert into currency_definition(entity_id,code,label,currency_symbol,currency_default,currency_unit,inactive) select @newEntity,code,label,currency_symbol,currency_default,currency_unit,inactive from currency_definition where entity_id=@sourceEntity");
 			call.Execute("insert into number_formats(entity_id,format_name,format_string,inactive,comment) select @newEntity,format_name,format_string,inactive,comment from number_formats where entity_id=@sourceEntity order by format_id");
 			call.Execute("insert into book_codes(entity_id,label,inactive,comment,is_default,allow_data_entry,budget_open_years) select @newEntity,label,inactive,comment,is_default,allow_data_entry,budget_open_years from book_codes where entity_id=@sourceEntity order by book_code_id");
