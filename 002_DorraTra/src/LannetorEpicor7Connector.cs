@@ -1242,7 +1242,7 @@ namespace DorraTra
                                 {
                                     min_date = trow["period_start"].ToString();
                                 }
-                                if (p_period == (iPeriod+1).ToString())
+                                if (p_period == iPeriod.ToString())
                                 {
                                     max_date = trow["period_end"].ToString();
                                 }

@@ -3,6 +3,7 @@
 // It adapts only the idioms that the given SQL uses: ISNULL, GETDATE, GETUTCDATE, CONVERT, CAST,
 // DATEADD, DATEDIFF, DATEPART, DATENAME(month), YEAR, LEN, SCOPE_IDENTITY, TOP, DELETE without FROM,
 // UPDATE ... FROM with a join, qualified names in an INSERT's column list, `+` joining strings,
+// a string compared with a CONVERT/CAST to datetime (converted to a datetime as SQL Server does),
 // `select @x = ...` into variables, batches without semicolons, and in DDL identity columns (other
 // seeds and steps than (1,1) numbered by a trigger),
 // (max) sizes, CREATE INDEX on another schema and SQL Server's case-insensitive text comparison.
@@ -402,6 +403,8 @@ namespace System.Data.SqlClient
 					text = "(" + Render(n.Kids, variables) + ")";
 				else if (n.Text == "+" && (IsString(seq, i - 1) || IsString(seq, i + 1)))
 					text = "||";
+				else if (n.Text.StartsWith("'") && (IsDateCall(seq, i - 3) && IsComparison(seq, i - 1) || IsDateCall(seq, i + 2) && IsComparison(seq, i + 1)))
+					text = Cast(n.Text, "datetime");    // a string compared with a datetime converts to one
 				else
 				{
 					text = n.Text;
@@ -431,6 +434,17 @@ namespace System.Data.SqlClient
 			if (n.Kids == null)
 				return n.Text.StartsWith("'") || (i + 1 < seq.Count && seq[i + 1].Kids != null && IsStringCall(n.Word, seq[i + 1].Kids));
 			return i > 0 && seq[i - 1].Kids == null && IsStringCall(seq[i - 1].Word, n.Kids);
+		}
+
+		// seq[at] and seq[at + 1]: a CONVERT or CAST to a datetime type.
+		static bool IsDateCall(List<Node> seq, int at)
+		{
+			return at >= 0 && at + 1 < seq.Count && seq[at].Kids == null && new[] { "datetime", "date", "smalldatetime", "datetime2" }.Contains(ConvertedType(seq.GetRange(at, 2)));
+		}
+
+		static bool IsComparison(List<Node> seq, int at)
+		{
+			return at >= 0 && at < seq.Count && new[] { "=", "<", ">", "<=", ">=", "<>", "!=" }.Contains(seq[at].Text);
 		}
 
 		static bool IsStringCall(string name, List<Node> args)

@@ -143,6 +143,26 @@ namespace Prospero.Tests
 			Assert.Equal(runs, Sql("select * from activities where feature='Integrate(F)'").Rows.Count);
 		}
 
+		// An incremental run (reload_data_mart 0, as AutoIntegrate makes it) after a full one: the
+		// journal entered since then joins the posted lines held from before in its period's figure.
+		[Fact]
+		public void IncrementalEpicor7()
+		{
+			figureYear = DateTime.Today.Year;
+			Epicor7Company(1200m, figureYear);
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "gl_integration_Lannetor", "Acme 7", erpUrl + "epicor7/query", "ewcontrol", "E7READER", "Ledger#7", "", ""), "ACME7");
+			DataSet options = Options("ACME7", figureYear.ToString(), 7);
+			Assert.Equal(0, service.Integrate(admin, options));
+
+			Epicor7Company(1200m, figureYear, 40m);
+			options.Tables[0].Rows[0]["reload_data_mart"] = 0;
+			Assert.Equal(0, service.Integrate(admin, options));
+			Assert.Equal(1240m, Figure("Actuals", 1, "6000", "100"));
+			Assert.Equal(4, Sql("select * from gl_transactions where entity_id=0 and integration_id='E7'").Rows.Count);
+			Assert.Empty(Sql("select * from events").Rows);
+		}
+
 		// A wrong client secret: the ERP gives no token, the items and the run fail with the error in
 		// the event log, and nothing is posted.
 		[Fact]
@@ -201,7 +221,7 @@ namespace Prospero.Tests
 				"{'id':'a3','fiscalYear':{'id':'" + old + "'},'transactionDate':'2022-07-15','accountingString':'10-100000-51000','amount':{'value':99,'currency':'USD'},'type':'debit','documentId':'JE0','description':'Old year'}]");
 		}
 
-		private void Epicor7Company(decimal rent)
+		private void Epicor7Company(decimal rent, int year = 2024, decimal late = 0)
 		{
 			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Func<DateTime, int> j = d => (d - new DateTime(1900, 1, 1)).Days + 693596;    // the ERP's day numbers
@@ -209,9 +229,9 @@ namespace Prospero.Tests
 			Write("epicor7", "ewcontrol/ewcomp", "[{'company_code':'ACME7','description':'Acme Seven','db_name':'acme7'}]");
 			string periods = "";
 			for (int p = 1; p <= 12; p++)
-				periods += (p > 1 ? "," : "") + "{'period_start_date':" + j(new DateTime(2024, p, 1)) + ",'period_end_date':" + j(new DateTime(2024, p, 1).AddMonths(1).AddDays(-1)) + ",'period_description':'Period " + p + "','period_type':" + (p == 1 ? 1001 : 1003) + "}";
+				periods += (p > 1 ? "," : "") + "{'period_start_date':" + j(new DateTime(year, p, 1)) + ",'period_end_date':" + j(new DateTime(year, p, 1).AddMonths(1).AddDays(-1)) + ",'period_description':'Period " + p + "','period_type':" + (p == 1 ? 1001 : 1003) + "}";
 			Write("epicor7", "acme7/glprd", "[" + periods + "]");
-			Write("epicor7", "acme7/glco", "[{'period_end_date':" + j(new DateTime(2024, 3, 31)) + ",'home_currency':'USD'}]");
+			Write("epicor7", "acme7/glco", "[{'period_end_date':" + j(new DateTime(year, 3, 31)) + ",'home_currency':'USD'}]");
 			Write("epicor7", "acme7/glaccdef", "[{'acct_level':1,'description':'Account','start_col':1,'length':4,'natural_acct_flag':1},{'acct_level':2,'description':' ','start_col':5,'length':7,'natural_acct_flag':0}]");
 			Write("epicor7", "acme7/glseg1", "[{'seg_code':'1000','description':'Cash','short_desc':'Cash','account_type':100},{'seg_code':'3000','description':'Retained earnings','short_desc':'RE','account_type':350},{'seg_code':'6000','description':'Rent','short_desc':'Rent','account_type':400}]");
 			Write("epicor7", "acme7/glseg2", "[{'seg_code':'100','description':'Head office','short_desc':'HO','account_type':0}]");
@@ -220,15 +240,16 @@ namespace Prospero.Tests
 			Write("epicor7", "acme7/glcurr_vw", "[{'currency_code':'USD','description':'US Dollar','symbol':'$','curr_precision':'2'}]");
 			Write("epicor7", "acme7/glref", "[{'reference_code':'CF1','reference_type':'Cashflow','description':'Operating','status_flag':1}]");
 			Write("epicor7", "acme7/glbud", "[{'budget_code':'B2024','budget_description':'Budget 2024'}]");
-			Write("epicor7", "acme7/glbuddet", "[{'budget_code':'B2024','period_end_date':" + j(new DateTime(2024, 3, 31)) + ",'nat_cur_code':'USD','nat_net_change':1300.0,'net_change_oper':1300.0,'seg1_code':'6000','seg2_code':'100'}]");
-			Write("epicor7", "acme7/glbal", "[{'balance_date':" + j(new DateTime(2023, 12, 31)) + ",'balance_until':" + j(new DateTime(2024, 1, 31)) + ",'bal_fwd_flag':1,'account_type':100,'currency_code':'USD','home_current_balance':5000.0,'current_balance_oper':5000.0,'home_net_change':0.0,'net_change_oper':0.0,'seg1_code':'1000','seg2_code':'100'}," +
-				"{'balance_date':" + j(new DateTime(2024, 2, 10)) + ",'balance_until':" + j(new DateTime(2024, 12, 31)) + ",'bal_fwd_flag':0,'account_type':350,'currency_code':'USD','home_current_balance':-700.0,'current_balance_oper':-700.0,'home_net_change':-700.0,'net_change_oper':-700.0,'seg1_code':'3000','seg2_code':'100'}]");
-			Write("epicor7", "acme7/gltrx", "[{'journal_ctrl_num':'JE1','date_applied':" + j(new DateTime(2024, 1, 15)) + ",'date_entered':" + j(new DateTime(2024, 1, 15)) + ",'journal_description':'January rent','document_1':'D1','source_batch_code':'','batch_code':'B1','company_code':'ACME7','journal_type':'GJ','posted_flag':1}," +
-				"{'journal_ctrl_num':'JE2','date_applied':" + j(new DateTime(2024, 2, 15)) + ",'date_entered':" + j(new DateTime(2024, 2, 15)) + ",'journal_description':'Draft','document_1':'D2','source_batch_code':'','batch_code':'B2','company_code':'ACME7','journal_type':'GJ','posted_flag':0}]");
+			Write("epicor7", "acme7/glbuddet", "[{'budget_code':'B2024','period_end_date':" + j(new DateTime(year, 3, 31)) + ",'nat_cur_code':'USD','nat_net_change':1300.0,'net_change_oper':1300.0,'seg1_code':'6000','seg2_code':'100'}]");
+			Write("epicor7", "acme7/glbal", "[{'balance_date':" + j(new DateTime(year - 1, 12, 31)) + ",'balance_until':" + j(new DateTime(year, 1, 31)) + ",'bal_fwd_flag':1,'account_type':100,'currency_code':'USD','home_current_balance':5000.0,'current_balance_oper':5000.0,'home_net_change':0.0,'net_change_oper':0.0,'seg1_code':'1000','seg2_code':'100'}," +
+				"{'balance_date':" + j(new DateTime(year, 2, 10)) + ",'balance_until':" + j(new DateTime(year, 12, 31)) + ",'bal_fwd_flag':0,'account_type':350,'currency_code':'USD','home_current_balance':-700.0,'current_balance_oper':-700.0,'home_net_change':-700.0,'net_change_oper':-700.0,'seg1_code':'3000','seg2_code':'100'}]");
+			string je3 = late == 0 ? "" : ",{'journal_ctrl_num':'JE3','date_applied':" + j(new DateTime(year, 1, 20)) + ",'date_entered':" + j(DateTime.Today) + ",'journal_description':'Late rent','document_1':'D3','source_batch_code':'','batch_code':'B3','company_code':'ACME7','journal_type':'GJ','posted_flag':1}";
+			Write("epicor7", "acme7/gltrx", "[{'journal_ctrl_num':'JE1','date_applied':" + j(new DateTime(year, 1, 15)) + ",'date_entered':" + j(new DateTime(year, 1, 15)) + ",'journal_description':'January rent','document_1':'D1','source_batch_code':'','batch_code':'B1','company_code':'ACME7','journal_type':'GJ','posted_flag':1}," +
+				"{'journal_ctrl_num':'JE2','date_applied':" + j(new DateTime(year, 2, 15)) + ",'date_entered':" + j(new DateTime(year, 2, 15)) + ",'journal_description':'Draft','document_1':'D2','source_batch_code':'','batch_code':'B2','company_code':'ACME7','journal_type':'GJ','posted_flag':0}" + je3 + "]");
 			Write("epicor7", "acme7/gltrxtyp", "[{'trx_type':111,'trx_type_desc':'Journal'}]");
 			Func<int, int, string, string, string> line = (journal, sequence, account, balance) => "{'journal_ctrl_num':'JE" + journal + "','sequence_id':" + sequence + ",'account_code':'" + account + "100','reference_code':null,'description':'Rent','nat_cur_code':'USD'," +
 				"'balance':" + balance + ",'balance_oper':" + balance + ",'rate':1.0,'document_1':'','document_2':'','trx_type':111,'rec_company_code':'ACME7','seg1_code':'" + account + "','seg2_code':'100'}";
-			Write("epicor7", "acme7/gltrxdet", "[" + line(1, 1, "6000", r) + "," + line(1, 2, "1000", "-" + r) + "," + line(2, 1, "6000", "50") + "]");
+			Write("epicor7", "acme7/gltrxdet", "[" + line(1, 1, "6000", r) + "," + line(1, 2, "1000", "-" + r) + "," + line(2, 1, "6000", "50") + (late == 0 ? "" : "," + line(3, 1, "6000", late.ToString()) + "," + line(3, 2, "1000", (-late).ToString())) + "]");
 		}
 
 		private int CreateLink(DataSet admin, string proc, string label, string server, string name, string uid, string key, string clientId, string secret)
@@ -280,13 +301,15 @@ namespace Prospero.Tests
 			return set;
 		}
 
-		// The posted figure of a book and a period of 2024 in entity 0 for the codes of segments 1 on.
+		// The posted figure of a book and a period of figureYear in entity 0 for the codes of segments 1 on.
+		private int figureYear = 2024;
+
 		private decimal Figure(string book, int period, params string[] codes)
 		{
 			string sql = "select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id";
 			for (int n = 1; n <= codes.Length; n++)
 				sql += " inner join segment0" + n + " s" + n + " on s" + n + ".item_id=d.seg0" + n + "_id and s" + n + ".code='" + codes[n - 1] + "'";
-			return Convert.ToDecimal(Sql(sql + " where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "'").Rows[0][0]);
+			return Convert.ToDecimal(Sql(sql + " where d.entity_id=0 and d.year=" + figureYear + " and d.period=" + period + " and b.label='" + book + "'").Rows[0][0]);
 		}
 
 		private DataTable Sql(string query)

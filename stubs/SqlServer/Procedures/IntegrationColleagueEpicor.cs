@@ -191,14 +191,14 @@ namespace System.Data.SqlClient
 		}
 
 		// The held posted lines summed by fiscal year, period and segment codes into held figures of a
-		// book; the lines are done with.
-		static void ErpLinesToFigures(SqlProcedureCall call, string book)
+		// book; the lines are done with (but those that the condition done leaves out).
+		static void ErpLinesToFigures(SqlProcedureCall call, string book, string done = "")
 		{
 			const string Held = " from transaction_data_holding where entity_id=@garviza_entity_id and user_id=@user_id and integration_type=@integration_code";
 			const string Codes = "gl_seg00,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10";
 			foreach (DataRow f in call.Query("select year,period,currency_code," + Codes + ",sum(amount) amount" + Held + " and status='P' group by year,period,currency_code," + Codes).Rows)
 				ErpHold(call, book, Convert.ToInt32(f["year"]), Convert.ToInt32(f["period"]), Enumerable.Range(0, 11).Select(n => f["gl_seg" + n.ToString("00")].ToString()).ToArray(), Convert.ToDecimal(f["amount"]), f["currency_code"].ToString());
-			call.Execute("delete" + Held);
+			call.Execute("delete" + Held + done);
 		}
 
 		// Epicor 7 (LannetorEpicor7Connector, from the link whose proc_name names Lannetor), once a
@@ -206,8 +206,10 @@ namespace System.Data.SqlClient
 		// 86 the full accounts and 96, 94 nothing to do; 89 the periods, numbered from each year's
 		// first period (period_type 1001; a year is named after the calendar year it ends in); 92
 		// calendar; 87 books and 91 book codes; 93 currencies; 99 posted (P) and unposted (U)
-		// journal lines; 98 beginning balances (period 0 of the year that starts the next day); 85
-		// period balances; 97 budgets; 95 the posted lines as held figures and staged transactions.
+		// journal lines (each replacing the line held under its key); 98 beginning balances (period 0
+		// of the year that starts the next day); 85 period balances; 97 budgets; 95 the posted lines
+		// as held figures and staged transactions, kept for the next incremental run, which adds the
+		// lines entered since and takes its period balances' periods from them.
 		// Dates are the ERP's day numbers (day 693596 is 1 January 1900).
 		[SqlProcedure("p_rpt.gl_integration_GBEpicorAPI")]
 		static void GlIntegrationEpicor7(SqlProcedureCall call)
@@ -216,9 +218,10 @@ namespace System.Data.SqlClient
 			JArray rows = JsonRows(call);
 			switch (step)
 			{
-				case -99:
+				case -99:   // an incremental run (@refresh 0) keeps the posted lines held by earlier runs
 					ErpPrepare(call);
-					call.Execute("delete transaction_data_holding where entity_id=@garviza_entity_id and user_id=@user_id and integration_type=@integration_code");
+					call.Execute("delete transaction_data_holding where entity_id=@garviza_entity_id and integration_type=@integration_code and (@refresh=1 or status<>'P')");
+					call.Execute("update transaction_data_holding set user_id=@user_id where entity_id=@garviza_entity_id and integration_type=@integration_code");
 					break;
 				case 88:
 					AccountTypes(call, rows, "prosp_type_code", "type_description");
@@ -258,6 +261,8 @@ namespace System.Data.SqlClient
 					foreach (JObject r in rows)
 					{
 						decimal balance = Dec(r, "balance");
+						call["@code"] = string.Join("|", Str(r, "tjtype"), Str(r, "tsdoc"), Int(r, "tseq"), Str(r, "tdoc"));
+						call.Execute("delete transaction_data_holding where entity_id=@garviza_entity_id and user_id=@user_id and integration_type=@integration_code and unique_id=@code");
 						ErpLine(call, Str(r, "status"), EpicorDate(r, "date_applied"), EpicorAccount(r), Str(r, "nat_cur_code"), balance > 0 ? balance : 0m, balance < 0 ? -balance : 0m,
 							Str(r, "tjtype"), Str(r, "tsdoc"), Int(r, "tseq"), Str(r, "tdoc"), Str(r, "tdesc"));
 					}
@@ -275,7 +280,7 @@ namespace System.Data.SqlClient
 					break;
 				case 95:
 					ErpLinesToTransactions(call, "Actuals");
-					ErpLinesToFigures(call, "Actuals");
+					ErpLinesToFigures(call, "Actuals", " and status<>'P'");
 					break;
 				default:    // the values of segment @integrate_step
 					if (step >= 1 && step <= 10)
