@@ -218,7 +218,7 @@ namespace System.Data.SqlClient
 			JArray rows = JsonRows(call);
 			switch (step)
 			{
-				case -99:   // an incremental run (@refresh 0) keeps the posted lines held by earlier runs
+				case -99:   // an incremental run (@refresh 0) keeps the posted lines held by earlier runs, whoever ran them
 					ErpPrepare(call);
 					call.Execute("delete transaction_data_holding where entity_id=@garviza_entity_id and integration_type=@integration_code and (@refresh=1 or status<>'P')");
 					call.Execute("update transaction_data_holding set user_id=@user_id where entity_id=@garviza_entity_id and integration_type=@integration_code");
