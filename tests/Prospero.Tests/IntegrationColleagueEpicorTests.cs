@@ -4,9 +4,8 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Xunit;
+using static Prospero.Tests.IntegrationTests;
 
 namespace Prospero.Tests
 {
@@ -18,31 +17,19 @@ namespace Prospero.Tests
 	{
 		private readonly DalsaNex.DalsaNex service;
 		private readonly string database;
-		private readonly string data = Path.Combine(Path.GetTempPath(), "prospero-erp-" + Guid.NewGuid().ToString("N"));
+		private readonly string data = IntegrationTests.DataFolder();
 		private readonly Process erp;
 		private readonly string erpUrl;
 
 		public IntegrationColleagueEpicorTests()
 		{
-			string folder = AppDomain.CurrentDomain.BaseDirectory;
-			database = Path.Combine(folder, "prospero-test.db");
-			SqlServerDatabase.Create("Data Source=" + database, Path.Combine(folder, "schema.sql"));
-			service = new DalsaNex.DalsaNex();
-			Directory.CreateDirectory(data);
-			int port = FreePort();
-			erpUrl = "http://127.0.0.1:" + port + "/";
-			erp = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(MiddleTierHost.Root, "stubs", "erp", "bin", "ErpStandIn.exe") + "\" \"" + data + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
-			erp.OutputDataReceived += (s, e) => { };
-			erp.BeginOutputReadLine();
-			for (int i = 0; i < 100 && !Listening(port); i++)
-				System.Threading.Thread.Sleep(100);
+			service = IntegrationTests.FreshService(out database);
+			erp = IntegrationTests.StartErp(data, out erpUrl);
 		}
 
 		public void Dispose()
 		{
-			erp.Kill();
-			erp.WaitForExit();
-			Directory.Delete(data, true);
+			IntegrationTests.StopErp(erp, data);
 		}
 
 		// Colleague: a college's fund accounting in the saved exports; its fixed company, books and
@@ -254,51 +241,18 @@ namespace Prospero.Tests
 
 		private int CreateLink(DataSet admin, string proc, string label, string server, string name, string uid, string key, string clientId, string secret)
 		{
-			int integration = (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='" + proc + "'")[0]["gl_integrations_id"];
-			int link = service.CreateGLLink(admin, label, server, name, integration, false, uid, key, clientId, secret, "", "");
-			Assert.True(link > 0);
-			return link;
+			return IntegrationTests.CreateLink(service, admin, proc, label, server, name, uid, key, clientId, secret);
 		}
 
 		// Entity 0's link 0 to a company, made as the client makes it (UpdateEntity).
 		private void LinkEntity(DataSet admin, int link, string company)
 		{
-			DataSet entities = service.GetEntities(admin, false);
-			DataSet update = new DataSet();
-			DataTable entity = entities.Tables["Entities"].Copy();
-			DataTable links = entities.Tables["entity_gl_links"].Clone();
-			update.Tables.Add(entity);
-			update.Tables.Add(links);
-			entity.Columns["status"].ReadOnly = false;
-			foreach (DataRow row in entity.Select("entity_id<>0"))
-				entity.Rows.Remove(row);
-			entity.Rows[0]["status"] = 2;
-			entity.Rows[0]["is_gl_linked"] = 1;
-			DataRow added = links.NewRow();
-			foreach (DataColumn column in links.Columns)
-				column.ReadOnly = false;
-			added["entity_id"] = 0;
-			added["sequence"] = 0;
-			added["gl_link_id"] = link;
-			added["gl_entity_code"] = company;
-			added["inactive"] = 0;
-			added["gl_link_comment"] = company;
-			added["company_code"] = company;
-			added["company_label"] = company;
-			added["company_item"] = -1;
-			links.Rows.Add(added);
-			service.UpdateEntity(admin, 0, null, update);
+			IntegrationTests.LinkEntity(service, admin, link, company, company, company, company);
 		}
 
 		private static DataSet Options(string company, string years, int defaultItem = -1)
 		{
-			DataTable options = new DataTable("IntegrationOptions");
-			foreach (string column in new[] { "run", "link_num", "gl_entity_code", "batch_name", "integration_code", "integrate_segments", "integrate_balances", "year_filter", "period_filter", "book_filter", "clear_posted", "reverse_signs", "default_item", "reload_data_mart" })
-				options.Columns.Add(column);
-			options.Rows.Add(1, 0, company, "GL", "", 1, 1, years, "*", "*", 1, 0, defaultItem, 1);
-			DataSet set = new DataSet();
-			set.Tables.Add(options);
-			return set;
+			return IntegrationTests.Options(company, years, 1, defaultItem);
 		}
 
 		// The posted figure of a book and a period of figureYear in entity 0 for the codes of segments 1 on.
@@ -306,56 +260,17 @@ namespace Prospero.Tests
 
 		private decimal Figure(string book, int period, params string[] codes)
 		{
-			string sql = "select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id";
-			for (int n = 1; n <= codes.Length; n++)
-				sql += " inner join segment0" + n + " s" + n + " on s" + n + ".item_id=d.seg0" + n + "_id and s" + n + ".code='" + codes[n - 1] + "'";
-			return Convert.ToDecimal(Sql(sql + " where d.entity_id=0 and d.year=" + figureYear + " and d.period=" + period + " and b.label='" + book + "'").Rows[0][0]);
+			return IntegrationTests.Figure(database, book, figureYear, period, codes);
 		}
 
 		private DataTable Sql(string query)
 		{
-			// The stand-in's SqlConnection (System.Data's has the same name).
-			Type type = typeof(SqlServerDatabase).Assembly.GetType("System.Data.SqlClient.SqlConnection");
-			using (DbConnection connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + database))
-			{
-				connection.Open();
-				DbCommand command = connection.CreateCommand();
-				command.CommandText = query;
-				DataTable table = new DataTable();
-				using (DbDataReader reader = command.ExecuteReader())
-					table.Load(reader);
-				return table;
-			}
-		}
-
-		private static object[] Column(DataTable table, string column)
-		{
-			object[] values = new object[table.Rows.Count];
-			for (int i = 0; i < values.Length; i++)
-				values[i] = table.Rows[i][column];
-			return values;
+			return IntegrationTests.Sql(database, query);
 		}
 
 		private void Write(string connector, string name, string json)
 		{
-			string file = Path.Combine(data, connector, name + ".json");
-			Directory.CreateDirectory(Path.GetDirectoryName(file));
-			File.WriteAllText(file, json.Replace('\'', '"'));
-		}
-
-		private static bool Listening(int port)
-		{
-			try { using (new TcpClient("127.0.0.1", port)) return true; }
-			catch (SocketException) { return false; }
-		}
-
-		private static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
+			IntegrationTests.Write(data, connector, name, json);
 		}
 	}
 }

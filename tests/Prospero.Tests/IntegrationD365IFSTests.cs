@@ -4,9 +4,8 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Xunit;
+using static Prospero.Tests.IntegrationTests;
 
 namespace Prospero.Tests
 {
@@ -18,16 +17,13 @@ namespace Prospero.Tests
 	{
 		private readonly DalsaNex.DalsaNex service;
 		private readonly string database;
-		private readonly string data = Path.Combine(Path.GetTempPath(), "prospero-erp-" + Guid.NewGuid().ToString("N"));
+		private readonly string data = IntegrationTests.DataFolder();
 		private readonly Process erp;
 		private readonly string erpUrl;
 
 		public IntegrationD365IFSTests()
 		{
-			string folder = AppDomain.CurrentDomain.BaseDirectory;
-			database = Path.Combine(folder, "prospero-test.db");
-			SqlServerDatabase.Create("Data Source=" + database, Path.Combine(folder, "schema.sql"));
-			service = new DalsaNex.DalsaNex();
+			service = IntegrationTests.FreshService(out database);
 
 			// A Business Central company: three accounts, two dimensions, twelve periods of 2024, a
 			// budget, and ledger entries with their dimensions.
@@ -87,20 +83,12 @@ namespace Prospero.Tests
 			Write("ifs", "ConsolBalancesSecuredQuerySet", "[{'MasterCompany':'10','YearPeriod':'2024-01','Account':'5010','CodeB':'100','BalanceAmount':1200,'CurrencyCode':'SEK'},{'MasterCompany':'10','YearPeriod':'2024-03','Account':'5010','CodeB':'200','BalanceAmount':300,'CurrencyCode':'SEK'}]");
 			IFSBalances(1200m);
 
-			int port = FreePort();
-			erpUrl = "http://127.0.0.1:" + port + "/";
-			erp = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(MiddleTierHost.Root, "stubs", "erp", "bin", "ErpStandIn.exe") + "\" \"" + data + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
-			erp.OutputDataReceived += (s, e) => { };
-			erp.BeginOutputReadLine();
-			for (int i = 0; i < 100 && !Listening(port); i++)
-				System.Threading.Thread.Sleep(100);
+			erp = IntegrationTests.StartErp(data, out erpUrl);
 		}
 
 		public void Dispose()
 		{
-			erp.Kill();
-			erp.WaitForExit();
-			Directory.Delete(data, true);
+			IntegrationTests.StopErp(erp, data);
 		}
 
 		// Job 15 through Business Central: the company listed and linked, its years, books and
@@ -233,104 +221,34 @@ namespace Prospero.Tests
 
 		private int CreateLink(DataSet admin, string procedure, string server, string database, string user, string password, string client, string secret)
 		{
-			int integration = (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='" + procedure + "'")[0]["gl_integrations_id"];
-			int link = service.CreateGLLink(admin, "ERP", server, database, integration, false, user, password, client, secret, "", "");
-			Assert.True(link > 0);
-			return link;
+			return IntegrationTests.CreateLink(service, admin, procedure, "ERP", server, database, user, password, client, secret);
 		}
 
 		// Entity 0's link 0 to an ERP company, made as the client makes it (UpdateEntity).
 		private void LinkEntity(DataSet admin, int link, string code, string company)
 		{
-			DataSet entities = service.GetEntities(admin, false);
-			DataSet update = new DataSet();
-			DataTable entity = entities.Tables["Entities"].Copy();
-			DataTable links = entities.Tables["entity_gl_links"].Clone();
-			update.Tables.Add(entity);
-			update.Tables.Add(links);
-			entity.Columns["status"].ReadOnly = false;
-			foreach (DataRow row in entity.Select("entity_id<>0"))
-				entity.Rows.Remove(row);
-			entity.Rows[0]["status"] = 2;
-			entity.Rows[0]["is_gl_linked"] = 1;
-			DataRow added = links.NewRow();
-			foreach (DataColumn column in links.Columns)
-				column.ReadOnly = false;
-			added["entity_id"] = 0;
-			added["sequence"] = 0;
-			added["gl_link_id"] = link;
-			added["gl_entity_code"] = code;
-			added["inactive"] = 0;
-			added["gl_link_comment"] = company;
-			added["company_code"] = company;
-			added["company_label"] = company;
-			added["company_item"] = -1;
-			links.Rows.Add(added);
-			service.UpdateEntity(admin, 0, null, update);
+			IntegrationTests.LinkEntity(service, admin, link, code, company, company, company);
 		}
 
 		private static DataSet Options(string years)
 		{
-			DataTable options = new DataTable("IntegrationOptions");
-			foreach (string column in new[] { "run", "link_num", "gl_entity_code", "batch_name", "integration_code", "integrate_segments", "integrate_balances", "year_filter", "period_filter", "book_filter", "clear_posted", "reverse_signs", "default_item", "reload_data_mart" })
-				options.Columns.Add(column);
-			options.Rows.Add(1, 0, "", "GL", "", 1, 1, years, "*", "*", 1, 0, -1, 1);
-			DataSet set = new DataSet();
-			set.Tables.Add(options);
-			return set;
+			return IntegrationTests.Options("", years, 1, -1);
 		}
 
 		// The posted figure of a book, account, segment 2 item and period of 2024 in entity 0.
 		private decimal Figure(string book, string account, string segment2, int period)
 		{
-			DataTable t = Sql("select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id inner join segment01 a on a.item_id=d.seg01_id inner join segment02 s on s.item_id=d.seg02_id " +
-				"where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "' and a.code='" + account + "' and s.code='" + segment2 + "'");
-			return Convert.ToDecimal(t.Rows[0][0]);
+			return IntegrationTests.Figure(database, book, 2024, period, account, segment2);
 		}
 
 		private DataTable Sql(string query)
 		{
-			// The stand-in's SqlConnection (System.Data's has the same name).
-			Type type = typeof(SqlServerDatabase).Assembly.GetType("System.Data.SqlClient.SqlConnection");
-			using (DbConnection connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + database))
-			{
-				connection.Open();
-				DbCommand command = connection.CreateCommand();
-				command.CommandText = query;
-				DataTable table = new DataTable();
-				using (DbDataReader reader = command.ExecuteReader())
-					table.Load(reader);
-				return table;
-			}
-		}
-
-		private static object[] Column(DataTable table, string column)
-		{
-			object[] values = new object[table.Rows.Count];
-			for (int i = 0; i < values.Length; i++)
-				values[i] = table.Rows[i][column];
-			return values;
+			return IntegrationTests.Sql(database, query);
 		}
 
 		private void Write(string connector, string name, string json)
 		{
-			Directory.CreateDirectory(Path.Combine(data, connector));
-			File.WriteAllText(Path.Combine(data, connector, name + ".json"), json.Replace('\'', '"'));
-		}
-
-		private static bool Listening(int port)
-		{
-			try { using (new TcpClient("127.0.0.1", port)) return true; }
-			catch (SocketException) { return false; }
-		}
-
-		private static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
+			IntegrationTests.Write(data, connector, name, json);
 		}
 	}
 }

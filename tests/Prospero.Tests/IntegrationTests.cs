@@ -17,16 +17,13 @@ namespace Prospero.Tests
 	{
 		private readonly DalsaNex.DalsaNex service;
 		private readonly string database;
-		private readonly string data = Path.Combine(Path.GetTempPath(), "prospero-erp-" + Guid.NewGuid().ToString("N"));
+		private readonly string data = DataFolder();
 		private readonly Process erp;
 		private readonly string erpUrl;
 
 		public IntegrationTests()
 		{
-			string folder = AppDomain.CurrentDomain.BaseDirectory;
-			database = Path.Combine(folder, "prospero-test.db");
-			SqlServerDatabase.Create("Data Source=" + database, Path.Combine(folder, "schema.sql"));
-			service = new DalsaNex.DalsaNex();
+			service = FreshService(out database);
 
 			// An Acumatica company: three accounts and retained earnings, a branch, subaccounts of one
 			// segment, twelve periods of 2024, two ledgers, balances, a budget and transactions.
@@ -50,20 +47,13 @@ namespace Prospero.Tests
 			Write("GLBudgetLineDetail", "[{'BranchID':1,'LedgerID':2,'AccountID':60,'SubID':2,'FinPeriodID':'202403','Amount':1300,'Budget_Name':'BUDGET','FinYear':'2024'}]");
 			Transactions(1200m);
 
-			int port = FreePort();
-			erpUrl = "http://127.0.0.1:" + port + "/acumatica/";
-			erp = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(MiddleTierHost.Root, "stubs", "erp", "bin", "ErpStandIn.exe") + "\" \"" + data + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
-			erp.OutputDataReceived += (s, e) => { };
-			erp.BeginOutputReadLine();
-			for (int i = 0; i < 100 && !Listening(port); i++)
-				System.Threading.Thread.Sleep(100);
+			erp = StartErp(data, out erpUrl);
+			erpUrl += "acumatica/";
 		}
 
 		public void Dispose()
 		{
-			erp.Kill();
-			erp.WaitForExit();
-			Directory.Delete(data, true);
+			StopErp(erp, data);
 		}
 
 		// Job 15: a GL link to an Acumatica company, its items, and an integration that brings in the
@@ -172,13 +162,106 @@ namespace Prospero.Tests
 
 		private int CreateLink(DataSet admin, string password)
 		{
-			int link = service.CreateGLLink(admin, "Acme ERP", erpUrl + "odata/", erpUrl + "identity/connect/token", Integration(admin), false, "glreader", password, "prospero", "s3cret", "", "");
-			Assert.True(link > 0);
-			return link;
+			return CreateLink(service, admin, "gl_integration_Acumatica", "Acme ERP", erpUrl + "odata/", erpUrl + "identity/connect/token", "glreader", password, "prospero", "s3cret");
 		}
 
 		// Entity 0's link 0 to the company ACME, made as the client makes it (UpdateEntity).
 		private void LinkEntity(DataSet admin, int link)
+		{
+			LinkEntity(service, admin, link, "ACME", "Acme", "ACME", "Acme Corp");
+			Assert.Equal("ACME", Sql("select gl_entity_code from entity_gl_link where entity_id=0 and sequence=0").Rows[0][0]);
+		}
+
+		private static DataSet Options(string years, int run = 1)
+		{
+			return Options("ACME", years, run, -1);
+		}
+
+		private void Transactions(decimal rent)
+		{
+			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Write("GLTransaction", "[" +
+				"{'BranchID':1,'Module':'GL','BatchNbr':'GL001','LineNbr':1,'LedgerID':1,'AccountID':60,'SubID':2,'RefNbr':'R1','DebitAmt':" + r + ",'CreditAmt':0,'TranType':'GLE','TranClass':'N','TranDesc':'Rent','TranDate':'2024-01-15T00:00:00','FinPeriodID':'202401','TranPeriodID':'202401'}," +
+				"{'BranchID':1,'Module':'GL','BatchNbr':'GL001','LineNbr':2,'LedgerID':1,'AccountID':10,'SubID':2,'RefNbr':'R1','DebitAmt':0,'CreditAmt':" + r + ",'TranType':'GLE','TranClass':'N','TranDesc':'Rent','TranDate':'2024-01-15T00:00:00','FinPeriodID':'202401','TranPeriodID':'202401'}," +
+				"{'BranchID':1,'Module':'AR','BatchNbr':'AR001','LineNbr':1,'LedgerID':1,'AccountID':10,'SubID':1,'RefNbr':'INV1','DebitAmt':5000,'CreditAmt':0,'TranType':'INV','TranClass':'N','TranDesc':'Invoice','TranDate':'2024-02-10T00:00:00','FinPeriodID':'202402','TranPeriodID':'202402'}," +
+				"{'BranchID':1,'Module':'AR','BatchNbr':'AR001','LineNbr':2,'LedgerID':1,'AccountID':40,'SubID':1,'RefNbr':'INV1','DebitAmt':0,'CreditAmt':5000,'TranType':'INV','TranClass':'N','TranDesc':'Invoice','TranDate':'2024-02-10T00:00:00','FinPeriodID':'202402','TranPeriodID':'202402'}," +
+				"{'BranchID':1,'Module':'GL','BatchNbr':'CON01','LineNbr':1,'LedgerID':1,'AccountID':40,'SubID':1,'RefNbr':'C1','DebitAmt':70,'CreditAmt':0,'TranType':'CON','TranClass':'N','TranDesc':'Consolidation','TranDate':'2024-02-10T00:00:00','FinPeriodID':'202402','TranPeriodID':'202402'}]");
+		}
+
+		// The posted figure of a book, account, department and period of 2024 in entity 0.
+		private decimal Figure(string book, string account, string department, int period)
+		{
+			return Figure(database, book, 2024, period, account, department);
+		}
+
+		private DataTable Sql(string query)
+		{
+			return Sql(database, query);
+		}
+
+		private void Write(string name, string json)
+		{
+			Write(data, "acumatica", name, json);
+		}
+
+		// What every Integration*Tests class shares: a fresh database, the ERP stand-in over a data
+		// folder, a GL link and entity 0's link to a company, the integration options, the figures
+		// posted in period_data and queries through the stand-in's SqlConnection.
+
+		// A fresh database (its file in database) and the web service over it.
+		internal static DalsaNex.DalsaNex FreshService(out string database)
+		{
+			string folder = AppDomain.CurrentDomain.BaseDirectory;
+			database = Path.Combine(folder, "prospero-test.db");
+			SqlServerDatabase.Create("Data Source=" + database, Path.Combine(folder, "schema.sql"));
+			return new DalsaNex.DalsaNex();
+		}
+
+		// A new folder name under the temporary folder for the ERP stand-in's data.
+		internal static string DataFolder()
+		{
+			return Path.Combine(Path.GetTempPath(), "prospero-erp-" + Guid.NewGuid().ToString("N"));
+		}
+
+		// The ERP stand-in started on a free port over the data folder; erpUrl is its root address.
+		internal static Process StartErp(string data, out string erpUrl)
+		{
+			Directory.CreateDirectory(data);
+			int port = FreePort();
+			erpUrl = "http://127.0.0.1:" + port + "/";
+			Process erp = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(MiddleTierHost.Root, "stubs", "erp", "bin", "ErpStandIn.exe") + "\" \"" + data + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+			erp.OutputDataReceived += (s, e) => { };
+			erp.BeginOutputReadLine();
+			for (int i = 0; i < 100 && !Listening(port); i++)
+				System.Threading.Thread.Sleep(100);
+			return erp;
+		}
+
+		internal static void StopErp(Process erp, string data)
+		{
+			erp.Kill();
+			erp.WaitForExit();
+			Directory.Delete(data, true);
+		}
+
+		// A data file of a connector's folder (name may hold a subfolder); ' stands for ".
+		internal static void Write(string data, string connector, string name, string json)
+		{
+			string file = Path.Combine(data, connector, name + ".json");
+			Directory.CreateDirectory(Path.GetDirectoryName(file));
+			File.WriteAllText(file, json.Replace('\'', '"'));
+		}
+
+		internal static int CreateLink(DalsaNex.DalsaNex service, DataSet admin, string procedure, string label, string server, string token, string user, string password, string clientId, string secret)
+		{
+			int integration = (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='" + procedure + "'")[0]["gl_integrations_id"];
+			int link = service.CreateGLLink(admin, label, server, token, integration, false, user, password, clientId, secret, "", "");
+			Assert.True(link > 0);
+			return link;
+		}
+
+		// Entity 0's link 0 to a company, made as the client makes it (UpdateEntity).
+		internal static void LinkEntity(DalsaNex.DalsaNex service, DataSet admin, int link, string code, string comment, string company, string label)
 		{
 			DataSet entities = service.GetEntities(admin, false);
 			DataSet update = new DataSet();
@@ -197,48 +280,39 @@ namespace Prospero.Tests
 			added["entity_id"] = 0;
 			added["sequence"] = 0;
 			added["gl_link_id"] = link;
-			added["gl_entity_code"] = "ACME";
+			added["gl_entity_code"] = code;
 			added["inactive"] = 0;
-			added["gl_link_comment"] = "Acme";
-			added["company_code"] = "ACME";
-			added["company_label"] = "Acme Corp";
+			added["gl_link_comment"] = comment;
+			added["company_code"] = company;
+			added["company_label"] = label;
 			added["company_item"] = -1;
 			links.Rows.Add(added);
 			service.UpdateEntity(admin, 0, null, update);
-			Assert.Equal("ACME", Sql("select gl_entity_code from entity_gl_link where entity_id=0 and sequence=0").Rows[0][0]);
 		}
 
-		private static DataSet Options(string years, int run = 1)
+		internal static DataSet Options(string company, string years, int run, int defaultItem)
 		{
 			DataTable options = new DataTable("IntegrationOptions");
 			foreach (string column in new[] { "run", "link_num", "gl_entity_code", "batch_name", "integration_code", "integrate_segments", "integrate_balances", "year_filter", "period_filter", "book_filter", "clear_posted", "reverse_signs", "default_item", "reload_data_mart" })
 				options.Columns.Add(column);
-			options.Rows.Add(run, 0, "ACME", "GL", "", 1, 1, years, "*", "*", 1, 0, -1, 1);
+			options.Rows.Add(run, 0, company, "GL", "", 1, 1, years, "*", "*", 1, 0, defaultItem, 1);
 			DataSet set = new DataSet();
 			set.Tables.Add(options);
 			return set;
 		}
 
-		private void Transactions(decimal rent)
+		// The posted figure of a book and a period of a year in entity 0 for the codes of segments 1
+		// on (0 where none is posted).
+		internal static decimal Figure(string database, string book, int year, int period, params string[] codes)
 		{
-			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
-			Write("GLTransaction", "[" +
-				"{'BranchID':1,'Module':'GL','BatchNbr':'GL001','LineNbr':1,'LedgerID':1,'AccountID':60,'SubID':2,'RefNbr':'R1','DebitAmt':" + r + ",'CreditAmt':0,'TranType':'GLE','TranClass':'N','TranDesc':'Rent','TranDate':'2024-01-15T00:00:00','FinPeriodID':'202401','TranPeriodID':'202401'}," +
-				"{'BranchID':1,'Module':'GL','BatchNbr':'GL001','LineNbr':2,'LedgerID':1,'AccountID':10,'SubID':2,'RefNbr':'R1','DebitAmt':0,'CreditAmt':" + r + ",'TranType':'GLE','TranClass':'N','TranDesc':'Rent','TranDate':'2024-01-15T00:00:00','FinPeriodID':'202401','TranPeriodID':'202401'}," +
-				"{'BranchID':1,'Module':'AR','BatchNbr':'AR001','LineNbr':1,'LedgerID':1,'AccountID':10,'SubID':1,'RefNbr':'INV1','DebitAmt':5000,'CreditAmt':0,'TranType':'INV','TranClass':'N','TranDesc':'Invoice','TranDate':'2024-02-10T00:00:00','FinPeriodID':'202402','TranPeriodID':'202402'}," +
-				"{'BranchID':1,'Module':'AR','BatchNbr':'AR001','LineNbr':2,'LedgerID':1,'AccountID':40,'SubID':1,'RefNbr':'INV1','DebitAmt':0,'CreditAmt':5000,'TranType':'INV','TranClass':'N','TranDesc':'Invoice','TranDate':'2024-02-10T00:00:00','FinPeriodID':'202402','TranPeriodID':'202402'}," +
-				"{'BranchID':1,'Module':'GL','BatchNbr':'CON01','LineNbr':1,'LedgerID':1,'AccountID':40,'SubID':1,'RefNbr':'C1','DebitAmt':70,'CreditAmt':0,'TranType':'CON','TranClass':'N','TranDesc':'Consolidation','TranDate':'2024-02-10T00:00:00','FinPeriodID':'202402','TranPeriodID':'202402'}]");
+			string sql = "select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id";
+			for (int n = 1; n <= codes.Length; n++)
+				sql += " inner join segment0" + n + " s" + n + " on s" + n + ".item_id=d.seg0" + n + "_id and s" + n + ".code='" + codes[n - 1] + "'";
+			object sum = Sql(database, sql + " where d.entity_id=0 and d.year=" + year + " and d.period=" + period + " and b.label='" + book + "'").Rows[0][0];
+			return sum is DBNull ? 0m : Convert.ToDecimal(sum);
 		}
 
-		// The posted figure of a book, account, department and period of 2024 in entity 0.
-		private decimal Figure(string book, string account, string department, int period)
-		{
-			DataTable t = Sql("select sum(d.amount) from period_data d inner join book_codes b on b.book_code_id=d.book_code_id inner join segment01 a on a.item_id=d.seg01_id inner join segment02 s on s.item_id=d.seg02_id " +
-				"where d.entity_id=0 and d.year=2024 and d.period=" + period + " and b.label='" + book + "' and a.code='" + account + "' and s.code='" + department + "'");
-			return Convert.ToDecimal(t.Rows[0][0]);
-		}
-
-		private DataTable Sql(string query)
+		internal static DataTable Sql(string database, string query)
 		{
 			// The stand-in's SqlConnection (System.Data's has the same name).
 			Type type = typeof(SqlServerDatabase).Assembly.GetType("System.Data.SqlClient.SqlConnection");
@@ -254,18 +328,12 @@ namespace Prospero.Tests
 			}
 		}
 
-		private static object[] Column(DataTable table, string column)
+		internal static object[] Column(DataTable table, string column)
 		{
 			object[] values = new object[table.Rows.Count];
 			for (int i = 0; i < values.Length; i++)
 				values[i] = table.Rows[i][column];
 			return values;
-		}
-
-		private void Write(string name, string json)
-		{
-			Directory.CreateDirectory(Path.Combine(data, "acumatica"));
-			File.WriteAllText(Path.Combine(data, "acumatica", name + ".json"), json.Replace('\'', '"'));
 		}
 
 		private static bool Listening(int port)
