@@ -13,7 +13,6 @@
 //                      PX_Objects_GL_FinPeriods_MasterFinYear, PX_Objects_GL_FinPeriods_MasterFinPeriod,
 //                      GLHistory, GLTransaction, GLBudgetLineDetail, AccountClass
 using System;
-using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
 namespace ErpStandIn
@@ -21,7 +20,7 @@ namespace ErpStandIn
 	public sealed class AcumaticaRoutes : IErpRoutes
 	{
 		private const string Connector = "acumatica";
-		private readonly HashSet<string> tokens = new HashSet<string>();
+		private readonly Tokens tokens = new Tokens();
 
 		public void Register(Router router)
 		{
@@ -31,27 +30,14 @@ namespace ErpStandIn
 
 		private ErpResponse Token(ErpRequest request)
 		{
-			JObject known = request.Data.Read(Connector, "credentials") as JObject;
-			if (request.Form.ContainsKey("grant_type") && request.Form["grant_type"] != "password")
-				return ErpResponse.Json(new JObject { ["error"] = "unsupported_grant_type" }, 400);
-			foreach (string field in new[] { "username", "password", "client_id", "client_secret" })
-			{
-				string given;
-				if (known == null || !request.Form.TryGetValue(field, out given) || given != (string)known[field])
-					return ErpResponse.Json(new JObject { ["error"] = "invalid_grant", ["error_description"] = "invalid_username_or_password" }, 400);
-			}
-			string token = Guid.NewGuid().ToString("N");
-			lock (tokens)
-				tokens.Add(token);
-			return ErpResponse.Json(new JObject { ["access_token"] = token, ["expires_in"] = 3600, ["token_type"] = "Bearer", ["scope"] = "api" });
+			return tokens.Grant(request, Connector, "password", new[] { "username", "password", "client_id", "client_secret" }, ErpResponse.Json(new JObject { ["error"] = "invalid_grant", ["error_description"] = "invalid_username_or_password" }, 400),
+				token => new JObject { ["access_token"] = token, ["expires_in"] = 3600, ["token_type"] = "Bearer", ["scope"] = "api" });
 		}
 
 		private ErpResponse Entities(ErpRequest request)
 		{
-			string token = request.Bearer();
-			lock (tokens)
-				if (token == null || !tokens.Contains(token))
-					return ErpResponse.Json(new JObject { ["message"] = "Authorization has been denied for this request." }, 401);
+			if (!tokens.Holds(request.Bearer()))
+				return ErpResponse.Json(new JObject { ["message"] = "Authorization has been denied for this request." }, 401);
 			string context = "http://" + request.Headers["Host"] + "/acumatica/odata/";
 			return OData.Serve(request, Connector, request.Match.Groups["resource"].Value, context);
 		}

@@ -24,7 +24,7 @@ namespace ErpStandIn
 	public sealed class ColleagueRoutes : IErpRoutes
 	{
 		private const string Connector = "colleague";
-		private readonly HashSet<string> tokens = new HashSet<string>();
+		private readonly Tokens tokens = new Tokens();
 
 		// The export ids that the connector's URLs name, and the data file of each.
 		private static readonly Dictionary<string, string> Exports = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
@@ -49,24 +49,14 @@ namespace ErpStandIn
 
 		private ErpResponse Token(ErpRequest request)
 		{
-			JObject known = request.Data.Read(Connector, "credentials") as JObject;
-			string id, secret;
-			if (request.Form.ContainsKey("grant_type") && request.Form["grant_type"] != "client_credentials")
-				return ErpResponse.Json(new JObject { ["error"] = "unsupported_grant_type" }, 400);
-			if (known == null || !request.Form.TryGetValue("client_id", out id) || !request.Form.TryGetValue("client_secret", out secret) || id != (string)known["client_id"] || secret != (string)known["client_secret"])
-				return ErpResponse.Json(new JObject { ["error"] = "invalid_client" }, 401);
-			string token = Guid.NewGuid().ToString("N");
-			lock (tokens)
-				tokens.Add(token);
-			return ErpResponse.Json(new JObject { ["access_token"] = token, ["expires_in"] = 3600, ["token_type"] = "Bearer" });
+			return tokens.Grant(request, Connector, "client_credentials", new[] { "client_id", "client_secret" }, ErpResponse.Json(new JObject { ["error"] = "invalid_client" }, 401),
+				token => new JObject { ["access_token"] = token, ["expires_in"] = 3600, ["token_type"] = "Bearer" });
 		}
 
 		private ErpResponse Export(ErpRequest request)
 		{
-			string token = request.Bearer();
-			lock (tokens)
-				if (token == null || !tokens.Contains(token))
-					return ErpResponse.Json(new JObject { ["message"] = "Unauthorized" }, 401);
+			if (!tokens.Holds(request.Bearer()))
+				return ErpResponse.Json(new JObject { ["message"] = "Unauthorized" }, 401);
 			string name;
 			if (!Exports.TryGetValue(request.Match.Groups["id"].Value, out name))
 				return ErpResponse.Error(404, "No export " + request.Match.Groups["id"].Value);

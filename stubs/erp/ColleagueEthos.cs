@@ -25,7 +25,7 @@ namespace ErpStandIn
 	public sealed class ColleagueEthosRoutes : IErpRoutes
 	{
 		private const string Connector = "ethos";
-		private readonly HashSet<string> tokens = new HashSet<string>();
+		private readonly Tokens tokens = new Tokens();
 
 		public void Register(Router router)
 		{
@@ -38,18 +38,13 @@ namespace ErpStandIn
 			JObject known = request.Data.Read(Connector, "credentials") as JObject;
 			if (known == null || request.Bearer() != (string)known["api_key"])
 				return ErpResponse.Text("Unauthorized", 401);
-			string token = Guid.NewGuid().ToString("N");
-			lock (tokens)
-				tokens.Add(token);
-			return ErpResponse.Text(token);
+			return ErpResponse.Text(tokens.Give());
 		}
 
 		private ErpResponse Resource(ErpRequest request)
 		{
-			string token = request.Bearer();
-			lock (tokens)
-				if (token == null || !tokens.Contains(token))
-					return ErpResponse.Json(new JObject { ["message"] = "Unauthorized" }, 401);
+			if (!tokens.Holds(request.Bearer()))
+				return ErpResponse.Json(new JObject { ["message"] = "Unauthorized" }, 401);
 			string name = request.Match.Groups["resource"].Value.Split('/').Last();
 			JToken data = request.Data.Read(Connector, name);
 			if (data is JObject)

@@ -16,7 +16,6 @@
 //                      dimensionSetLines), MSXAccountingPeriods, Chart_of_Accounts, MSXBudgetNames,
 //                      MSXAccountCategories, DimensionSetEntries, G_LBudgetEntries
 using System;
-using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 
@@ -25,7 +24,7 @@ namespace ErpStandIn
 	public sealed class D365BCRoutes : IErpRoutes
 	{
 		private const string Connector = "d365bc";
-		private readonly HashSet<string> tokens = new HashSet<string>();
+		private readonly Tokens tokens = new Tokens();
 
 		public void Register(Router router)
 		{
@@ -35,27 +34,14 @@ namespace ErpStandIn
 
 		private ErpResponse Token(ErpRequest request)
 		{
-			JObject known = request.Data.Read(Connector, "credentials") as JObject;
-			if (request.Form.ContainsKey("grant_type") && request.Form["grant_type"] != "client_credentials")
-				return ErpResponse.Json(new JObject { ["error"] = "unsupported_grant_type" }, 400);
-			foreach (string field in new[] { "client_id", "client_secret" })
-			{
-				string given;
-				if (known == null || !request.Form.TryGetValue(field, out given) || given != (string)known[field])
-					return ErpResponse.Json(new JObject { ["error"] = "invalid_client", ["error_description"] = "Invalid client secret provided." }, 401);
-			}
-			string token = Guid.NewGuid().ToString("N");
-			lock (tokens)
-				tokens.Add(token);
-			return ErpResponse.Json(new JObject { ["token_type"] = "Bearer", ["expires_in"] = 3599, ["access_token"] = token });
+			return tokens.Grant(request, Connector, "client_credentials", new[] { "client_id", "client_secret" }, ErpResponse.Json(new JObject { ["error"] = "invalid_client", ["error_description"] = "Invalid client secret provided." }, 401),
+				token => new JObject { ["token_type"] = "Bearer", ["expires_in"] = 3599, ["access_token"] = token });
 		}
 
 		private ErpResponse Entities(ErpRequest request)
 		{
-			string token = request.Bearer();
-			lock (tokens)
-				if (token == null || !tokens.Contains(token))
-					return ErpResponse.Error(401, "The credentials provided are incorrect");
+			if (!tokens.Holds(request.Bearer()))
+				return ErpResponse.Error(401, "The credentials provided are incorrect");
 			JObject known = request.Data.Read(Connector, "credentials") as JObject;
 			if (known == null || !string.Equals(request.Match.Groups["tenant"].Value, (string)known["tenant"], StringComparison.OrdinalIgnoreCase)
 				|| !string.Equals(request.Match.Groups["environment"].Value, (string)known["environment"], StringComparison.OrdinalIgnoreCase))

@@ -13,7 +13,6 @@
 //                      MainAccounts, FinancialDimensionValues, BudgetModels, Currencies,
 //                      GeneralJournalEntryBiEntities, GeneralJournalAccountEntryBiEntities
 using System;
-using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
 namespace ErpStandIn
@@ -21,7 +20,7 @@ namespace ErpStandIn
 	public sealed class D365FORoutes : IErpRoutes
 	{
 		private const string Connector = "d365fo";
-		private readonly HashSet<string> tokens = new HashSet<string>();
+		private readonly Tokens tokens = new Tokens();
 
 		public void Register(Router router)
 		{
@@ -31,27 +30,14 @@ namespace ErpStandIn
 
 		private ErpResponse Token(ErpRequest request)
 		{
-			JObject known = request.Data.Read(Connector, "credentials") as JObject;
-			if (request.Form.ContainsKey("grant_type") && request.Form["grant_type"] != "client_credentials")
-				return ErpResponse.Json(new JObject { ["error"] = "unsupported_grant_type" }, 400);
-			foreach (string field in new[] { "client_id", "client_secret" })
-			{
-				string given;
-				if (known == null || !request.Form.TryGetValue(field, out given) || given != (string)known[field])
-					return ErpResponse.Json(new JObject { ["error"] = "invalid_client", ["error_description"] = "Invalid client secret provided." }, 401);
-			}
-			string token = Guid.NewGuid().ToString("N");
-			lock (tokens)
-				tokens.Add(token);
-			return ErpResponse.Json(new JObject { ["token_type"] = "Bearer", ["expires_in"] = "3599", ["resource"] = request.Form.ContainsKey("resource") ? request.Form["resource"] : "", ["access_token"] = token });
+			return tokens.Grant(request, Connector, "client_credentials", new[] { "client_id", "client_secret" }, ErpResponse.Json(new JObject { ["error"] = "invalid_client", ["error_description"] = "Invalid client secret provided." }, 401),
+				token => new JObject { ["token_type"] = "Bearer", ["expires_in"] = "3599", ["resource"] = request.Form.ContainsKey("resource") ? request.Form["resource"] : "", ["access_token"] = token });
 		}
 
 		private ErpResponse Entities(ErpRequest request)
 		{
-			string token = request.Bearer();
-			lock (tokens)
-				if (token == null || !tokens.Contains(token))
-					return ErpResponse.Error(401, "Unauthorized");
+			if (!tokens.Holds(request.Bearer()))
+				return ErpResponse.Error(401, "Unauthorized");
 			return OData.Serve(request, Connector, request.Match.Groups["resource"].Value, "http://" + request.Headers["Host"] + "/d365fo/data/");
 		}
 	}

@@ -30,7 +30,7 @@ namespace ErpStandIn
 	public sealed class Elite3ERoutes : IErpRoutes
 	{
 		private const string Connector = "elite3e";
-		private readonly HashSet<string> tokens = new HashSet<string>();
+		private readonly Tokens tokens = new Tokens();
 
 		public void Register(Router router)
 		{
@@ -40,28 +40,15 @@ namespace ErpStandIn
 
 		private ErpResponse Token(ErpRequest request)
 		{
-			JObject known = request.Data.Read(Connector, "credentials") as JObject;
-			if (request.Form.ContainsKey("grant_type") && request.Form["grant_type"] != "client_credentials")
-				return ErpResponse.Json(new JObject { ["error"] = "unsupported_grant_type" }, 400);
-			foreach (string field in new[] { "scope", "client_id", "client_secret" })
-			{
-				string given;
-				if (known == null || !request.Form.TryGetValue(field, out given) || given != (string)known[field])
-					return ErpResponse.Json(new JObject { ["error"] = "invalid_client" }, 400);
-			}
-			string token = Guid.NewGuid().ToString("N");
-			lock (tokens)
-				tokens.Add(token);
-			return ErpResponse.Json(new JObject { ["access_token"] = token, ["expires_in"] = 3600, ["token_type"] = "Bearer" });
+			return tokens.Grant(request, Connector, "client_credentials", new[] { "scope", "client_id", "client_secret" }, ErpResponse.Json(new JObject { ["error"] = "invalid_client" }, 400),
+				token => new JObject { ["access_token"] = token, ["expires_in"] = 3600, ["token_type"] = "Bearer" });
 		}
 
 		private ErpResponse Entities(ErpRequest request)
 		{
 			JObject known = request.Data.Read(Connector, "credentials") as JObject;
-			string token = request.Bearer();
-			lock (tokens)
-				if (token == null || !tokens.Contains(token))
-					return ErpResponse.Json(new JObject { ["message"] = "Unauthorized" }, 401);
+			if (!tokens.Holds(request.Bearer()))
+				return ErpResponse.Json(new JObject { ["message"] = "Unauthorized" }, 401);
 			if (known == null || request.Headers["X-3E-InstanceId"] != (string)known["instance_id"]
 				|| ((string)known["subscription_key"] ?? "") != (request.Headers["x-subscription-key"] ?? ""))
 				return ErpResponse.Json(new JObject { ["message"] = "Unknown instance" }, 403);

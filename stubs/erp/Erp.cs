@@ -7,8 +7,8 @@
 // It listens on 127.0.0.1 only, on the port given or (none, or 0) a free one, and prints one line
 // first: "ERP stand-in on http://127.0.0.1:<port>/ serving <folder>". It runs until killed.
 //
-// This file is the common part: the listener, the routing, the data folder and the OData query
-// helpers. Each connector's routes are in a file of their own (Acumatica.cs, ...): a class that
+// This file is the common part: the listener, the routing, the bearer tokens, the data folder and
+// the OData query helpers. Each connector's routes are in a file of their own (Acumatica.cs, ...): a class that
 // implements IErpRoutes, found by reflection, registering its routes under its own path prefix and
 // reading its data from its own subfolder (<data folder>/<connector>/<name>.json, a JSON array of
 // rows, or a JSON object).
@@ -96,6 +96,50 @@ namespace ErpStandIn
 		public static ErpResponse Error(int status, string message)
 		{
 			return Json(new JObject { ["error"] = new JObject { ["code"] = status.ToString(), ["message"] = message } }, status);
+		}
+	}
+
+	// The bearer tokens that one connector's stand-in has given out, and its OAuth token endpoint.
+	public sealed class Tokens
+	{
+		private readonly HashSet<string> given = new HashSet<string>();
+
+		// A new token, held from now on.
+		public string Give()
+		{
+			string token = Guid.NewGuid().ToString("N");
+			lock (given)
+				given.Add(token);
+			return token;
+		}
+
+		public bool Holds(string token)
+		{
+			lock (given)
+				return token != null && given.Contains(token);
+		}
+
+		public void Drop(string token)
+		{
+			lock (given)
+				given.Remove(token);
+		}
+
+		// The token endpoint: a grant_type other than grantType gives 400 unsupported_grant_type, a form
+		// field of fields missing or unlike the connector's credentials.json gives refusal; else a new
+		// token in the answer that answer makes of it.
+		public ErpResponse Grant(ErpRequest request, string connector, string grantType, string[] fields, ErpResponse refusal, Func<string, JObject> answer)
+		{
+			JObject known = request.Data.Read(connector, "credentials") as JObject;
+			if (request.Form.ContainsKey("grant_type") && request.Form["grant_type"] != grantType)
+				return ErpResponse.Json(new JObject { ["error"] = "unsupported_grant_type" }, 400);
+			foreach (string field in fields)
+			{
+				string value;
+				if (known == null || !request.Form.TryGetValue(field, out value) || value != (string)known[field])
+					return refusal;
+			}
+			return ErpResponse.Json(answer(Give()));
 		}
 	}
 

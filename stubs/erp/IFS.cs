@@ -12,7 +12,6 @@
 //                      CurrencyCodeSet, AccountingCodePartsSet, Reference_AccountingCodePartValueLov,
 //                      AccountTypes, GenLedVoucherRows, GLBalances, ConsolBalancesSecuredQuerySet
 using System;
-using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
 namespace ErpStandIn
@@ -20,7 +19,7 @@ namespace ErpStandIn
 	public sealed class IFSRoutes : IErpRoutes
 	{
 		private const string Connector = "ifs";
-		private readonly HashSet<string> tokens = new HashSet<string>();
+		private readonly Tokens tokens = new Tokens();
 
 		public void Register(Router router)
 		{
@@ -30,27 +29,14 @@ namespace ErpStandIn
 
 		private ErpResponse Token(ErpRequest request)
 		{
-			JObject known = request.Data.Read(Connector, "credentials") as JObject;
-			if (request.Form.ContainsKey("grant_type") && request.Form["grant_type"] != "client_credentials")
-				return ErpResponse.Json(new JObject { ["error"] = "unsupported_grant_type" }, 400);
-			foreach (string field in new[] { "client_id", "client_secret" })
-			{
-				string given;
-				if (known == null || !request.Form.TryGetValue(field, out given) || given != (string)known[field])
-					return ErpResponse.Json(new JObject { ["error"] = "unauthorized_client", ["error_description"] = "Invalid client or Invalid client credentials" }, 401);
-			}
-			string token = Guid.NewGuid().ToString("N");
-			lock (tokens)
-				tokens.Add(token);
-			return ErpResponse.Json(new JObject { ["access_token"] = token, ["expires_in"] = 300, ["token_type"] = "Bearer", ["scope"] = request.Form.ContainsKey("scope") ? request.Form["scope"] : "" });
+			return tokens.Grant(request, Connector, "client_credentials", new[] { "client_id", "client_secret" }, ErpResponse.Json(new JObject { ["error"] = "unauthorized_client", ["error_description"] = "Invalid client or Invalid client credentials" }, 401),
+				token => new JObject { ["access_token"] = token, ["expires_in"] = 300, ["token_type"] = "Bearer", ["scope"] = request.Form.ContainsKey("scope") ? request.Form["scope"] : "" });
 		}
 
 		private ErpResponse Entities(ErpRequest request)
 		{
-			string token = request.Bearer();
-			lock (tokens)
-				if (token == null || !tokens.Contains(token))
-					return ErpResponse.Error(401, "Unauthorized");
+			if (!tokens.Holds(request.Bearer()))
+				return ErpResponse.Error(401, "Unauthorized");
 			string service = request.Match.Groups["service"].Value;
 			return OData.Serve(request, Connector, request.Match.Groups["resource"].Value, "http://" + request.Headers["Host"] + "/ifs/projection/" + service + "/");
 		}

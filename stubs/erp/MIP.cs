@@ -28,7 +28,7 @@ namespace ErpStandIn
 	public sealed class MIPRoutes : IErpRoutes
 	{
 		private const string Connector = "mip";
-		private readonly HashSet<string> tokens = new HashSet<string>();
+		private readonly Tokens tokens = new Tokens();
 
 		public void Register(Router router)
 		{
@@ -51,24 +51,19 @@ namespace ErpStandIn
 			foreach (string field in new[] { "username", "password", "org" })
 				if (known == null || (string)body[field] != (string)known[field])
 					return ErpResponse.Json(new JObject { ["message"] = "Invalid user name, password or organization." }, 401);
-			string token = Guid.NewGuid().ToString("N");
-			lock (tokens)
-				tokens.Add(token);
-			return ErpResponse.Json(new JObject { ["AccessToken"] = token });
+			return ErpResponse.Json(new JObject { ["AccessToken"] = tokens.Give() });
 		}
 
 		private ErpResponse Logout(ErpRequest request)
 		{
-			lock (tokens)
-				tokens.Remove(request.Headers["authorization-token"] ?? "");
+			tokens.Drop(request.Headers["authorization-token"] ?? "");
 			return ErpResponse.Json(new JObject());
 		}
 
 		private ErpResponse Authorized(ErpRequest request, Func<ErpResponse> answer)
 		{
-			lock (tokens)
-				if (!tokens.Contains(request.Headers["authorization-token"] ?? ""))
-					return ErpResponse.Json(new JObject { ["message"] = "Not authorized." }, 401);
+			if (!tokens.Holds(request.Headers["authorization-token"] ?? ""))
+				return ErpResponse.Json(new JObject { ["message"] = "Not authorized." }, 401);
 			return answer();
 		}
 
