@@ -48,8 +48,7 @@ namespace System.Data.SqlClient
 		static void GlIntegrationAcumatica(SqlProcedureCall call)
 		{
 			int step = Convert.ToInt32(call["@integrate_step"]);
-			string json = call["@json"] is string ? (string)call["@json"] : "";
-			JArray rows = json.Trim().StartsWith("[") ? JArray.Parse(json) : new JArray();
+			JArray rows = JsonRows(call);
 			const string Mine = " where entity_id=@garviza_entity_id and user_id=@user_id";
 			switch (step)
 			{

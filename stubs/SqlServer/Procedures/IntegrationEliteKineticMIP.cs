@@ -21,8 +21,7 @@ namespace System.Data.SqlClient
 		static void GlIntegrationElite3E(SqlProcedureCall call)
 		{
 			int step = Convert.ToInt32(call["@integrate_step"]);
-			string json = call["@json"] is string ? (string)call["@json"] : "";
-			JArray rows = json.Trim().StartsWith("[") ? JArray.Parse(json) : new JArray();
+			JArray rows = JsonRows(call);
 			switch (step)
 			{
 				case -99:   // prepare: as Acumatica's, and this user's Elite staging emptied
@@ -217,8 +216,7 @@ namespace System.Data.SqlClient
 		static void GlIntegrationKinetic(SqlProcedureCall call)
 		{
 			int step = Convert.ToInt32(call["@integrate_step"]);
-			string json = call["@json"] is string ? (string)call["@json"] : "";
-			JArray rows = json.Trim().StartsWith("[") ? JArray.Parse(json) : new JArray();
+			JArray rows = JsonRows(call);
 			switch (step)
 			{
 				case -99:   // prepare, as Elite's
@@ -325,8 +323,7 @@ namespace System.Data.SqlClient
 		static void GlIntegrationMIP(SqlProcedureCall call)
 		{
 			int step = Convert.ToInt32(call["@integrate_step"]);
-			string json = call["@json"] is string ? (string)call["@json"] : "";
-			JArray rows = json.Trim().StartsWith("[") ? JArray.Parse(json) : new JArray();
+			JArray rows = JsonRows(call);
 			switch (step)
 			{
 				case -99:   // prepare, as Elite's
