@@ -3207,7 +3207,8 @@ create table reportsegment00 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportsegment01 (
@@ -3216,7 +3217,8 @@ create table reportsegment01 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportsegment02 (
@@ -3225,7 +3227,8 @@ create table reportsegment02 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportsegment03 (
@@ -3234,7 +3237,8 @@ create table reportsegment03 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportsegment04 (
@@ -3243,7 +3247,8 @@ create table reportsegment04 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportsegment05 (
@@ -3252,7 +3257,8 @@ create table reportsegment05 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportsegment06 (
@@ -3261,7 +3267,8 @@ create table reportsegment06 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportsegment07 (
@@ -3270,7 +3277,8 @@ create table reportsegment07 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportsegment08 (
@@ -3279,7 +3287,8 @@ create table reportsegment08 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportsegment09 (
@@ -3288,7 +3297,8 @@ create table reportsegment09 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportsegment10 (
@@ -3297,7 +3307,8 @@ create table reportsegment10 (
     rundate decimal(38,15) not null,
     item_id int not null,
     code nvarchar(50),
-    label nvarchar(250)
+    label nvarchar(250),
+    alt_label nvarchar(250), item_type int, inactive smallint, is_summary smallint, acct_bal_type int
 )
 GO
 create table reportraw_tree_summary (
@@ -3307,7 +3318,22 @@ create table reportraw_tree_summary (
     segment_id int not null,
     parent_id int not null,
     code nvarchar(250),
-    label nvarchar(250)
+    label nvarchar(250),
+    scenario_id int, alt_label nvarchar(250), item_type int, acct_bal_type int, inactive smallint, is_root smallint,
+    is_range smallint, is_formula smallint, set_ref int, system_def smallint, comment nvarchar(250),
+    create_date datetime, created_by int, modify_date datetime, modify_by int
+)
+GO
+-- The published copies of the links of the segments' trees (raw_trees00..10 under segment_id).
+create table reportraw_trees (
+    entity_id int not null,
+    report_id int not null,
+    rundate decimal(38,15) not null,
+    segment_id int not null,
+    scenario_id int not null,
+    parent_id int not null,
+    child_id int not null,
+    multiplier int, root_id int, range_id int, system_def smallint
 )
 GO
 -- (end of section)

@@ -12,7 +12,7 @@ namespace Prospero.Tests
     // under the summary 9000 (item 3), a line set (R10 4000, R20 5000, R30 = R10-R20, R40 9000), an
     // override of it for 5000 (the line set COSTS: R90 the prompt's account), a column set (C1 period 1, C2 period 2, C3 = C2-C1, the variance), the form BUDGET (1) and the
     // report PL (1) over both sets, two GL transactions of 4000 in period 1
-    // and a line item of 5000 in period 2.
+    // and a line item of 5000 in period 2; the segment Account (0) has the tree TOT over 4000 and 5000.
     [Collection("Database")]
     public class ReportDataTests
     {
@@ -62,6 +62,14 @@ GO
 insert into p_pln.line_items(entity_id, input_def_id, name, label, book_code_id, year, period, seg00_id, seg01_id, seg02_id, seg03_id, seg04_id, seg05_id, seg06_id, seg07_id, seg08_id, seg09_id, seg10_id, amount) values (0, 1, 'ADS', 'Adverts', 1, 2026, 2, 2, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 20)
 GO
 insert into gl_transactions(entity_id, book_code_id, year, period, seg00_id, batch_nbr, line_nbr, description, amount) values (0, 1, 2026, 1, 1, 'B1', 2, 'Web', 40)
+GO
+insert into segments(entity_id, segment_id, code, label, active) values (0, 0, 'ACC', 'Account', 1)
+GO
+insert into raw_tree_summary(entity_id, scenario_id, segment_id, code, label, is_root) values (0, 0, 0, 'TOT', 'Total', 1)
+GO
+insert into raw_trees00(entity_id, scenario_id, parent_id, child_id) values (0, 0, -2, 1)
+GO
+insert into raw_trees00(entity_id, scenario_id, parent_id, child_id) values (0, 0, -2, 2)
 GO
 ";
 
@@ -235,6 +243,21 @@ GO
             Assert.Equal(published + 1, service.GetLatestPublishedReportID(admin, 1));
             Assert.Equal(120m, Cell(service.GetReportData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, 6m, true,
                 0, 0, 0, 0, true, false, false, 6m, false, false, 0, 0), "R10", "C1"));
+        }
+
+        // The tree and items published with a run stay as they were when an item is deleted after.
+        [Fact]
+        public void PublishedTreeAndItems()
+        {
+            Run(7m, true);
+            int published = service.PublishReport(admin, 1, 7m, -1, false, "");
+            var deleted = new DataSet();
+            Table(deleted, "segment00", "status", "item_id", "code", "label", "alt_label", "inactive", "is_summary", "orig_label", "item_type").Rows.Add(3, 2, "5000", "Costs", "", 0, 0, "Costs", 0);
+            Assert.Equal(1, service.UpdateSegments(admin, 0, deleted, -1, -1, false));
+            Func<DataTable, string[]> codes = t => t.Rows.Cast<DataRow>().Select(r => r["code"].ToString()).ToArray();
+            Assert.Equal(new[] { "TOT", "4000" }, codes(service.GetTree(admin, 0, 0, -1, false, -1).Tables["rollups"]));
+            Assert.Equal(new[] { "TOT", "4000", "5000" }, codes(service.GetPublishedTree(admin, 0, 0, -1, published, false, -1).Tables["rollups"]));
+            Assert.Equal(new[] { "4000", "5000", "9000", "TOT" }, codes(service.GetPublishedSegmentIDs(admin, 0, false, true, false, 0, "", true, false, published, -1).Tables["segment00"]));
         }
 
         // A run for the prompt item of an override uses the override's line set, its line taking the

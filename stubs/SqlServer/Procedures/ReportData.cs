@@ -415,7 +415,7 @@ namespace System.Data.SqlClient
 
 		// Publishes a session's run (as its last GetReportData left it) to the report library: the
 		// definition (reportreport, labelled @display_label or the report's label), the copies of its
-		// sets, lines, segment items and tree summaries, and its cells; the run gets the next library
+		// sets, lines, segment items and trees (summaries and links), and its cells; the run gets the next library
 		// id (@pubreport_id, -1 when the session has no such run), and the report its library node
 		// (filed in folder @folder_id the first time) pointing at its latest run. @is_chart_view is
 		// not kept.
@@ -429,7 +429,7 @@ namespace System.Data.SqlClient
 			call["@p_lines"] = run.Rows[0]["lines"];
 			call["@p_cols"] = run.Rows[0]["columns"];
 			const string Published = " where entity_id=@entity_id and report_id=@report_id and rundate=@runDate";
-			foreach (string t in new[] { "reportreport", "reportreport_map", "reportreport_data", "reportline_definitions", "reportcolumn_definitions", "reportlines", "reportraw_tree_summary" }.Concat(Enumerable.Range(0, 11).Select(n => "reportsegment" + n.ToString("00"))))
+			foreach (string t in new[] { "reportreport", "reportreport_map", "reportreport_data", "reportline_definitions", "reportcolumn_definitions", "reportlines", "reportraw_tree_summary", "reportraw_trees" }.Concat(Enumerable.Range(0, 11).Select(n => "reportsegment" + n.ToString("00"))))
 				call.Execute("delete " + t + Published);
 			var definition = call.Query("select * from reports where 1=0").Columns.Cast<DataColumn>().Select(c => c.ColumnName).Where(c => c != "lines" && c != "columns").ToList();
 			call.Execute("insert into reportreport(" + string.Join(",", definition) + ",lines,columns,rundate,gendate,display_label) select " + string.Join(",", definition.Select(c => "r." + c)) +
@@ -438,8 +438,11 @@ namespace System.Data.SqlClient
 			call.Execute("insert into reportcolumn_definitions select @entity_id,@report_id,@runDate,set_id,name,label,segment_mask from column_definitions where set_id=@p_cols");
 			call.Execute("insert into reportlines select @entity_id,@report_id,@runDate,set_id,isnull(expand,0),isnull(detail_type,0) from lines where set_id=@p_lines");
 			for (int n = 0; n <= 10; n++)
-				call.Execute("insert into reportsegment" + n.ToString("00") + " select @entity_id,@report_id,@runDate,item_id,code,label from segment" + n.ToString("00") + " where entity_id=@entity_id");
-			call.Execute("insert into reportraw_tree_summary select @entity_id,@report_id,@runDate,segment_id,parent_id,code,label from raw_tree_summary where entity_id=@entity_id");
+			{
+				call.Execute("insert into reportsegment" + n.ToString("00") + " select @entity_id,@report_id,@runDate,item_id,code,label,alt_label,item_type,inactive,is_summary,acct_bal_type from segment" + n.ToString("00") + " where entity_id=@entity_id");
+				call.Execute("insert into reportraw_trees select @entity_id,@report_id,@runDate," + n + ",scenario_id,parent_id,child_id,multiplier,root_id,range_id,system_def from raw_trees" + n.ToString("00") + " where entity_id=@entity_id");
+			}
+			call.Execute("insert into reportraw_tree_summary select @entity_id,@report_id,@runDate,segment_id,parent_id,code,label,scenario_id,alt_label,item_type,acct_bal_type,inactive,is_root,is_range,is_formula,set_ref,system_def,comment,create_date,created_by,modify_date,modify_by from raw_tree_summary where entity_id=@entity_id");
 			call.Execute("insert into reportreport_data select @entity_id,@report_id,@runDate," + string.Join(",", InputGrid.Columns) + " from workreport_data where session_id=@session_id and report_id=@report_id and rundate=@runDate");
 			call["@pubreport_id"] = Convert.ToInt32(call.Query("select isnull(max(reportlib_id),0)+1 from reportreport_map").Rows[0][0]);
 			call.Execute("insert into reportreport_map values(@entity_id,@report_id,@pubreport_id,@runDate)");

@@ -17,6 +17,18 @@ namespace System.Data.SqlClient
 			return Convert.ToInt32(segment).ToString("00");
 		}
 
+		// @source 1: read the copies that p_rpt.AddToReportLibrary stored with library run
+		// @pubreport_id (Copy) in place of the live tables. The copies keep no company labels.
+		static bool Published(SqlProcedureCall call)
+		{
+			return call.Parameters.Contains("@source") && Convert.ToInt32(call["@source"]) == 1;
+		}
+
+		static string Copy(string table, string where)
+		{
+			return "(select c.* from " + table + " c inner join reportreport_map m on m.entity_id=c.entity_id and m.report_id=c.report_id and m.rundate=c.rundate where m.reportlib_id=@pubreport_id" + where + ")";
+		}
+
 		// Stores one segment definition: updates the entity's segment row, or adds it when the
 		// entity has none for that segment yet.
 		[SqlProcedure("UpdateSegmentDefinition")]
@@ -163,24 +175,26 @@ namespace System.Data.SqlClient
 		// The links of a tree scenario and segment, as the client's tree shows them: a row
 		// (-1, root) for each root summary, then each link parent -> child, with the child's code,
 		// label and kind (a detail item under its label for company item @company, when given). A
-		// @root below -1 gives the tree under that summary only.
+		// @root below -1 gives the tree under that summary only. @source 1: the tree as published.
 		[SqlProcedure("p_base.GetTree")]
 		static void GetTree(SqlProcedureCall call)
 		{
 			string seg = Seg(call["@segment_id"]);
-			if (!call.Parameters.Contains("@company"))
+			bool published = Published(call);
+			string summary = published ? Copy("reportraw_tree_summary", "") : "raw_tree_summary";
+			if (!call.Parameters.Contains("@company") || published)
 				call["@company"] = -1;
 			const string Child = "isnull(s.code,i.code) code,isnull(s.label,isnull(d.label,i.label)) label,isnull(s.alt_label,isnull(d.alt_label,i.alt_label)) alt_label,isnull(s.item_type,i.item_type) item_type,isnull(s.inactive,i.inactive) inactive," +
 				"convert(smallint,case when s.parent_id is null then 0 else 1 end) is_summary,convert(smallint,isnull(s.is_range,0)) is_range,isnull(s.comment,'') comment,convert(smallint,isnull(t.system_def,isnull(s.system_def,0))) system_def,convert(int,1) selectable";
 			DataTable links = call.Query("select t.parent_id,t.child_id,convert(int,t.multiplier) multiplier,convert(int,t.range_id) range_id," + Child +
-				" from raw_trees" + seg + " t inner join raw_tree_summary p on p.entity_id=t.entity_id and p.parent_id=t.parent_id and p.segment_id=@segment_id" +
-				" left join raw_tree_summary s on s.entity_id=t.entity_id and s.parent_id=t.child_id" +
-				" left join segment" + seg + " i on i.entity_id=t.entity_id and i.item_id=t.child_id" +
+				" from " + (published ? Copy("reportraw_trees", " and c.segment_id=@segment_id") : "raw_trees" + seg) + " t inner join " + summary + " p on p.entity_id=t.entity_id and p.parent_id=t.parent_id and p.segment_id=@segment_id" +
+				" left join " + summary + " s on s.entity_id=t.entity_id and s.parent_id=t.child_id" +
+				" left join " + (published ? Copy("reportsegment" + seg, "") : "segment" + seg) + " i on i.entity_id=t.entity_id and i.item_id=t.child_id" +
 				" left join segment_detail" + seg + " d on d.entity_id=t.entity_id and d.item_id=t.child_id and d.segment0_id=@company and @segment_id>0" +
 				" where t.entity_id=@entity_id and t.scenario_id=@scenario_id order by t.parent_id,code");
 			DataTable roots = call.Query("select convert(int,-1) parent_id,s.parent_id child_id,convert(int,1) multiplier,convert(int,0) range_id,s.code,s.label,s.alt_label,s.item_type,s.inactive," +
 				"convert(smallint,1) is_summary,convert(smallint,s.is_range) is_range,isnull(s.comment,'') comment,convert(smallint,s.system_def) system_def,convert(int,1) selectable" +
-				" from raw_tree_summary s where s.entity_id=@entity_id and s.scenario_id=@scenario_id and s.segment_id=@segment_id" +
+				" from " + summary + " s where s.entity_id=@entity_id and s.scenario_id=@scenario_id and s.segment_id=@segment_id" +
 				" and (s.parent_id=@root or (@root>=-1 and s.is_root=1)) order by s.code");
 			DataTable tree = roots.Clone();
 			var under = new HashSet<int>();
@@ -236,7 +250,8 @@ namespace System.Data.SqlClient
 		// The items of segment @segmentID: its detail items, and with @showSummary the summary items
 		// of tree scenario @scenario_id (ranges with @includeRanges, system-made ones with
 		// @showSystem); @ActiveOnly leaves out inactive ones, @strSegCode (when given) picks one code,
-		// @company (0 or more) the items that company item has labels for, under those labels.
+		// @company (0 or more) the items that company item has labels for, under those labels; @source
+		// 1: the items as published with library run @pubreport_id.
 		[SqlProcedure("p_base.GetSegmentIDs")]
 		static void GetSegmentIDs(SqlProcedureCall call)
 		{
@@ -283,10 +298,11 @@ namespace System.Data.SqlClient
 		{
 			int segment = Convert.ToInt32(call["@segmentID"]);
 			string seg = Seg(segment);
-			bool byCompany = companies != null && segment > 0;
+			bool published = Published(call);
+			bool byCompany = companies != null && segment > 0 && !published;
 			string label = byCompany ? "isnull(d.label,i.label)" : "i.label", alt = byCompany ? "isnull(d.alt_label,i.alt_label)" : "i.alt_label";
 			string sql = "select i.entity_id,i.item_id,i.code," + label + " label," + label + " orig_label," + alt + " alt_label,i.item_type,i.inactive,i.is_summary,i.acct_bal_type," +
-				"convert(smallint,0) is_range,convert(smallint,0) system_def,convert(int,0) status from segment" + seg + " i";
+				"convert(smallint,0) is_range,convert(smallint,0) system_def,convert(int,0) status from " + (published ? Copy("reportsegment" + seg, "") : "segment" + seg) + " i";
 			if (byCompany)
 				sql += " inner join (select item_id,max(label) label,max(alt_label) alt_label from segment_detail" + seg + " where entity_id=@entity_id and segment0_id in (" + string.Join(",", companies) + ") group by item_id) d on d.item_id=i.item_id";
 			sql += " where i.entity_id=@entity_id";
@@ -297,7 +313,7 @@ namespace System.Data.SqlClient
 			if (Convert.ToInt32(call["@showSummary"]) == 1)
 			{
 				sql += " union all select s.entity_id,s.parent_id item_id,s.code,s.label,s.label orig_label,s.alt_label,s.item_type,s.inactive,convert(smallint,1) is_summary,s.acct_bal_type," +
-					"convert(smallint,s.is_range) is_range,convert(smallint,s.system_def) system_def,convert(int,0) status from raw_tree_summary s" +
+					"convert(smallint,s.is_range) is_range,convert(smallint,s.system_def) system_def,convert(int,0) status from " + (published ? Copy("reportraw_tree_summary", "") : "raw_tree_summary") + " s" +
 					" where s.entity_id=@entity_id and s.segment_id=@segmentID and s.scenario_id=@scenario_id";
 				if (Convert.ToInt32(call["@includeRanges"]) != 1)
 					sql += " and s.is_range=0";
