@@ -9,8 +9,8 @@ namespace Prospero.Tests
 {
     // Job 16: file imports, on a fresh database that holds, in entity 0, a calendar for 2026, the
     // book Budget, accounts 4000, 5000 and 6000, a line set over them, a column set (C1 period 1,
-    // C2 period 2) and the form BUDGET (1) over them with the pay grade G1, the capital type VAN
-    // and the custom type TRV with its value MILES.
+    // C2 period 2), the report PL (1) and the form BUDGET (1) over them with the pay grade G1, the
+    // capital type VAN and the custom type TRV with its value MILES.
     [Collection("Database")]
     public class ImportsTests
     {
@@ -38,6 +38,8 @@ GO
 insert into columns(set_id, book_code, year, period, sequence, code, label, col_formula) values (1, -1, 0, '2', 2, 'C2', 'Feb', '')
 GO
 insert into p_pln.input_def(entity_id, name, label, lines, entry_columns) values (0, 'BUDGET', 'Budget entry', 1, 1)
+GO
+insert into reports(entity_id, name, label, lines, columns, owner) values (0, 'PL', 'Profit and loss', 1, 1, 1)
 GO
 insert into p_pln.paygrade_def(entity_id, input_def_id, code, label, paygrade_uid) values (0, 1, 'G1', 'Grade 1', '6f1d0c1e-0000-4000-8000-000000000001')
 GO
@@ -137,7 +139,8 @@ GO
         }
 
         // Job 16: a ledger file of three accounts and two periods posts its figures, which the form
-        // shows; its batch is listed and read back, and deleted again. A row flagged 1 is skipped.
+        // and a report show; its batch is listed and read back, and deleted again. A row flagged 1
+        // is skipped.
         [Fact]
         public void ImportLedgerFigures()
         {
@@ -147,6 +150,7 @@ GO
 
             DataSet form = Form(true);
             Assert.Equal(new[] { 100m, 110m, 40m, 45m, 7m, 0m }, new[] { "R10", "R20", "R30" }.SelectMany(l => new[] { Cell(form, l, "C1"), Cell(form, l, "C2") }));
+            Assert.Equal(45m, (decimal)service.GetReportData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 0, 1m, false, 0, 0, 0, 0, true, false, false, 0m, false, false, 0, 0).Tables["ReportData"].Select("line_code='R20' and col_code='C2'").Single()["amount"]);
             Assert.Equal(new[] { "JAN-FEB" }, service.GetImportBatchNames(admin).Tables["batches"].Rows.Cast<DataRow>().Select(r => r["name"]));
             DataTable batch = service.GetImportBatch(admin, "JAN-FEB").Tables["batches"];
             Assert.Equal(6, batch.Rows.Count);
