@@ -29,9 +29,7 @@ namespace Prospero.Tests
 
         public CatalogTests()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            SqlServerDatabase.Create("Data Source=" + Path.Combine(bin, "prospero-test.db"), Path.Combine(bin, "schema.sql"));
-            service = new DalsaNex.DalsaNex();
+            service = MiddleTierTests.FreshService();
             admin = MiddleTierTests.LogOn(service, "admin", "admin");
             Directory.CreateDirectory(folder);
             if (display)

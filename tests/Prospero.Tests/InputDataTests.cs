@@ -61,12 +61,7 @@ GO
 
         public InputDataTests()
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            string schema = Path.Combine(folder, "schema-inputdata.sql");
-            File.WriteAllText(schema, File.ReadAllText(Path.Combine(folder, "schema.sql")) + "\nGO\n" + Fixture + string.Concat(Enumerable.Range(1, 12).Select(p =>
-                "insert into gl_calendar(entity_id, fiscal_period, fiscal_year, description) values (0, " + p + ", 2026, 'P" + p + "')\nGO\n")));
-            SqlServerDatabase.Create("Data Source=" + Path.Combine(folder, "prospero-test.db"), schema);
-            service = new DalsaNex.DalsaNex();
+            service = MiddleTierTests.FreshService(Fixture + MiddleTierTests.Calendar2026());
             admin = MiddleTierTests.LogOn(service, "admin", "admin");
         }
 

@@ -18,9 +18,7 @@ namespace Prospero.Tests
 
         public InputsTests()
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            SqlServerDatabase.Create("Data Source=" + Path.Combine(folder, "prospero-test.db"), Path.Combine(folder, "schema.sql"));
-            service = new DalsaNex.DalsaNex();
+            service = MiddleTierTests.FreshService();
             admin = MiddleTierTests.LogOn(service, "admin", "admin");
         }
 

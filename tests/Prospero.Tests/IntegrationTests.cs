@@ -211,10 +211,8 @@ namespace Prospero.Tests
 		// A fresh database (its file in database) and the web service over it.
 		internal static DalsaNex.DalsaNex FreshService(out string database)
 		{
-			string folder = AppDomain.CurrentDomain.BaseDirectory;
-			database = Path.Combine(folder, "prospero-test.db");
-			SqlServerDatabase.Create("Data Source=" + database, Path.Combine(folder, "schema.sql"));
-			return new DalsaNex.DalsaNex();
+			database = MiddleTierTests.DatabaseFile;
+			return MiddleTierTests.FreshService();
 		}
 
 		// A new folder name under the temporary folder for the ERP stand-in's data.

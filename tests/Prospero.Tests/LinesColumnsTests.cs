@@ -17,9 +17,7 @@ namespace Prospero.Tests
 
         public LinesColumnsTests()
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            SqlServerDatabase.Create("Data Source=" + Path.Combine(folder, "prospero-test.db"), Path.Combine(folder, "schema.sql"));
-            service = new DalsaNex.DalsaNex();
+            service = MiddleTierTests.FreshService();
             admin = MiddleTierTests.LogOn(service, "admin", "admin");
         }
 

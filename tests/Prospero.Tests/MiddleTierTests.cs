@@ -16,9 +16,34 @@ namespace Prospero.Tests
 
         public MiddleTierTests()
         {
+            service = FreshService();
+        }
+
+        // The test database's file (App.config's connection string names it).
+        internal static readonly string DatabaseFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "prospero-test.db");
+
+        // A fresh database made from schema.sql, with the fixture's T-SQL (GO between statements)
+        // run after it, and the web service over it.
+        internal static DalsaNex.DalsaNex FreshService(string fixture = "")
+        {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
-            SqlServerDatabase.Create("Data Source=" + Path.Combine(folder, "prospero-test.db"), Path.Combine(folder, "schema.sql"));
-            service = new DalsaNex.DalsaNex();
+            string schema = Path.Combine(folder, "schema.sql");
+            if (fixture.Length > 0)
+            {
+                File.WriteAllText(Path.Combine(folder, "schema-fixture.sql"), File.ReadAllText(schema) + "\nGO\n" + fixture);
+                schema = Path.Combine(folder, "schema-fixture.sql");
+            }
+            SqlServerDatabase.Create("Data Source=" + DatabaseFile, schema);
+            return new DalsaNex.DalsaNex();
+        }
+
+        // Fixture rows: a calendar of the twelve periods of 2026 for entity 0.
+        internal static string Calendar2026()
+        {
+            string rows = "";
+            for (int p = 1; p <= 12; p++)
+                rows += "insert into gl_calendar(entity_id, fiscal_period, fiscal_year, description) values (0, " + p + ", 2026, 'P" + p + "')\nGO\n";
+            return rows;
         }
 
         // A session set as the middle tier builds one for itself, for the given session, entity and user.

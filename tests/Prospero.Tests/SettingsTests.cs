@@ -16,10 +16,8 @@ namespace Prospero.Tests
 
         public SettingsTests()
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            file = Path.Combine(folder, "prospero-test.db");
-            System.Data.SqlClient.SqlServerDatabase.Create("Data Source=" + file, Path.Combine(folder, "schema.sql"));
-            service = new DalsaNex.DalsaNex();
+            file = MiddleTierTests.DatabaseFile;
+            service = MiddleTierTests.FreshService();
         }
 
         private static DataSet Set(string table, string[] columns, params object[][] rows)

@@ -16,9 +16,7 @@ namespace Prospero.Tests
 
         public UsersTests()
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            SqlServerDatabase.Create("Data Source=" + Path.Combine(folder, "prospero-test.db"), Path.Combine(folder, "schema.sql"));
-            service = new DalsaNex.DalsaNex();
+            service = MiddleTierTests.FreshService();
         }
 
         private static DataSet Set(string name, string[] columns, params object[][] rows)
