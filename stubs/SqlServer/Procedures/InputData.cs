@@ -366,33 +366,55 @@ namespace System.Data.SqlClient
 		[SqlProcedure("p_pln.InputSavePost")]
 		static void InputSavePost(SqlProcedureCall call)
 		{
-			const string Held = " from period_data_holding where entity_id=@entity_id and user_id=@user_id and integration_type=@integration_id";
-			DataTable held = call.Query("select *" + Held);
-			call["@return_val"] = 0;
-			if (held.Rows.Count == 0)
-			{
-				call["@return_val"] = -2;
+			DataTable held = HeldInCalendar(call, "");
+			if (held == null)
 				return;
-			}
-			if (held.Rows.Cast<DataRow>().Any(h => !InCalendar(call, h["year"], h["period"])))
-			{
-				call.Execute("delete" + Held);
-				call["@return_val"] = -1;
-				return;
-			}
 			int sign = Convert.ToInt32(call["@reverse_sign"]) == 1 ? -1 : 1;
 			foreach (DataRow h in held.Rows)
 			{
-				call["@h_book"] = h["prospero_book_code_id"];
-				call["@h_year"] = h["year"];
-				call["@h_period"] = h["period"];
-				for (int n = 0; n <= 10; n++)
-					call["@h_seg" + n] = h["prospero_seg" + n.ToString("00") + "_id"] is DBNull ? -1 : h["prospero_seg" + n.ToString("00") + "_id"];
+				SetHeldKey(call, h);
 				call["@h_amount"] = sign * Convert.ToDecimal(h["amount"]);
 				call["@h_currency"] = h["currency_code"];
 				PostFigure(call, "@integration_id", Convert.ToInt32(call["@do_hist"]) == 1);
 			}
 			call.Execute("delete" + Held);
+		}
+
+		private const string Held = " from period_data_holding where entity_id=@entity_id and user_id=@user_id and integration_type=@integration_id";
+
+		// The user's held rows of integration type @integration_id (with the extra columns given), or
+		// null with @return_val -2 when none are held, or -1 when one is for a period outside the
+		// entity's calendar (the held rows are dropped then).
+		private static DataTable HeldInCalendar(SqlProcedureCall call, string columns)
+		{
+			DataTable held = call.Query("select *" + columns + Held);
+			call["@return_val"] = held.Rows.Count == 0 ? -2 : 0;
+			if (held.Rows.Count > 0 && held.Rows.Cast<DataRow>().Any(h => !InCalendar(call, h["year"], h["period"])))
+			{
+				call.Execute("delete" + Held);
+				call["@return_val"] = -1;
+			}
+			return Convert.ToInt32(call["@return_val"]) == 0 ? held : null;
+		}
+
+		// Sets the key (SetKey) of a held row (no item: -1) and returns it.
+		private static object[] SetHeldKey(SqlProcedureCall call, DataRow h)
+		{
+			var key = new List<object> { h["prospero_book_code_id"], h["year"], h["period"] };
+			for (int n = 0; n <= 10; n++)
+				key.Add(h["prospero_seg" + n.ToString("00") + "_id"] is DBNull ? -1 : h["prospero_seg" + n.ToString("00") + "_id"]);
+			SetKey(call, key.ToArray());
+			return key.ToArray();
+		}
+
+		// Sets the key @h_book, @h_year, @h_period, @h_seg0 to @h_seg10 (book, year, period, 11 items).
+		private static void SetKey(SqlProcedureCall call, object[] key)
+		{
+			call["@h_book"] = key[0];
+			call["@h_year"] = key[1];
+			call["@h_period"] = key[2];
+			for (int n = 0; n <= 10; n++)
+				call["@h_seg" + n] = key[3 + n];
 		}
 
 		private static bool InCalendar(SqlProcedureCall call, object year, object period)
@@ -425,35 +447,14 @@ namespace System.Data.SqlClient
 		[SqlProcedure("p_pln.InputSaveLineItemPost")]
 		static void InputSaveLineItemPost(SqlProcedureCall call)
 		{
-			const string Held = " from period_data_holding where entity_id=@entity_id and user_id=@user_id and integration_type=@integration_id";
-			DataTable held = call.Query("select *,convert(nvarchar(36),upid) line_item" + Held);
-			call["@return_val"] = 0;
-			if (held.Rows.Count == 0)
-			{
-				call["@return_val"] = -2;
+			DataTable held = HeldInCalendar(call, ",convert(nvarchar(36),upid) line_item");
+			if (held == null)
 				return;
-			}
-			if (held.Rows.Cast<DataRow>().Any(h => !InCalendar(call, h["year"], h["period"])))
-			{
-				call.Execute("delete" + Held);
-				call["@return_val"] = -1;
-				return;
-			}
 			int sign = Convert.ToInt32(call["@reverse_sign"]) == 1 ? -1 : 1;
 			var keys = new List<object[]>();
 			foreach (DataRow h in held.Rows)
 			{
-				call["@h_book"] = h["prospero_book_code_id"];
-				call["@h_year"] = h["year"];
-				call["@h_period"] = h["period"];
-				var key = new List<object> { h["prospero_book_code_id"], h["year"], h["period"] };
-				for (int n = 0; n <= 10; n++)
-				{
-					object s = h["prospero_seg" + n.ToString("00") + "_id"] is DBNull ? -1 : h["prospero_seg" + n.ToString("00") + "_id"];
-					call["@h_seg" + n] = s;
-					key.Add(s);
-				}
-				keys.Add(key.ToArray());
+				keys.Add(SetHeldKey(call, h));
 				call["@h_item"] = h["line_item"].ToString();
 				call.Execute("delete p_pln.line_items where entity_id=@entity_id and input_def_id=@input_id and line_item_id=@h_item and book_code_id=@h_book and year=@h_year and period=@h_period");
 				if (Convert.ToInt32(h["extra_int_01"] is DBNull ? 0 : h["extra_int_01"]) == 3)
@@ -473,11 +474,7 @@ namespace System.Data.SqlClient
 		// items (none: the figure goes).
 		private static void LineItemBalance(SqlProcedureCall call, object[] key, bool history)
 		{
-			call["@h_book"] = key[0];
-			call["@h_year"] = key[1];
-			call["@h_period"] = key[2];
-			for (int n = 0; n <= 10; n++)
-				call["@h_seg" + n] = key[3 + n];
+			SetKey(call, key);
 			DataTable sum = call.Query("select sum(amount),max(currency_code),count(*) from p_pln.line_items where " + HeldKey);
 			call["@li_type"] = InputSaveType;
 			if (Convert.ToInt32(sum.Rows[0][2]) == 0)
