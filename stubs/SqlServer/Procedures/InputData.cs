@@ -347,6 +347,13 @@ namespace System.Data.SqlClient
 		static void GetWorkingInputLines(SqlProcedureCall call)
 		{
 			DataTable lines = call.Query("select l.* from lines l inner join workline_definitions w on w.set_id=l.set_id where w.entity_id=@entity_id and w.session_id=@session and w.report_id=@input_def_id and w.rundate=@runDate and l.set_id=@lines order by l.sequence");
+			PromptItems(call, lines);
+			call.ResultSets.Add(lines);
+		}
+
+		// Each segment item that a line (not a formula) leaves open (-1) takes the prompt's (@segN_id).
+		private static void PromptItems(SqlProcedureCall call, DataTable lines)
+		{
 			foreach (DataRow line in lines.Rows)
 				for (int n = 0; n <= 10; n++)
 				{
@@ -355,7 +362,6 @@ namespace System.Data.SqlClient
 					if ((line[c] is DBNull || Convert.ToInt32(line[c]) == -1) && prompt != -1 && !InputGrid.IsFormula(line, "line_formula"))
 						line[c] = prompt;
 				}
-			call.ResultSets.Add(lines);
 		}
 
 		// Posts the user's held input figures (integration type @integration_id): each replaces the

@@ -89,20 +89,13 @@ namespace System.Data.SqlClient
 			call.ResultSets.Add(call.Query("select c.* from columns c inner join workcolumn_definitions w on w.set_id=c.set_id where w.entity_id=@entity_id and w.session_id=@session_id and w.report_id=@report_id and w.rundate=@runDate and c.set_id=@columns_id and isnull(c.inactive,0)=0 order by c.sequence"));
 		}
 
-		// The lines of the run's line set, each segment item that a line leaves open (-1) taking the
-		// prompt's.
+		// The lines of the run's line set, each segment item that a line leaves open taking the
+		// prompt's (PromptItems).
 		[SqlProcedure("p_rpt.GetWorkingLines")]
 		static void GetWorkingLines(SqlProcedureCall call)
 		{
 			DataTable lines = call.Query("select l.* from lines l inner join workline_definitions w on w.set_id=l.set_id where w.entity_id=@entity_id and w.session_id=@session and w.report_id=@report_id and w.rundate=@runDate and l.set_id=@lines and isnull(l.inactive,0)=0 order by l.sequence");
-			foreach (DataRow line in lines.Rows)
-				for (int n = 0; n <= 10; n++)
-				{
-					string c = "segment_id" + n.ToString("00");
-					int prompt = Convert.ToInt32(call["@seg" + n + "_id"]);
-					if (Number(line[c], -1) == -1 && prompt != -1 && !InputGrid.IsFormula(line, "line_formula"))
-						line[c] = prompt;
-				}
+			PromptItems(call, lines);
 			call.ResultSets.Add(lines);
 		}
 
