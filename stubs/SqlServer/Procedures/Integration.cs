@@ -227,9 +227,27 @@ namespace System.Data.SqlClient
 		[SqlProcedure("p_base.GLTransactionPost")]
 		static void GLTransactionPost(SqlProcedureCall call)
 		{
-			const string Staged = " from p_rpt.gl_transaction_staging where entity_id=@entity_id and user_id=@user_id";
-			DataTable staged = call.Query("select *" + Staged);
-			if (staged.Rows.Count == 0)
+			PostStagedLines(call, "p_rpt.gl_transaction_staging", (t, map) =>
+			{
+				string period = t["fin_period_id"].ToString();
+				var line = new List<object> { map.BookId(map.Book(t["ledger_id"])), int.Parse(period.Substring(0, 4)), int.Parse(period.Substring(4)) };
+				line.AddRange(map.Ids(map.Codes(t)).Cast<object>());
+				line.AddRange(new object[] { t["tran_date"], t["module"], t["batch_nbr"], t["line_nbr"], t["ref_nbr"], t["tran_type"], t["tran_desc"], t["debit"], t["credit"] });
+				return line.ToArray();
+			});
+		}
+
+		// Posts the user's rows of a staging table as detail lines (gl_transactions) under the
+		// integration code and company item; line gives a row's values in gl_transactions' order
+		// from book_code_id to credit (book, year, period, 11 items, posting date, module, batch,
+		// line, reference, type, description, debit, credit). With @refresh 1 they replace what the
+		// code posted for the same years and periods, else the lines of the same module and batch.
+		// @return_val: 0 posted, -2 nothing to post.
+		static void PostStagedLines(SqlProcedureCall call, string staging, Func<DataRow, ErpCodes, object[]> line)
+		{
+			string staged = " from " + staging + " where entity_id=@entity_id and user_id=@user_id";
+			DataTable rows = call.Query("select *" + staged);
+			if (rows.Rows.Count == 0)
 			{
 				call["@return_val"] = -2;
 				return;
@@ -237,22 +255,22 @@ namespace System.Data.SqlClient
 			var map = new ErpCodes(call, "@entity_id");
 			bool refresh = Convert.ToInt32(call["@refresh"]) == 1;
 			var cleared = new HashSet<string>();
-			foreach (DataRow t in staged.Rows)
+			foreach (DataRow t in rows.Rows)
 			{
-				string period = t["fin_period_id"].ToString();
-				call["@post_year"] = int.Parse(period.Substring(0, 4));
-				call["@post_period"] = int.Parse(period.Substring(4));
-				call["@batch"] = t["batch_nbr"];
-				call["@module"] = t["module"];
-				if (cleared.Add(refresh ? period : t["module"] + "|" + t["batch_nbr"]))
+				object[] v = line(t, map);
+				call["@post_year"] = v[1];
+				call["@post_period"] = v[2];
+				call["@module"] = v[15];
+				call["@batch"] = v[16];
+				if (cleared.Add(refresh ? v[1] + "|" + v[2] : v[15] + "|" + v[16]))
 					call.Execute("delete gl_transactions where entity_id=@entity_id and integration_id=@integration_id and " + (refresh ? "year=@post_year and period=@post_period" : "module=@module and batch_nbr=@batch"));
-				decimal debit = Convert.ToDecimal(t["debit"]), credit = Convert.ToDecimal(t["credit"]);
-				var values = new List<object> { call["@integration_id"], call["@company_item"], map.BookId(map.Book(t["ledger_id"])), call["@post_year"], call["@post_period"] };
-				values.AddRange(map.Ids(map.Codes(t)).Cast<object>());
-				values.AddRange(new object[] { t["tran_date"], t["module"], t["batch_nbr"], t["line_nbr"], t["ref_nbr"], t["tran_type"], t["tran_desc"], debit, credit, debit - credit, call["@user_id"] });
+				decimal debit = Convert.ToDecimal(v[21]), credit = Convert.ToDecimal(v[22]);
+				var values = new List<object> { call["@integration_id"], call["@company_item"] };
+				values.AddRange(v.Take(21));
+				values.AddRange(new object[] { debit, credit, debit - credit, call["@user_id"] });
 				Insert(call, "gl_transactions(entity_id,integration_id,company_item,book_code_id,year,period,seg00_id,seg01_id,seg02_id,seg03_id,seg04_id,seg05_id,seg06_id,seg07_id,seg08_id,seg09_id,seg10_id,posting_date,module,batch_nbr,line_nbr,ref_nbr,tran_type,description,debit,credit,amount,user_id)", "@entity_id", values.ToArray());
 			}
-			call.Execute("delete" + Staged);
+			call.Execute("delete" + staged);
 			call["@return_val"] = 0;
 		}
 

@@ -286,32 +286,13 @@ namespace System.Data.SqlClient
 		[SqlProcedure("p_base.GLTransactionPost2")]
 		static void GLTransactionPost2(SqlProcedureCall call)
 		{
-			const string Staged = " from p_rpt.gl_account_detail_staging where entity_id=@entity_id and user_id=@user_id";
-			DataTable staged = call.Query("select *" + Staged);
-			if (staged.Rows.Count == 0)
+			PostStagedLines(call, "p_rpt.gl_account_detail_staging", (t, map) =>
 			{
-				call["@return_val"] = -2;
-				return;
-			}
-			var map = new ErpCodes(call, "@entity_id");
-			bool refresh = Convert.ToInt32(call["@refresh"]) == 1;
-			var cleared = new HashSet<string>();
-			foreach (DataRow t in staged.Rows)
-			{
-				call["@post_year"] = t["fin_year"];
-				call["@post_period"] = t["period"];
-				call["@batch"] = t["batch"];
-				call["@module"] = t["module"];
-				if (cleared.Add(refresh ? t["fin_year"] + "|" + t["period"] : t["module"] + "|" + t["batch"]))
-					call.Execute("delete gl_transactions where entity_id=@entity_id and integration_id=@integration_id and " + (refresh ? "year=@post_year and period=@post_period" : "module=@module and batch_nbr=@batch"));
-				decimal debit = Convert.ToDecimal(t["debit"]), credit = Convert.ToDecimal(t["credit"]);
-				var values = new List<object> { call["@integration_id"], call["@company_item"], map.BookId(t["book"].ToString()), t["fin_year"], t["period"] };
-				values.AddRange(map.Ids(t["account_index"].ToString().Split('|')).Cast<object>());
-				values.AddRange(new object[] { t["tran_date"], t["module"], t["batch"], t["line"], t["batch"], t["tran_type"], t["description"], debit, credit, debit - credit, call["@user_id"] });
-				Insert(call, "gl_transactions(entity_id,integration_id,company_item,book_code_id,year,period,seg00_id,seg01_id,seg02_id,seg03_id,seg04_id,seg05_id,seg06_id,seg07_id,seg08_id,seg09_id,seg10_id,posting_date,module,batch_nbr,line_nbr,ref_nbr,tran_type,description,debit,credit,amount,user_id)", "@entity_id", values.ToArray());
-			}
-			call.Execute("delete" + Staged);
-			call["@return_val"] = 0;
+				var line = new List<object> { map.BookId(t["book"].ToString()), t["fin_year"], t["period"] };
+				line.AddRange(map.Ids(t["account_index"].ToString().Split('|')).Cast<object>());
+				line.AddRange(new object[] { t["tran_date"], t["module"], t["batch"], t["line"], t["batch"], t["tran_type"], t["description"], t["debit"], t["credit"] });
+				return line.ToArray();
+			});
 		}
 
 		// MIP, one @integrate_step at a time; @json carries the rows of that step: the chart's codes
