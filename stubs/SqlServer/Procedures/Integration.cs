@@ -41,6 +41,19 @@ namespace System.Data.SqlClient
 			call.Execute("select @iPID=max(pID) from p_rpt.gl_d365companymap" + Match);
 		}
 
+		// This user's rows of the entity being integrated (staging tables, held figures).
+		const string MineErp = " where entity_id=@garviza_entity_id and user_id=@user_id";
+
+		// The entity gets its segment slots 0 to 10 (the connectors only update segments rows).
+		static void SegmentSlots(SqlProcedureCall call)
+		{
+			for (int seg = 0; seg <= 10; seg++)
+			{
+				call["@seg"] = seg;
+				call.Execute("insert into segments(entity_id,segment_id,label) select @garviza_entity_id,@seg,'Segment ' + convert(nvarchar(2),@seg) where exists (select 1 from entities where entity_id=@garviza_entity_id) and not exists (select 1 from segments where entity_id=@garviza_entity_id and segment_id=@seg)");
+			}
+		}
+
 		// The Acumatica connector's staging, one @integrate_step at a time (AcumaticaConnector's
 		// IntegrateStep* constants; 0 to 89 other than 87 and 88 are the segment values of
 		// seg_num @integrate_step). @json carries the ERP's rows of that step.
@@ -49,17 +62,12 @@ namespace System.Data.SqlClient
 		{
 			int step = Convert.ToInt32(call["@integrate_step"]);
 			JArray rows = JsonRows(call);
-			const string Mine = " where entity_id=@garviza_entity_id and user_id=@user_id";
 			switch (step)
 			{
 				case -99:   // prepare: empty this user's staging; the entity gets its segment slots 0 to 10
 					foreach (string table in new[] { "gl_segment_staging", "gl_currency_staging", "gl_period_staging", "gl_book_staging", "gl_balance_staging", "gl_transaction_staging" })
-						call.Execute("delete p_rpt." + table + Mine);
-					for (int seg = 0; seg <= 10; seg++)
-					{
-						call["@seg"] = seg;
-						call.Execute("insert into segments(entity_id,segment_id,label) select @garviza_entity_id,@seg,'Segment ' + convert(nvarchar(2),@seg) where exists (select 1 from entities where entity_id=@garviza_entity_id) and not exists (select 1 from segments where entity_id=@garviza_entity_id and segment_id=@seg)");
-					}
+						call.Execute("delete p_rpt." + table + MineErp);
+					SegmentSlots(call);
 					break;
 				case 87:    // ledgers
 					foreach (JObject r in rows)

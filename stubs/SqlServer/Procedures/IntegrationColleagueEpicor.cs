@@ -313,15 +313,10 @@ namespace System.Data.SqlClient
 		// its segment slots 0 to 10.
 		static void ErpPrepare(SqlProcedureCall call)
 		{
-			const string Mine = " where entity_id=@garviza_entity_id and user_id=@user_id";
 			foreach (string table in new[] { "gl_segment_staging", "gl_currency_staging", "gl_period_staging", "gl_books_staging", "gl_transaction_staging" })
-				call.Execute("delete p_rpt." + table + Mine);
-			call.Execute("delete period_data_holding" + Mine + " and integration_type=@integration_code");
-			for (int seg = 0; seg <= 10; seg++)
-			{
-				call["@seg"] = seg;
-				call.Execute("insert into segments(entity_id,segment_id,label) select @garviza_entity_id,@seg,'Segment ' + convert(nvarchar(2),@seg) where exists (select 1 from entities where entity_id=@garviza_entity_id) and not exists (select 1 from segments where entity_id=@garviza_entity_id and segment_id=@seg)");
-			}
+				call.Execute("delete p_rpt." + table + MineErp);
+			call.Execute("delete period_data_holding" + MineErp + " and integration_type=@integration_code");
+			SegmentSlots(call);
 		}
 
 		// The ERP's account types become the entity's account types (type id and label).

@@ -16,8 +16,6 @@ namespace System.Data.SqlClient
 {
 	internal static partial class SqlProcedures
 	{
-		const string MineErp = " where entity_id=@garviza_entity_id and user_id=@user_id";
-
 		// D365 Business Central (D365BCIntegrator): step 1 the chart of accounts, 2 to 86 the values
 		// of the dimension staged as that segment, 87 budget names, 88 account categories, 89
 		// accounting periods, 98 and 99 general ledger entries (closing / of the year) with their
@@ -418,11 +416,7 @@ namespace System.Data.SqlClient
 				call.Execute("delete p_rpt." + table + MineErp);
 			call["@tag"] = tag;
 			call.Execute("delete transaction_data_holding" + MineErp + " and integration_type=@tag");
-			for (int seg = 0; seg <= 10; seg++)
-			{
-				call["@seg"] = seg;
-				call.Execute("insert into segments(entity_id,segment_id,label) select @garviza_entity_id,@seg,'Segment ' + convert(nvarchar(2),@seg) where exists (select 1 from entities where entity_id=@garviza_entity_id) and not exists (select 1 from segments where entity_id=@garviza_entity_id and segment_id=@seg)");
-			}
+			SegmentSlots(call);
 		}
 
 		static void ErpSegmentValue(SqlProcedureCall call, int seg, object code, object label, object type)

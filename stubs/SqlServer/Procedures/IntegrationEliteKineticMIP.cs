@@ -13,8 +13,6 @@ namespace System.Data.SqlClient
 {
 	internal static partial class SqlProcedures
 	{
-		const string MineE3E = " where entity_id=@garviza_entity_id and user_id=@user_id";
-
 		// Elite 3E, one @integrate_step at a time; @json carries the rows of that step. Steps up to
 		// 70 are the values of segment @integrate_step (GLNatural or the segment's own set).
 		[SqlProcedure("p_rpt.gl_integration_Elite3EAPI")]
@@ -27,14 +25,14 @@ namespace System.Data.SqlClient
 				case -99:   // prepare: as Acumatica's, and this user's Elite staging emptied
 					GlIntegrationAcumatica(call);
 					foreach (string table in new[] { "gl_books_staging", "gl_full_account_staging", "gl_account_class_staging", "gl_account_figure_staging", "gl_account_detail_staging" })
-						call.Execute("delete p_rpt." + table + MineE3E);
+						call.Execute("delete p_rpt." + table + MineErp);
 					break;
 				case 71:    // the full accounts (GLAcct): index, segment codes one after another
 					foreach (JObject r in rows)
 						Insert(call, "p_rpt.gl_full_account_staging(entity_id,user_id,account_index,account_code,label)", Str(r, "AcctIndex"), Str(r, "UnMaskedAlias"), Str(r, "Description"));
 					break;
 				case 72:    // the full account list has served the run
-					call.Execute("delete p_rpt.gl_full_account_staging" + MineE3E);
+					call.Execute("delete p_rpt.gl_full_account_staging" + MineErp);
 					break;
 				case 88:    // account classes and categories
 					foreach (JObject r in rows)
@@ -91,13 +89,13 @@ namespace System.Data.SqlClient
 		// Step 96: account classes not yet known get the next type ids.
 		static void AccountTypes(SqlProcedureCall call)
 		{
-			foreach (DataRow r in call.Query("select distinct class from p_rpt.gl_account_class_staging" + MineE3E + " and class<>'' order by class").Rows)
+			foreach (DataRow r in call.Query("select distinct class from p_rpt.gl_account_class_staging" + MineErp + " and class<>'' order by class").Rows)
 			{
 				call["@label"] = r[0];
 				if (call.Query("select 1 from account_types where entity_id=@garviza_entity_id and label=@label").Rows.Count == 0)
 					call.Execute("insert into account_types(entity_id,type_id,label) select @garviza_entity_id,isnull(max(type_id),-1)+1,@label from account_types where entity_id=@garviza_entity_id");
 			}
-			call.Execute("delete p_rpt.gl_account_class_staging" + MineE3E);
+			call.Execute("delete p_rpt.gl_account_class_staging" + MineErp);
 		}
 
 		// Step 91: the staged books (p_rpt.gl_books_staging) become book codes, and are numbered in
@@ -114,7 +112,7 @@ namespace System.Data.SqlClient
 		static Func<string, string[]> EliteCodes(SqlProcedureCall call)
 		{
 			var accounts = new Dictionary<string, string>();
-			foreach (DataRow r in call.Query("select account_index,account_code from p_rpt.gl_full_account_staging" + MineE3E).Rows)
+			foreach (DataRow r in call.Query("select account_index,account_code from p_rpt.gl_full_account_staging" + MineErp).Rows)
 				accounts[r[0].ToString()] = r[1].ToString();
 			var lengths = call.Query("select max_length from segments where entity_id=@garviza_entity_id and segment_id>=1 and active=1 and max_length>0 order by segment_id").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToList();
 			return index =>
@@ -141,7 +139,7 @@ namespace System.Data.SqlClient
 			HoldFigures(call, codes, int.Parse(year, CultureInfo.InvariantCulture));
 			if (!toTransactionStaging)
 				return;
-			var periods = call.Query("select period_nbr,start_date,fin_date from p_rpt.gl_period_staging" + MineE3E + " and fin_year=@fin_year").Rows.Cast<DataRow>().ToList();
+			var periods = call.Query("select period_nbr,start_date,fin_date from p_rpt.gl_period_staging" + MineErp + " and fin_year=@fin_year").Rows.Cast<DataRow>().ToList();
 			ToTransactionStaging(call, codes, t =>
 			{
 				DateTime date = Convert.ToDateTime(t["tran_date"]);
@@ -153,13 +151,13 @@ namespace System.Data.SqlClient
 		static void HoldFigures(SqlProcedureCall call, Func<string, string[]> codes, int year)
 		{
 			call["@fin_year"] = year;
-			foreach (DataRow f in call.Query("select book,account_index,period,sum(amount) amount,max(currency_code) currency_code from p_rpt.gl_account_figure_staging" + MineE3E + " and fin_year=@fin_year group by book,account_index,period").Rows)
+			foreach (DataRow f in call.Query("select book,account_index,period,sum(amount) amount,max(currency_code) currency_code from p_rpt.gl_account_figure_staging" + MineErp + " and fin_year=@fin_year group by book,account_index,period").Rows)
 			{
 				var values = new List<object> { call["@integration_code"], f["book"], f["period"], year, Convert.ToDecimal(f["amount"]), f["currency_code"].ToString() };
 				values.AddRange(codes(f["account_index"].ToString()));
 				Insert(call, "period_data_holding(entity_id,user_id,integration_type,gl_book_code,period,year,amount,currency_code,gl_seg00,gl_seg01,gl_seg02,gl_seg03,gl_seg04,gl_seg05,gl_seg06,gl_seg07,gl_seg08,gl_seg09,gl_seg10)", values.ToArray());
 			}
-			call.Execute("delete p_rpt.gl_account_figure_staging" + MineE3E + " and fin_year=@fin_year");
+			call.Execute("delete p_rpt.gl_account_figure_staging" + MineErp + " and fin_year=@fin_year");
 		}
 
 		// The staged detail lines into p_rpt.gl_transaction_staging for p_base.GLTransactionPost (lines
@@ -170,7 +168,7 @@ namespace System.Data.SqlClient
 		{
 			var books = call.Query("select ledger_cd,ledger_id from p_rpt.gl_book_staging where entity_id=@garviza_entity_id").Rows.Cast<DataRow>().ToDictionary(r => r[0].ToString(), r => r[1], StringComparer.OrdinalIgnoreCase);
 			var ids = new Dictionary<string, int>();
-			foreach (DataRow t in call.Query("select * from p_rpt.gl_account_detail_staging" + MineE3E).Rows)
+			foreach (DataRow t in call.Query("select * from p_rpt.gl_account_detail_staging" + MineErp).Rows)
 			{
 				string period = finPeriod(t);
 				if (period == null)
@@ -206,7 +204,7 @@ namespace System.Data.SqlClient
 					null, module, t["batch"], t["line"], books.TryGetValue(t["book"].ToString(), out ledger) ? ledger : null, id, id, t["batch"],
 					t["debit"], t["credit"], t["tran_type"], "", t["description"], Convert.ToDateTime(t["tran_date"]), period);
 			}
-			call.Execute("delete p_rpt.gl_account_detail_staging" + MineE3E);
+			call.Execute("delete p_rpt.gl_account_detail_staging" + MineErp);
 		}
 
 		// Kinetic, one @integrate_step at a time; @json carries the rows of that step. Steps up to 70
@@ -343,13 +341,13 @@ namespace System.Data.SqlClient
 					break;
 				case 990:   // the staged lines summed into figures: actual (kind 0) and budget (kind 1)
 				case 991:
-					call.Execute("delete p_rpt.gl_account_figure_staging" + MineE3E);
-					call.Execute("insert into p_rpt.gl_account_figure_staging(entity_id,user_id,kind,book,account_index,fin_year,period,amount,currency_code) select entity_id,user_id,case when module='BUDGET' then 1 else 0 end,book,account_index,fin_year,period,sum(debit-credit),'' from p_rpt.gl_account_detail_staging" + MineE3E + " group by entity_id,user_id,module,book,account_index,fin_year,period");
+					call.Execute("delete p_rpt.gl_account_figure_staging" + MineErp);
+					call.Execute("insert into p_rpt.gl_account_figure_staging(entity_id,user_id,kind,book,account_index,fin_year,period,amount,currency_code) select entity_id,user_id,case when module='BUDGET' then 1 else 0 end,book,account_index,fin_year,period,sum(debit-credit),'' from p_rpt.gl_account_detail_staging" + MineErp + " group by entity_id,user_id,module,book,account_index,fin_year,period");
 					break;
 				case 95:    // the staged figures held, the posted lines staged for p_base.GLTransactionPost
-					foreach (DataRow y in call.Query("select distinct fin_year from p_rpt.gl_account_figure_staging" + MineE3E).Rows)
+					foreach (DataRow y in call.Query("select distinct fin_year from p_rpt.gl_account_figure_staging" + MineErp).Rows)
 						HoldFigures(call, key => key.Split('|'), Convert.ToInt32(y[0]));
-					call.Execute("delete p_rpt.gl_account_detail_staging" + MineE3E + " and module='BUDGET'");
+					call.Execute("delete p_rpt.gl_account_detail_staging" + MineErp + " and module='BUDGET'");
 					ToTransactionStaging(call, key => key.Split('|'), t => Convert.ToInt32(t["fin_year"]).ToString("0000") + Convert.ToInt32(t["period"]).ToString("00"));
 					break;
 			}
@@ -385,7 +383,7 @@ namespace System.Data.SqlClient
 				call["@batch"] = session + "/" + Str(r, "documentNumber");
 				call["@line"] = Int(r, "id");
 				call["@module"] = budget ? "BUDGET" : "GL";
-				if (call["@period"] is DBNull || call.Query("select 1 from p_rpt.gl_account_detail_staging" + MineE3E + " and batch=@batch and line=@line and module=@module").Rows.Count > 0)
+				if (call["@period"] is DBNull || call.Query("select 1 from p_rpt.gl_account_detail_staging" + MineErp + " and batch=@batch and line=@line and module=@module").Rows.Count > 0)
 					continue;
 				Insert(call, "p_rpt.gl_account_detail_staging(entity_id,user_id,batch,line,tran_date,account_index,book,description,debit,credit,tran_type,module,fin_year,period)",
 					call["@batch"], call["@line"], date, string.Join("|", codes), book, Str(r, "description"), Dec(r, "debitAmount"), Dec(r, "creditAmount"), Str(r, "documentType"), call["@module"], call["@fin_year"], call["@period"]);
