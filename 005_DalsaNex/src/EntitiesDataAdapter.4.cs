@@ -247,7 +247,7 @@ namespace DalsaNex
             SqlCommand myinsCommand = new SqlCommand(sqlText,connection);
             myinsCommand.Parameters.Add("@entity_code", System.Data.SqlDbType.NVarChar,24);
             myinsCommand.Parameters.Add("@name", System.Data.SqlDbType.NVarChar,250);
-            myinsCommand.Parameters.Add("@licensekey", System.Data.SqlDbType.NVarChar,50);
+            myinsCommand.Parameters.Add("@licensekey", System.Data.SqlDbType.NVarChar,250);
             myinsCommand.Parameters.Add("@message", System.Data.SqlDbType.NVarChar,250);
             myinsCommand.Parameters.Add("@readonly", System.Data.SqlDbType.SmallInt);
             myinsCommand.Parameters.Add("@disabled", System.Data.SqlDbType.SmallInt);
@@ -356,7 +356,7 @@ namespace DalsaNex
             mysqlCommand.Parameters.Add("@entity_code", System.Data.SqlDbType.NVarChar,24);
             mysqlCommand.Parameters.Add("@name", System.Data.SqlDbType.NVarChar,250);
             mysqlCommand.Parameters.Add("@bg_file_name", System.Data.SqlDbType.NVarChar,250);
-            mysqlCommand.Parameters.Add("@licensekey", System.Data.SqlDbType.NVarChar,50);
+            mysqlCommand.Parameters.Add("@licensekey", System.Data.SqlDbType.NVarChar,250);
             mysqlCommand.Parameters.Add("@message", System.Data.SqlDbType.NVarChar,250);
             mysqlCommand.Parameters.Add("@readonly", System.Data.SqlDbType.SmallInt);
             mysqlCommand.Parameters.Add("@disabled", System.Data.SqlDbType.SmallInt);

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Prospero.Tests
@@ -69,6 +70,24 @@ namespace Prospero.Tests
             }
             key = service.GetLicense(admin).Tables["License"].Rows[0];
             Assert.Equal(new object[] { 1, 0 }, new[] { key["license_expired"], key["license_expires_in"] });
+        }
+
+        // Saving the System entity as the client read it keeps its whole key, and the licence stays in force.
+        [Fact]
+        public void SavingSystemEntityKeepsWholeKey()
+        {
+            DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+            string trial = service.GetLicense(admin).Tables["License"].Rows[0]["license_key"].ToString();
+            DataTable entities = service.GetEntities(admin, false).Tables["Entities"];
+            DataRow system = entities.Select("entity_id=0").Single();
+            system["status"] = 2;
+            system["name"] = "Head Office";
+            var change = new DataSet();
+            change.Tables.Add(entities.Clone());
+            change.Tables[0].ImportRow(system);
+            Assert.Equal(1, service.UpdateEntity(admin, 0, null, change));
+            DataRow key = service.GetLicense(admin).Tables["License"].Rows[0];
+            Assert.Equal(new object[] { trial, 0 }, new[] { key["license_key"], key["license_expired"] });
         }
 
         // Users are counted under the fullest licence that their roles need, and listed by type.
