@@ -54,6 +54,7 @@ namespace GarveTor
           ExcelPackage excelPackage = new ExcelPackage(fileInfo);
           // Sheets with no used cells have a null Dimension and are left out of the list.
           names.AddRange(excelPackage.Workbook.Worksheets.Where<ExcelWorksheet>((Func<ExcelWorksheet, bool>) (worksheet => worksheet.Dimension != null)).Select<ExcelWorksheet, string>((Func<ExcelWorksheet, string>) (worksheet => worksheet.Name)));
+          this.wbPass = "";
           // The result is "Name1;Name2;" with a trailing separator. It is empty when nothing
           // readable was found.
           names.ForEach((Action<string>) (name =>

@@ -173,5 +173,23 @@ namespace Prospero.Tests
             Assert.Equal(2, this.messages.Count);
             Assert.Contains("Missing", this.messages[0]);
         }
+
+        // A protected workbook read with its password, then an unprotected one with the same
+        // wrapper: the second opens without the first one's password.
+        [Fact]
+        public void UnprotectedWorkbookReadsAfterAProtectedOne()
+        {
+            string xlsx = this.MakeWorkbook();
+            string locked = Path.Combine(this.folder, "book", "locked.xlsx");
+            using (ExcelPackage package = new ExcelPackage(new FileInfo(xlsx)))
+                package.SaveAs(new FileInfo(locked), "Budget#1");
+            GarvizaExcelWrapper wrapper = new GarvizaExcelWrapper();
+            wrapper.SetEncryptedInfo("Budget#1");
+            Assert.Equal("Travel", wrapper.ReadExcelFile(locked, "1-Budget").Tables[0].Rows[1]["1"]);
+
+            Assert.Equal("1-Budget;2-Notes;", wrapper.ReadExcelFileTabs(xlsx));
+            Assert.Equal("Travel", wrapper.ReadExcelFile(xlsx, "1-Budget").Tables[0].Rows[1]["1"]);
+            Assert.Empty(this.messages);
+        }
     }
 }
