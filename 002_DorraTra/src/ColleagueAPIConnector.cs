@@ -1715,6 +1715,7 @@ namespace DorraTra
                 catch (SqlException theException)
                 {
                     string error = theException.Message;
+                    iReturnCode = IntegrationError;
                 }
                 catch (System.ArgumentException theException)
                 {
@@ -1774,6 +1775,7 @@ namespace DorraTra
                 catch (SqlException theException)
                 {
                     string error = theException.Message;
+                    iReturnCode = IntegrationError;
                 }
                 catch (System.ArgumentException theException)
                 {
@@ -1804,7 +1806,7 @@ namespace DorraTra
             RestRequest request = new RestRequest(Method.POST);
             request.AddHeader("cache-control", "no-cache");
             request.AddHeader("content-type", "application/x-www-form-urlencoded");
-            request.AddParameter("application/x-www-form-urlencoded", "grant_type=client_credentials&scope=openid microprofile-jwt&client_id=" + theClientID + "&client_secret=" + theClientSecret, ParameterType.RequestBody);
+            request.AddParameter("application/x-www-form-urlencoded", "grant_type=client_credentials&scope=openid microprofile-jwt&client_id=" + Uri.EscapeDataString(theClientID) + "&client_secret=" + Uri.EscapeDataString(theClientSecret), ParameterType.RequestBody);
 
             IRestResponse aResponse = aRequest.Execute(request);
             var status = aResponse.StatusCode;

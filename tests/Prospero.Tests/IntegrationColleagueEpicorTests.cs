@@ -164,6 +164,17 @@ namespace Prospero.Tests
 			Assert.NotEmpty(Sql("select * from events where feature='D365'").Rows);
 		}
 
+		// A client secret with a plus, an ampersand and a percent sign gets its token as typed.
+		[Fact]
+		public void SecretWithFormCharactersGetsAToken()
+		{
+			ColleagueCompany(1200m);
+			Write("colleague", "credentials", "{'client_id':'prospero','client_secret':'s3c+r&t%2B'}");
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "gl_integration_ECLGAPI", "College", erpUrl + "colleague", erpUrl + "colleague/token", "reader", "pass", "prospero", "s3c+r&t%2B"), "Zalsatia");
+			Assert.Equal(new object[] { "2024" }, Column(service.GetGLItems(admin, 3, 0).Tables["gl_items_list"], "item"));
+		}
+
 		private void ColleagueCompany(decimal salaries)
 		{
 			string s = salaries.ToString(System.Globalization.CultureInfo.InvariantCulture);
