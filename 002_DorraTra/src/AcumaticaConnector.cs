@@ -1901,6 +1901,7 @@ namespace DorraTra
                 }
                 catch (System.Data.SqlClient.SqlException)
                 {
+                    iReturn = IntegrationPostFailed;
                 }
                 catch (System.ArgumentException)
                 {
@@ -1957,7 +1958,7 @@ namespace DorraTra
                 }
                 catch (System.Data.SqlClient.SqlException)
                 {
-                    // ignore error
+                    iReturn = IntegrationPostFailed;
                 }
                 catch (System.ArgumentException)
                 {

@@ -212,7 +212,8 @@ namespace DorraTra
                 // Page-size fallback used by every offset/limit loop in this class. On 400 the
                 // limit halves: 200 → 100 → 50 → 25 → 12 → 6 → 3 → 1. At 1 the single record at
                 // iStart is taken as bad and skipped, and the limit goes back to 200. Any other
-                // non-200 status waits 10 s and asks again, with no limit on tries.
+                // 4xx status throws. Any other non-200 status waits 10 s and asks again, with no
+                // limit on tries.
                 while (response.StatusCode != HttpStatusCode.OK)
                 {
                     if ((response.StatusCode == HttpStatusCode.BadRequest))
@@ -228,6 +229,10 @@ namespace DorraTra
                         iLimit = iLimit / 2;
                         newCommand = strCommand + "?offset=" + iStart.ToString() + "&limit=" + iLimit.ToString();
                         response = this.ExecuteCommand(newCommand, connection);
+                    }
+                    else if ((int)response.StatusCode >= 400 && (int)response.StatusCode < 500)
+                    {
+                        throw new Exception("Ethos request failed with status " + response.StatusCode.ToString());
                     }
                     else
                     {
@@ -315,6 +320,10 @@ namespace DorraTra
                         iLimit = iLimit / 2;
                         newCommand = strCommand + "?offset=" + iStart.ToString() + "&limit=" + iLimit.ToString();
                         response = ExecuteCommand(newCommand, connection);
+                    }
+                    else if ((int)response.StatusCode >= 400 && (int)response.StatusCode < 500)
+                    {
+                        throw new Exception("Ethos request failed with status " + response.StatusCode.ToString());
                     }
                     else
                     {
@@ -819,6 +828,10 @@ namespace DorraTra
                         newCommand = strCommand + "?offset=" + iStart.ToString() + "&limit=" + iLimit.ToString();
                         response = ExecuteCommand(newCommand, connection);
                     }
+                    else if ((int)response.StatusCode >= 400 && (int)response.StatusCode < 500)
+                    {
+                        throw new Exception("Ethos request failed with status " + response.StatusCode.ToString());
+                    }
                     else
                     {
                         Thread.Sleep(TimeSpan.FromSeconds(10));
@@ -947,6 +960,7 @@ namespace DorraTra
                 }
                 adapter.InsertCommand.ExecuteNonQuery();
                 adapter.InsertCommand.Connection.Close();
+                throw;
 
             }
         }
@@ -1039,26 +1053,34 @@ namespace DorraTra
                     processJson(r2.Content);
                     saved += lenRemainder;
                 }
+                else
+                {
+                    saved += FetchPageSafe(baseLink, nextOffset, lenRemainder, conn, processJson);
+                }
             }
             return saved;
         }
         /// <summary>
         /// Retries until the API answers 200 or 400. The pause doubles from 500 ms up to a cap of 8
-        /// s: 500, 1000, 2000, 4000, 8000, 8000… There is no retry limit, so a server that keeps
-        /// returning 5xx keeps this loop running.
+        /// s: 500, 1000, 2000, 4000, 8000, 8000… Any other 4xx status throws at once, and any other
+        /// status throws when it is still the answer after 20 tries.
         /// </summary>
         private IRestResponse ExecuteWithBackoff(string url, SqlConnection conn)
         {
             int delay = 500;
+            int tries = 1;
             var r = ExecuteCommand(url, conn);
             // 400 is returned at once because FetchPageSafe treats it as a bad record in the page,
             // not as a passing fault. 429 never reaches here, since ExecuteCommand already waits
             // it out.
             while (r.StatusCode != HttpStatusCode.OK && r.StatusCode != HttpStatusCode.BadRequest)
             {
+                if (((int)r.StatusCode >= 400 && (int)r.StatusCode < 500) || tries == 20)
+                    throw new Exception("Ethos request failed with status " + r.StatusCode.ToString());
                 Thread.Sleep(delay);
                 delay = Math.Min(delay * 2, 8000);
                 r = ExecuteCommand(url, conn);
+                tries++;
             }
             return r;
         }
@@ -1175,6 +1197,10 @@ namespace DorraTra
                             iLimit = iLimit / 2;
                             newCommand = strCommand + "&offset=" + iStart.ToString() + "&limit=" + iLimit.ToString();
                             response = ExecuteCommand(newCommand, connection);
+                        }
+                        else if ((int)response.StatusCode >= 400 && (int)response.StatusCode < 500)
+                        {
+                            throw new Exception("Ethos request failed with status " + response.StatusCode.ToString());
                         }
                         else
                         {
@@ -1559,7 +1585,8 @@ namespace DorraTra
                 segLabels = "0";
             // A single command object is shared for every staging step. Each step changes only
             // @integrate_step and @json, so the other parameters keep whatever was set last. This
-            // includes @year, which holds the whole list until the first post sets it to one year.
+            // includes @year, which holds the whole list until the first year's transaction steps
+            // set it to one year.
             strTemp = "p_rpt.gl_integration_VelvavanEthos";
             integrateCommand = new SqlCommand(strTemp,connection);
             integrateCommand.CommandTimeout = 0;
@@ -1889,6 +1916,7 @@ namespace DorraTra
                 // The transaction batches go through ProcessJsonBatch with step 985. Steps 990 and
                 // 95 below then run on the staged rows for this year.
                 GetTransactionsMulti(d365Company, dtSegDef, singleYear, last_run, iRefresh, false, strIntCode, segLabels, natseg, iCompany, iLink, connection);
+                integrateCommand.Parameters["@year"].Value = singleYear;
                 integrateCommand.Parameters["@integrate_step"].Value = IntegrateStepTransactionData;
                 if (connection.State == ConnectionState.Closed)
                     connection.Open();
@@ -1897,10 +1925,6 @@ namespace DorraTra
                 if (connection.State == ConnectionState.Closed)
                     connection.Open();
                 integrateCommand.ExecuteNonQuery();
-                // @year is set to the single year only after steps 990 and 95 have run. In the
-                // first pass those steps still see the full list, and later passes see the
-                // previous year.
-                integrateCommand.Parameters["@year"].Value = singleYear;
                 strTemp = "p_base.RawPost";
                 SqlCommand command4 = new SqlCommand(strTemp, connection);
                 try
@@ -1945,14 +1969,17 @@ namespace DorraTra
                 catch (SqlException ex)
                 {
                     string theerror = ex.Message;
+                    result = IntegrationPostFailed;
                 }
                 catch (ArgumentException ex)
                 {
                     string theerror = ex.Message;
+                    result = IntegrationPostFailed;
                 }
                 catch (Exception ex)
                 {
                     string theerror = ex.Message;
+                    result = IntegrationPostFailed;
                 }
                 finally
                 {
@@ -1997,14 +2024,17 @@ namespace DorraTra
                 catch (SqlException ex)
                 {
                     string theerror = ex.Message;
+                    result = IntegrationPostFailed;
                 }
                 catch (ArgumentException ex)
                 {
                     string theerror = ex.Message;
+                    result = IntegrationPostFailed;
                 }
                 catch (Exception ex)
                 {
                     string theerror = ex.Message;
+                    result = IntegrationPostFailed;
                 }
                 finally
                 {

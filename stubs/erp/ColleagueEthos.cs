@@ -14,7 +14,9 @@
 //                       accounting-string-subcomponent-values, financial-document-types,
 //                       ledger-activities. Lists page with offset and limit (an empty page is
 //                       "[]"); a criteria parameter such as fiscalYear={"fiscalYear":{"id":".."}}
-//                       keeps the rows whose fiscalYear.id is that id.
+//                       keeps the rows whose fiscalYear.id is that id. A page that holds a row
+//                       with "rejected": true answers 400, as the API does for a record it cannot
+//                       give.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,6 +69,8 @@ namespace ErpStandIn
 				rows = rows.Skip(offset);
 			if (int.TryParse(request.Q("limit"), out limit))
 				rows = rows.Take(limit);
+			if (rows.Any(r => (bool?)r["rejected"] == true))
+				return ErpResponse.Error(400, "A record of " + name + " cannot be read");
 			return ErpResponse.Json(new JArray(rows));
 		}
 	}

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 using static Prospero.Tests.IntegrationTests;
 
@@ -89,6 +90,19 @@ namespace Prospero.Tests
 			EthosCompany(1250m);
 			Assert.Equal(0, service.Integrate(admin, Options("ZC", "2024")));
 			Assert.Equal(1250m, Figure("ACTUAL", 1, "10", "100000", "51000"));
+		}
+
+		// Two ledger activities that the API rejects between the two lines of a journal: only they
+		// are left out.
+		[Fact]
+		public void RejectedActivitiesLeaveOutOnlyThemselves()
+		{
+			EthosCompany(1200m, 2);
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "gl_integration_VelvavanEthos", "Ethos", erpUrl + "ethos/", erpUrl + "ethos/auth", "", "", "", "ethos-key"), "ZC");
+			Assert.Equal(0, service.Integrate(admin, Options("ZC", "2024")));
+			Assert.Equal(1200m, Figure("ACTUAL", 1, "10", "100000", "51000"));
+			Assert.Equal(-1200m, Figure("ACTUAL", 1, "10", "100000", "11000"));
 		}
 
 		// Epicor 7: a company whose ledger tables the query service reads; the control database's
@@ -193,7 +207,7 @@ namespace Prospero.Tests
 				"{'year':'2024','period':1,'glNumber':'10-200000-40000-01','date':'2023-07-15','source':'JE','batch':'B1','line':2,'reference':'JE1','description':'Payroll','debit':0,'credit':1200}]");
 		}
 
-		private void EthosCompany(decimal salaries)
+		private void EthosCompany(decimal salaries, int rejected = 0)
 		{
 			string s = salaries.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			const string fy = "6f1c3a52-0d7e-4b1a-9c55-2a1e0c9d4f01", old = "0b2f6e14-7c3d-4e8a-a1b2-c3d4e5f60718";
@@ -213,6 +227,7 @@ namespace Prospero.Tests
 				"{'code':'51000','title':'Salaries','subComponent':{'id':'c3'}},{'code':'11000','title':'Cash','subComponent':{'id':'c3'}}]");
 			Write("ethos", "ledger-activities", "[" +
 				"{'id':'a1','fiscalYear':{'id':'" + fy + "'},'transactionDate':'2023-07-15','accountingString':'10-100000-51000','amount':{'value':" + s + ",'currency':'USD'},'type':'debit','documentId':'JE1','description':'Payroll'}," +
+				string.Concat(Enumerable.Range(1, rejected).Select(n => "{'id':'r" + n + "','fiscalYear':{'id':'" + fy + "'},'rejected':true},")) +
 				"{'id':'a2','fiscalYear':{'id':'" + fy + "'},'transactionDate':'2023-07-15','accountingString':'10-100000-11000','amount':{'value':" + s + ",'currency':'USD'},'type':'credit','documentId':'JE1','description':'Payroll'}," +
 				"{'id':'a3','fiscalYear':{'id':'" + old + "'},'transactionDate':'2022-07-15','accountingString':'10-100000-51000','amount':{'value':99,'currency':'USD'},'type':'debit','documentId':'JE0','description':'Old year'}]");
 		}
