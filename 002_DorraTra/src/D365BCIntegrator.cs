@@ -94,7 +94,7 @@ namespace DorraTra
             // The scope is the OData base address with ".default" appended. If theBaseURL has no
             // trailing slash, the scope string changes. Configure always ensures the trailing
             // slash.
-            __auth_request.AddParameter("application/x-www-form-urlencoded", "grant_type=client_credentials&scope=" + theBaseURL + ".default&client_id=" + theClientID + "&client_secret=" + theClientSecret, ParameterType.RequestBody);
+            __auth_request.AddParameter("application/x-www-form-urlencoded", "grant_type=client_credentials&scope=" + theBaseURL + ".default&client_id=" + theClientID + "&client_secret=" + Uri.EscapeDataString(theClientSecret), ParameterType.RequestBody);
             IRestResponse authResponse = __auth_client.Execute(__auth_request);
             HttpStatusCode statusCode = authResponse.StatusCode;
             // The response body is parsed without checking statusCode. A non-JSON error body makes
@@ -2069,6 +2069,7 @@ namespace DorraTra
         public int Integrate(DataRow theRow, int iUser, int iEntity, int iLink, string strYear, int iRefresh, SqlConnection connection)
         {
             int iCommandResult = 0;
+            int iPostFailure = 0;
 
             // These fields are used by the helper methods for staging and error logging, so they
             // must be set before any helper runs.
@@ -2937,15 +2938,18 @@ namespace DorraTra
                         catch (SqlException theException)
                         {
                             var theMessage = theException.Message;
+                            iCommandResult = IntegrationPostFailed;
 
                         }
                         catch (ArgumentException theException)
                         {
                             var theMessage = theException.Message;
+                            iCommandResult = IntegrationPostFailed;
                         }
                         catch (Exception theException)
                         {
                             var theMessage = theException.Message;
+                            iCommandResult = IntegrationPostFailed;
                         }
                         finally
                         {
@@ -2954,6 +2958,7 @@ namespace DorraTra
                             connection.Close();
 
                         }
+                        if (iCommandResult != 0) iPostFailure = iCommandResult;
 
                         __cmdText = "p_base.GLTransactionPost";
                         SqlCommand cmdPost2 = new SqlCommand(__cmdText, connection);
@@ -3018,6 +3023,7 @@ namespace DorraTra
                             connection.Close();
 
                         }
+                        if (iCommandResult != 0) iPostFailure = iCommandResult;
                     }
 
 
@@ -3201,9 +3207,9 @@ namespace DorraTra
                             cmdBudget.Parameters["@native_amount"].Value = tempAmt;
                             cmdBudget.Parameters["@description"].Value = "";
                             cmdBudget.Parameters["@date_applied"].Value = theRow1["Date"];
-                            // Budget amounts are always staged as USD, and the native amount
+                            // Budget amounts are staged in the company's currency, and the native amount
                             // equals the amount.
-                            cmdBudget.Parameters["@currency"].Value = "USD";                           
+                            cmdBudget.Parameters["@currency"].Value = CompanyInfo.currencyCode;
                             // The unique id combines book and entry number, for example
                             // "BUDGET1_17".
                             cmdBudget.Parameters["@unique_id"].Value = originalBook + "_" + theRow1["Entry_No"].ToString();
@@ -3283,21 +3289,25 @@ namespace DorraTra
                     catch (SqlException theException)
                     {
                         var theMessage = theException.Message;
+                        iCommandResult = IntegrationPostFailed;
 
                     }
                     catch (ArgumentException theException)
                     {
                         var theMessage = theException.Message;
+                        iCommandResult = IntegrationPostFailed;
                     }
                     catch (Exception theException)
                     {
                         var theMessage = theException.Message;
+                        iCommandResult = IntegrationPostFailed;
                     }
                     finally
                     {
                         connection.Close();
 
                     }
+                    if (iCommandResult != 0) iPostFailure = iCommandResult;
                     // Only incremental runs compute opening balances in the procedure and post
                     // them as a separate "intbb_" batch. That post's result is kept apart and does
                     // not change the return value.
@@ -3445,13 +3455,15 @@ namespace DorraTra
                         connection.Close();
 
                     }
+                    if (iCommandResult != 0) iPostFailure = iCommandResult;
 
                 }
 
             }
 
-            // This is the result of the last year's final post. Failures from earlier years are
-            // overwritten.
+            // This is the last failed post result from any year, otherwise the result of the
+            // last year's final post.
+            if (iPostFailure != 0) iCommandResult = iPostFailure;
             return iCommandResult;
         }
 

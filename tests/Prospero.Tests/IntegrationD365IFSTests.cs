@@ -171,6 +171,21 @@ namespace Prospero.Tests
 			Assert.Equal(1250m, Figure("ACTUAL", "5010", "100", 1));
 		}
 
+		// A client secret with characters that a form body gives meaning to still gets a token, and
+		// the budget is staged in the company's currency.
+		[Fact]
+		public void SecretWithFormCharactersAndBudgetCurrencyD365BC()
+		{
+			Write("d365bc", "credentials", "{'tenant':'cronus-tenant','environment':'Production','client_id':'prospero-app','client_secret':'Bc+Secret&1=%'}");
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_D365BC", erpUrl + "d365bc/", erpUrl + "d365bc/token", "cronus-tenant", "Production", "prospero-app", "Bc+Secret&1=%");
+			DataRow company = service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0];
+			LinkEntity(admin, link, company["item"].ToString(), "CRONUS");
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(1300m, Figure("BUD2024", "8200", "ADM", 3));
+			Assert.Equal(new object[] { "GBP" }, Column(Sql("select distinct d.currency_code from period_data d inner join book_codes b on b.book_code_id=d.book_code_id where b.label='BUD2024'"), "currency_code"));
+		}
+
 		// A wrong client secret: no token, so no companies, and the run posts nothing.
 		[Fact]
 		public void WrongSecretPostsNothing()
