@@ -743,9 +743,9 @@ namespace DorraTra
             if (connection.State == System.Data.ConnectionState.Closed)
                 connection.Open();
             sqlCommand.ExecuteNonQuery();
-            // max(len) returns NULL when nothing was staged, and int.Parse of the resulting empty
-            // string throws.
-            iSegmentLengths[iSeg] = iSegmentLength = int.Parse(sqlCommand.Parameters["@len"].Value.ToString());
+            // max(len) returns NULL when nothing was staged, which gives a length of 0.
+            string strLen = sqlCommand.Parameters["@len"].Value.ToString();
+            iSegmentLengths[iSeg] = iSegmentLength = strLen.Length == 0 ? 0 : int.Parse(strLen);
             return iSegmentLength;
         }
 
@@ -953,7 +953,8 @@ namespace DorraTra
             if (connection.State == System.Data.ConnectionState.Closed)
                 connection.Open();
             sqlCommand.ExecuteNonQuery();
-            iSegmentLengths[1] = iSegmentLength = int.Parse(sqlCommand.Parameters["@len"].Value.ToString());
+            string strLen = sqlCommand.Parameters["@len"].Value.ToString();
+            iSegmentLengths[1] = iSegmentLength = strLen.Length == 0 ? 0 : int.Parse(strLen);
             return iSegmentLength;
         }
 
@@ -1189,7 +1190,7 @@ namespace DorraTra
                         if (theRESTResponse.StatusCode != HttpStatusCode.OK)
                         {
                             strErrCode = theRESTResponse.StatusCode.ToString();
-                            string strErrLog = "status: " + strErrCode + " err: " + theRESTResponse.ErrorMessage.ToString();
+                            string strErrLog = "status: " + strErrCode + " err: " + theRESTResponse.ErrorMessage;
                                 SqlDataAdapter myCommand = new SqlDataAdapter();
                                 System.Data.SqlClient.SqlCommand cmdSQL = new System.Data.SqlClient.SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
                                 cmdSQL.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
@@ -1375,7 +1376,7 @@ namespace DorraTra
                             iCount = 1000;
                             if (iEnd == 0) iEnd = iStart;
                         }
-                        if (iCount == 1000)
+                        while (iCount == 1000)
                         {
                             strActionURL = theODataServerName + "/GeneralJournalAccountEntryBiEntities";
                             string strActionStart = strActionURL;
@@ -1466,12 +1467,12 @@ namespace DorraTra
                                 }
                             }
                             // After a gap flush, the key that caused the gap starts the new range
-                            // with a count of 1. After any other flush, the next row opens a fresh
-                            // range.
+                            // with a count of 1, or is flushed on its own when it is the last row.
+                            // After any other flush, the next row opens a fresh range.
                             if(bFinalJRow)
                             {
                                  bFinalJRow = false;
-                                iCount = 1;
+                                iCount = (iJPos >= iJCount) ? 1000 : 1;
                                 bNewRange = false;
                                 iStart = iLine;
                                 iEnd = iStart;
@@ -2406,6 +2407,7 @@ namespace DorraTra
 
             // Each requested year is processed in turn: stage the journals, stage their lines,
             // transform, then post. A year with no opening period keeps a start of DateTime.Now.
+            int iPostFailure = 0;
             foreach(string strCalendaryYear in strYears)
             { 
                 DateTime dtStartPeriod = new DateTime();
@@ -2488,15 +2490,16 @@ namespace DorraTra
 
                     bpCommand.Connection.Close();
                 }
-                catch (SqlException e) { string strErr = e.Message; }
-                catch (ArgumentException e) { string strErr = e.Message; }
-                catch (Exception e) { string strErr = e.Message; }
+                catch (SqlException e) { string strErr = e.Message; iRetVal = IntegrationPostFailed; }
+                catch (ArgumentException e) { string strErr = e.Message; iRetVal = IntegrationPostFailed; }
+                catch (Exception e) { string strErr = e.Message; iRetVal = IntegrationPostFailed; }
                 finally
                 {
                     // The connection is closed after each post. Later steps reopen it when they
                     // find it closed.
                     connection.Close();
                 }
+                if (iRetVal != 0) iPostFailure = iRetVal;
 
 
                 SqlCommand postCommand = new SqlCommand("p_base.GLTransactionPost", connection);
@@ -2528,8 +2531,8 @@ namespace DorraTra
                     postCommand.ExecuteNonQuery();
                     iRetVal = (int)postCommand.Parameters["@return_val"].Value;
                     // GLTransactionPost results: -1 maps to IntegrationPostFailed and -2 to
-                    // success. Any other value is returned unchanged, and it overwrites the
-                    // RawPost result.
+                    // success. Any other value is returned unchanged. A failed RawPost still
+                    // fails the run.
                     if (iRetVal == 0)
                         iRetVal = 0;
                     if (iRetVal == -1)
@@ -2546,8 +2549,11 @@ namespace DorraTra
                 {
                     connection.Close();
                 }
+                if (iRetVal != 0) iPostFailure = iRetVal;
             }
 
+            // The last failed post result from any year, otherwise the last year's final post.
+            if (iPostFailure != 0) iRetVal = iPostFailure;
             return iRetVal;
         }
         /// <summary>
@@ -2675,7 +2681,7 @@ namespace DorraTra
             request.AddHeader("cache-control", "no-cache");
             request.AddHeader("content-type", "application/x-www-form-urlencoded");
 
-            request.AddParameter("application/x-www-form-urlencoded", "grant_type=client_credentials&resource=" + theBaseURL + "&client_id=" + theClientID + "&client_secret=" + theClientSecret, ParameterType.RequestBody);
+            request.AddParameter("application/x-www-form-urlencoded", "grant_type=client_credentials&resource=" + theBaseURL + "&client_id=" + theClientID + "&client_secret=" + Uri.EscapeDataString(theClientSecret), ParameterType.RequestBody);
 
             IRestResponse response = client.Execute(request);
             HttpStatusCode returnCode = response.StatusCode;

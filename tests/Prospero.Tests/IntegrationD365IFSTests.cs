@@ -143,6 +143,31 @@ namespace Prospero.Tests
 			Assert.Equal(1250m, Figure("ACTUAL", "606300", "022", 1));
 		}
 
+		// Finance and Operations with a client secret holding form characters, a dimension of the
+		// format that has no values, and a last journal whose key is past a gap: a token is given,
+		// the run goes through and that journal's lines are posted.
+		[Fact]
+		public void SecretEmptyDimensionAndLastJournalPastGapD365FO()
+		{
+			Write("d365fo", "credentials", "{'client_id':'prospero-fo','client_secret':'Fo+Secret&1=%'}");
+			Write("d365fo", "DimensionIntegrationFormats", "[{'DimensionFormatName':'Garviza','DimensionFormatType':'Ledger','FinancialDimensionFormat':'MainAccount-Department-CostCenter-Project','IsActive':'Yes'}]");
+			Write("d365fo", "GeneralJournalEntryBiEntities", "[" +
+				"{'SourceKey':5001,'JournalNumber':'GLJ001','AccountingDate':'2024-01-15T00:00:00Z','DocumentNumber':'R1','SubledgerVoucher':'V1','FiscalCalendarPeriod':'Period 1','PostingLayer':'Current','SubledgerVoucherDataAreaId':'usmf'}," +
+				"{'SourceKey':5002,'JournalNumber':'GLJ002','AccountingDate':'2024-02-10T00:00:00Z','DocumentNumber':'I1','SubledgerVoucher':'V2','FiscalCalendarPeriod':'Period 2','PostingLayer':'Current','SubledgerVoucherDataAreaId':'usmf'}," +
+				"{'SourceKey':5005,'JournalNumber':'GLJ005','AccountingDate':'2024-03-05T00:00:00Z','DocumentNumber':'R3','SubledgerVoucher':'V5','FiscalCalendarPeriod':'Period 3','PostingLayer':'Current','SubledgerVoucherDataAreaId':'usmf'}]");
+			Write("d365fo", "GeneralJournalAccountEntryBiEntities", "[" +
+				"{'SourceKey':1,'GeneralJournalEntry':5001,'PostingType':'LedgerJournal','AccountingCurrencyAmount':1200,'IsCredit':'No','TransactionCurrencyCode':'USD','Text':'Rent','MainAccount':'606300','LedgerDimensionValuesJson':'{\\'MainAccount\\':\\'606300\\',\\'Department\\':\\'022\\'}'}," +
+				"{'SourceKey':3,'GeneralJournalEntry':5002,'PostingType':'CustRevenue','AccountingCurrencyAmount':-5000,'IsCredit':'Yes','TransactionCurrencyCode':'USD','Text':'Invoice','MainAccount':'401100','LedgerDimensionValuesJson':'{\\'MainAccount\\':\\'401100\\',\\'Department\\':\\'030\\'}'}," +
+				"{'SourceKey':6,'GeneralJournalEntry':5005,'PostingType':'LedgerJournal','AccountingCurrencyAmount':300,'IsCredit':'No','TransactionCurrencyCode':'USD','Text':'Rent','MainAccount':'606300','LedgerDimensionValuesJson':'{\\'MainAccount\\':\\'606300\\',\\'Department\\':\\'022\\'}'}]");
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_D365FO", erpUrl + "d365fo/", erpUrl + "d365fo/token", "", "", "prospero-fo", "Fo+Secret&1=%");
+			Assert.Equal("usmf", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["item"]);
+			LinkEntity(admin, link, "usmf", "usmf");
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(1200m, Figure("ACTUAL", "606300", "022", 1));
+			Assert.Equal(300m, Figure("ACTUAL", "606300", "022", 3));
+		}
+
 		// Job 15 through IFS: the company's items, and an integration that brings the code part
 		// values in as segment items and accounts with their types, and the period balances as
 		// figures (simulation vouchers left out), with consolidation balances where the company
