@@ -114,14 +114,14 @@ namespace DorraTra
             return tblItems;
         }
         /// <summary>
-        /// Reads Code, Description, Currency and FisStartMonthList from the top level of the unit
-        /// query response.
+        /// Reads Code, Description, Currency and FisStartMonthList of the requested unit from the
+        /// unit query response.
         /// </summary>
         public Elite3ECompany GetCompany(string d365Company)
         {
             Elite3ECompany returnCompany = new Elite3ECompany();
 
-            JObject companyInfo = (JObject)JsonConvert.DeserializeObject(new RestClient(theODataServerName + @"NxUnit/?$select=Code,Description,Currency,FisStartMonthList").Execute(GetRequestAuthBasic()).Content.ToString());
+            JObject companyInfo = (JObject)((JObject)JsonConvert.DeserializeObject(new RestClient(theODataServerName + @"NxUnit/?$select=Code,Description,Currency,FisStartMonthList&$filter=Code eq '" + d365Company + "'").Execute(GetRequestAuthBasic()).Content.ToString()))["value"][0];
             returnCompany.Code = companyInfo["Code"].ToString();
             returnCompany.Description = companyInfo["Description"].ToString();
             returnCompany.Currency = companyInfo["Currency"].ToString();
@@ -857,8 +857,7 @@ namespace DorraTra
 
         /// <summary>
         /// Pulls the yearly firm summaries (opening and twelve period debit/credit pairs) for one
-        /// fiscal year under step 98. Any failure is written to events with user 0 and is not
-        /// rethrown.
+        /// fiscal year under step 98. Any failure is written to events with user 0 and rethrown.
         /// </summary>
         public void GetBalances(string companyCode, DataTable dtSegDef, string year, DateTime last_run, int iRefresh, bool bClosing, SqlConnection connection)
         {
@@ -912,13 +911,14 @@ namespace DorraTra
                     theLogCommand.InsertCommand.Connection.Open();
                 theLog += theLogCommand.InsertCommand.ExecuteNonQuery();
                 theLogCommand.InsertCommand.Connection.Close();
+                throw;
             }
         }
 
         /// <summary>
         /// Pulls GL detail lines under step 99. An incremental run filters by posted date since
         /// last_run, a refresh filters by TranDate across the calendar year, and an empty year adds
-        /// no filter. Failures are logged to events with user 0.
+        /// no filter. Failures are logged to events with user 0 and rethrown.
         /// </summary>
         public void GetTransactions(string companyCode, DataTable dtSegDef, string year, DateTime last_run, int iRefresh, bool bClosing, SqlConnection connection)
         {
@@ -981,6 +981,7 @@ namespace DorraTra
                     theLogCommand.InsertCommand.Connection.Open();
                 theLog += theLogCommand.InsertCommand.ExecuteNonQuery();
                 theLogCommand.InsertCommand.Connection.Close();
+                throw;
             }
         }
 
@@ -1055,7 +1056,8 @@ namespace DorraTra
         }
         /// <summary>
         /// Looks up the budget version first, then pages its budget amounts, with the expanded
-        /// line, under step 97. Each block logs its own failure to events and keeps going.
+        /// line, under step 97. Each block logs its own failure to events; a failed amounts page
+        /// is rethrown.
         /// </summary>
         public void GetBudgets(string companyCode, DataTable dtSegDef, DataTable dDimSets, string year, DateTime last_run, int iRefresh, string strBook, SqlConnection connection)
         {
@@ -1165,6 +1167,7 @@ namespace DorraTra
                     theLogCommand.InsertCommand.Connection.Open();
                 theLog += theLogCommand.InsertCommand.ExecuteNonQuery();
                 theLogCommand.InsertCommand.Connection.Close();
+                throw;
             }
         }
         /// <summary>
@@ -1721,9 +1724,9 @@ namespace DorraTra
                 if (connection.State == ConnectionState.Closed) connection.Open();
                 integrateCommand.ExecuteNonQuery();
             }
-            // RawPost runs after all years are staged. A return of 0 or -2 counts as success. -1
-            // or any other value gives IntegrationPostFailed. Exceptions are swallowed, which
-            // leaves the earlier bResult unchanged.
+            // RawPost runs after all years are staged. A return of 0 or -2 counts as success. -1,
+            // any other value or an exception gives IntegrationPostFailed and ends the run here.
+            bResult = IntegrationPostFailed;
             thecommand = "p_base.RawPost";
             SqlCommand thePost = new SqlCommand(thecommand, connection);
             try
@@ -1778,10 +1781,13 @@ namespace DorraTra
                 connection.Close();
             }
 
-            // The transaction post overwrites bResult, so its outcome decides the return value.
-            // Here only -1 is mapped to a failure and -2 to success, while other nonzero values
+            if (bResult != 0) return bResult;
+
+            // The transaction post's outcome decides the return value. Here only -1 and an
+            // exception are mapped to a failure and -2 to success, while other nonzero values
             // are returned as they are.
             thecommand = "p_base.GLTransactionPost";
+            bResult = IntegrationPostFailed;
             SqlCommand theTran = new SqlCommand(thecommand, connection);
             try
             {
