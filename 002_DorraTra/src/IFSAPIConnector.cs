@@ -1013,7 +1013,7 @@ namespace DorraTra
                             theUrl = theUrl + @"$filter=AccountingYear eq " + year;
                         }
                     }
-                    theUrl = theUrl + " and Company eq '" + companyCode + "'";
+                    theUrl = theUrl + (theUrl.Length > 0 ? " and " : "$filter=") + "Company eq '" + companyCode + "'";
 
                     string theCommand = iCommand1 + @"/$count?" + theUrl;
                     stCommand = theCommand;
@@ -1064,7 +1064,7 @@ namespace DorraTra
                         if (result1.StatusCode != System.Net.HttpStatusCode.OK)
                         {
                             stResult = result1.StatusCode.ToString();
-                            var stErr = "status: " + stResult + " err: " + result1.ErrorMessage.ToString();
+                            var stErr = "status: " + stResult + " err: " + result1.ErrorMessage;
                             SqlDataAdapter theAdapter = new SqlDataAdapter();
                             SqlCommand insertCommand = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
@@ -1216,7 +1216,7 @@ namespace DorraTra
                         if (result1.StatusCode != System.Net.HttpStatusCode.OK)
                         {
                             stResult = result1.StatusCode.ToString();
-                            stEr = result1.ErrorMessage.ToString();
+                            stEr = result1.ErrorMessage;
                             var stErr = "status: " + stResult + " " + stEr;
                             SqlDataAdapter theAdapter = new SqlDataAdapter();
                             SqlCommand insertCommand = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
@@ -1368,7 +1368,7 @@ namespace DorraTra
                         if (result1.StatusCode != System.Net.HttpStatusCode.OK)
                         {
                             stResult = result1.StatusCode.ToString();
-                            stEr = result1.ErrorMessage.ToString();
+                            stEr = result1.ErrorMessage;
                             var stErr = "status: " + stResult + " " + stEr;
                             SqlDataAdapter theAdapter = new SqlDataAdapter();
                             SqlCommand insertCommand = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
@@ -2268,6 +2268,7 @@ namespace DorraTra
             // For each selected year the order is fixed: transactions are staged first, then
             // period balances, then RawPost, then GLTransactionPost. Both post procedures read
             // what the earlier steps staged for this entity and user.
+            Int32 iPostFailure = IntegrationOK;
             foreach (string curYear in theYears)
             {
 
@@ -2390,20 +2391,26 @@ namespace DorraTra
                     catch (SqlException ex)
                     {
                         string strEr = ex.Message;
+                        iPostFailure = x = IntegrationPostFailed;
+                        continue;
                     }
                     catch (System.ArgumentException ex)
                     {
                         string strEr = ex.Message;
+                        iPostFailure = x = IntegrationPostFailed;
+                        continue;
                     }
                     catch (System.Exception ex)
                     {
                         string strEr = ex.Message;
+                        iPostFailure = x = IntegrationPostFailed;
+                        continue;
                     }
                     finally
                     {
                         // The connection is always closed after each post, even on error. The next
-                        // command reopens it through its Closed check. Exceptions are caught and
-                        // dropped here, so x keeps whatever value it had before the call.
+                        // command reopens it through its Closed check. An exception marks the post
+                        // as failed and skips GLTransactionPost for this year.
                         connection.Close();
                     }
                 }
@@ -2476,10 +2483,13 @@ namespace DorraTra
                         connection.Close();
                     }
                 }
+                if (x != IntegrationOK) iPostFailure = x;
 
             }
 
-            // Only the result of the last post for the last year in the list is returned.
+            // The last failed post result from any year is returned, otherwise the result of the
+            // last post for the last year in the list.
+            if (iPostFailure != IntegrationOK) x = iPostFailure;
             return x;
         }
 
@@ -2607,7 +2617,7 @@ namespace DorraTra
             request.AddHeader("content-type", "application/x-www-form-urlencoded");
             // Client-credentials token request. The id and secret are sent in the form body, and
             // the returned access_token is read dynamically.
-            request.AddParameter("application/x-www-form-urlencoded", "grant_type=client_credentials&scope=openid microprofile-jwt&client_id=" + theClientID + "&client_secret=" + theClientSecret + "", RestSharp.ParameterType.RequestBody);
+            request.AddParameter("application/x-www-form-urlencoded", "grant_type=client_credentials&scope=openid microprofile-jwt&client_id=" + theClientID + "&client_secret=" + Uri.EscapeDataString(theClientSecret) + "", RestSharp.ParameterType.RequestBody);
             RestSharp.IRestResponse response_tk = client.Execute(request);
             var StatusCodeTK = response_tk.StatusCode;
             dynamic tk_obj = Newtonsoft.Json.Linq.JObject.Parse(response_tk.Content);

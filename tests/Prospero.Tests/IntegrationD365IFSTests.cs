@@ -225,6 +225,20 @@ namespace Prospero.Tests
 			Assert.NotEmpty(Sql("select * from events where feature='Integrate'").Rows);
 		}
 
+		// IFS with a client secret holding form characters: a token is given, and the run brings the
+		// balances in.
+		[Fact]
+		public void SecretWithFormCharactersIFS()
+		{
+			Write("ifs", "credentials", "{'client_id':'prospero-ifs','client_secret':'Ifs+Secret&1=%'}");
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			int link = CreateLink(admin, "gl_integration_IFSAPI", erpUrl + "ifs/projection", erpUrl + "ifs/token", "", "", "prospero-ifs", "Ifs+Secret&1=%");
+			Assert.Equal("Northwind Ltd", service.GetGLItems(admin, 2, link).Tables["gl_items_list"].Rows[0]["info"]);
+			LinkEntity(admin, link, "10", "10");
+			Assert.Equal(0, service.Integrate(admin, Options("2024")));
+			Assert.Equal(1200m, Figure("ACTUAL", "5010", "100", 1));
+		}
+
 		private void BCEntries(decimal rent)
 		{
 			string r = rent.ToString(System.Globalization.CultureInfo.InvariantCulture);
