@@ -122,17 +122,17 @@ namespace DorraTra
             return theDataTable;
         }
         /// <summary>
-        /// The URL and the fields read back differ. A response without Company1, Name or
-        /// FiscalCalendarID throws on the indexer.
+        /// Reads the company list and returns the entry whose Company1 matches. A company that is
+        /// not in the list throws.
         /// </summary>
         public KineticCompany GetCompany(string d365Company)
         {
             KineticCompany company = new KineticCompany();
 
-            var client = new RestClient(theODataServerName + "/company('" + d365Company + "')/?$select=AcctCD,AcctName,LegalName,BaseCuryID");
+            var client = new RestClient(theODataServerName + "/Erp.BO.CompanySvc/Companies/?$select=Company1,Name,FiscalCalendarID&api-key=" + theClientSecret);
             var request = GetRequestAuthBasic();
             IRestResponse response = client.Execute(request);
-            JObject results = (JObject)JsonConvert.DeserializeObject(response.Content.ToString());
+            JObject results = (JObject)((JArray)((JObject)JsonConvert.DeserializeObject(response.Content.ToString()))["value"]).First(c => c["Company1"].ToString() == d365Company);
             company.Company1 = results["Company1"].ToString();
             company.Name = results["Name"].ToString();
             company.FiscalCalendarID = results["FiscalCalendarID"].ToString();
@@ -493,9 +493,9 @@ namespace DorraTra
 
             theDataTable.Columns.Add(col);
 
-            // The address is appended with no "/", so the server address must end with one, as
-            // Configure ensures.
-            string strCommand = theODataServerName + "Company('" + d365Company + "')/MSXAccounts";
+            // The server address ends with the client ID, as Configure builds it, so a "/" is
+            // added before the path.
+            string strCommand = theODataServerName + "/Company('" + d365Company + "')/MSXAccounts";
             long count = 0;
             //count all accounts
             string theBaseURL = strCommand;
@@ -628,7 +628,7 @@ namespace DorraTra
             // using the ISO "o" format followed by "Z".
             if (iRefresh == 0)
             {
-                theInfo = theInfo + @"?$filter=lastModifiedDateTime ge " + last_run.ToString("o") + "Z";
+                theInfo = theInfo + @"$filter=lastModifiedDateTime ge " + last_run.ToString("o") + "Z";
             }
 
             strCommand = theBaseURL + "/$count?" + theInfo;
@@ -662,9 +662,9 @@ namespace DorraTra
                 strCommand = theBaseURL + "?$skip=";
                 int ss = (i * iThrottleLimit);
                 strCommand = strCommand + ss.ToString();
-                // The filter is appended after "& ", and theInfo begins with "?", so the same text
-                // serves both the $count and paged URLs.
-                strCommand = strCommand + "&$top=" + iThrottleLimit.ToString() + "& " + theInfo;
+                // The filter is appended after "&", so the same text serves both the $count and
+                // paged URLs.
+                strCommand = strCommand + "&$top=" + iThrottleLimit.ToString() + "&" + theInfo;
                 strCommand = strCommand + "&$select=code,displayName";
 
                 client = new RestClient(strCommand);
@@ -905,7 +905,7 @@ namespace DorraTra
         /// <summary>
         /// Stages period balances for one year and optional book, excluding balance type 'S'. The
         /// month loop and the count loop each run exactly once. Errors are logged to events with
-        /// the secret masked, and the connection is then closed.
+        /// the secret masked, the connection is then closed and the error rethrown.
         /// </summary>
         public void GetBalances(string companyCode, System.Data.DataTable dtSegDef, string year, DateTime last_run, int iRefresh, bool bClosing, string strBook, System.Data.SqlClient.SqlConnection connection)
         {
@@ -972,6 +972,7 @@ namespace DorraTra
 
 
 
+                throw;
             }
         }
 
@@ -1046,6 +1047,7 @@ namespace DorraTra
 
 
 
+                throw;
             }
         }
 
@@ -1112,6 +1114,7 @@ namespace DorraTra
 
 
 
+                throw;
             }
         }
 
@@ -1187,6 +1190,7 @@ namespace DorraTra
 
 
 
+                throw;
             }
         }
 
@@ -1876,6 +1880,7 @@ namespace DorraTra
             }
 
             //run raw post
+            rtnCode = IntegrationPostFailed;
             strLookup = "p_base.RawPost";
             SqlCommand theCmd = new SqlCommand(strLookup, connection);
             try
@@ -1941,10 +1946,14 @@ namespace DorraTra
             {
                 connection.Close();
             }
+            if (rtnCode != IntegrationOK)
+            {
+                return rtnCode;
+            }
 
-
-            // GLTransactionPost2 overwrites the RawPost result. Only 0, -1 and -2 are translated;
-            // any other value is returned as the procedure gave it.
+            // A failed RawPost has ended the run above. Of GLTransactionPost2's result only 0, -1
+            // and -2 are translated; any other value is returned as the procedure gave it.
+            rtnCode = IntegrationPostFailed;
             strLookup = "p_base.GLTransactionPost2";
             SqlCommand theCmd2 = new SqlCommand(strLookup, connection);
             try
@@ -1971,7 +1980,7 @@ namespace DorraTra
                     connection.Open();
                 }
                 theCmd2.ExecuteNonQuery();
-                // If this call throws, rtnCode keeps the RawPost result.
+                // If this call throws, rtnCode stays IntegrationPostFailed.
                 rtnCode = (int)theCmd2.Parameters["@return_val"].Value;
                 if (rtnCode == 0)
                 {

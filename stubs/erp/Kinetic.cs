@@ -14,7 +14,8 @@
 //                      Erp.BO.COASegmentSearchSvc.List, Erp.BO.COASegValuesSvc.List,
 //                      Erp.BO.COAActCatSvc.List, Erp.BO.GLBookSvc.List, Erp.BO.BudgetCodeSvc.List,
 //                      Erp.BO.GLPeriodBalanceSvc.GLPeriodBalances, BAQSVC.GARVIZA_GLJrnDtl.Data,
-//                      BAQSVC.GARVIZA_GLJrnDtlMnl.Data, BAQSVC.GARVIZA_GLBudgetDtl.Data
+//                      BAQSVC.GARVIZA_GLJrnDtlMnl.Data, BAQSVC.GARVIZA_GLBudgetDtl.Data (a BAQ
+//                      without its file is not found)
 using System;
 using System.Text;
 using Newtonsoft.Json.Linq;
@@ -43,6 +44,9 @@ namespace ErpStandIn
 			if (!string.Equals(company, (string)known["company"], StringComparison.OrdinalIgnoreCase))
 				return ErpResponse.Json(new JObject { ["HttpStatus"] = 404, ["ErrorMessage"] = "Company " + company + " not found" }, 404);
 			string resource = request.Match.Groups["resource"].Value.Trim('/').Replace('/', '.');
+			// A BAQ that the company lacks is not found, as on the host.
+			if (resource.StartsWith("BAQSVC.", StringComparison.OrdinalIgnoreCase) && request.Data.Read(Connector, resource) == null)
+				return ErpResponse.Json(new JObject { ["HttpStatus"] = 404, ["ErrorMessage"] = "BAQ " + resource + " not found" }, 404);
 			return OData.Serve(request, Connector, resource, "http://" + request.Headers["Host"] + "/kinetic/odata/" + company + "/");
 		}
 	}

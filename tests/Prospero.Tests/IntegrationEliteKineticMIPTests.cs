@@ -153,6 +153,21 @@ namespace Prospero.Tests
 			Assert.Equal(1250m, Convert.ToDecimal(Sql("select sum(debit) from gl_transactions where entity_id=0 and integration_id='KNTC'").Rows[0][0]));
 		}
 
+		// A budget page that the Kinetic host refuses (its BAQ missing): the run stops with the error
+		// in the event log and posts nothing, not the balances and transactions without the budget.
+		[Fact]
+		public void FailedKineticPagePostsNothing()
+		{
+			KineticCompany(1200m);
+			File.Delete(Path.Combine(data, "kinetic", "BAQSVC.GARVIZA_GLBudgetDtl.Data.json"));
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "gl_integration_KineticAPI", "Epic", erpUrl + "kinetic/odata/", erpUrl + "kinetic/token", "manager", "Epic-1", "EPIC", "KEY-1"), "EPIC");
+			service.Integrate(admin, Options("EPIC", "2024"));
+			Assert.Empty(Sql("select * from period_data").Rows);
+			Assert.Empty(Sql("select * from gl_transactions").Rows);
+			Assert.NotEmpty(Sql("select * from events where feature='Integrate'").Rows);
+		}
+
 		// A MIP organisation: two segments (fund, account), their codes, GL types, a budget version
 		// and a budget session of today, posted GL lines and a budget line.
 		private void MipOrganisation(decimal rent)
