@@ -1407,9 +1407,10 @@ namespace DorraTra
                 }
             }
 
-            // Only the records actually written are counted. A non-zero count keeps the worker
-            // moving to its next stride, and the worker only stops when a page comes back empty.
-            return totalProcessed;
+            // Only the records actually written are counted, with a minimum of 1 so a page whose
+            // records all failed still moves the worker to its next stride. The worker only stops
+            // when a page comes back empty.
+            return Math.Max(totalProcessed, 1);
         }
 
         private IRestResponse ExecuteWithBackoff(string url, SqlConnection conn)
@@ -1571,6 +1572,7 @@ namespace DorraTra
                 }
                 dataAdapter.InsertCommand.ExecuteNonQuery();
                 dataAdapter.InsertCommand.Connection.Close();
+                throw;
 
             }
         }
@@ -1660,6 +1662,7 @@ namespace DorraTra
                 }
                 dataAdapter.InsertCommand.ExecuteNonQuery();
                 dataAdapter.InsertCommand.Connection.Close();
+                throw;
 
             }
         }
@@ -2514,12 +2517,7 @@ namespace DorraTra
                         last_run, iRefresh, false, bookToCommit, connection);
 
                     // Execute the callback to add in the account end balances
-                    integrateCommand.Parameters["@integrate_step"].Value = 991;
-                    if (connection.State == ConnectionState.Closed)
-                    {
-                        connection.Open();
-                    }
-                    integrateCommand.ExecuteNonQuery();
+                    GetPeriodBalances(gl_company_code, dtSegDef, yearToCommit, last_run, iRefresh, false, connection);
                 }
 
                 integrateCommand.Parameters["@integrate_step"].Value = IntegrateStepData;
@@ -2534,6 +2532,7 @@ namespace DorraTra
                 integrateCommand.Parameters["@year"].Value = yearToCommit;
                 strComm = "p_base.RawPost";
 
+                bool bRawPostDone = false;
                 SqlCommand rawPostCmd = new SqlCommand(strComm, connection);
                 try
                 {
@@ -2583,9 +2582,10 @@ namespace DorraTra
                         //"Integration encountered unexpected errors.";
                         i_rows = IntegrationPostFailed;
                     }
-                    // A failure inside this block is swallowed, so i_rows keeps its earlier value
-                    // and the posting step that follows still runs.
+                    // A RawPost that fails or throws stops the run with IntegrationPostFailed
+                    // before the posting step.
                     rawPostCmd.Connection.Close();
+                    bRawPostDone = i_rows == 0;
                 }
                 catch (SqlException Ex)
                 {
@@ -2605,9 +2605,14 @@ namespace DorraTra
                     // through the Closed check.
                     connection.Close();
                 }
+                if (!bRawPostDone)
+                {
+                    i_rows = IntegrationPostFailed;
+                    break;
+                }
 
                 strComm = "p_base.GLTransactionPost";
-
+                i_rows = IntegrationPostFailed;
                 SqlCommand postCmd = new SqlCommand(strComm, connection);
                 try
                 {
