@@ -51,12 +51,12 @@ namespace DalsaNex
 			int				iSessionId;
 			
 			if ( ParseSessionSet(dSessionSet, out iFinancialSessionRef, out iEntity, out iSessionId)	== false )
-			{		// Continue...
-				// If the session set cannot be parsed, the query runs with entity 0 and session -1
-				// instead of stopping, so the caller receives whatever entity 0 holds.
+			{		// Stop...
+				// If the session set cannot be parsed, no query runs and an empty set is returned.
 				iFinancialSessionRef = 0;
 				iEntity = 0;					
 				iSessionId = -1;				
+				return new System.Data.DataSet();
 			}
 			
 			string	sqlCommand			= "";
@@ -140,10 +140,11 @@ namespace DalsaNex
 			int				iSessionId;
 			
 			if ( ParseSessionSet(dSessionSet, out iFinancialSessionRef, out iEntity, out iSessionId)	== false )
-			{		// Continue...
+			{		// Stop...
 				iFinancialSessionRef	= 0;
 				iEntity					= 0;					
 				iSessionId				= -1;				
+				return 0;
 			}
 
 		
@@ -318,10 +319,11 @@ namespace DalsaNex
 			int				iSessionId;
 			
 			if ( ParseSessionSet(dSessionSet, out iFinancialSessionRef, out iEntity, out iSessionId)	== false )
-			{		// Continue...
+			{		// Stop...
 				iFinancialSessionRef	= 0;
 				iEntity					= 0;					
 				iSessionId				= -1;					
+				return 0;
 			}
 
 			int iTotalRowsAffected = 0;	//store total rows affected 
@@ -471,10 +473,11 @@ namespace DalsaNex
 			int				iSessionId;
 			
 			if ( ParseSessionSet(dSessionSet, out iFinancialSessionRef, out iEntity, out iSessionId)	== false )
-			{		// Continue...
+			{		// Stop...
 				iFinancialSessionRef	= 0;
 				iEntity					= 0;					
 				iSessionId				= -1;					
+				return 0;
 			}
 
 			int iTotalRowsAffected = 0;	//store total rows affected 
