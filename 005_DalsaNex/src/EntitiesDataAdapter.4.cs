@@ -289,19 +289,19 @@ namespace DalsaNex
                     myDataAdapter.InsertCommand.Connection.Close();
 
                     // Create the base structure for the new entity
-                    myinsCommand = new SqlCommand();
-                    myinsCommand.Connection = connection;
-                    myinsCommand.CommandText = "p_base.CreateEntity";
-                    myinsCommand.CommandType = CommandType.StoredProcedure;
-                    myinsCommand.Parameters.Add("@newEntity", SqlDbType.Int);
-                    myinsCommand.Parameters.Add("@sourceEntity", SqlDbType.Int);
-                    myinsCommand.Parameters.Add("@adminUser", SqlDbType.Int);
-                    myinsCommand.Parameters["@newEntity"].Value=SqlInt32.Parse(newEntityIdentity.ToString());
-                    myinsCommand.Parameters["@sourceEntity"].Value=SqlInt32.Parse(iCopyFromEntity.ToString());
-                    myinsCommand.Parameters["@adminUser"].Value=resultCode;
+                    SqlCommand myprocCommand = new SqlCommand();
+                    myprocCommand.Connection = connection;
+                    myprocCommand.CommandText = "p_base.CreateEntity";
+                    myprocCommand.CommandType = CommandType.StoredProcedure;
+                    myprocCommand.Parameters.Add("@newEntity", SqlDbType.Int);
+                    myprocCommand.Parameters.Add("@sourceEntity", SqlDbType.Int);
+                    myprocCommand.Parameters.Add("@adminUser", SqlDbType.Int);
+                    myprocCommand.Parameters["@newEntity"].Value=SqlInt32.Parse(newEntityIdentity.ToString());
+                    myprocCommand.Parameters["@sourceEntity"].Value=SqlInt32.Parse(iCopyFromEntity.ToString());
+                    myprocCommand.Parameters["@adminUser"].Value=resultCode;
                     connection.Open();
-                    myinsCommand.ExecuteNonQuery();
-                    myinsCommand.Connection.Close();
+                    myprocCommand.ExecuteNonQuery();
+                    myprocCommand.Connection.Close();
 
                     if (updateSet.Tables.Count>1) 
                     {
@@ -399,7 +399,10 @@ namespace DalsaNex
                     iRowsAffected += myDataAdapter.UpdateCommand.ExecuteNonQuery();
                     myDataAdapter.UpdateCommand.Connection.Close();
                 
-                    UpdateEntityGLLink(dSessionSet, updateSet, int.Parse(myRow["entity_id"].ToString()), connection);
+                    if (updateSet.Tables.Count>1 && updateSet.Tables[1].TableName == EntityGLLinkTableName) 
+                    {
+                        UpdateEntityGLLink(dSessionSet, updateSet, int.Parse(myRow["entity_id"].ToString()), connection);
+                    }
                     UpdateEntityDefaultCurrency(dSessionSet, updateSet, int.Parse(myRow["entity_id"].ToString()), connection);
                     UpdateEntityImageFile(dSessionSet, updateSet, int.Parse(myRow["entity_id"].ToString()), buffer, connection);
                 }
@@ -695,6 +698,10 @@ namespace DalsaNex
             {
                 try 
                 {
+                    if (myRow["entity_id"].ToString() != iEntity.ToString())
+                    {
+                        continue;
+                    }
                     mysetCommand.Parameters["@entityid"].Value = iEntity;
                     mysetCommand.Parameters["@currencyCode"].Value = new System.Data.SqlTypes.SqlString(myRow["currency_default"].ToString());
                             

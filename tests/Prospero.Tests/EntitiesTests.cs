@@ -167,6 +167,24 @@ namespace Prospero.Tests
             Assert.Equal(new byte[] { 2, 3 }, service.GetEntityImage(nw, 0));
         }
 
+        // Two entities saved together are both made, each with its own default currency.
+        [Fact]
+        public void EntitiesCreatedTogether()
+        {
+            int source = CreateEntity("NW", "Northwind", null);
+            service.UpdateCurrencyDef(LogOnTo(source), Table("currency_definition", new[] { "code", "label", "currency_symbol", "currency_default", "currency_unit", "inactive" },
+                new object[] { "EUR", "Euro", "€", 0, 1, 0 }, new object[] { "USD", "US dollar", "$", 1, 1, 0 }));
+            DataSet both = EntityRow(1, 0, "EAST", "East");
+            DataRow west = both.Tables[0].Rows.Add(both.Tables[0].Rows[0].ItemArray);
+            west["entity_code"] = "WEST";
+            west["name"] = "West";
+            west["currency_default"] = "EUR";
+            Assert.Equal(2, service.UpdateEntity(admin, source, null, both));
+            DataTable entities = service.GetEntities(admin, false).Tables["Entities"];
+            Assert.Equal(new[] { "USD" }, entities.Select("name='East'").Select(r => r["currency_default"]));
+            Assert.Equal(new[] { "EUR" }, entities.Select("name='West'").Select(r => r["currency_default"]));
+        }
+
         // Saving the calendar (or the exchange-rate dates) replaces it, also as read back; the year and its default
         // period outlive RemoveAllCalendarItems; a period given twice fails with the duplicate-key number
         // (to which the year's row adds one).

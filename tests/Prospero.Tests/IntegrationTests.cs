@@ -113,6 +113,22 @@ namespace Prospero.Tests
 			Assert.Single(Sql("select * from activities where activity_string1 like 'AutoIntegrate(F)%'").Rows);
 		}
 
+		// Saving the entity without its GL links table (as a change of its name sends it) keeps its links.
+		[Fact]
+		public void EntitySaveWithoutLinksKeepsThem()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "Ledger#1"));
+			DataTable entity = service.GetEntities(admin, false).Tables["Entities"].Copy();
+			DataSet update = new DataSet();
+			update.Tables.Add(entity);
+			entity.Columns["status"].ReadOnly = false;
+			entity.Rows[0]["status"] = 2;
+			entity.Rows[0]["name"] = "System entity";
+			Assert.Equal(1, service.UpdateEntity(admin, 0, null, update));
+			Assert.Single(Sql("select * from entity_gl_link where entity_id=0").Rows);
+		}
+
 		// A wrong password: the ERP gives no token, the run stops with the error in the event log and
 		// posts nothing.
 		[Fact]
