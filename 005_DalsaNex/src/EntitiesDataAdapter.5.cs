@@ -47,6 +47,7 @@ namespace DalsaNex
 
 			int iRes=0;
 			string strErr = "";
+			bool bDeleted = false;
 
 			try
 			{
@@ -56,6 +57,7 @@ namespace DalsaNex
 				adapShow.DeleteCommand.Connection = connection;
 				adapShow.DeleteCommand.Connection.Open();
 				iRes +=	adapShow.DeleteCommand.ExecuteNonQuery();
+				bDeleted = true;
 				adapShow.DeleteCommand.Connection.Close();
 			}
             catch (ArgumentException argexcp)
@@ -79,8 +81,13 @@ namespace DalsaNex
 				connection.Close();
 			}
 
-            // The insert runs in its own try block, so it still runs when the delete failed. An
-            // entity can then end up with two type-0 rows.
+            // The insert runs in its own try block, and only when the delete succeeded, so an
+            // entity keeps a single type-0 row.
+            if (!bDeleted)
+            {
+                return iRes;
+            }
+
             try
             {
                 insertImgCommand.Parameters["@entityid"].Value = iEntity;
@@ -224,21 +231,24 @@ namespace DalsaNex
 			{
 				string strArgErr=argexcp.Message;
                 LogEvent(dSessionSet, strSelectSQL, strArgErr, "AddNewCompanyItem", connection);
+				return -1;
 			}
 			catch (SqlException sqlexcp)
 			{
 				string strSQLErr=sqlexcp.Message;
                 LogEvent(dSessionSet, strSelectSQL, strSQLErr, "AddNewCompanyItem", connection);
 				iRes=sqlexcp.Number;
+				return -1;
 			}
 			catch (Exception excp)
 			{
 				string strGenErr=excp.Message;
                 LogEvent(dSessionSet, strSelectSQL, strGenErr, "AddNewCompanyItem", connection);
+				return -1;
 			}
 			finally
 			{
-				// If a lookup fails, bIsUpdate stays false and the insert path runs.
+				// If a lookup fails, the method returns -1 and nothing is written.
 				connection.Close();
 			}
 
@@ -305,7 +315,7 @@ namespace DalsaNex
 			}
 
 			// iRetID keeps the looked-up id, or the last count, which is 0 on the insert path. If
-			// a later step fails, that value is what the caller gets. iRunningID is set again only
+			// a later step fails, the caller gets -1 instead. iRunningID is set again only
 			// by a successful insert, and that gates the rebuild.
 			iRes=0;
 			iRetID=iRunningID;
@@ -391,17 +401,20 @@ namespace DalsaNex
 			{
 				string strArgErr=argexcp.Message;
                 LogEvent(dSessionSet, strSelectSQL, strArgErr, "AddNewCompanyItem", connection);
+				iRetID=-1;
 			}
 			catch (SqlException sqlexcp)
 			{
 				string strSQLErr=sqlexcp.Message;
                 LogEvent(dSessionSet, strSelectSQL, strSQLErr, "AddNewCompanyItem", connection);
 				iRes=sqlexcp.Number;
+				iRetID=-1;
 			}
 			catch (Exception excp)
 			{
 				string strGenErr=excp.Message;
                 LogEvent(dSessionSet, strSelectSQL, strGenErr, "AddNewCompanyItem", connection);
+				iRetID=-1;
 			}
 			finally
 			{
