@@ -54,7 +54,8 @@ namespace DalsaNex
 			}
 
 			// If the schedule query failed, the exception is only logged and no "Schedules" table
-			// exists in the DataSet, so this line then throws instead of skipping the loop.
+			// exists in the DataSet, so the loop is skipped.
+			if(schedules.Tables["Schedules"]!=null)
 			foreach(DataRow schedule in schedules.Tables["Schedules"].Rows)
 			{
 				entityId = int.Parse(schedule["entity_id"].ToString());
@@ -272,11 +273,10 @@ namespace DalsaNex
 				{
 					integrationOptions.Tables["IntegrationOptions"].Rows.Add(drSetting);
 				}
-				// One schedule with no settings ends the whole job early, so later schedules are
-				// not integrated, the session is not logged off and old activities are not
-				// deleted.
+				// A schedule with no settings is skipped, and the remaining schedules are still
+				// integrated.
 				if(integrationOptions.Tables["IntegrationOptions"].Rows.Count==0)
-					return IntegrationInvalidOptions;
+					continue;
 
 				Integrate(dsSession, integrationOptions, true, connection);
 			}

@@ -129,6 +129,19 @@ namespace Prospero.Tests
 			Assert.Single(Sql("select * from entity_gl_link where entity_id=0").Rows);
 		}
 
+		// A scheduled entity without integration settings is passed over; the next schedule still runs.
+		[Fact]
+		public void AutoIntegrateSkipsAnEntityWithoutSettings()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "Ledger#1"));
+			Assert.Equal(0, service.Integrate(admin, Options("2024", run: 0)));
+			Sql("insert into p_base.scheduler(entity_id,user_id,schedule_type,schedule_options) values(5,1,0,1)");
+			Sql("insert into p_base.scheduler(entity_id,user_id,schedule_type,schedule_options) values(0,1,0,1)");
+			Assert.Equal(1, service.AutoIntegrate());
+			Assert.Equal(1200m, Figure("ACTUAL", "6000", "200", 1));
+		}
+
 		// A wrong password: the ERP gives no token, the run stops with the error in the event log and
 		// posts nothing.
 		[Fact]
