@@ -201,6 +201,8 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = 0;
+                                    if (returnVal == 0)
+                                        returnVal = ret;
                                 }
                             }
                             catch (Exception e)
@@ -264,6 +266,8 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = 0;
+                                    if (returnVal == 0)
+                                        returnVal = ret;
                                 }
                             }
                             catch (Exception e)
@@ -325,6 +329,8 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = 0;
+                                    if (returnVal == 0)
+                                        returnVal = ret;
                                 }
                             }
                             catch (Exception e)
@@ -402,6 +408,8 @@ namespace DalsaNex
                                                 ret = IntegrationPostFailed;
                                             if (ret == -2) //there was nothing to post
                                                 ret = 0;
+                                            if (returnVal == 0)
+                                                returnVal = ret;
                                         }
                                     }
                                     catch (Exception e)
@@ -466,6 +474,8 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = 0;
+                                    if (returnVal == 0)
+                                        returnVal = ret;
                                 }
                             }
                             catch (Exception e)
@@ -526,6 +536,8 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = 0;
+                                    if (returnVal == 0)
+                                        returnVal = ret;
                                 }
                             }
                             catch (Exception e)
@@ -586,6 +598,8 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = 0;
+                                    if (returnVal == 0)
+                                        returnVal = ret;
                                 }
                             }
                             catch (Exception e)
@@ -646,6 +660,8 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = 0;
+                                    if (returnVal == 0)
+                                        returnVal = ret;
                                 }
                             }
                             catch (Exception e)
@@ -706,6 +722,8 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = 0;
+                                    if (returnVal == 0)
+                                        returnVal = ret;
                                 }
                             }
                             catch (Exception e)
@@ -766,6 +784,8 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = 0;
+                                    if (returnVal == 0)
+                                        returnVal = ret;
                                 }
                             }
                             catch (Exception e)
@@ -872,6 +892,8 @@ namespace DalsaNex
                                                 ret = IntegrationPostFailed;
                                             if (ret == -2) //there was nothing to post
                                                 ret = 0;
+                                            if (returnVal == 0)
+                                                returnVal = ret;
                                         }
                                     }
 
@@ -895,16 +917,19 @@ namespace DalsaNex
             }
             catch (SqlException err)
             {
+                returnVal = IntegrationError;
                 string msg = err.Message;
                 LogEvent(dSessionSet, sql, msg, "Integrate", connection);
             }
             catch (ArgumentException err)
             {
+                returnVal = IntegrationError;
                 string msg = err.Message;
                 LogEvent(dSessionSet, sql, msg, "Integrate", connection);
             }
             catch (Exception err)
             {
+                returnVal = IntegrationError;
                 string msg = err.Message;
                 LogEvent(dSessionSet, sql, msg, "Integrate", connection);
             }

@@ -142,6 +142,17 @@ namespace Prospero.Tests
 			Assert.Equal(1200m, Figure("ACTUAL", "6000", "200", 1));
 		}
 
+		// A run whose options cannot be read (an empty run flag) reports an error, not success.
+		[Fact]
+		public void UnreadableOptionsReportAnError()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "Ledger#1"));
+			DataSet options = Options("2024");
+			options.Tables[0].Rows[0]["run"] = "";
+			Assert.Equal(-99999, service.Integrate(admin, options));
+		}
+
 		// A wrong password: the ERP gives no token, the run stops with the error in the event log and
 		// posts nothing.
 		[Fact]
