@@ -153,6 +153,13 @@ namespace Prospero.Tests
 			Assert.Equal(-99999, service.Integrate(admin, options));
 		}
 
+		// Before the entity has a GL link, its items lists are empty.
+		[Fact]
+		public void NoItemsBeforeALink()
+		{
+			Assert.Empty(service.GetGLItems(MiddleTierTests.LogOn(service, "admin", "admin"), 3, 0).Tables);
+		}
+
 		// A wrong password: the ERP gives no token, the run stops with the error in the event log and
 		// posts nothing.
 		[Fact]
