@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
+using System.Globalization;
 using NorneNia;
 
 namespace DalsaNex
@@ -507,6 +508,7 @@ namespace DalsaNex
 				iActiveUser_id=0;
 				iEntity_id=0;
 				iUser_id=-1;
+				return 0;
 			};
 			SqlDataAdapter updateDataAdapter=new SqlDataAdapter();
 			string deleteStr="delete currency_definition where entity_id=@entityid";
@@ -718,6 +720,7 @@ namespace DalsaNex
 				iActiveUser_id=0;
 				iEntity_id=0;
 				iUser_id=-1;
+				return 0;
 			};
 			SqlDataAdapter updateDataAdapter=new SqlDataAdapter();
 			// Saving replaces the whole calendar of the session entity: delete everything, then
@@ -744,8 +747,8 @@ namespace DalsaNex
 				updateCommand.Parameters.Add("@period",SqlDbType.Int);
 				updateCommand.Parameters.Add("@year",SqlDbType.Int);
 				updateCommand.Parameters.Add("@description",SqlDbType.NVarChar, 250);
-				// The end date is sent as text and cast to datetime by SQL Server, so how it is
-				// read depends on the server's date settings.
+				// The end date is sent as text and cast to datetime by SQL Server. Date values are
+				// sent in ISO 8601 form, which the server reads the same under any date settings.
 				updateCommand.Parameters.Add("@enddate",SqlDbType.NVarChar, 250);
 				deleteStr="insert into gl_calendar values(@entityid,@period,@year,@description,cast(@enddate as datetime),convert(int,cast(@enddate as datetime)))";
 
@@ -760,7 +763,8 @@ namespace DalsaNex
 					try
 					{
 						updateCommand.Parameters["@description"].Value=new SqlString(thisCalendar["description"].ToString());
-						updateCommand.Parameters["@enddate"].Value=new SqlString(thisCalendar[CalendarEndDateField].ToString());
+						object endDate=thisCalendar[CalendarEndDateField];
+						updateCommand.Parameters["@enddate"].Value=new SqlString(endDate is DateTime ? ((DateTime)endDate).ToString("s",CultureInfo.InvariantCulture) : endDate.ToString());
 						updateCommand.Parameters["@period"].Value=SqlInt32.Parse(thisCalendar[CalendarPeriodField].ToString());
                         updateCommand.Parameters["@year"].Value = SqlInt32.Parse(thisCalendar[CalendarYearField].ToString());
 
