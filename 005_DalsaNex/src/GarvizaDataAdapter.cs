@@ -247,9 +247,10 @@ namespace DalsaNex
           databaseCaseSensitivity = DatabaseCaseSenitivity.DatabaseCaseInSensitive;
         }
       }
-      // The message is cleared on success and on failure alike, so callers learn of a failed
-      // connection only from the return value.
-      errorMessage = "";
+      // The message is cleared on success only, so callers keep the reason for a failed
+      // connection.
+      if (toReturn)
+        errorMessage = "";
       return toReturn;
     }
     /// <summary>
@@ -801,24 +802,26 @@ namespace DalsaNex
       catch (SqlException e)
       {
         String strError = e.Message;
+        iRowValue = IntegrationError;
         LogEvent(dSessionSet, strComm, strError, "PostData", connection);
       }
       catch (ArgumentException e)
       {
         String strError = e.Message;
+        iRowValue = IntegrationError;
         LogEvent(dSessionSet, strComm, strError, "PostData", connection);
       }
       catch (Exception e)
       {
         String strError = e.Message;
+        iRowValue = IntegrationError;
         LogEvent(dSessionSet, strComm, strError, "PostData", connection);
       }
       finally
       {
         connection.Close();
       }
-      // When an exception was caught, this returns 0, which equals IntegrationOK. Callers cannot
-      // tell an error from a successful post by this value alone.
+      // When an exception was caught, this returns IntegrationError.
       return iRowValue;
     }
 
@@ -896,16 +899,19 @@ namespace DalsaNex
       catch (SqlException e)
       {
         String strError = e.Message;
+        iRowValue = IntegrationError;
         LogEvent(dSessionSet, strComm, strError, "PostLineItemImport", connection);
       }
       catch (ArgumentException e)
       {
         String strError = e.Message;
+        iRowValue = IntegrationError;
         LogEvent(dSessionSet, strComm, strError, "PostLineItemImport", connection);
       }
       catch (Exception e)
       {
         String strError = e.Message;
+        iRowValue = IntegrationError;
         LogEvent(dSessionSet, strComm, strError, "PostLineItemImport", connection);
       }
       finally
@@ -980,16 +986,19 @@ namespace DalsaNex
       catch (SqlException e)
       {
         String strError = e.Message;
+        iRowValue = IntegrationError;
         LogEvent(dSessionSet, strComm, strError, "PostTransactions", connection);
       }
       catch (ArgumentException e)
       {
         String strError = e.Message;
+        iRowValue = IntegrationError;
         LogEvent(dSessionSet, strComm, strError, "PostTransactions", connection);
       }
       catch (Exception e)
       {
         String strError = e.Message;
+        iRowValue = IntegrationError;
         LogEvent(dSessionSet, strComm, strError, "PostTransactions", connection);
       }
       finally
