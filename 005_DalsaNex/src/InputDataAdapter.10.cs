@@ -118,10 +118,10 @@ namespace DalsaNex {
             strUpdatePayGradeCommand += ",commission_rate=@commission_rate,spread_method_uid=@spread_method_uid,paygrade_uid=@paygrade_uid,modify_by=@user_id,modify_date=GETDATE()";
             strUpdatePayGradeCommand += ",bonus_amount1=@bonus_amount1,bonus_amount2=@bonus_amount2,bonus_amount3=@bonus_amount3,bonus_amount4=@bonus_amount4,bonus_periods1=@bonus_periods1,bonus_periods2=@bonus_periods2,bonus_periods3=@bonus_periods3,bonus_periods4=@bonus_periods4,profit_share_delay=@profit_share_delay,profit_share_rate1=@profit_share_rate1,profit_share_limit1=@profit_share_limit1,profit_share_rate2=@profit_share_rate2,profit_share_limit2=@profit_share_limit2,profit_share_rate3=@profit_share_rate3,profit_share_limit3=@profit_share_limit3 ";
 
-            // The update matches on input_def_id and paygrade_uid. It sets entity_id from the
-            // session rather than using it to find the row. paygrade_uid appears both in the SET
+            // The update matches on entity_id, input_def_id and paygrade_uid. entity_id comes from
+            // the session. paygrade_uid appears both in the SET
             // list and in the WHERE clause, with the same value, so the key is unchanged.
-            strUpdatePayGradeCommand += " where input_def_id=@input_def_id and paygrade_uid=@paygrade_uid";
+            strUpdatePayGradeCommand += " where entity_id=@entity_id and input_def_id=@input_def_id and paygrade_uid=@paygrade_uid";
 
             String strDeletePayTypeCommand = "delete p_pln.paygradetype where entity_id=@entity_id and input_def_id=@input_def_id and paygrade_uid=@paygrade_uid and pay_type_id=@pay_type_id";
             String strInsertPayGradeTypeCommand = "insert into p_pln.paygradetype(entity_id,input_def_id,pay_grade_id,pay_type_id,code,label,pay_type_percent,pay_factor";
