@@ -127,7 +127,10 @@ namespace DalsaNex
 				// Open is called without checking the current state, so the connection must be
 				// closed when this method is entered.
 				connection.Open();
-
+				SqlTransaction trans = connection.BeginTransaction();
+				cmdPostLines.Transaction = trans;
+				try
+				{
 				foreach (DataRow r in dInput.Tables[InputSaveLineItemsDataTable].Rows)
 				{
 					// set the source values
@@ -165,6 +168,14 @@ namespace DalsaNex
 					// Sums the rows affected across all inserts. Posting below happens only when
 					// at least one row was written.
 					iResult += cmdPostLines.ExecuteNonQuery();
+				}
+				trans.Commit();
+				}
+				catch
+				{
+					if (trans.Connection != null)
+						trans.Rollback();
+					throw;
 				}
 
 				// report result
@@ -212,19 +223,20 @@ namespace DalsaNex
 			{
 				string strError = ex.Message;
 				LogEvent(dSessionSet, strSQL, strError, "SaveLineItems", connection);
-				// Only SQL errors set IntegrationError. Other exceptions are logged, and iRetValue
-				// keeps the value it already had.
+				// Any exception is logged and sets IntegrationError.
 				iRetValue = IntegrationError;
 			}
 			catch (ArgumentException ex)
 			{
 				string strError = ex.Message;
 				LogEvent(dSessionSet, strSQL, strError, "SaveLineItems", connection);
+				iRetValue = IntegrationError;
 			}
 			catch (Exception ex)
 			{
 				string strError = ex.Message;
 				LogEvent(dSessionSet, strSQL, strError, "SaveLineItems", connection);
+				iRetValue = IntegrationError;
 			}
 			finally
 			{

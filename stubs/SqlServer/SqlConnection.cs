@@ -99,9 +99,14 @@ namespace System.Data.SqlClient
 			throw new NotSupportedException();
 		}
 
+		public new SqlTransaction BeginTransaction()
+		{
+			return new SqlTransaction(this, Inner.BeginTransaction());
+		}
+
 		protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
 		{
-			throw new NotSupportedException();
+			return BeginTransaction();
 		}
 
 		protected override DbCommand CreateDbCommand()

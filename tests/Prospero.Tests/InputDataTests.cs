@@ -231,6 +231,23 @@ GO
             Assert.Equal(0m, Cell(data.Tables["InputData"], "R20", "C1"));
         }
 
+        // Line items saved with a row whose id is not a GUID are not stored, and are not posted
+        // with the next save either.
+        [Fact]
+        public void FailedLineItemSaveLeavesNothingBehind()
+        {
+            Open(1, true);
+            string[] items = new[] { "status", "name", "label", "line_item_id", "BookCode", "BookID", "Year", "Period", "Amount", "CurrencyCode" }
+                .Concat(Enumerable.Range(0, 11).Select(n => "segment_code" + n.ToString("00"))).Concat(Segments).ToArray();
+            Func<string, object, object[]> item = (name, id) => new object[] { 1, name, name + " costs", id, "", 1, 2026, 1, 15, "USD" }
+                .Concat(Enumerable.Repeat((object)"", 11)).Concat(Accounts(2)).ToArray();
+            service.InputSave(admin, Options(), Details(2, "InputSaveLineItems", items, item("Rent", Guid.NewGuid()), item("Power", "not a guid")), 1, false);
+            Assert.Equal(0, service.InputSave(admin, Options(), Details(2, "InputSaveLineItems", items, item("Fees", Guid.NewGuid())), 1, false));
+            DataSet data = service.GetInputData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, true);
+            Assert.Equal(new object[] { "Fees" }, data.Tables["InputLineItemsData"].Rows.Cast<DataRow>().Select(r => r["name"]));
+            Assert.Equal(15m, Cell(data.Tables["InputData"], "R20", "C1"));
+        }
+
         // HR, capital and custom entry: one record each saved and read back (the employee changed
         // on the HR management screen); pay grade and capital type usage counted.
         [Fact]
