@@ -739,11 +739,10 @@ namespace DalsaNex
 		
 		/// <summary>
 		/// Returns how many hr_input rows of the current entity and input use the given pay grade.
-		/// It returns 0 both when the grade is unused and when the query fails.
+		/// Any error is logged and then rethrown to the caller.
 		/// </summary>
 		public static int CheckPayGradeUsage( DataSet dSessionSet, Guid pgUID, int iInputID, SqlConnection connection )
 		{
-			// nRow keeps the value 0 if the fill throws, so an error reads as "not in use".
 			int nRow = 0;
 			//we avoid session's timeout
 			KeepAlive( dSessionSet, connection );
@@ -790,16 +789,19 @@ namespace DalsaNex
 			{
 				string exMessage = ex.Message;
 				LogEvent( dSessionSet, sql, exMessage, "CheckPayGradeUsage", connection);
+				throw;
 			}
 			catch(ArgumentException ex )
 			{
 				string exMessage = ex.Message;
 				LogEvent( dSessionSet, sql, exMessage, "CheckPayGradeUsage", connection);
+				throw;
 			}
 			catch(Exception ex)
 			{
 				string exMessage = ex.Message;
 				LogEvent( dSessionSet, sql, exMessage, "CheckPayGradeUsage", connection);
+				throw;
 			}
 			finally
 			{

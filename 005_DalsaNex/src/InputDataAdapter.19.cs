@@ -8,8 +8,7 @@ namespace DalsaNex
     {
         /// <summary>
         /// Returns how many capital_input rows in the session's entity use this capital type for
-        /// the given input definition. Any error is logged and reported as 0, which reads the same
-        /// as "not in use".
+        /// the given input definition. Any error is logged and then rethrown to the caller.
         /// </summary>
         public static int CheckCapitalTypeUsage(DataSet dSessionSet, Guid ctUID, int iInputID, SqlConnection connection)
         {
@@ -52,18 +51,21 @@ namespace DalsaNex
             {
                 string err = sqlException.Message;
                 LogEvent(dSessionSet, sSQLText, err, "CheckCapitalTypeUsage", connection);
+                throw;
 
             }
             catch (ArgumentException f)
             {
                 string err = f.Message;
                 LogEvent(dSessionSet, sSQLText, err, "CheckCapitalTypeUsage", connection);
+                throw;
 
             }
             catch (Exception exc)
             {
                 string err = exc.Message;
                 LogEvent(dSessionSet, sSQLText, err, "CheckCapitalTypeUsage", connection);
+                throw;
 
             }
             finally
