@@ -677,8 +677,8 @@ namespace DalsaNex
 			}
 			catch(System.Data.SqlClient.SqlException ex)
 			{
-				// Only a SqlException at this level changes the result code. The handlers below
-				// log the problem and keep whatever code the row loops set.
+				// Every exception at this level is logged and sets the result code to
+				// IntegrationError.
 				string message = ex.Message;
 	
 				LogEvent(dSessionSet, strSql, message, "ImportHRFile", connection);
@@ -686,17 +686,19 @@ namespace DalsaNex
 			}
 			catch(System.ArgumentException ex)
 			{
-				// IGNORE, PARTIAL LOAD IS ALLOWED.
+				// Logged and reported as an error.
 				string message = ex.Message;
 	
 				LogEvent(dSessionSet, strSql, message, "ImportHRFile", connection);
+				errorNumber = GarvizaDataAdapter.IntegrationError;
 			}
 			catch(Exception ex)
 			{
-				// IGNORE, PARTIAL LOAD IS ALLOWED.
+				// Logged and reported as an error.
 				string message = ex.Message;
 	
 				LogEvent(dSessionSet, strSql, message, "ImportHRFile", connection);
+				errorNumber = GarvizaDataAdapter.IntegrationError;
 			}
 			finally
 			{
@@ -705,7 +707,7 @@ namespace DalsaNex
 				connection.Close();
 			}
 			// The result is whatever errorNumber holds: its starting value when every step
-			// succeeded, or IntegrationError if any row or SQL step failed.
+			// succeeded, or IntegrationError if any row or step failed.
 			ret = errorNumber;
 
 			return ret;

@@ -227,5 +227,27 @@ GO
             DataRow entry = service.GetCustomEntryData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, false, false).Tables["custom_input"].Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "Sales trips", 300m, 0.6m, 3 }, new[] { entry["label"], entry["units"], entry["rates"], entry["segment_id00"] });
         }
+
+        // A line item file whose year is not a number is reported as failed.
+        [Fact]
+        public void LineItemFileWithBadYearFails()
+        {
+            Assert.Equal(-99999, service.ImportLineItemData(admin, Options("ITEMS"), Import("ImportLineItems", new[] { "name", "label", "Year", "Period 1" }, new object[] { "RENT", "Office rent", "20x6", "60", "5000" })));
+        }
+
+        // An HR file without its periods table is reported as failed, not as imported.
+        [Fact]
+        public void HRFileWithoutPeriodsFails()
+        {
+            string[] hr = { "emp_id", "name", "start_date", "pay_grade_name", "start_per", "end_per", "allocation", "pay_rate", "increase1", "increase_period1", "increase2", "increase_period2",
+                "bonus_accrued", "bonus_even_spread", "use_default_salary", "use_default_increase", "use_default_bonus", "bonus", "bonus_periods", "comment", "info2", "revenue_portion",
+                "commission_rate", "use_default_commission", "overtime_percent", "use_default_overtime", "position_hc", "years_of_service", "use_default_bonus1", "bonus_amount1", "bonus_periods1",
+                "use_default_bonus2", "bonus_amount2", "bonus_periods2", "use_default_bonus3", "bonus_amount3", "bonus_periods3", "use_default_bonus4", "bonus_amount4", "bonus_periods4",
+                "use_default_profit_share", "profit_share_rate1", "profit_share_rate2", "profit_share_rate3", "profit_share_delay" };
+            string[] fields = Enumerable.Range(0, 20).Select(n => "user" + n).ToArray();
+            object[] employee = new object[] { "E7", "Ray Park", "2025-05-01 00:00:00", "G1", 1, 12, 1, 61000 }.Concat(hr.Skip(8).Select(f => f.Contains("periods") || f == "comment" || f == "info2" ? (object)"" : 0))
+                .Concat(fields.Select(f => (object)"")).Concat(new object[] { "5000" }).ToArray();
+            Assert.Equal(-99999, service.ImportHRData(admin, Options("HR"), Import("ImportHRData", hr.Concat(fields).ToArray(), employee)));
+        }
     }
 }
