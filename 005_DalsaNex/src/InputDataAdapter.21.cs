@@ -344,9 +344,9 @@ namespace DalsaNex
                 }
                 catch (SqlException e)
                 {
-                    // Only a SqlException changes the result to IntegrationError. The other
-                    // catches only log, so the method returns whatever iRetVal held, which may
-                    // still be 0.
+                    // A SqlException or a general exception changes the result to
+                    // IntegrationError. An ArgumentException is only logged, so the method returns
+                    // whatever iRetVal held, which may still be 0.
                     string sMsg = e.Message;
                     LogEvent(dSessionSet, sQuery, sMsg, "ImportLineItemFile", connection);
                     iRetVal = IntegrationError;
@@ -360,6 +360,7 @@ namespace DalsaNex
                 {
                     string sMsg = e.Message;
                     LogEvent(dSessionSet, sQuery, sMsg, "ImportLineItemFile", connection);
+                    iRetVal = IntegrationError;
                 }
                 finally
                 {
