@@ -21,9 +21,8 @@ namespace DalsaNex
         public static int CopyPlan(DataSet dSessionSet, int iSourceBook, int iSourceDef, int iSourceYear, int iDestBook, int iDestDef, int iDestYear,
             bool bBalances, bool bLineItems, bool bHR, bool bCapital, bool bCustom, SqlConnection connection)
         {
-            // Nothing below assigns this again, so callers cannot use the return value to tell
-            // success from failure.
-            int iRetVal = -1;
+            // Set to -1 only once the procedure has run, so 0 means the copy did not happen.
+            int iRetVal = 0;
             string strProcedure = "";
 
             // Check to see if the parameters are all valid
@@ -41,11 +40,12 @@ namespace DalsaNex
             int iGLEntity, iBookType;
             if (!ParseSessionSet(dSessionSet, out decUserID, out iGLEntity, out iBookType))
             {
-                // If the session set cannot be parsed, the procedure still runs, with entity 0.
+                // If the session set cannot be parsed, the copy is abandoned.
                 // The user id and book type fall back to 0 and -1 but are not passed to the
                 // procedure.
                 decUserID = 0; iGLEntity = 0;
                 iBookType = -1;
+                return 0;
             }
 
             // -----------------> stored procedure which actually copies all the records
@@ -107,6 +107,7 @@ namespace DalsaNex
                     {
                         myAdapter.InsertCommand.Connection.Open();	// open the connection and try and execute the stored procedure
                         myAdapter.InsertCommand.ExecuteNonQuery();
+                        iRetVal = -1;
                         // Activity is logged only after ExecuteNonQuery returns without throwing.
                         // A failed copy leaves an event log entry instead of an activity entry.
                         LogActivity(dSessionSet, "Copy Plan", 1, connection, false);
@@ -153,8 +154,8 @@ namespace DalsaNex
             {
                 connection.Close();
             }
-            // Returns -1 whenever the parameter checks pass, whether the copy succeeded or failed.
-            // Returns 0 only when one of those checks rejects a parameter.
+            // Returns -1 when the copy succeeded.
+            // Returns 0 when a parameter check rejects a parameter or the copy fails.
             return iRetVal;
         }
     }
