@@ -122,7 +122,7 @@ namespace DalsaNex{
 
             // The lock is taken only when edit_session is 0. A form that another session already
             // holds is left alone, and the statement simply changes no rows.
-            string cmdUpdateEditString = "update p_pln.input_def set edit_session=@sessionID where input_def_id=@input_def_id and edit_session=0";
+            string cmdUpdateEditString = "update p_pln.input_def set edit_session=@sessionID where entity_id=@entity_id and input_def_id=@input_def_id and edit_session=0";
 
             //the command currently being run, for use in error handling
             string errorLogCommandString = cmdUpdateEditString;
@@ -651,11 +651,10 @@ namespace DalsaNex{
             try{
                 if (bIsFolder){
                     //take the folder off the plan (removing it if it's being used where you're having the folder)
-                    cmdString = "update " + cmdInputFoldersTable + " set parent=(select parent from " + cmdInputFoldersTable + " where child=@child and child_is_folder=@isFolder) where parent=@child";
+                    cmdString = "update " + cmdInputFoldersTable + " set parent=(select parent from " + cmdInputFoldersTable + " where entity_id=@entity and child=@child and child_is_folder=@isFolder) where entity_id=@entity and parent=@child";
                     SqlDataAdapter sqlDataAdapter = new SqlDataAdapter();
                     SqlCommand sqlCommand = new SqlCommand(cmdString, connection);
-                    // @entity is used only by the delete. The update ignores it, and the extra
-                    // parameter does no harm.
+                    // @entity limits both the update and the delete to this entity.
                     sqlCommand.Parameters.Add("@entity", SqlDbType.Int);
                     sqlCommand.Parameters.Add("@child", SqlDbType.Int);
                     sqlCommand.Parameters.Add("@isFolder", SqlDbType.Int);

@@ -695,7 +695,7 @@ namespace DalsaNex
             else
                 strHeaderCommand += " order by l.name";
 
-            string strLockCommand = "update line_definitions set edit_session=@sessionID where set_id=@set_id and edit_session=0";
+            string strLockCommand = "update line_definitions set edit_session=@sessionID where set_id=@set_id and entity_id=@entity_id and edit_session=0";
             SqlCommand getHeaderCommand = new SqlCommand(strLockCommand, connection);
             getHeaderCommand.Parameters.Add("@entity_id", SqlDbType.Int);
             getHeaderCommand.Parameters["@entity_id"].Value = iEntity;
@@ -1206,7 +1206,7 @@ namespace DalsaNex
 			string strCmd = "";
 			try
 			{
-				strCmd = "update linefolders set parent=(select parent from linefolders where child=@child and child_is_folder=@isFolder) where parent=@child and @isFolder=1";
+				strCmd = "update linefolders set parent=(select parent from linefolders where entity_id=@entity and child=@child and child_is_folder=@isFolder) where entity_id=@entity and parent=@child and @isFolder=1";
 				SqlDataAdapter adapter = new SqlDataAdapter();
 				SqlCommand folderRelationshipCmd = new SqlCommand(strCmd, connection);
 				folderRelationshipCmd.Parameters.Add("@entity", SqlDbType.Int);
