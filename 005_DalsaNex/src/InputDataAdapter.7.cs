@@ -63,7 +63,7 @@ namespace DalsaNex
             string deleteCreditQuery = "delete p_pln.custom_unit_rates "
                                     + "where custom_segment_uid=@custom_segment_uid and custom_rate_uid=@custom_rate_uid and col_seq=@col_seq";
             string insertCreditQuery = "insert into p_pln.custom_unit_rates(entity_id, input_def_id, custom_segment_uid,custom_rate_uid,code,label,locked,segment_id00,segment_id01,segment_id02,segment_id03,segment_id04,segment_id05,segment_id06,segment_id07,segment_id08,segment_id09,segment_id10,col_seq,amount,comment) ";
-            insertCreditQuery += " values(@entity_id,@input_def_id,@custom_segment_uid,@custom_rate_uid,@code,@label,@locked,segment_id00,@segment_id01,@segment_id02,@segment_id03,@segment_id04,@segment_id05,@segment_id06,@segment_id07,@segment_id08,@segment_id09,@segment_id10,@col_seq,@amount,@comment)";
+            insertCreditQuery += " values(@entity_id,@input_def_id,@custom_segment_uid,@custom_rate_uid,@code,@label,@locked,@segment_id00,@segment_id01,@segment_id02,@segment_id03,@segment_id04,@segment_id05,@segment_id06,@segment_id07,@segment_id08,@segment_id09,@segment_id10,@col_seq,@amount,@comment)";
             string updateCreditQuery = "update p_pln.custom_unit_rates set code=@code,label=@label,locked=@locked,comment=@comment,amount=@amount ";
             updateCreditQuery += " where custom_segment_uid=@custom_segment_uid and input_def_id=@input_def_id and col_seq=@col_seq and custom_rate_uid=@custom_rate_uid";
             // transaction holder
@@ -150,6 +150,12 @@ namespace DalsaNex
                             sqlAdapter.InsertCommand.Parameters.Add("@label", SqlDbType.NVarChar, 80);
                             sqlAdapter.InsertCommand.Parameters.Add("@locked", SqlDbType.SmallInt);
                             sqlAdapter.InsertCommand.Parameters.Add("@amount", SqlDbType.Decimal);
+                            // Command paramters of the numbered type.
+                            for (int i = 0; i < 11; i++)
+                            {
+                                string suffix = (i < 10) ? "0" : "";
+                                sqlAdapter.InsertCommand.Parameters.Add("@segment_id" + suffix + i.ToString(), SqlDbType.Int);
+                            }
                             inplus++;
                         }
 
@@ -163,6 +169,13 @@ namespace DalsaNex
                         sqlAdapter.InsertCommand.Parameters["@label"].Value = new System.Data.SqlTypes.SqlString(dr["label"].ToString());
                         sqlAdapter.InsertCommand.Parameters["@locked"].Value = System.Data.SqlTypes.SqlInt16.Parse(dr[InputScreenCustomRatesLockedField].ToString());
                         sqlAdapter.InsertCommand.Parameters["@amount"].Value = System.Data.SqlTypes.SqlDecimal.Parse(dr[InputScreenCustomRatesValueField].ToString());
+                        for (int i = 0; i < 11; i++)
+                        {
+                            string suffix = (i < 10) ? "0" : "";
+                            string p = "@segment_id" + suffix + i.ToString();
+                            string q = InputScreenCustomSegmentSegmentField + suffix + i.ToString();
+                            sqlAdapter.InsertCommand.Parameters[p].Value = System.Data.SqlTypes.SqlInt32.Parse(dr[q].ToString());
+                        }
                         sqlAdapter.InsertCommand.Connection = connection;
                         if (sqlAdapter.InsertCommand.Connection.State != ConnectionState.Open)
                         {

@@ -298,6 +298,20 @@ GO
             Assert.Equal(0, service.GetCapitalData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, false).Tables["capital_input"].Rows.Count);
         }
 
+        // A custom segment and its unit rate, saved with the form's header, are stored.
+        [Fact]
+        public void CustomRatesSavedWithTheHeader()
+        {
+            DataSet definition = service.GetInputDefinitions(admin, 0, 1, true, 0);
+            Guid segment = Guid.NewGuid();
+            Table(definition, "custom_seg", "status", "input_def_id", "segment_id", "custom_segment_uid", "code", "label", "line_id", "comment").Rows.Add(1, 1, 0, segment, "EXP", "Expenses", -1, "");
+            Table(definition, "custom_rates", new[] { "status", "input_def_id", "custom_segment_uid", "custom_rate_uid", "code", "label", "locked", "col_seq", "amount", "comment" }.Concat(Segments).ToArray())
+                .Rows.Add(new object[] { 1, 1, segment, Guid.NewGuid(), "MILE", "Mileage", 0, 1, 0.5m, "" }.Concat(Accounts(2)).ToArray());
+            Assert.Equal(1, service.UpdateInputDefinitionHeader(admin, definition));
+            DataRow rate = IntegrationTests.Sql(MiddleTierTests.DatabaseFile, "select code, amount, segment_id00 from p_pln.custom_unit_rates").Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "MILE", 0.5m, 2 }, new object[] { rate["code"], Convert.ToDecimal(rate["amount"]), Convert.ToInt32(rate["segment_id00"]) });
+        }
+
         // What the code checks: a figure for a period outside the calendar fails the post and
         // nothing is stored; PreCheckInputData finds the form's accounts only in the calendar.
         [Fact]
