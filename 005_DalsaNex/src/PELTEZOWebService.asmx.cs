@@ -263,6 +263,7 @@ namespace DalsaNex
                         daMaster.DeleteCommand.Connection = connection;
                         if (daMaster.DeleteCommand.Connection.State != ConnectionState.Open)
                             daMaster.DeleteCommand.Connection.Open();
+                        iRowCount += daMaster.DeleteCommand.ExecuteNonQuery();
                     }
                     else if (int.Parse(row["status"].ToString()) == 1)
                     {

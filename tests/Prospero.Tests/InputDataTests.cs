@@ -276,6 +276,9 @@ GO
             service.SaveHRManagement(admin, master, false, true, 1);
             DataRow employee = service.GetHRData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, false, true).Tables["hr_input"].Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "Ann Lee-Smith", 2 }, new[] { employee["name"], employee["years_of_service"] });
+            save.Tables[3].Rows[0]["status"] = 3;
+            service.SaveHRManagement(admin, save, false, false, 1);
+            Assert.Empty(service.GetHRData(admin, 1, 1, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, 2026, 1, 1, 0, 0, 0, 1m, 0, 0, false, true).Tables["hr_input"].Rows);
 
             string[] capital = { "status", "capital_id", "capital_type_uid", "name", "label", "purchase_num", "purchase_price", "use_default", "purchase_date", "depreciation_start" };
             Assert.Equal(-500, service.InputSave(admin, Options(), Details(4, "InputSaveCapitalData", capital.Concat(Segments).ToArray()), 1, false));
