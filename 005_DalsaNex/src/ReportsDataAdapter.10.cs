@@ -229,8 +229,8 @@ namespace DalsaNex
                 // stops there, the ID already added stay in the list, and the error is logged.
                 foreach (DataRow rOverrideRow in dsOverride.Tables[ReportOverridesTableName].Rows)
                 {
-                    // A null field gives an empty string here, which int.Parse rejects, and that
-                    // ends the loop as described above.
+                    // A row with a null field names no alternate line set and is skipped.
+                    if (rOverrideRow.IsNull(ReportOverridesAltLinesField)) continue;
                     Int32 iLineId = int.Parse(rOverrideRow[ReportOverridesAltLinesField].ToString());
                     if (sLineSetIds != "") sLineSetIds = sLineSetIds + ",";
                     sLineSetIds = sLineSetIds + iLineId.ToString();
@@ -566,10 +566,12 @@ namespace DalsaNex
 
             // ----
             // ---- Load focus definitions
+            // Budget detail attributes are defined on entity 0 for all entities.
             string sSelectFocus =
                 "select entity_id,attr_type+4 attr_type,col_num,name,label from transaction_attr"
                 + " where entity_id=@entity_id " 
-                + " union all select entity_id, attr_type+5 attr_type,col_num,name,label from p_pln.budget_attr";
+                + " union all select entity_id, attr_type+5 attr_type,col_num,name,label from p_pln.budget_attr"
+                + " where entity_id=0";
 
             da.SelectCommand = cmdReport;
             da.SelectCommand.CommandText = sSelectFocus;
