@@ -320,7 +320,7 @@ namespace DalsaNex
 			SqlDataAdapter da = new SqlDataAdapter();
 			// Only proceeds when the save table sits at index 1 or 2 of the set. A set without it,
 			// or with an empty save table, returns 0 without touching the stored details.
-			if((dDetails.Tables[1].TableName!=ReportGroupDetailSaveTableName)&&(dDetails.Tables[2].TableName!=ReportGroupDetailSaveTableName)) return 0;
+			if((dDetails.Tables.Count<2||dDetails.Tables[1].TableName!=ReportGroupDetailSaveTableName)&&(dDetails.Tables.Count<3||dDetails.Tables[2].TableName!=ReportGroupDetailSaveTableName)) return 0;
 			if(dDetails.Tables[ReportGroupDetailSaveTableName].Rows.Count==0) return 0;
 			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 			int  iEntity;
@@ -592,7 +592,7 @@ namespace DalsaNex
 				if(bIsFolder) {
 					// The subquery reads the folder's parent from its own link row, so this update
 					// must run before that row is deleted in the second statement.
-					strCommand="update "+strRelationshipTable+" set parent=(select parent from "+strRelationshipTable+" where child=@child and child_is_folder=@isFolder) where parent=@child";
+					strCommand="update "+strRelationshipTable+" set parent=(select parent from "+strRelationshipTable+" where entity_id=@entity and child=@child and child_is_folder=@isFolder) where entity_id=@entity and parent=@child";
 					SqlDataAdapter da = new SqlDataAdapter();
 					SqlCommand cmd=new SqlCommand(strCommand,connection);
 					cmd.Parameters.Add("@entity",SqlDbType.Int);					
@@ -613,7 +613,7 @@ namespace DalsaNex
 						if (da.InsertCommand.Connection.State!=ConnectionState.Open) da.InsertCommand.Connection.Open();					
 						iRows=iRows+da.InsertCommand.ExecuteNonQuery();	
 						// The second statement reuses the same command and parameters, including
-						// @entity, which the re-parenting update does not filter on.
+						// @entity, which the re-parenting update also filters on.
 						strCommand="delete "+strRelationshipTable+" where entity_id=@entity and child=@child and child_is_folder=@isFolder";
 						da.InsertCommand.CommandText=strCommand;
 						da.InsertCommand.ExecuteNonQuery();
