@@ -430,7 +430,7 @@ namespace DalsaNex
                 if (bIsFolder)
                 {
                     // Update the kids to have the folder's parent as their parent
-                    strSQL = "update " + tbl + " set parent=(select parent from " + tbl + " where child=@child and child_is_folder=@isFolder) where parent=@child";
+                    strSQL = "update " + tbl + " set parent=(select parent from " + tbl + " where entity_id=@entity and child=@child and child_is_folder=@isFolder) where entity_id=@entity and parent=@child";
                     SqlDataAdapter sqlAdapter = new SqlDataAdapter();
                     SqlCommand sqlCommand = new SqlCommand(strSQL, connection);
 
@@ -582,6 +582,7 @@ namespace DalsaNex
 
                     // Now we can remove relationships
                     DeleteFolderRelationship(entity_id, user_id, iFolder, true, bLibrary, connection);
+                    iRetVal = iCount;
                 }
                 catch (SqlException ex)
                 {
@@ -911,6 +912,7 @@ namespace DalsaNex
                     }
 
                     InsertFolderRelationship(entity_id, user_id, iNewChildFolder, iNewParentFolder, bFolder, bLibrary, connection);
+                    iRetVal = iCount;
                 }
                 catch (SqlException ex)
                 {

@@ -365,5 +365,15 @@ namespace Prospero.Tests
             Assert.Equal(1, service.RemoveAllReportFooters(admin, report));
             Assert.Empty(service.GetReportDefinitions(admin, 0, report, false).Tables["ReportHeaders"].Rows);
         }
+
+        // Moving a report into a folder and deleting the folder tell the caller they worked.
+        [Fact]
+        public void FolderMoveAndDeleteReportSuccess()
+        {
+            int folder = service.InsertReportsFolder(admin, -1, "Finance");
+            int report = service.InsertReportDefinitionHeader(admin, -1, "PL01", "Profit and loss");
+            Assert.Equal(1, service.UpdateReportsFolder(admin, report, folder, 0));
+            Assert.Equal(1, service.DeleteReportFolder(admin, folder));
+        }
     }
 }
