@@ -716,7 +716,7 @@ namespace DalsaNex
 				strSQL += "select ";
 				// The select list must stay in the same order as the insert column list above it.
 				// entity_id is copied from the source row rather than taken from the session, and
-				// the source is matched on report_id alone.
+				// the source is matched on report_id within the session's entity, so the two agree.
 				strSQL += "[entity_id],@name,@label,[lines],[columns],GETDATE(),@user,@user,[is_public],@user,[inactive],[comment],[unlock_code],[font],[forecolor],";
 				strSQL += "[backcolor],[left_margin],[right_margin],[top_margin],[bottom_margin],[page_orientation],[rpt_year],[rpt_period]";
 				// This loop repeats the insert-side loop so that the selected columns line up one
@@ -735,7 +735,7 @@ namespace DalsaNex
 				strSQL += "[prompt_lines],[freeze_columns],[tab_prefix],[allow_sidebar],[input_def_filter],[show_empty],[rounding_order],[suppress_dpr_on_drilldown],[allow_bud_details] ";
 				// SCOPE_IDENTITY is read in the same batch as the insert, so it returns the id
 				// created by this statement and not one created by a trigger or another session.
-				strSQL += "from reports where report_id=@source select @report_id=SCOPE_IDENTITY()";
+				strSQL += "from reports where report_id=@source and entity_id=@entity select @report_id=SCOPE_IDENTITY()";
 				SqlDataAdapter insert = new SqlDataAdapter();
 				SqlCommand cm = new SqlCommand(strSQL,connection);
 				cm.Parameters.Add("@name", SqlDbType.NVarChar,24);
@@ -750,12 +750,18 @@ namespace DalsaNex
 				cm.Parameters["@label"].Value = strReportName;
 				cm.Parameters["@inactive"].Value = 0;
 				cm.Parameters["@source"].Value = iReportToCopy;
+				cm.Parameters.Add("@entity", SqlDbType.Int);
+				cm.Parameters["@entity"].Value = iEntity;
 
 				try
 				{
 					insert.InsertCommand = cm;
 					insert.InsertCommand.Connection = connection;
 					insert.InsertCommand.Connection.Open();
+					SqlTransaction tx = connection.BeginTransaction();
+					cm.Transaction = tx;
+					try
+					{
 					iTablesReturned = iTablesReturned + insert.InsertCommand.ExecuteNonQuery();
 
 					iNewReportID = (int)cm.Parameters["@report_id"].Value;
@@ -774,9 +780,9 @@ namespace DalsaNex
                     strSQL += "[right_left_line_type],[right_left_line_thickness], [right_left_line_color],[right_right_line_type], [right_right_line_thickness],[right_right_line_color],[right_top_line_type], [right_top_line_thickness],[right_top_line_color],[right_bottom_line_type],[right_bottom_line_thickness], [right_bottom_line_color]";
                     strSQL += " from report_headers where report_id=@source";
 					insert.InsertCommand.CommandText = strSQL;
-					// Each copy runs as a separate statement with no enclosing transaction. If a
-					// later step fails, the rows inserted by earlier steps stay in place, and the
-					// failure is only logged.
+					// Each copy runs as a separate statement inside the transaction begun above. If a
+					// later step fails, the rows inserted by earlier steps are rolled back, the
+					// failure is logged, and -1 is returned.
 					insert.InsertCommand.ExecuteNonQuery();
 					// Like the header copy, this depends on the physical column order of
 					// report_footers, with the new report id in the first column.
@@ -835,6 +841,15 @@ namespace DalsaNex
 					insert.InsertCommand.CommandText = strSQL;
 					insert.InsertCommand.ExecuteNonQuery();
 
+					tx.Commit();
+					}
+					catch
+					{
+						// Rolled back before the error is logged on this connection.
+						iNewReportID = -1;
+						try { tx.Rollback(); } catch (Exception) { }
+						throw;
+					}
 
 					// Insert folder reference
 					InsertFolderRelationship(iEntity,
