@@ -282,11 +282,13 @@ namespace DalsaNex
 			insertCmd.Parameters.Add("@NewRoleID",SqlDbType.Int);
 			insertCmd.Parameters["@NewRoleID"].Direction = ParameterDirection.Output;
 			
-			// Each row is handled independently. A failure is logged, and the loop moves on to the
-			// next row, so earlier rows stay committed. No transaction spans a row or the whole
-			// set.
+			// Each row is handled independently in its own transaction. A failure rolls that row
+			// back and is logged, and the loop moves on to the next row, so earlier rows stay
+			// committed. No transaction spans the whole set.
 			foreach(DataRow updateRow in insertSet.Tables[RolesTableName].Rows)
 			{
+				SqlTransaction transaction = null;
+				int rowCount = 0;
 				try
 				{
 					// only write new records
@@ -308,26 +310,23 @@ namespace DalsaNex
 					
 					myDataAdapter.InsertCommand.Connection = connection;
 		
-					// The connection is opened and closed separately for each statement group in
-					// this row, and the finally block closes it again. Each row therefore starts
-					// from a closed connection.
+					// The connection is opened once for this row, and the finally block closes it
+					// again. Each row therefore starts from a closed connection.
 					myDataAdapter.InsertCommand.Connection.Open();	
 					// recordCount adds up rows from all three tables. For example, one new role
 					// whose entity has 10 input_def rows gives 1 role + 36 permissions + 5 × 10
 					// layout rows = 87.
-					recordCount += myDataAdapter.InsertCommand.ExecuteNonQuery();
+					transaction = connection.BeginTransaction();
+					insertCmd.Transaction = transaction;
+					rowCount += myDataAdapter.InsertCommand.ExecuteNonQuery();
 		
 					// get the role id
 					int roleID = (int)insertCmd.Parameters["@NewRoleID"].Value;
 					
 					// log the action
 					dSessionSet.Tables[SessionTableName].Rows[0][SessionActivityInfo1Field] = updateRow["name"].ToString();
-					// Logged while the connection is still open. The role name is put into the
-					// session set just beforehand because that is where the log entry reads it
-					// from.
-					LogActivity(dSessionSet, "Security-Roles", Convert.ToInt32((EventTypes.Insert)), connection, false);
 					
-					myDataAdapter.InsertCommand.Connection.Close();
+					// the connection stays open so the permissions join the role's transaction
 									
 					// create the associated permissions	
 					SqlDataAdapter myDataAdapter2 = new SqlDataAdapter();
@@ -347,7 +346,7 @@ namespace DalsaNex
 					myDataAdapter2.InsertCommand = insertCmd2;
 					myDataAdapter2.InsertCommand.Connection = connection;	
 			
-					myDataAdapter2.InsertCommand.Connection.Open();
+					myDataAdapter2.InsertCommand.Transaction = transaction;
 
 					// Exactly 36 permission rows are written for each new role, one per
 					// permissionN field, with permission_id running from 0 to 35.
@@ -438,10 +437,10 @@ namespace DalsaNex
 						insertCmd2.Parameters["@entity_id"].Value= new SqlInt32(entityID);
 						insertCmd2.Parameters["@view_group"].Value= SqlInt32.Parse("0");
 
-						recordCount += myDataAdapter2.InsertCommand.ExecuteNonQuery();
+						rowCount += myDataAdapter2.InsertCommand.ExecuteNonQuery();
 					}
 
-					myDataAdapter2.InsertCommand.Connection.Close();
+					// the layout rows below join the same transaction
 
 					// give the new role permission to read the p_pln.input_def views
 					// @field=0, view name
@@ -465,7 +464,7 @@ namespace DalsaNex
 					myDataAdapter3.InsertCommand = insertCmd3;
 					myDataAdapter3.InsertCommand.Connection = connection;	
 			
-					myDataAdapter3.InsertCommand.Connection.Open();
+					myDataAdapter3.InsertCommand.Transaction = transaction;
 
 					// Five layout rows are written per input_def, one for each @field value listed
 					// above.
@@ -475,14 +474,23 @@ namespace DalsaNex
 						insertCmd3.Parameters["@field"].Value = fieldID;
 						insertCmd3.Parameters["@entity_id"].Value= new SqlInt32(entityID);
 
-						recordCount += myDataAdapter3.InsertCommand.ExecuteNonQuery();
+						rowCount += myDataAdapter3.InsertCommand.ExecuteNonQuery();
 					}
+
+					transaction.Commit();
+					recordCount += rowCount;
+
+					// Logged after the commit while the connection is still open. The role name
+					// was put into the session set above because that is where the log entry
+					// reads it from.
+					LogActivity(dSessionSet, "Security-Roles", Convert.ToInt32((EventTypes.Insert)), connection, false);
 
 					myDataAdapter3.InsertCommand.Connection.Close();
 				}
 				catch(SqlException sqlEx)
 				{
 					string message = sqlEx.Message;
+					if (transaction != null && transaction.Connection != null) transaction.Rollback();
 					LogEvent(dSessionSet, strSQL, message, "InsertRoles", connection);
 					// A SQL error replaces the running total with the server's error number. Later
 					// rows keep adding to that value, so callers cannot tell a count from an error
@@ -494,11 +502,13 @@ namespace DalsaNex
 					// Argument and other errors leave the count unchanged, so their rows simply
 					// contribute nothing.
 					string message = argEx.Message;
+					if (transaction != null && transaction.Connection != null) transaction.Rollback();
 					LogEvent(dSessionSet, strSQL, message, "InsertRoles", connection);
 				}
 				catch(Exception ex)
 				{
 					string message = ex.Message;
+					if (transaction != null && transaction.Connection != null) transaction.Rollback();
 					LogEvent(dSessionSet, strSQL, message, "InsertRoles", connection);
 				}
 				finally

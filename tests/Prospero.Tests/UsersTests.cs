@@ -100,6 +100,29 @@ namespace Prospero.Tests
             Assert.False(CanLogOn("pat", "pat-1"));
         }
 
+        // A new role whose permission flag is empty is rolled back whole, and only the role that
+        // is stored is logged.
+        [Fact]
+        public void NewRoleWithAnEmptyPermissionIsNotStored()
+        {
+            DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+            DataTable roles = service.GetRolesWithPermissions(admin).Tables["Roles"];
+            foreach (string name in new[] { "Planner", "Broken" })
+            {
+                DataRow role = roles.NewRow();
+                role.ItemArray = roles.Rows[0].ItemArray;
+                role["role_id"] = -roles.Rows.Count;
+                role["name"] = name;
+                role["status"] = 1;
+                roles.Rows.Add(role);
+            }
+            roles.Select("name='Broken'")[0]["permission10"] = DBNull.Value;
+            Assert.Equal(1 + 36, service.UpdateRoles(admin, roles.DataSet));
+            Assert.Single(service.GetRolesWithPermissions(admin).Tables["Roles"].Select("name='Planner'"));
+            Assert.Empty(service.GetRolesWithPermissions(admin).Tables["Roles"].Select("name='Broken'"));
+            Assert.Equal(new object[] { "Planner" }, IntegrationTests.Sql(MiddleTierTests.DatabaseFile, "select activity_string1 from activities where feature='Security-Roles'").Rows.Cast<DataRow>().Select(r => r[0]));
+        }
+
         // A user changes their own password (the old one must match); the history refuses a recent one.
         [Fact]
         public void PasswordChangeAndHistory()
