@@ -797,6 +797,7 @@ namespace DalsaNex
 			// All existing exceptions for the range are deleted first, so the insert that follows
 			// replaces the stored set rather than adding to it. iTree is used as the scenario id.
 			string directSql= "delete "+ strTable+ " where entity_id=@entity_id and range_id=@parent_id and scenario_id=@scenario_id";
+			SqlTransaction transaction= null;
 			try
 			{
 				SqlCommand sqlCommand1= new SqlCommand( directSql, connection);
@@ -811,6 +812,10 @@ namespace DalsaNex
 				sqlDataAdapter1.DeleteCommand.Connection= connection;
 				if (sqlDataAdapter1.DeleteCommand.Connection.State != ConnectionState.Open)
 					sqlDataAdapter1.DeleteCommand.Connection.Open();
+				// The delete, the inserts and the flag update run in one transaction so the stored
+				// set is replaced as a whole or left as it was.
+				transaction= connection.BeginTransaction();
+				sqlCommand1.Transaction= transaction;
 				sqlDataAdapter1.DeleteCommand.ExecuteNonQuery();
 
 				// @strCode is added only after the delete has run, so the delete is sent without
@@ -829,7 +834,6 @@ namespace DalsaNex
 					if (sqlDataAdapter1.InsertCommand.Connection.State != ConnectionState.Open)
 						sqlDataAdapter1.InsertCommand.Connection.Open();
 					iInsert+= sqlDataAdapter1.InsertCommand.ExecuteNonQuery();
-					sqlDataAdapter1.InsertCommand.Connection.Close();
 				}
 
 				// Update to remember range has exceptions...
@@ -843,24 +847,34 @@ namespace DalsaNex
 				if (sqlDataAdapter1.UpdateCommand.Connection.State != ConnectionState.Open)
 					sqlDataAdapter1.UpdateCommand.Connection.Open();
 				sqlDataAdapter1.UpdateCommand.ExecuteNonQuery();
+				transaction.Commit();
 				sqlDataAdapter1.UpdateCommand.Connection.Close();
 			}
 				//Sql Exception
 			catch(SqlException SQLexceptionErr)
 			{
 				string strErrMessage= SQLexceptionErr.Message;
+				iInsert= -1;
+				if (transaction != null && transaction.Connection != null)
+					transaction.Rollback();
 				LogEvent(dSessionSet, directSql, strErrMessage, "RangeExceptions", connection);
 			}
 				// Illegal Argument
 			catch(ArgumentException  ArgumentexceptionErr)
 			{
 				string strErrMessage= ArgumentexceptionErr.Message;
+				iInsert= -1;
+				if (transaction != null && transaction.Connection != null)
+					transaction.Rollback();
 				LogEvent(dSessionSet, directSql, strErrMessage, "RangeExceptions", connection);
 			}
 				// Generic Exception
 			catch(Exception  exceptionErr)
 			{
 				string strErrMessage= exceptionErr.Message;
+				iInsert= -1;
+				if (transaction != null && transaction.Connection != null)
+					transaction.Rollback();
 				LogEvent(dSessionSet, directSql, strErrMessage, "RangeExceptions", connection);
 			}
 			finally
@@ -869,7 +883,7 @@ namespace DalsaNex
 			}
 
 			// The return value is the number of exception rows inserted; if an error happens part
-			// way through, it is the count reached before the failure.
+			// way through, the changes are rolled back and -1 is returned.
 			return iInsert;
 		} // closing method
 	} // closing class SegmentMasterDataAdapter

@@ -202,6 +202,10 @@ namespace Prospero.Tests
             int income = service.UpdateWildcardSummary(admin, 0, 1, -1, "4000 TO 4999", "Income", 0);
             StoreLinks(new[] { exp, costs, -1 }, new[] { exp, income });
             Assert.Equal(1, service.AddRangeExceptions(admin, 0, 1, income, Codes("exceptions", "4100")));
+            // A list that fails part way (no code column) leaves the stored exceptions as they were.
+            DataTable unnamed = Codes("exceptions", "4200");
+            unnamed.Columns[0].ColumnName = "exception_code";
+            Assert.Equal(-1, service.AddRangeExceptions(admin, 0, 1, income, unnamed));
             service.Resum(admin, -1);
             Assert.True(service.FindInTree(admin, 1, exp, ItemId(1, "6100")));
             Assert.True(service.FindInTree(admin, 1, exp, ItemId(1, "4000")));
