@@ -147,7 +147,8 @@ namespace DalsaNex
             {
                 dataAdapter.DeleteCommand = insertCommand;
                 dataAdapter.DeleteCommand.Connection = connection;
-                dataAdapter.DeleteCommand.Connection.Open();
+                if (dataAdapter.DeleteCommand.Connection.State != System.Data.ConnectionState.Open)
+                    dataAdapter.DeleteCommand.Connection.Open();
                 dataAdapter.DeleteCommand.ExecuteNonQuery();
 
                 // The same command object is reused for the inserts, so these parameters are added
