@@ -138,27 +138,32 @@ namespace DalsaNex
 						comm.Parameters.Remove(isrootParm);
 						comm.Parameters.Remove(commentParm);
 						comm.Parameters.Remove(userParm);
-						comm.Parameters["@parent_id"].Value = SqlInt32.Parse(row["parent_id"].ToString());
-						comm.Parameters["@crudop"].Value = 3;
+						try
+						{
+							comm.Parameters["@parent_id"].Value = SqlInt32.Parse(row["parent_id"].ToString());
+							comm.Parameters["@crudop"].Value = 3;
 
-						myAdapter.DeleteCommand = comm;
-						myAdapter.DeleteCommand.Connection = connection;
-						myAdapter.DeleteCommand.Connection.Open();
-						iRowsAffected += myAdapter.DeleteCommand.ExecuteNonQuery();
-						myAdapter.DeleteCommand.Connection.Close();
-
-						// The removed parameters are added back under the same names, and the
-						// local references are pointed at the new objects. A later insert or
-						// update row sets them by name and would throw if they were missing. Their
-						// position in the collection does not matter for a stored procedure call.
-						codeParm = comm.Parameters.Add("@code", SqlDbType.NVarChar, 24);
-						labelParm = comm.Parameters.Add("@label", SqlDbType.NVarChar, 80);
-						inactiveParm = comm.Parameters.Add("@inactive", SqlDbType.Int);
-						altlabelParm = comm.Parameters.Add("@alt_label", SqlDbType.NVarChar, 24);
-						itemParm = comm.Parameters.Add("@item_type", SqlDbType.Int);
-						isrootParm = comm.Parameters.Add("@is_root", SqlDbType.SmallInt);
-						commentParm = comm.Parameters.Add("@comment", SqlDbType.NVarChar, 250);
-						userParm = comm.Parameters.Add("@user", SqlDbType.Int);
+							myAdapter.DeleteCommand = comm;
+							myAdapter.DeleteCommand.Connection = connection;
+							myAdapter.DeleteCommand.Connection.Open();
+							iRowsAffected += myAdapter.DeleteCommand.ExecuteNonQuery();
+							myAdapter.DeleteCommand.Connection.Close();
+						}
+						finally
+						{
+							// The removed parameters are added back under the same names, and the
+							// local references are pointed at the new objects. A later insert or
+							// update row sets them by name and would throw if they were missing. Their
+							// position in the collection does not matter for a stored procedure call.
+							codeParm = comm.Parameters.Add("@code", SqlDbType.NVarChar, 24);
+							labelParm = comm.Parameters.Add("@label", SqlDbType.NVarChar, 80);
+							inactiveParm = comm.Parameters.Add("@inactive", SqlDbType.Int);
+							altlabelParm = comm.Parameters.Add("@alt_label", SqlDbType.NVarChar, 24);
+							itemParm = comm.Parameters.Add("@item_type", SqlDbType.Int);
+							isrootParm = comm.Parameters.Add("@is_root", SqlDbType.SmallInt);
+							commentParm = comm.Parameters.Add("@comment", SqlDbType.NVarChar, 250);
+							userParm = comm.Parameters.Add("@user", SqlDbType.Int);
+						}
 					}
 				}
 				catch (System.Data.SqlClient.SqlException ex)
