@@ -817,7 +817,7 @@ namespace DalsaNex
               
             SqlDataAdapter dataAdapter=new SqlDataAdapter();
             DataSet table=new DataSet();
-            string strSQL = "select TOP(1000) v.entity_id, event_date, feature, error_string, command_string, e.name, u.username,u.windows_id, u.fullname "+
+            string strSQL = "select TOP(1000) * from (select v.entity_id, event_date, feature, error_string, command_string, e.name, u.username,u.windows_id, u.fullname "+
                 "from events v inner join entities e on e.entity_id=v.entity_id inner join users u on v.user_id=u.user_id ";
             if (iEntityID != 0)
             {
@@ -828,7 +828,7 @@ namespace DalsaNex
                 strSQL += " union select v.entity_id, event_date, feature, error_string, command_string, e.name, 'system','', 'system' "+
                 "from events v inner join entities e on e.entity_id=v.entity_id where v.user_id=-1";
             }
-            strSQL += " order by event_date desc";
+            strSQL += ") x order by event_date desc";
 
 
             SqlCommand command=new SqlCommand(strSQL,connection);   
