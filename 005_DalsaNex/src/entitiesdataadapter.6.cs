@@ -78,6 +78,7 @@ namespace DalsaNex
       insertCommand.Parameters.Add("@amount",SqlDbType.Decimal);
       insertCommand.Parameters.Add("@currency_code",SqlDbType.NVarChar,24);
 
+      SqlTransaction transaction = null;
       try
       {
         // Column 0 is never a data column; each row's value in it is read as an int flag further
@@ -117,6 +118,8 @@ namespace DalsaNex
         // The connection is opened only after the statement text is complete. One command with one
         // parameter set is then reused for every row.
         connection.Open(); 
+        transaction = connection.BeginTransaction();
+        insertCommand.Transaction = transaction;
 
         iInserted = 0;
 
@@ -317,6 +320,7 @@ namespace DalsaNex
             iInserted += insertCommand.ExecuteNonQuery(); 
           }
         }
+        transaction.Commit();
 
         // Posting runs only if at least one holding row was inserted. With zero inserts,
         // iErrorCode stays 0 and only the activity is logged.
@@ -364,18 +368,23 @@ namespace DalsaNex
       catch (SqlException Ex1)
       {
         string sMessage = Ex1.Message;
+        RollbackQuietly(transaction);
         LogEvent(dSessionSet,sql,sMessage, "ImportDataFile", connection);
         iErrorCode = IntegrationError;
       }
       catch (ArgumentException Ex2)
       {
         string sMessage = Ex2.Message;
+        RollbackQuietly(transaction);
         LogEvent(dSessionSet,sql,sMessage, "ImportDataFile", connection);
+        iErrorCode = IntegrationError;
       }
       catch (Exception Ex3)
       {
         string sMessage = Ex3.Message;
+        RollbackQuietly(transaction);
         LogEvent(dSessionSet,sql,sMessage, "ImportDataFile", connection); 
+        iErrorCode = IntegrationError;
       }
       finally
       {
@@ -394,6 +403,21 @@ namespace DalsaNex
     private static bool IsSafeColumnName(string sColumnName)
     {
       return Regex.IsMatch(sColumnName, "^[A-Za-z0-9_]+$");
+    }
+
+    private static void RollbackQuietly(SqlTransaction transaction)
+    {
+      if (transaction == null || transaction.Connection == null)
+      {
+        return;
+      }
+      try
+      {
+        transaction.Rollback();
+      }
+      catch (Exception)
+      {
+      }
     }
     #endregion
 
@@ -496,6 +520,7 @@ namespace DalsaNex
       insertCommand.Parameters.Add("@link",SqlDbType.Int);
 
       bool bDeleted = false;
+      SqlTransaction transaction = null;
       try
       {
         // The delete runs once, for the link of the first row. Every row is then inserted with its
@@ -515,6 +540,9 @@ namespace DalsaNex
             {
               connection.Open();
             }
+
+            transaction = connection.BeginTransaction();
+            insertCommand.Transaction = transaction;
 
             insertCommand.ExecuteNonQuery();
 
@@ -554,21 +582,28 @@ namespace DalsaNex
           insertCommand.ExecuteNonQuery();
 
         }
+        if (transaction != null)
+        {
+          transaction.Commit();
+        }
         insertCommand.Connection.Close();
       }
       catch (SqlException Ex1)
       {
         string sMessage = Ex1.Message;
+        RollbackQuietly(transaction);
         LogEvent(dSessionSet,sql,sMessage, "StoreIntegrationMapping", connection);
       }
       catch (ArgumentException Ex2)
       {
         string sMessage = Ex2.Message;
+        RollbackQuietly(transaction);
         LogEvent(dSessionSet,sql,sMessage, "StoreIntegrationMapping", connection);
       }
       catch (Exception Ex3)
       {
         string sMessage = Ex3.Message;
+        RollbackQuietly(transaction);
         LogEvent(dSessionSet,sql,sMessage, "StoreIntegrationMapping", connection); 
       }
       finally
@@ -683,6 +718,7 @@ namespace DalsaNex
 
       insertCommand.Parameters.Add("@link",SqlDbType.Int);
 
+      SqlTransaction transaction = null;
       try
       {
         int iSettingType = -1;
@@ -701,6 +737,12 @@ namespace DalsaNex
           if (connection.State != ConnectionState.Open)
           {
             connection.Open();
+          }
+
+          if (transaction == null)
+          {
+            transaction = connection.BeginTransaction();
+            insertCommand.Transaction = transaction;
           }
 
           // The delete runs before the insert parameters are added for this row. Those parameters
@@ -852,21 +894,28 @@ namespace DalsaNex
           insertCommand.Parameters.Remove(parmNumber);
           insertCommand.Parameters.Remove(parmType);
         }
+        if (transaction != null)
+        {
+          transaction.Commit();
+        }
         insertCommand.Connection.Close();
       }
       catch (SqlException Ex1)
       {
         string sMessage = Ex1.Message;
+        RollbackQuietly(transaction);
         LogEvent(dSessionSet,sql,sMessage, "SaveIntegrationSettings", connection);
       }
       catch (ArgumentException Ex2)
       {
         string sMessage = Ex2.Message;
+        RollbackQuietly(transaction);
         LogEvent(dSessionSet,sql,sMessage, "SaveIntegrationSettings", connection);
       }
       catch (Exception Ex3)
       {
         string sMessage = Ex3.Message;
+        RollbackQuietly(transaction);
         LogEvent(dSessionSet,sql,sMessage, "SaveIntegrationSettings", connection); 
       }
       finally

@@ -172,6 +172,17 @@ GO
             Assert.Equal(-500, service.ImportHRData(admin, Options("B2"), Ledger()));
         }
 
+        // A ledger file whose second row has a year that is not a number is reported as failed, and
+        // its first row is not posted with the next file.
+        [Fact]
+        public void FailedLedgerFileReportedAndNotPostedLater()
+        {
+            Assert.Equal(-99999, service.ImportData(admin, Options("BAD"), Ledger(new object[] { 0, "4000", "Budget", 2026, "USD", "100", "0" }, new object[] { 0, "5000", "Budget", "20x6", "USD", "40", "0" })));
+            Assert.Equal(0, service.ImportData(admin, Options("GOOD"), Ledger(new object[] { 0, "5000", "Budget", 2026, "USD", "40", "0" })));
+            DataSet form = Form(true);
+            Assert.Equal(new[] { 0m, 40m }, new[] { "R10", "R20" }.Select(l => Cell(form, l, "C1")));
+        }
+
         // Job 16: line items of the file make up the form's figure of their account.
         [Fact]
         public void ImportLineItems()

@@ -202,6 +202,34 @@ namespace Prospero.Tests
 			Assert.Empty(service.GetEntityGLLinkList(admin, false).Tables["entity_gl_links"].Rows);
 		}
 
+		// A mapping or settings with a value that is not a number are not stored, and the link keeps
+		// the mapping and the settings it had.
+		[Fact]
+		public void FailedMappingAndSettingsKeepTheStoredOnes()
+		{
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "Ledger#1"));
+			DataTable mapping = new DataTable("gl_mapping");
+			foreach (string column in new[] { "gl_link_id", "source_segment", "dest_segment", "source_start", "source_end", "default_item", "update_seg_labels" })
+				mapping.Columns.Add(column);
+			mapping.Rows.Add(0, 2, 3, 1, 3, -1, 1);
+			DataSet mappingSet = new DataSet();
+			mappingSet.Tables.Add(mapping);
+			service.StoreIntegrationMapping(admin, mappingSet);
+			mapping.Rows[0]["dest_segment"] = 4;
+			mapping.Rows.Add(0, 2, 5, "x", 3, -1, 1);
+			service.StoreIntegrationMapping(admin, mappingSet);
+			Assert.Equal(new object[] { 3 }, Column(service.GetIntegrationMapping(admin, 0).Tables["gl_mapping"], "dest_segment"));
+
+			Assert.Equal(0, service.Integrate(admin, Options("2024", run: 0)));
+			DataSet options = Options("2023", run: 0);
+			options.Tables[0].Rows[0]["integrate_balances"] = "x";
+			service.Integrate(admin, options);
+			DataTable settings = service.GetIntegrationSettings(admin, 0).Tables[0];
+			Assert.Equal(6, settings.Rows.Count);
+			Assert.Equal("2024", settings.Select("setting_type=1")[0]["string_value"]);
+		}
+
 		private int Integration(DataSet admin)
 		{
 			return (int)service.GetGLIntegrations(admin).Tables["gl_integrations"].Select("proc_name='gl_integration_Acumatica'")[0]["gl_integrations_id"];
