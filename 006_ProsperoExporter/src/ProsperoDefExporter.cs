@@ -32,6 +32,8 @@ namespace ProsperoExporter
         static void SetConnection(string strFileName)
         {
             // New=False means the file must already exist; nothing here creates a database.
+            if (sql_con != null)
+                sql_con.Dispose();
             sql_con = new SQLiteConnection("Data Source=" + strFileName + ";Version=3;New=False;Compress=True;", true);
             try
             {
