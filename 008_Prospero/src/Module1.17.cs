@@ -23,9 +23,8 @@ internal partial class Module1
         int iVal6;
         if (pItem != null)
         {
-            // Both branches below read pCol, so a line given without a column will still
-            // dereference the column.
-            if (pCol != null || pLine != null)
+            // Both branches below read pCol, so a line given without a column is left as it is.
+            if (pCol != null)
             {
                 int num = 1;
                 if ((pCol.Get_tb_fld_col_here() == 1) | (pCol.Get_tb_fld_col_here() == 2))
@@ -293,7 +292,7 @@ internal partial class Module1
                         }
                         // Only calculated columns count. One non-zero value there keeps the line
                         // marked for recalculation.
-                        if (pCol.Get_col_is_calculated() != 0)
+                        if (pCol != null && pCol.Get_col_is_calculated() != 0)
                         {
                             CGarvizaBaseGridItem pItem = (CGarvizaBaseGridItem)Module1.xcg((CBCGPGridRow)pRow, iCol);
                             if (pItem != null && Module1.mlp(Module1.xex((CBCGPGridItem)pItem)) != 0d)
