@@ -1189,11 +1189,10 @@ internal unsafe partial class Module1
 			position = (__POSITION*)*(int*)position;
 			CBCGPGridRow* row = (CBCGPGridRow*)*(int*)((nint)current + 8);
 			CProsperoBaseObject* data = RowGetData(row);
-			// The search stops at the first row without data and returns null, even if later rows
-			// would match.
+			// Rows without data are skipped and the search goes on to later rows.
 			if (data == null)
 			{
-				return null;
+				continue;
 			}
 			if (*(int*)((nint)data + 8) == iDataID)
 			{
