@@ -209,7 +209,7 @@ create table p_base.system_messages (
 )
 GO
 
--- Section: licence and administrator recovery (jobs 3, 4)
+-- Section: licence and administrator recovery
 -- Administrator recovery: each ResetCode (GetResetCode) issues a request code that the client
 -- shows, and an unlock code that stays here for whoever holds the database to hand over; the
 -- recovery methods go on only with a matching pair.
@@ -222,7 +222,7 @@ create table reset_codes (
 GO
 -- (end of section)
 
--- Section: users, roles and assignments (job 5)
+-- Section: users, roles and assignments
 -- A user's earlier passwords, masked (history_item 0), newest first by sequence 1, 2, ...; the
 -- system setting 2 bounds how many are kept and checked.
 create table user_history (
@@ -359,7 +359,7 @@ create table flat_assign (
 GO
 -- (end of section)
 
--- Section: settings, preferences, dashboards, colours, events, activities, bug reports (jobs 6, 18)
+-- Section: settings, preferences, dashboards, colours, events, activities, bug reports
 create table system_locks (
     entity_id int not null,
     lock_id int not null
@@ -421,7 +421,7 @@ insert into colors(entity_id, user_id, color_id, label, forecolor, backcolor, so
 GO
 -- (end of section)
 
--- Section: entities and reference data (job 7)
+-- Section: entities and reference data
 -- Entity logos (UpdateEntity's buffer, image_type 0), read back by GetEntityImage.
 create table entity_images (
     entity_id int not null,
@@ -513,7 +513,7 @@ create table p_pln.budget_attr (
 GO
 -- (end of section)
 
--- Section: chart of accounts: segments and trees (job 8)
+-- Section: chart of accounts: segments and trees
 -- Segment definitions (segments 0 to 10; 0 is the company segment when entities.use_company
 -- is set). The items of segment NN are in segmentNN (segment00 above, with its attributes added
 -- here; a code once per entity), their labels per company item (segment0_id) in segment_detailNN. Roll-up trees: the
@@ -1280,7 +1280,7 @@ insert into raw_tree_scenarios(scenario_id, entity_id, name) values (0, 0, 'Curr
 GO
 -- (end of section)
 
--- Section: line sets and column sets (jobs 9, 10)
+-- Section: line sets and column sets
 -- Folders of the navigation trees: a master row per folder, and a relation row per folder or set
 -- (child_is_folder 1 or 0) naming its parent folder (-1: the root).
 create table line_folder_master (
@@ -1489,7 +1489,7 @@ create table p_rpt.account_detail_lines (
 GO
 -- (end of section)
 
--- Section: input form definitions and locks (jobs 11, 17)
+-- Section: input form definitions and locks
 -- Input form folders (p_base.input_folder_master) and the tree of folders (child_is_folder 1) and
 -- forms (0) under them (p_base.inputfolders; parent -1: the root).
 create table p_base.input_folder_master (
@@ -2164,7 +2164,7 @@ create table p_pln.input_locks (
 GO
 -- (end of section)
 
--- Section: budget data entry (job 12)
+-- Section: budget data entry
 -- The working copy of a form's definitions that p_pln.PrepareInputData makes for a session, form
 -- (report_id) and run date: the line set and column set headers, formulas and column headers as
 -- they stood when the form was opened (report runs use the same tables).
@@ -2498,7 +2498,7 @@ create table p_pln.custom_input (
 GO
 -- (end of section)
 
--- Section: report definitions, collections, library (job 13)
+-- Section: report definitions, collections, library
 -- Report definitions (reports), their headers, footers, overrides (p_rpt.report_override) and
 -- visibility (report_assign: assign_type 1 a user's or role's row from UpdateReportVisibility, 2 a
 -- role's row added from the permissions; user_id -role for a role, -32768 for everyone). Folders of
@@ -2842,7 +2842,7 @@ create table p_rpt.report_collection_detail (
     sequence int default 0
 )
 GO
--- The report library: what publishing (p_rpt.AddToReportLibrary, issue 18) stores. reportreport
+-- The report library: what publishing (p_rpt.AddToReportLibrary) stores. reportreport
 -- is the published copy of a definition at a run date (rundate, gendate as decimals), with the label
 -- it shows in the library; reportreport_map gives each published run its library id (reportlib_id
 -- > 0); reportreportfolder_map gives each published report one library node (reportlib_id < -1,
@@ -2993,9 +2993,9 @@ create table report_annotations (
 GO
 -- (end of section)
 
--- Section: running, publishing and drilling into reports (job 14)
+-- Section: running, publishing and drilling into reports
 -- A session's run of a report (p_rpt.PrepareReportData, keyed by session, report and run date like
--- the work* tables of job 12 that it fills too): the line and column sets it uses, whether it
+-- the work* tables of data entry that it fills too): the line and column sets it uses, whether it
 -- shows a published run (source 1: the published cells of gendate), and its report headers and
 -- footers. workreport_data holds the cells of its last p_rpt.GetReportData, in the shape of the
 -- ReportData result: one row a line and column.
@@ -3338,10 +3338,10 @@ create table reportraw_trees (
 GO
 -- (end of section)
 
--- Section: catalog export (job 19)
+-- Section: catalog export
 -- (end of section)
 
--- Section: file imports (job 16)
+-- Section: file imports
 -- Import specifications: a header per set (GetImportSpecList; positional insert: entity, set,
 -- name, type) and its detail rows (GetImportSpec; positional insert: entity, set, name, item,
 -- subitem, numeric value, string value, item type).
@@ -3590,7 +3590,7 @@ create table p_pln.capital_import_holding (
 GO
 -- (end of section)
 
--- Section: GL links and integration (job 15)
+-- Section: GL links and integration
 -- The connectors that a GL link can use (CreateGLLink copies one row). proc_name picks the connector
 -- (Integrate and GetGLItems test it with Contains) and names its p_rpt staging procedure;
 -- integration_tag is the integration code that its staged, held and posted rows carry.
@@ -3728,7 +3728,7 @@ create table p_rpt.gl_transaction_staging (
 )
 GO
 -- Figures waiting to be posted (p_base.RawPost posts those of one integration code, then deletes
--- them). Data entry (issue 16) and file imports (issue 20) write here too.
+-- them). Data entry and file imports write here too.
 create table period_data_holding (
     entity_id int,
     user_id int,
@@ -3769,7 +3769,7 @@ create table period_data_holding (
 )
 GO
 -- Posted figures, one row per post of a book, year, period and segment items (a figure is the
--- sum of its rows); p_base.RawPost writes them. Data entry (issue 16) and reports read them too.
+-- sum of its rows); p_base.RawPost writes them. Data entry and reports read them too.
 create table period_data (
     entity_id int not null,
     book_code_id int,

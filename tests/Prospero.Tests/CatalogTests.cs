@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Jobs 19 and 23: the catalog of the middle tier (GetCatalogView, GetCatlogExportData) written
+    // The catalog of the middle tier (GetCatalogView, GetCatlogExportData) written
     // to a .prx file by ProsperoDefExporter and read back. 006 shows its errors in message boxes:
     // under an X display (xvfb-run) each box is closed as it opens and its text kept, as in
     // GarveTorTests.
@@ -162,7 +162,7 @@ namespace Prospero.Tests
             return service.GetCatlogExportData(admin, export, true);
         }
 
-        // Jobs 19 and 23: the definitions listed by the catalog, exported to a .prx, read back.
+        // The definitions listed by the catalog, exported to a .prx, read back.
         [Fact]
         public void CatalogExportWritesAPrxThatReadsBack()
         {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Job 7: entities and their reference data (currencies, calendar, book codes, number formats,
+    // Entities and their reference data (currencies, calendar, book codes, number formats,
     // detail columns, account types) through the web methods, on a fresh database.
     [Collection("Database")]
     public class EntitiesTests
@@ -82,7 +82,7 @@ namespace Prospero.Tests
             }).ToArray());
         }
 
-        // Job 7: an entity created with its logo, logged on to, given its reference data; a copy of it removed.
+        // An entity created with its logo, logged on to, given its reference data; a copy of it removed.
         [Fact]
         public void EntityWithReferenceData()
         {

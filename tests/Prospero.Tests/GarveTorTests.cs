@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Job 22: GarveTor's Excel helpers, GarvizaExcelWrapper on EPPlus and GarvizaExcel on the Excel
+    // GarveTor's Excel helpers, GarvizaExcelWrapper on EPPlus and GarvizaExcel on the Excel
     // stand-in. Both report errors in a message box: under an X display (xvfb-run) each box is
     // closed as it opens and its text kept; the error-path test needs one. Mono's Application.Idle
     // and OpenForms are global, so this class runs in the collection of CatalogTests, which closes

@@ -87,7 +87,7 @@ namespace Prospero.Tests
             this.host = host;
         }
 
-        // Job 20: the client's proxy logs on to the running middle tier, reads and logs off. It runs
+        // The client's proxy logs on to the running middle tier, reads and logs off. It runs
         // in an application domain of its own: Mono's web service client switches its domain to
         // web.config's configuration, which lacks the in-process tests' connection string.
         [Fact]
@@ -122,7 +122,7 @@ namespace Prospero.Tests
             Assert.Equal(0, proxy.GetCurrentUsers(MiddleTierTests.Session(0, 0, -1), 0).Tables[0].Rows.Count);
         }
 
-        // Job 21: the scheduler program, pointed at the middle tier, runs AutoIntegrate and reports.
+        // The scheduler program, pointed at the middle tier, runs AutoIntegrate and reports.
         [Fact]
         public void SchedulerRunsAutoIntegrate()
         {

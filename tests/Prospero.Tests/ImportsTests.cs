@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Job 16: file imports, on a fresh database that holds, in entity 0, a calendar for 2026, the
+    // File imports, on a fresh database that holds, in entity 0, a calendar for 2026, the
     // book Budget, accounts 4000, 5000 and 6000, a line set over them, a column set (C1 period 1,
     // C2 period 2), the report PL (1) and the form BUDGET (1) over them with the pay grade G1, the
     // capital type VAN and the custom type TRV with its value MILES.
@@ -114,7 +114,7 @@ GO
             return (decimal)form.Tables["InputData"].Select("line_code='" + line + "' and col_code='" + column + "'").Single()["amount"];
         }
 
-        // Job 16: a specification stored, read back and looked up by name.
+        // A specification stored, read back and looked up by name.
         [Fact]
         public void StoreReadAndLookUpSpecification()
         {
@@ -133,7 +133,7 @@ GO
             Assert.Equal(0, service.GetImportSpecificationList(admin, 4).Tables["import_spec_header"].Rows.Count);
         }
 
-        // Job 16: a ledger file of three accounts and two periods posts its figures, which the form
+        // A ledger file of three accounts and two periods posts its figures, which the form
         // and a report show; its batch is listed and read back, and deleted again. A row flagged 1
         // is skipped.
         [Fact]
@@ -183,7 +183,7 @@ GO
             Assert.Equal(new[] { 0m, 40m }, new[] { "R10", "R20" }.Select(l => Cell(form, l, "C1")));
         }
 
-        // Job 16: line items of the file make up the form's figure of their account.
+        // Line items of the file make up the form's figure of their account.
         [Fact]
         public void ImportLineItems()
         {
@@ -209,7 +209,7 @@ GO
             Assert.Equal(80m, Cell(form, "R20", "C1"));
         }
 
-        // Job 16: an employee, a capital purchase and a custom entry of the files appear on the
+        // An employee, a capital purchase and a custom entry of the files appear on the
         // form's HR, capital and custom screens.
         [Fact]
         public void ImportHRCapitalAndCustomData()

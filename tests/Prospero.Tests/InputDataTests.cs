@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Job 12: budget data entry through an input form, on a fresh database that holds, in entity 0,
+    // Budget data entry through an input form, on a fresh database that holds, in entity 0,
     // a calendar for 2026, books 1 (Budget) and 2 (Forecast), accounts 4000 (item 1) and 5000
     // (item 2) under the summary 9000 (item 3), a line set (R10 4000, R20 5000, R30 = R10-R20), a
     // column set (C1 period 1, C2 period 2, C3 = C1+C2) and the form BUDGET (1) over them, and the
@@ -120,7 +120,7 @@ GO
             return options;
         }
 
-        // Job 12: figures entered on a form for two lines and two periods are saved and read back,
+        // Figures entered on a form for two lines and two periods are saved and read back,
         // the margin line and the total column following them.
         [Fact]
         public void EnterSaveAndReadBack()

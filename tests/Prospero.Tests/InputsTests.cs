@@ -7,8 +7,8 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Job 11: input form definitions (folders, headers, visibility, duplicate, rename, delete), and
-    // job 17: lock administration (set edit locks, input entry locks), through the web methods on a
+    // Input form definitions (folders, headers, visibility, duplicate, rename, delete), and
+    // lock administration (set edit locks, input entry locks), through the web methods on a
     // fresh database.
     [Collection("Database")]
     public class InputsTests
@@ -40,7 +40,7 @@ namespace Prospero.Tests
             return service.GetInputTree(admin, 0, -1).Tables["InputTreeData"];
         }
 
-        // Job 11: a form in a folder, its header and visibility read back, duplicated, renamed, the
+        // A form in a folder, its header and visibility read back, duplicated, renamed, the
         // copy deleted.
         [Fact]
         public void DefineDuplicateRenameAndDeleteAForm()
@@ -241,7 +241,7 @@ namespace Prospero.Tests
             return service.GetInputLock(session, form, segment, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1).Tables["InputData"];
         }
 
-        // Job 17: a form's edit lock and entry locks, seen by a second user, listed and freed.
+        // A form's edit lock and entry locks, seen by a second user, listed and freed.
         [Fact]
         public void LocksAreSeenListedAndFreed()
         {

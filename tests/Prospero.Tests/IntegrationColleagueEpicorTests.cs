@@ -8,7 +8,7 @@ using static Prospero.Tests.IntegrationTests;
 
 namespace Prospero.Tests
 {
-	// GL integration through the Colleague, Colleague Ethos and Epicor 7 connectors (job 15): the web
+	// GL integration through the Colleague, Colleague Ethos and Epicor 7 connectors: the web
 	// methods in-process on a fresh database, against the ERP stand-in (stubs/erp) started on a free
 	// port over a data folder written here.
 	[Collection("Database")]

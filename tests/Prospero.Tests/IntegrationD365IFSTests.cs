@@ -7,7 +7,7 @@ using static Prospero.Tests.IntegrationTests;
 
 namespace Prospero.Tests
 {
-	// GL links and integration (job 15) through the D365 Business Central, D365 Finance and
+	// GL links and integration through the D365 Business Central, D365 Finance and
 	// Operations and IFS connectors: the web methods in-process on a fresh database, against the ERP
 	// stand-in (stubs/erp) started on a free port over a data folder written here.
 	[Collection("Database")]
@@ -89,7 +89,7 @@ namespace Prospero.Tests
 			IntegrationTests.StopErp(erp, data);
 		}
 
-		// Job 15 through Business Central: the company listed and linked, its years, books and
+		// Through Business Central: the company listed and linked, its years, books and
 		// dimensions, and an integration that brings the accounts and dimension values in as
 		// segment items and the entries and budget as figures; a changed entry shows after the next run.
 		[Fact]
@@ -118,7 +118,7 @@ namespace Prospero.Tests
 			Assert.Equal(1250m, Figure("ACTUAL", "8200", "ADM", 1));
 		}
 
-		// Job 15 through Finance and Operations: the legal entity's items, and an integration that
+		// Through Finance and Operations: the legal entity's items, and an integration that
 		// brings the main accounts and dimensions in and the journal lines of the current layer as
 		// figures of their fiscal periods.
 		[Fact]
@@ -168,7 +168,7 @@ namespace Prospero.Tests
 			Assert.Equal(300m, Figure("ACTUAL", "606300", "022", 3));
 		}
 
-		// Job 15 through IFS: the company's items, and an integration that brings the code part
+		// Through IFS: the company's items, and an integration that brings the code part
 		// values in as segment items and accounts with their types, and the period balances as
 		// figures (simulation vouchers left out), with consolidation balances where the company
 		// has none.

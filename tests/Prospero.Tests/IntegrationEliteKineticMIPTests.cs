@@ -7,7 +7,7 @@ using static Prospero.Tests.IntegrationTests;
 
 namespace Prospero.Tests
 {
-	// Job 15's Elite 3E, Kinetic and MIP connectors: a GL link to a company of the ERP stand-in
+	// The Elite 3E, Kinetic and MIP connectors: a GL link to a company of the ERP stand-in
 	// (stubs/erp, started on a free port over a data folder written here), its items, and an
 	// integration through the connector, its p_rpt staging procedure and the posting.
 	[Collection("Database")]
@@ -54,7 +54,7 @@ namespace Prospero.Tests
 				"{'GLDetailIndex':'J1','LineNum':2,'TranDate':'2024-01-15T00:00:00','GLAcct':1,'Description':'Rent','GLType':'ACTUAL','Currency':'USD','TranDR':0,'TranCR':" + r + ",'LineType':'JE'}]");
 		}
 
-		// Job 15 with Elite 3E: the link, its items, the integration, and a changed figure after the
+		// With Elite 3E: the link, its items, the integration, and a changed figure after the
 		// next run.
 		[Fact]
 		public void LinkListItemsAndIntegrateElite3E()
@@ -125,7 +125,7 @@ namespace Prospero.Tests
 			Write("kinetic", "BAQSVC.GARVIZA_GLBudgetDtl.Data", "[{'GLBudgetDtl_Company':'EPIC','GLBudgetDtl_FiscalYear':2024,'GLBudgetDtl_FiscalPeriod':3,'GLBudgetDtl_BudgetCodeID':'BUD24','GLBudgetDtl_SegValue1':'6000','GLBudgetDtl_SegValue2':'200','GLBudgetDtl_BudgetAmt':1300,'GLBudgetDtl_BalanceType':'D'}]");
 		}
 
-		// Job 15 with Kinetic: the link, its items, the integration, and a changed figure after the
+		// With Kinetic: the link, its items, the integration, and a changed figure after the
 		// next run.
 		[Fact]
 		public void LinkListItemsAndIntegrateKinetic()
@@ -184,7 +184,7 @@ namespace Prospero.Tests
 			Write("mip", "Budget", "[{'id':1,'sessionId':'BS1','documentNumber':'B1','documentType':'BUD','effectiveDate':'2024-03-01','description':'Rent budget','accountNumber':'6000','dimensions':[{'code':'Fund','valueCode':'10'}],'debitAmount':1300,'creditAmount':0}]");
 		}
 
-		// Job 15 with MIP: the link, its items, the integration (budget sessions give the budget
+		// With MIP: the link, its items, the integration (budget sessions give the budget
 		// lines their book), and a changed figure after the next run.
 		[Fact]
 		public void LinkListItemsAndIntegrateMIP()

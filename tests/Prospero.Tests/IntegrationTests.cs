@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-	// GL links and integration (jobs 15 and 21): the web methods in-process on a fresh database,
+	// GL links and integration: the web methods in-process on a fresh database,
 	// against the ERP stand-in (stubs/erp) started on a free port over a data folder written here.
 	[Collection("Database")]
 	public sealed class IntegrationTests : IDisposable
@@ -56,7 +56,7 @@ namespace Prospero.Tests
 			StopErp(erp, data);
 		}
 
-		// Job 15: a GL link to an Acumatica company, its items, and an integration that brings in the
+		// A GL link to an Acumatica company, its items, and an integration that brings in the
 		// accounts as segment items, the figures as posted data and the transactions for drill-down;
 		// a changed figure in the ERP arrives with the next run.
 		[Fact]
@@ -97,7 +97,7 @@ namespace Prospero.Tests
 			Assert.Equal(4, Sql("select * from gl_transactions where entity_id=0").Rows.Count);
 		}
 
-		// Job 21's run: AutoIntegrate imports the scheduled entity's links with their saved settings.
+		// The scheduler's run: AutoIntegrate imports the scheduled entity's links with their saved settings.
 		[Fact]
 		public void AutoIntegrateRunsTheScheduledLinks()
 		{

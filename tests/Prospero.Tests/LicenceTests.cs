@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Jobs 3 and 4: the licence (the trial key that GetLicense stores, and no other key taken),
+    // The licence (the trial key that GetLicense stores, and no other key taken),
     // and administrator recovery with a request code and its unlock code.
     [Collection("Database")]
     public class LicenceTests
@@ -34,7 +34,7 @@ namespace Prospero.Tests
             return set;
         }
 
-        // Job 3: a fresh install gets a 30-day trial key; a made-up key is refused.
+        // A fresh install gets a 30-day trial key; a made-up key is refused.
         [Fact]
         public void TrialKeyStoredAndMadeUpKeyRefused()
         {
@@ -105,7 +105,7 @@ namespace Prospero.Tests
             Assert.Equal(new object[] { "admin", "deputy", "viewer" }, new[] { byType.Rows[0]["username"], byType.Rows[1]["username"], byType.Rows[2]["username"] });
         }
 
-        // Job 4: a request code, its unlock code from the database, a new administrator who
+        // A request code, its unlock code from the database, a new administrator who
         // replaces the old one, and a password reset that the user logs on with.
         [Fact]
         public void AdministratorRecovery()

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Jobs 9 and 10: line sets and column sets, through the web methods on a fresh database.
+    // Line sets and column sets, through the web methods on a fresh database.
     [Collection("Database")]
     public class LinesColumnsTests
     {
@@ -63,7 +63,7 @@ namespace Prospero.Tests
             return set;
         }
 
-        // The chart of accounts (job 8): segment 0 with company 100, segment 1 with accounts.
+        // The chart of accounts: segment 0 with company 100, segment 1 with accounts.
         private void Chart()
         {
             service.UpdateSegmentDefinitions(admin, Table("segments", "entity_id,segment_id,code,label,default_code,max_length,presum,active,natural_account,variable_length,default_summary,default_item,acct_drill_label,Status",
@@ -110,7 +110,7 @@ namespace Prospero.Tests
             return set;
         }
 
-        // Job 9: a folder, a line set in it, its lines read back, then a copy renamed, seen in the
+        // A folder, a line set in it, its lines read back, then a copy renamed, seen in the
         // tree, and deleted.
         [Fact]
         public void LineSetInAFolder()
@@ -145,7 +145,7 @@ namespace Prospero.Tests
             Assert.Equal(2, Tree(service.GetLinesTree(admin)).Length);
         }
 
-        // Job 10: a column set with two periods of a book code and a variance, its header rows,
+        // A column set with two periods of a book code and a variance, its header rows,
         // then a copy renamed, seen in the tree, and deleted.
         [Fact]
         public void ColumnSetWithHeaders()

@@ -75,7 +75,7 @@ namespace Prospero.Tests
             return session;
         }
 
-        // Job 1: version, about and the calculation engine.
+        // Version, about and the calculation engine.
         [Fact]
         public void VersionAboutAndCalculation()
         {
@@ -88,7 +88,7 @@ namespace Prospero.Tests
             Assert.StartsWith("Error", service.RunCalculation("2*("));
         }
 
-        // Job 2: log on with the installed administrator, keep a session, message, force out, log off.
+        // Log on with the installed administrator, keep a session, message, force out, log off.
         [Fact]
         public void LogOnSessionMessagesAndLogOff()
         {

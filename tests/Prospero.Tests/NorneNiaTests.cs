@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Job 24: licence keys are generated, validated and expire.
+    // Licence keys are generated, validated and expire.
     public class NorneNiaTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Job 14: running, publishing and drilling into a report, on a fresh database that holds, in
+    // Running, publishing and drilling into a report, on a fresh database that holds, in
     // entity 0, a calendar for 2026, book 1 (Budget), accounts 4000 (item 1) and 5000 (item 2)
     // under the summary 9000 (item 3), a line set (R10 4000, R20 5000, R30 = R10-R20, R40 9000), an
     // override of it for 5000 (the line set COSTS: R90 the prompt's account), a column set (C1 period 1, C2 period 2, C3 = C2-C1, the variance), the form BUDGET (1) and the
@@ -123,7 +123,7 @@ GO
             return new[] { "C1", "C2", "C3" }.Select(c => Cell(run, line, c)).ToArray();
         }
 
-        // Job 14: a report over the form's lines and columns shows the figures entered, the margin
+        // A report over the form's lines and columns shows the figures entered, the margin
         // and summary lines and the variance column follow them, and a changed figure shows in the
         // next run, with the budget details under its accounts; the run is logged as an activity.
         [Fact]

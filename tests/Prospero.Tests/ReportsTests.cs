@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Job 13: report definitions, report collections and groups, and the report library, through
+    // Report definitions, report collections and groups, and the report library, through
     // the middle tier's web methods on a fresh database.
     [Collection("Database")]
     public class ReportsTests
@@ -58,7 +58,7 @@ namespace Prospero.Tests
             return tree.Select("[child]=" + child + " and child_is_folder=" + isFolder).SingleOrDefault();
         }
 
-        // Job 13: a report over a line set and a column set, in a folder, with a header, a footer, an
+        // A report over a line set and a column set, in a folder, with a header, a footer, an
         // override and visibility for one user; read back whole, duplicated, renamed, the copy deleted.
         [Fact]
         public void ReportDefinitionRoundTrip()
@@ -139,7 +139,7 @@ namespace Prospero.Tests
             Assert.Equal(1, service.GetReportList(admin, 0).Tables["Reports"].Rows.Count);
         }
 
-        // Job 13: two reports in a collection, read back, renamed and duplicated into a folder; the
+        // Two reports in a collection, read back, renamed and duplicated into a folder; the
         // groups list and a group with its reports.
         [Fact]
         public void CollectionsAndGroups()
@@ -219,7 +219,7 @@ namespace Prospero.Tests
             }
         }
 
-        // Job 13: library folders; published runs of a report in the library tree and the published
+        // Library folders; published runs of a report in the library tree and the published
         // lists, renamed, annotated, deleted one run and then the whole report.
         [Fact]
         public void ReportLibrary()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Job 8: the chart of accounts (segment definitions, segment items, roll-up trees), through the
+    // The chart of accounts (segment definitions, segment items, roll-up trees), through the
     // web methods on a fresh database.
     [Collection("Database")]
     public class SegmentsTests
@@ -86,7 +86,7 @@ namespace Prospero.Tests
             return service.StoreTree(admin, 0, 1, -1, set, false);
         }
 
-        // Job 8: define segments, add items, build a roll-up tree with a range, read, find, resum
+        // Define segments, add items, build a roll-up tree with a range, read, find, resum
         // and lock it, delete an item.
         [Fact]
         public void SegmentsItemsAndTrees()

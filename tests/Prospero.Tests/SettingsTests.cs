@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Jobs 6 and 18: settings, preferences, dashboards and colours; events, activities and bug
+    // Settings, preferences, dashboards and colours; events, activities and bug
     // reports.
     [Collection("Database")]
     public class SettingsTests
@@ -47,7 +47,7 @@ namespace Prospero.Tests
             return colours.Tables["colors"].Select("color_id=" + id)[0];
         }
 
-        // Job 6: settings stored, read and deleted; preferences and dashboards stored and read back;
+        // Settings stored, read and deleted; preferences and dashboards stored and read back;
         // colours changed.
         [Fact]
         public void SettingsPreferencesDashboardsAndColours()
@@ -117,7 +117,7 @@ namespace Prospero.Tests
             Assert.Equal(16777215, Colour(service.GetColors(admin), 1)["backcolor"]);
         }
 
-        // Job 18: a logged error shows in the events, log-on and changes in the activities; both are
+        // A logged error shows in the events, log-on and changes in the activities; both are
         // cleared; a bug report is prepared and stored, an empty subject as it is.
         [Fact]
         public void EventsActivitiesAndBugReports()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospero.Tests
 {
-    // Job 5: users, password changes, roles and permissions, user mapping and assignments, through
+    // Users, password changes, roles and permissions, user mapping and assignments, through
     // the web methods on a fresh database.
     [Collection("Database")]
     public class UsersTests
@@ -44,7 +44,7 @@ namespace Prospero.Tests
             return service.GetUsersWithLogin(0, user, password, false).Tables["Users"].Rows.Count == 1;
         }
 
-        // Job 5: the administrator adds users, gives one a new role with permissions, maps and deletes a user.
+        // The administrator adds users, gives one a new role with permissions, maps and deletes a user.
         [Fact]
         public void UsersRolesMappingAndDeletion()
         {

@@ -92,7 +92,7 @@ namespace System.Data.SqlClient
 			}
 		}
 
-		// The segment items' part of DeleteItem, written with the segment tables (job 8).
+		// The segment items' part of DeleteItem, written with the segment tables.
 		static partial void DeleteSegmentItem(SqlProcedureCall call);
 	}
 }
