@@ -53,15 +53,15 @@ namespace GarveTor
         {
           ExcelPackage excelPackage = new ExcelPackage(fileInfo);
           // Sheets with no used cells have a null Dimension and are left out of the list.
-          names.AddRange(excelPackage.Workbook.Worksheets.Where<ExcelWorksheet>((Func<ExcelWorksheet, bool>) (worksheet => worksheet.Dimension != null)).Select<ExcelWorksheet, string>((Func<ExcelWorksheet, string>) (worksheet => worksheet.Name)));
+          names.AddRange(excelPackage.Workbook.Worksheets.Where(worksheet => worksheet.Dimension != null).Select(worksheet => worksheet.Name));
           this.wbPass = "";
           // The result is "Name1;Name2;" with a trailing separator. It is empty when nothing
           // readable was found.
-          names.ForEach((Action<string>) (name =>
+          names.ForEach(name =>
           {
             str += name;
             str += ";";
-          }));
+          });
         }
         catch (Exception ex)
         {
@@ -100,12 +100,12 @@ namespace GarveTor
           try
           {
             ExcelPackage excelPackage = new ExcelPackage(fileInfo, this.wbPass);
-            names.AddRange(excelPackage.Workbook.Worksheets.Where<ExcelWorksheet>((Func<ExcelWorksheet, bool>) (worksheet => worksheet.Dimension != null)).Select<ExcelWorksheet, string>((Func<ExcelWorksheet, string>) (worksheet => worksheet.Name)));
-            names.ForEach((Action<string>) (name =>
+            names.AddRange(excelPackage.Workbook.Worksheets.Where(worksheet => worksheet.Dimension != null).Select(worksheet => worksheet.Name));
+            names.ForEach(name =>
             {
               str += name;
               str += ";";
-            }));
+            });
             break;
           }
           catch (Exception ex)
@@ -138,13 +138,13 @@ namespace GarveTor
           // A sheet with no used cells has a null Dimension. The exception is shown and an empty
           // DataSet is returned.
           for (int index = 1; index <= worksheet.Dimension.End.Column; ++index)
-            table.Columns.Add(string.Format("{0}", (object) index), Type.GetType("System.String"));
+            table.Columns.Add(string.Format("{0}", index), Type.GetType("System.String"));
           for (int row = 1; row <= worksheet.Dimension.End.Row; ++row)
           {
             ExcelRange excelRange = worksheet.Cells[row, 1, row, worksheet.Dimension.End.Column];
             DataRow row1 = table.Rows.Add();
-            row1["read_ignore"] = (object) 0;
-            foreach (ExcelRangeBase excelRangeBase in (ExcelRangeBase) excelRange)
+            row1["read_ignore"] = 0;
+            foreach (ExcelRangeBase excelRangeBase in excelRange)
             {
               string text = excelRangeBase.Text;
               ExcelNumberFormat numberformat = excelRangeBase.Style.Numberformat;
@@ -157,23 +157,23 @@ namespace GarveTor
                 // as decimals first.
                 if (numberformat.Format.ToString().CompareTo("General") == 0 || numberformat.Format.ToString().CompareTo("@") == 0)
                 {
-                  row1[excelRangeBase.Start.Column] = (object) text;
+                  row1[excelRangeBase.Start.Column] = text;
                 }
                 else
                 {
                   Decimal result = 0;
                   try
                   {
-                    result = Decimal.Parse(text, currency, (IFormatProvider) CultureInfo.CurrentCulture);
+                    result = Decimal.Parse(text, currency, CultureInfo.CurrentCulture);
                     // The column is typed as string, so the parsed decimal is stored in its string
                     // form.
-                    row1[excelRangeBase.Start.Column] = (object) result;
+                    row1[excelRangeBase.Start.Column] = result;
                   }
                   catch (Exception)
                   {
                     // Text that does not parse as a currency number, such as a date, is stored as
                     // displayed.
-                    row1[excelRangeBase.Start.Column] = (object) text;
+                    row1[excelRangeBase.Start.Column] = text;
                   }
                 }
               }
@@ -358,7 +358,7 @@ namespace GarveTor
           this.workingRange.Style.Font.Name = strFontName;
         this.workingRange.Style.Font.Bold = bBold;
         this.workingRange.Style.Font.Italic = bItalic;
-        this.workingRange.Style.Font.Size = (float) iSize;
+        this.workingRange.Style.Font.Size = iSize;
       }
       catch (Exception ex)
       {
@@ -375,7 +375,7 @@ namespace GarveTor
     {
       try
       {
-        ExcelBorderItem excelBorderItem = (ExcelBorderItem) null;
+        ExcelBorderItem excelBorderItem = null;
         // iBorder 0 to 3 picks top, bottom, left or right. Any other value leaves the border
         // unchanged.
         if (iBorder == 0)
@@ -452,7 +452,7 @@ namespace GarveTor
           worksheet.Row(iRow).Height = height;
         }
         else
-          worksheet.Row(iRow).Height = (double) iHeight;
+          worksheet.Row(iRow).Height = iHeight;
       }
       catch (Exception ex)
       {
@@ -472,7 +472,7 @@ namespace GarveTor
           iCol = worksheet.Dimension.End.Column;
         if (iWidth >= 0)
         {
-          worksheet.Column(iCol).Width = this.GetTrueColumnWidth((double) iWidth);
+          worksheet.Column(iCol).Width = this.GetTrueColumnWidth(iWidth);
         }
         else
         {
@@ -657,10 +657,10 @@ namespace GarveTor
           iPaperSize = 0;
         worksheet.PrinterSettings.PaperSize = (ePaperSize) iPaperSize;
         // Margins come in hundredths, so 75 becomes 0.75.
-        worksheet.PrinterSettings.LeftMargin = (decimal) iLeft / 100.0M;
-        worksheet.PrinterSettings.RightMargin = (decimal) iRight / 100.0M;
-        worksheet.PrinterSettings.TopMargin = (decimal) iTop / 100.0M;
-        worksheet.PrinterSettings.BottomMargin = (decimal) iBottom / 100.0M;
+        worksheet.PrinterSettings.LeftMargin = iLeft / 100.0M;
+        worksheet.PrinterSettings.RightMargin = iRight / 100.0M;
+        worksheet.PrinterSettings.TopMargin = iTop / 100.0M;
+        worksheet.PrinterSettings.BottomMargin = iBottom / 100.0M;
         if (iHeaderRows > 0)
         {
           // Rows 1 to iHeaderRows repeat on every printed page. Freezing starts at the row below
