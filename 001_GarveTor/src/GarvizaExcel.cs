@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Reflection;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -42,8 +41,6 @@ namespace GarveTor
                     appXL = new Microsoft.Office.Interop.Excel.Application();
                     appXL.Visible = false;
                     wbXL = appXL.Workbooks;
-
-                    string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
 
                     newWorkBook = wbXL.Open(strFileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
@@ -168,12 +165,8 @@ namespace GarveTor
                 appXL.DisplayAlerts = false;
                 wbXL = appXL.Workbooks;
 
-                string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
-                
                 newWorkBook = wbXL.Open(strTempFileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                 Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-
-                var sheetIndexs = new System.Collections.Generic.List<string>();
 
                 wsXL = newWorkBook.Worksheets;
 
@@ -336,8 +329,6 @@ namespace GarveTor
                     appXL = new Microsoft.Office.Interop.Excel.Application();
                     appXL.Visible = false;
                     wbXL = appXL.Workbooks;
-
-                    string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
 
                     newWorkBook = wbXL.Open(strFileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);

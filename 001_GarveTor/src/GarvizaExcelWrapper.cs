@@ -665,8 +665,7 @@ namespace GarveTor
         {
           // Rows 1 to iHeaderRows repeat on every printed page. Freezing starts at the row below
           // them.
-          ExcelAddress excelAddress = new ExcelAddress("1:" + iHeaderRows.ToString());
-          worksheet.PrinterSettings.RepeatRows = excelAddress;
+          worksheet.PrinterSettings.RepeatRows = new ExcelAddress("1:" + iHeaderRows.ToString());
           if (bFreezeHeader)
             worksheet.View.FreezePanes(iHeaderRows + 1, 1);
         }
@@ -692,8 +691,7 @@ namespace GarveTor
         if (num == 0 || iEndCol == 0)
           return;
         // The print area always starts at A1 and ends at the last used row and iEndCol.
-        ExcelRange cell = worksheet.Cells[1, 1, num, iEndCol];
-        worksheet.PrinterSettings.PrintArea = cell;
+        worksheet.PrinterSettings.PrintArea = worksheet.Cells[1, 1, num, iEndCol];
       }
       catch (Exception ex)
       {

@@ -611,10 +611,9 @@ namespace ProsperoExporter
                         {
                             using (System.Data.SQLite.SQLiteDataAdapter da = new SQLiteDataAdapter(str, sql_con))
                             {
-                                string tableName = "transaction_attr_export";
                                 using (System.Data.SQLite.SQLiteCommandBuilder cb = new SQLiteCommandBuilder(da))
                                 {
-                                    da.Update(dExport.Tables[tableName]);
+                                    da.Update(dExport.Tables["transaction_attr_export"]);
                                 }
                             }
                         }
