@@ -362,7 +362,7 @@ namespace GarveTor
                     // returned with no table.
                     if (cellValues != null)
                     {
-                        DataTable TabTemp = new DataTable("ImportFile");
+                        DataTable tabImport = new DataTable("ImportFile");
 
                         // We need a column to mark things to ignore
                         Console.Write('\t');
@@ -376,7 +376,7 @@ namespace GarveTor
                         column.Unique = false;
 
                         // Add the Column to the DataColumnCollection.
-                        TabTemp.Columns.Add(column);
+                        tabImport.Columns.Add(column);
 
                         for (int iColumnIndex = 1; iColumnIndex <= cellValues.GetLength(1); iColumnIndex++)
                         {
@@ -389,16 +389,16 @@ namespace GarveTor
                             column.Unique = false;
                             
                             // Add the Column to the DataColumnCollection.
-                            TabTemp.Columns.Add(column);
+                            tabImport.Columns.Add(column);
                         }
 
                         // Add to dataset early otherwise the row field types are not established
-                        tabReturn.Tables.Add(TabTemp);
+                        tabReturn.Tables.Add(tabImport);
 
                         for (int iRowIndex = 1; iRowIndex <= cellValues.GetLength(0); iRowIndex++)
                         {
                             DataRow row;
-                            row = TabTemp.NewRow();
+                            row = tabImport.NewRow();
 
                             row["read_ignore"] = 0;
 
@@ -428,7 +428,7 @@ namespace GarveTor
                                     row[string.Format("{0}", iColumnIndex)] = sString;
                                 }
                             }
-                            TabTemp.Rows.Add(row);
+                            tabImport.Rows.Add(row);
 
                         }
                     }

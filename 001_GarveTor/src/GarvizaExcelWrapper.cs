@@ -43,8 +43,8 @@ namespace GarveTor
 
     public string ReadExcelFileTabs(string strFileName)
     {
-      string str = "";
-      bool flag = false;
+      string strTabs = "";
+      bool bNeedsPassword = false;
       try
       {
         List<string> names = new List<string>();
@@ -59,8 +59,8 @@ namespace GarveTor
           // readable was found.
           names.ForEach(name =>
           {
-            str += name;
-            str += ";";
+            strTabs += name;
+            strTabs += ";";
           });
         }
         catch (Exception ex)
@@ -68,7 +68,7 @@ namespace GarveTor
           // An encrypted or password-protected workbook is not reported as an error here. It is
           // retried below through the password prompt.
           if (ex.Message.Contains("encrypted") || ex.Message.Contains("Invalid password"))
-            flag = true;
+            bNeedsPassword = true;
           else
             MessageBox.Show(ex.Message, "Garviza");
         }
@@ -77,14 +77,14 @@ namespace GarveTor
       {
         MessageBox.Show(ex.Message, "Garviza");
       }
-      if (flag)
-        str = this.ReadExcelFileTabsProtected(strFileName);
-      return str;
+      if (bNeedsPassword)
+        strTabs = this.ReadExcelFileTabsProtected(strFileName);
+      return strTabs;
     }
 
     public string ReadExcelFileTabsProtected(string strFileName)
     {
-      string str = "";
+      string strTabs = "";
       List<string> names = new List<string>();
       FileInfo fileInfo = new FileInfo(strFileName);
       // Allows at most three password prompts. Cancel ends the loop, an "Invalid password" error
@@ -103,8 +103,8 @@ namespace GarveTor
             names.AddRange(excelPackage.Workbook.Worksheets.Where(worksheet => worksheet.Dimension != null).Select(worksheet => worksheet.Name));
             names.ForEach(name =>
             {
-              str += name;
-              str += ";";
+              strTabs += name;
+              strTabs += ";";
             });
             break;
           }
@@ -118,7 +118,7 @@ namespace GarveTor
         // Reached after a cancelled dialog or a non-password error, and ends the retries.
         break;
       }
-      return str;
+      return strTabs;
     }
 
     public DataSet ReadExcelFile(string strFileName, string strSheetName)
@@ -142,8 +142,8 @@ namespace GarveTor
           for (int row = 1; row <= worksheet.Dimension.End.Row; ++row)
           {
             ExcelRange excelRange = worksheet.Cells[row, 1, row, worksheet.Dimension.End.Column];
-            DataRow row1 = table.Rows.Add();
-            row1["read_ignore"] = 0;
+            DataRow dataRow = table.Rows.Add();
+            dataRow["read_ignore"] = 0;
             foreach (ExcelRangeBase excelRangeBase in excelRange)
             {
               string text = excelRangeBase.Text;
@@ -157,7 +157,7 @@ namespace GarveTor
                 // as decimals first.
                 if (numberformat.Format.ToString().CompareTo("General") == 0 || numberformat.Format.ToString().CompareTo("@") == 0)
                 {
-                  row1[excelRangeBase.Start.Column] = text;
+                  dataRow[excelRangeBase.Start.Column] = text;
                 }
                 else
                 {
@@ -167,13 +167,13 @@ namespace GarveTor
                     result = Decimal.Parse(text, currency, CultureInfo.CurrentCulture);
                     // The column is typed as string, so the parsed decimal is stored in its string
                     // form.
-                    row1[excelRangeBase.Start.Column] = result;
+                    dataRow[excelRangeBase.Start.Column] = result;
                   }
                   catch (Exception)
                   {
                     // Text that does not parse as a currency number, such as a date, is stored as
                     // displayed.
-                    row1[excelRangeBase.Start.Column] = text;
+                    dataRow[excelRangeBase.Start.Column] = text;
                   }
                 }
               }
@@ -674,24 +674,24 @@ namespace GarveTor
           iEndCol = worksheet.Dimension.End.Column;
         if (iEndCol < 0)
           iEndCol = 0;
-        int num = 0;
+        int iEndRow = 0;
         // A sheet without used cells has no Dimension. It gets row count 0, and no print area is
         // set.
         try
         {
-          num = worksheet.Dimension.End.Row;
+          iEndRow = worksheet.Dimension.End.Row;
         }
         catch (Exception ex)
         {
           string message = ex.Message;
-          num = 0;
+          iEndRow = 0;
         }
-        if (num < 0)
-          num = 0;
-        if (num == 0 || iEndCol == 0)
+        if (iEndRow < 0)
+          iEndRow = 0;
+        if (iEndRow == 0 || iEndCol == 0)
           return;
         // The print area always starts at A1 and ends at the last used row and iEndCol.
-        worksheet.PrinterSettings.PrintArea = worksheet.Cells[1, 1, num, iEndCol];
+        worksheet.PrinterSettings.PrintArea = worksheet.Cells[1, 1, iEndRow, iEndCol];
       }
       catch (Exception ex)
       {

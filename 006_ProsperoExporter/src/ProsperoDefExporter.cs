@@ -14,7 +14,7 @@ namespace ProsperoExporter
     {
         static System.Data.SQLite.SQLiteConnection sql_con;
         static System.Data.SQLite.SQLiteCommand sql_cmd;
-        static System.Data.SQLite.SQLiteDataAdapter DB;
+        static System.Data.SQLite.SQLiteDataAdapter sql_adapter;
         static DataSet DS = new DataSet();
         static DataTable DT = new DataTable();
         /// <summary>
@@ -100,11 +100,11 @@ namespace ProsperoExporter
             // from sql.
             sql_cmd = sql_con.CreateCommand();
 
-            DB = new SQLiteDataAdapter(sql, sql_con);
+            sql_adapter = new SQLiteDataAdapter(sql, sql_con);
             // Clear the dataset so it grabs fresh values from the DB
             DS.Reset();
             // Fill the dataset with the values retrieved from the SQL DB
-            DB.Fill(DS);
+            sql_adapter.Fill(DS);
             // Retrieve the first table from the Dataset
             DT = DS.Tables[0];
             sql_con.Close();
