@@ -457,7 +457,7 @@ internal partial class Module1
 		return nhz();
 	}
 
-	internal static unsafe void mtg(CInsertFolderDlg* _this, CDataExchange* pDX)
+	internal static unsafe void InsertFolderDlgDoDataExchange(CInsertFolderDlg* _this, CDataExchange* pDX)
 	{
 		DDX_Text(pDX, 1066, (CString*)((byte*)_this + 5184));
 		DDX_Control(pDX, 5430, (CWnd*)((byte*)_this + 5232));
@@ -518,7 +518,7 @@ internal partial class Module1
 		return ((CBCGPDialog*)_this)->Create(196u, _this->m_pParent);
 	}
 
-	internal static unsafe void muk(CPromptList* _this, CDataExchange* pDX)
+	internal static unsafe void PromptListDoDataExchange(CPromptList* _this, CDataExchange* pDX)
 	{
 		DDX_Check(pDX, 1071, (int*)((byte*)_this + 5628));
 		DDX_Control(pDX, 1000, (CWnd*)((byte*)_this + 16000));
@@ -831,7 +831,7 @@ internal partial class Module1
 		return CProsperoFolderExplorerException.CCmdTarget_CPPClassInfo;
 	}
 
-	internal static unsafe void mzv(CProsperoBaseChartView* _this, CDataExchange* pDX)
+	internal static unsafe void ProsperoBaseChartViewDoDataExchange(CProsperoBaseChartView* _this, CDataExchange* pDX)
 	{
 	}
 
@@ -979,7 +979,7 @@ internal partial class Module1
 		return CProsperoBaseFormView.CFormView_CPPClassInfo;
 	}
 
-	internal static unsafe void nca(CProsperoBaseFormView* _this, CDataExchange* pDX)
+	internal static unsafe void ProsperoBaseFormViewDoDataExchange(CProsperoBaseFormView* _this, CDataExchange* pDX)
 	{
 	}
 

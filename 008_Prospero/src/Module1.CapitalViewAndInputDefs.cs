@@ -52,9 +52,9 @@ internal static unsafe partial class Module1
 
     internal static unsafe CRuntimeClass* qkx() => nby();
 
-    internal static unsafe void qld(CImportLineItemsForm* b, CDataExchange* pDX)
+    internal static unsafe void ImportLineItemsFormDoDataExchange(CImportLineItemsForm* b, CDataExchange* pDX)
     {
-        nca(b, pDX);
+        ProsperoBaseFormViewDoDataExchange(b, pDX);
         DDX_Text(pDX, 5207, (ATL.aa*)((nint)b + 6156));
         DDX_Text(pDX, 5206, (ATL.aa*)((nint)b + 6164));
         DDX_Control(pDX, 5746, (CWnd*)((nint)b + 16736));
@@ -239,9 +239,9 @@ internal static unsafe partial class Module1
 
     internal static unsafe CRuntimeClass* qmr() => nby();
 
-    internal static unsafe void qmx(CImportHRFileForm* b, CDataExchange* pDX)
+    internal static unsafe void ImportHRFileFormDoDataExchange(CImportHRFileForm* b, CDataExchange* pDX)
     {
-        nca(b, pDX);
+        ProsperoBaseFormViewDoDataExchange(b, pDX);
         DDX_Text(pDX, 5207, (ATL.aa*)((nint)b + 6128));
         DDX_Text(pDX, 5206, (ATL.aa*)((nint)b + 6136));
         DDX_Control(pDX, 5746, (CWnd*)((nint)b + 16704));
@@ -450,7 +450,7 @@ internal static unsafe partial class Module1
 
     internal static unsafe CRuntimeClass* quh() => nhz();
 
-    internal static unsafe void qum(CInputDefCapitalSetupTab* b, CDataExchange* pDX)
+    internal static unsafe void InputDefCapitalSetupTabDoDataExchange(CInputDefCapitalSetupTab* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5034, (CWnd*)((nint)b + 19056));
         DDX_Control(pDX, 5761, (CWnd*)((nint)b + 15584));
@@ -461,7 +461,7 @@ internal static unsafe partial class Module1
 
     internal static unsafe CRuntimeClass* qvm() => nhz();
 
-    internal static unsafe void qvr(CInputDefHRSetupTab* b, CDataExchange* pDX)
+    internal static unsafe void InputDefHRSetupTabDoDataExchange(CInputDefHRSetupTab* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5948, (CWnd*)((nint)b + 46832));
         DDX_Check(pDX, 5948, (int*)((nint)b + 50304));
@@ -623,9 +623,9 @@ internal static unsafe partial class Module1
 
     internal static unsafe CRuntimeClass* qyg() => nby();
 
-    internal static unsafe void qym(CInputDefinitionForm* b, CDataExchange* pDX)
+    internal static unsafe void InputDefinitionFormDoDataExchange(CInputDefinitionForm* b, CDataExchange* pDX)
     {
-        nca(b, pDX);
+        ProsperoBaseFormViewDoDataExchange(b, pDX);
         DDX_Control(pDX, 5209, (CWnd*)((nint)b + 25720));
         DDX_Control(pDX, 5397, (CWnd*)((nint)b + 29200));
         DDX_Control(pDX, 1000, (CWnd*)((nint)b + 29328));
@@ -647,7 +647,7 @@ internal static unsafe partial class Module1
 
     internal static unsafe CRuntimeClass* rbu() => nhz();
 
-    internal static unsafe void rbz(CInputDefLayoutTab* b, CDataExchange* pDX)
+    internal static unsafe void InputDefLayoutTabDoDataExchange(CInputDefLayoutTab* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5206, (CWnd*)((nint)b + 23016));
         DDX_Control(pDX, 5207, (CWnd*)((nint)b + 26616));

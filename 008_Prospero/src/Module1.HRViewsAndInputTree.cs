@@ -7,7 +7,7 @@ internal partial class Module1
     /// Data exchange for the input-definition options tab. A check box and its control share a
     /// resource id, so both the value and the window wrapper are bound for that id.
     /// </summary>
-    internal static unsafe void red(CInputDefOptionsTab* b, CDataExchange* pDX)
+    internal static unsafe void InputDefOptionsTabDoDataExchange(CInputDefOptionsTab* b, CDataExchange* pDX)
     {
         DDX_Check(pDX, 5359, (int*)((nint)b + 8680));
         DDX_Control(pDX, 5359, (CWnd*)((nint)b + 5208));
@@ -89,7 +89,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void rfh(CInputDefOverridesTab* b, CDataExchange* pDX)
+    internal static unsafe void InputDefOverridesTabDoDataExchange(CInputDefOverridesTab* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5034, (CWnd*)((nint)b + 15584));
     }
@@ -104,7 +104,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void rge(CInputDefSpreadMethodTab* b, CDataExchange* pDX)
+    internal static unsafe void InputDefSpreadMethodTabDoDataExchange(CInputDefSpreadMethodTab* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5034, (CWnd*)((nint)b + 15616));
     }
@@ -977,7 +977,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void rug(CInsertMultipleDialog* b, CDataExchange* pDX)
+    internal static unsafe void InsertMultipleDialogDoDataExchange(CInsertMultipleDialog* b, CDataExchange* pDX)
     {
         var val = (int*)((nint)b + 5184);
         DDX_Text(pDX, 5188, val);
@@ -1018,9 +1018,9 @@ internal partial class Module1
         return nby();
     }
 
-    internal static unsafe void rus(CIntegratePanelForm* b, CDataExchange* pDX)
+    internal static unsafe void IntegratePanelFormDoDataExchange(CIntegratePanelForm* b, CDataExchange* pDX)
     {
-        nca((CGarvizaBaseFormView*)b, pDX);
+        ProsperoBaseFormViewDoDataExchange((CGarvizaBaseFormView*)b, pDX);
         DDX_Control(pDX, 5034, (CWnd*)((nint)b + 12376));
         DDX_Text(pDX, 5206, (ATL.aa*)((nint)b + 12520));
         DDX_Control(pDX, 1, (CWnd*)((nint)b + 12528));
@@ -1067,7 +1067,7 @@ internal partial class Module1
         xgh((CObList*)b);
     }
 
-    internal static unsafe void rvq(CIntegrationSettings* b, CDataExchange* pDX)
+    internal static unsafe void IntegrationSettingsDoDataExchange(CIntegrationSettings* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5034, (CWnd*)((nint)b + 15552));
         DDX_Text(pDX, 5566, (ATL.aa*)((nint)b + 15772));

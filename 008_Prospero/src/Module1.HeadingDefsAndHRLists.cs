@@ -755,7 +755,7 @@ internal partial class Module1
     {
         // The base form view exchange runs first, so base class fields are handled before this
         // form's own controls.
-        nca((CGarvizaBaseFormView*)form, pDX);
+        ProsperoBaseFormViewDoDataExchange((CGarvizaBaseFormView*)form, pDX);
 
         DDX_Text(pDX, 5207, &form->field_2288);
         DDX_Text(pDX, 5206, &form->field_2296);

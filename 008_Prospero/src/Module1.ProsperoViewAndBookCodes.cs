@@ -52,7 +52,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void nvp(CAssignmentsDlg* b, CDataExchange* pDX)
+    internal static unsafe void AssignmentsDlgDoDataExchange(CAssignmentsDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
     }
@@ -323,7 +323,7 @@ internal partial class Module1
         xgh((CObList*)b);
     }
 
-    internal static unsafe void nxk(AttributeFilters* b, CDataExchange* pDX)
+    internal static unsafe void AttributeFiltersDoDataExchange(AttributeFilters* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
         DDX_Control(pDX, 5762, (CWnd*)(int*)((nint)b + 15736L));
@@ -376,7 +376,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void nyg(AttributeSearch* b, CDataExchange* pDX)
+    internal static unsafe void AttributeSearchDoDataExchange(AttributeSearch* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
         DDX_Control(pDX, 17070, (CWnd*)(int*)((nint)b + 17016L));
@@ -405,7 +405,7 @@ internal partial class Module1
         return xwy();
     }
 
-    internal static unsafe void nzb(CBackStagePagePrint* b, CDataExchange* pDX)
+    internal static unsafe void BackStagePagePrintDoDataExchange(CBackStagePagePrint* b, CDataExchange* pDX)
     {
         xwt((CBCGPRibbonBackstagePagePrint*)b, pDX);
         DDX_Control(pDX, 1160, (CWnd*)(int*)((nint)b + 67568L));
@@ -487,7 +487,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void nzz(CBackStagePageHelp* b, CDataExchange* pDX)
+    internal static unsafe void BackStagePageHelpDoDataExchange(CBackStagePageHelp* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5742, (CWnd*)(int*)((nint)b + 5184L));
         DDX_Control(pDX, 17015, (CWnd*)(int*)((nint)b + 8696L));
@@ -863,7 +863,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void odn(CBenefitFilterDlg* b, CDataExchange* pDX)
+    internal static unsafe void BenefitFilterDlgDoDataExchange(CBenefitFilterDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
         DDX_Control(pDX, 5743, (CWnd*)(int*)((nint)b + 15736L));
@@ -936,7 +936,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void oeg(CBonusNamesDlg* b, CDataExchange* pDX)
+    internal static unsafe void BonusNamesDlgDoDataExchange(CBonusNamesDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
     }

@@ -236,7 +236,7 @@ internal partial class Module1
     }
     internal static unsafe void ReportDefinitionFormDoDataExchange(CReportDefinitionForm* form, CDataExchange* pDX)
     {
-        nca((CGarvizaBaseFormView*)((byte*)form - 0), pDX);
+        ProsperoBaseFormViewDoDataExchange((CGarvizaBaseFormView*)((byte*)form - 0), pDX);
         DDX_Control(pDX, 5209, (CWnd*)((byte*)form + 26552));
         DDX_Control(pDX, 5473, (CWnd*)((byte*)form + 30032));
         DDX_Control(pDX, 5397, (CWnd*)((byte*)form + 33552));

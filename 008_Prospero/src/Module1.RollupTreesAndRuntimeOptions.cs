@@ -67,7 +67,7 @@ internal partial class Module1
   /// Each control is subclassed (DDX_Control) before or alongside its value exchange. Several IDs
   /// also bind a value, so control and value offsets must stay paired per ID.
   /// </summary>
-  internal static unsafe void tly(CReportListDlg* b, CDataExchange* pDX)
+  internal static unsafe void ReportListDlgDoDataExchange(CReportListDlg* b, CDataExchange* pDX)
   {
     Module1.DDX_Control(pDX, 5034, (CWnd*) ((IntPtr) (void*) b + 15552));
     Module1.DDX_Control(pDX, 5218, (CWnd*) ((IntPtr) (void*) b + 15728));
@@ -121,7 +121,7 @@ internal partial class Module1
   /// The ID 5461 is exchanged as a control at +19464 but its index is stored at +63052. Keep both
   /// when moving fields.
   /// </summary>
-  internal static unsafe void tmw(CReportRuntimeOptions* b, CDataExchange* pDX)
+  internal static unsafe void ReportRuntimeOptionsDoDataExchange(CReportRuntimeOptions* b, CDataExchange* pDX)
   {
     Module1.DDX_Control(pDX, 5229, (CWnd*) ((IntPtr) (void*) b + 19592));
     Module1.DDX_Control(pDX, 5549, (CWnd*) ((IntPtr) (void*) b + 19720));
@@ -227,7 +227,7 @@ internal partial class Module1
     return Module1.nhz();
   }
 
-  internal static unsafe void tnu(ReportRuntimeOptionsTabbed* b, CDataExchange* pDX)
+  internal static unsafe void ReportRuntimeOptionsTabbedDoDataExchange(ReportRuntimeOptionsTabbed* b, CDataExchange* pDX)
   {
     Module1.DDX_Check(pDX, 5541, (int*) ((IntPtr) (void*) b + 9064));
     Module1.DDX_Control(pDX, 5541, (CWnd*) ((IntPtr) (void*) b + 5184));
@@ -241,7 +241,7 @@ internal partial class Module1
     return Module1.nhz();
   }
 
-  internal static unsafe void tof(ReportRuntimeOutputTab* b, CDataExchange* pDX)
+  internal static unsafe void ReportRuntimeOutputTabDoDataExchange(ReportRuntimeOutputTab* b, CDataExchange* pDX)
   {
     Module1.DDX_Control(pDX, 5619, (CWnd*) ((IntPtr) (void*) b + 8776));
     Module1.DDX_CBIndex(pDX, 5619, (int*) ((IntPtr) (void*) b + 16000));
@@ -276,7 +276,7 @@ internal partial class Module1
     return Module1.nhz();
   }
 
-  internal static unsafe void tor(ReportRuntimePromptTab* b, CDataExchange* pDX)
+  internal static unsafe void ReportRuntimePromptTabDoDataExchange(ReportRuntimePromptTab* b, CDataExchange* pDX)
   {
     Module1.DDX_Control(pDX, 5034, (CWnd*) ((IntPtr) (void*) b + 16128));
     Module1.DDX_Control(pDX, 5206, (CWnd*) ((IntPtr) (void*) b + 12528));
@@ -307,7 +307,7 @@ internal partial class Module1
     return Module1.nhz();
   }
 
-  internal static unsafe void tpk(ReportRuntimeViewTab* b, CDataExchange* pDX)
+  internal static unsafe void ReportRuntimeViewTabDoDataExchange(ReportRuntimeViewTab* b, CDataExchange* pDX)
   {
     Module1.DDX_Check(pDX, 5565, (int*) ((IntPtr) (void*) b + 26424));
     Module1.DDX_Control(pDX, 5565, (CWnd*) ((IntPtr) (void*) b + 5200));
@@ -367,7 +367,7 @@ internal partial class Module1
     return Module1.nhz();
   }
 
-  internal static unsafe void tpv(CReportVisibility* b, CDataExchange* pDX)
+  internal static unsafe void ReportVisibilityDoDataExchange(CReportVisibility* b, CDataExchange* pDX)
   {
     Module1.DDX_Control(pDX, 5034, (CWnd*) ((IntPtr) (void*) b + 15552));
     Module1.DDX_Control(pDX, 5537, (CWnd*) ((IntPtr) (void*) b + 15720));
@@ -423,7 +423,7 @@ internal partial class Module1
     return Module1.nhz();
   }
 
-  internal static unsafe void tqq(CInputVisibility* b, CDataExchange* pDX)
+  internal static unsafe void InputVisibilityDoDataExchange(CInputVisibility* b, CDataExchange* pDX)
   {
     Module1.DDX_Control(pDX, 5034, (CWnd*) ((IntPtr) (void*) b + 15552));
     Module1.DDX_Control(pDX, 5537, (CWnd*) ((IntPtr) (void*) b + 15720));

@@ -634,7 +634,7 @@ internal partial class Module1 {
         return nby();
     }
     internal static void ReportCollectionFormDoDataExchange(CReportCollectionForm b, CDataExchange pDX) {
-        nca(b, pDX);
+        ProsperoBaseFormViewDoDataExchange(b, pDX);
         DDX_Control(pDX, 33099, b.m_wndTabCtrl);
         DDX_Control(pDX, 5397, b.m_wndList);
         DDX_Control(pDX, 5822, b.m_chkOption);

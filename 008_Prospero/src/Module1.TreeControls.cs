@@ -973,7 +973,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void nrs(CAddRange* b, CDataExchange* pDX)
+    internal static unsafe void AddRangeDoDataExchange(CAddRange* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 0x13D4, (CWnd*)((nint)b + 26992));
         DDX_Text(pDX, 0x13D4, (ATL.aa*)((nint)b + 26988));
@@ -1025,7 +1025,7 @@ internal partial class Module1
     /// Both free-text fields are limited to 100 characters. Each limit check follows its own
     /// DDX_Text, because it validates the value just exchanged.
     /// </summary>
-    internal static unsafe void nso(CAddSecurityElement* b, CDataExchange* pDX)
+    internal static unsafe void AddSecurityElementDoDataExchange(CAddSecurityElement* b, CDataExchange* pDX)
     {
         CAddSecurityElement* firstLimitedText = (CAddSecurityElement*)((nint)b + 5192);
 
@@ -1076,7 +1076,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void ntg(CAddSummaryDlg* b, CDataExchange* pDX)
+    internal static unsafe void AddSummaryDlgDoDataExchange(CAddSummaryDlg* b, CDataExchange* pDX)
     {
         DDX_Text(pDX, 0x14B3, (ATL.aa*)((nint)b + 5188));
         DDX_Text(pDX, 0x14B5, (ATL.aa*)((nint)b + 5192));
@@ -1112,7 +1112,7 @@ internal partial class Module1
         return nhz();
     }
 
-    internal static unsafe void nts(CAdvancedCalcsDlg* b, CDataExchange* pDX)
+    internal static unsafe void AdvancedCalcsDlgDoDataExchange(CAdvancedCalcsDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 0x13AA, (CWnd*)((nint)b + 15552));
         DDX_Text(pDX, 0x154C, (ATL.aa*)((nint)b + 15732));
@@ -1159,7 +1159,7 @@ internal partial class Module1
     /// <summary>
     /// Note text is limited to 1000 characters and is checked straight after the exchange.
     /// </summary>
-    internal static unsafe void nuq(CAnnotateDlg* b, CDataExchange* pDX)
+    internal static unsafe void AnnotateDlgDoDataExchange(CAnnotateDlg* b, CDataExchange* pDX)
     {
         CAnnotateDlg* limitedText = (CAnnotateDlg*)((nint)b + 5184);
 

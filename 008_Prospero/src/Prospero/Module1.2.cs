@@ -219,7 +219,7 @@ namespace Prospero
             }
         }
 
-        internal static unsafe void uhh(CGanttDlg* pThis, CDataExchange* pDX)
+        internal static unsafe void GanttDlgDoDataExchange(CGanttDlg* pThis, CDataExchange* pDX)
         {
             // ID 5022 is bound as a control here and as text further down, so the list control and
             // m_csEntityDescription share one window.
@@ -295,7 +295,7 @@ namespace Prospero
             yid(pThis);
         }
 
-        internal static unsafe void uht(CGotoDayDialog* pThis, CDataExchange* pDX)
+        internal static unsafe void GotoDayDialogDoDataExchange(CGotoDayDialog* pThis, CDataExchange* pDX)
         {
             DDX_Control(pDX, 5028, &pThis->m_goToDateCtrl);
         }
@@ -411,9 +411,9 @@ namespace Prospero
             return mzt();
         }
 
-        internal static unsafe void uip(CChartView* pThis, CDataExchange* pDX)
+        internal static unsafe void ChartViewDoDataExchange(CChartView* pThis, CDataExchange* pDX)
         {
-            mzv(pThis, pDX);
+            ProsperoBaseChartViewDoDataExchange(pThis, pDX);
             DDX_Control(pDX, 738, &pThis->m_ctrReport);
         }
 

@@ -66,7 +66,7 @@ namespace Prospero
         /// Every control/text pair sits 3576 bytes apart in the object, for example 5192 and 8768
         /// for ID 5344. Keep these offsets matched to the dialog's member layout.
         /// </summary>
-        internal static unsafe void txd(CRoundingAdjustments* self, CDataExchange* pDX)
+        internal static unsafe void RoundingAdjustmentsDoDataExchange(CRoundingAdjustments* self, CDataExchange* pDX)
         {
             DDX_Control(pDX, 5344, (CWnd*)((nint)self + 5192));
             DDX_Text(pDX, 5344, (ATL.aa*)((nint)self + 8768));
@@ -135,7 +135,7 @@ namespace Prospero
             return nhz();
         }
 
-        internal static unsafe void txt(CRuntimeDrillOrder* self, CDataExchange* pDX)
+        internal static unsafe void RuntimeDrillOrderDoDataExchange(CRuntimeDrillOrder* self, CDataExchange* pDX)
         {
             DDX_Control(pDX, 5034, (CWnd*)((nint)self + 5192));
         }
@@ -667,7 +667,7 @@ namespace Prospero
         /// Text is exchanged before control binding for both IDs 5083 and 5029. The two text
         /// members sit 4 bytes apart at 5192 and 5196.
         /// </summary>
-        internal static unsafe void uce(CSetPasswordDlg* self, CDataExchange* pDX)
+        internal static unsafe void SetPasswordDlgDoDataExchange(CSetPasswordDlg* self, CDataExchange* pDX)
         {
             DDX_Text(pDX, 5083, (ATL.aa*)((nint)self + 5192));
             DDX_Text(pDX, 5029, (ATL.aa*)((nint)self + 5196));
@@ -685,7 +685,7 @@ namespace Prospero
             return nhz();
         }
 
-        internal static unsafe void uco(CSetPasswordEntryDlg* self, CDataExchange* pDX)
+        internal static unsafe void SetPasswordEntryDlgDoDataExchange(CSetPasswordEntryDlg* self, CDataExchange* pDX)
         {
             DDX_Control(pDX, 5056, (CWnd*)((nint)self + 5184));
             DDX_Text(pDX, 5056, (ATL.aa*)((nint)self + 8760));
@@ -810,7 +810,7 @@ namespace Prospero
         /// <summary>
         /// ID 5138 is bound as a control and also exchanged as a check value stored at 5728.
         /// </summary>
-        internal static unsafe void udc(CDetailView* self, CDataExchange* pDX)
+        internal static unsafe void DetailViewDoDataExchange(CDetailView* self, CDataExchange* pDX)
         {
             DDX_Control(pDX, 5034, (CWnd*)((nint)self + 2000));
             DDX_Control(pDX, 5035, (CWnd*)((nint)self + 2128));
