@@ -441,7 +441,7 @@ internal partial class Module1
         return (yqn());
     }
 
-    internal static unsafe AFX_MSGMAP* vjg(CProsperoButton* button)
+    internal static unsafe AFX_MSGMAP* ProsperoButtonGetMessageMap(CProsperoButton* button)
     {
         AFX_MSGMAP* afx_msgmap;
 
@@ -466,7 +466,7 @@ internal partial class Module1
         return (yql());
     }
 
-    internal static unsafe AFX_MSGMAP* vjp(CProsperoURLButton* button)
+    internal static unsafe AFX_MSGMAP* ProsperoURLButtonGetMessageMap(CProsperoURLButton* button)
     {
         AFX_MSGMAP* afx_msgmap;
 
@@ -512,7 +512,7 @@ internal partial class Module1
         return (yqi());
     }
 
-    internal static unsafe AFX_MSGMAP* vjv(CProsperoMaskEdit* edit)
+    internal static unsafe AFX_MSGMAP* ProsperoMaskEditGetMessageMap(CProsperoMaskEdit* edit)
     {
         AFX_MSGMAP* afx_msgmap;
 

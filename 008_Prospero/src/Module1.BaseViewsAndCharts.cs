@@ -475,7 +475,7 @@ internal partial class Module1
 		return *(int*)((byte*)_this + 36);
 	}
 
-	internal static unsafe AFX_MSGMAP* mtq(CProsperoSearchEdit* _this)
+	internal static unsafe AFX_MSGMAP* ProsperoSearchEditGetMessageMap(CProsperoSearchEdit* _this)
 	{
 		return CProsperoSearchEdit.GetThisMessageMap();
 	}
@@ -538,7 +538,7 @@ internal partial class Module1
 		DDX_Control(pDX, 5380, (CWnd*)((byte*)_this + 30280));
 	}
 
-	internal static unsafe AFX_MSGMAP* mul(CPromptList* _this)
+	internal static unsafe AFX_MSGMAP* PromptListGetMessageMap(CPromptList* _this)
 	{
 		return CPromptList.GetThisMessageMap();
 	}
@@ -835,7 +835,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe AFX_MSGMAP* mzw(CProsperoBaseChartView* _this)
+	internal static unsafe AFX_MSGMAP* ProsperoBaseChartViewGetMessageMap(CProsperoBaseChartView* _this)
 	{
 		return CProsperoBaseChartView.GetThisMessageMap();
 	}
@@ -983,7 +983,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe AFX_MSGMAP* ncb(CProsperoBaseFormView* _this)
+	internal static unsafe AFX_MSGMAP* ProsperoBaseFormViewGetMessageMap(CProsperoBaseFormView* _this)
 	{
 		return CProsperoBaseFormView.GetThisMessageMap();
 	}
@@ -1086,7 +1086,7 @@ internal partial class Module1
 		return CProsperoFormViewException.CCmdTarget_CPPClassInfo;
 	}
 
-	internal static unsafe AFX_MSGMAP* ndl(CProsperoComboBox* _this)
+	internal static unsafe AFX_MSGMAP* ProsperoComboBoxGetMessageMap(CProsperoComboBox* _this)
 	{
 		return CProsperoComboBox.GetThisMessageMap();
 	}

@@ -71,7 +71,7 @@ internal static unsafe partial class Module1
         DDX_Text(pDX, 5756, (ATL.aa*)((nint)b + 16600));
     }
 
-    internal static unsafe AFX_MSGMAP* qle(CImportLineItemsForm* b) => qlf();
+    internal static unsafe AFX_MSGMAP* ImportLineItemsFormGetMessageMap(CImportLineItemsForm* b) => qlf();
 
     internal static unsafe uint qlh(CImportLineItemsForm* b) => 7u;
 
@@ -256,7 +256,7 @@ internal static unsafe partial class Module1
         DDX_Check(pDX, 5839, (int*)((nint)b + 6144));
     }
 
-    internal static unsafe AFX_MSGMAP* qmy(CImportHRFileForm* b) => qmz();
+    internal static unsafe AFX_MSGMAP* ImportHRFileFormGetMessageMap(CImportHRFileForm* b) => qmz();
 
     internal static unsafe uint qnb(CImportHRFileForm* b) => 7u;
 
@@ -333,7 +333,7 @@ internal static unsafe partial class Module1
 
     internal static unsafe CRuntimeClass* qny() => vnd();
 
-    internal static unsafe AFX_MSGMAP* qob(CInputCapitalView* b) => qoc();
+    internal static unsafe AFX_MSGMAP* InputCapitalViewGetMessageMap(CInputCapitalView* b) => qoc();
 
     /// <summary>
     /// A null grid pointer is ignored; the return value is 0 in both cases.
@@ -457,7 +457,7 @@ internal static unsafe partial class Module1
         DDX_Check(pDX, 5761, (int*)((nint)b + 15576));
     }
 
-    internal static unsafe AFX_MSGMAP* qun(CInputDefCapitalSetupTab* b) => quo();
+    internal static unsafe AFX_MSGMAP* InputDefCapitalSetupTabGetMessageMap(CInputDefCapitalSetupTab* b) => quo();
 
     internal static unsafe CRuntimeClass* qvm() => nhz();
 
@@ -526,7 +526,7 @@ internal static unsafe partial class Module1
         DDX_Control(pDX, 5957, (CWnd*)((nint)b + 74376));
     }
 
-    internal static unsafe AFX_MSGMAP* qvs(CInputDefHRSetupTab* b) => qvt();
+    internal static unsafe AFX_MSGMAP* InputDefHRSetupTabGetMessageMap(CInputDefHRSetupTab* b) => qvt();
 
     /// <summary>
     /// Creates a benefit, appends it to the list at offset 2904 of the object at 5192, marks it
@@ -631,7 +631,7 @@ internal static unsafe partial class Module1
         DDX_Control(pDX, 1000, (CWnd*)((nint)b + 29328));
     }
 
-    internal static unsafe AFX_MSGMAP* qyn(CInputDefinitionForm* b) => qyo();
+    internal static unsafe AFX_MSGMAP* InputDefinitionFormGetMessageMap(CInputDefinitionForm* b) => qyo();
 
     internal static unsafe uint qys(CInputDefinitionForm* b) => 9u;
 
@@ -672,7 +672,7 @@ internal static unsafe partial class Module1
         DDX_Control(pDX, 5461, (CWnd*)((nint)b + 5216));
     }
 
-    internal static unsafe AFX_MSGMAP* rca(CInputDefLayoutTab* b) => rcb();
+    internal static unsafe AFX_MSGMAP* InputDefLayoutTabGetMessageMap(CInputDefLayoutTab* b) => rcb();
 
     /// <summary>
     /// Stores the lock state first; the remaining controls read it back from the member so all of

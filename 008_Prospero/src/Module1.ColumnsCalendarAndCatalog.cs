@@ -18,7 +18,7 @@ internal partial class Module1 {
 		DDX_Control(pDX, 5831, (CWnd *)((long)dialog + 12416));
 		DDX_Control(pDX, 5676, (CWnd *)((long)dialog + 8944));
 	}
-	internal static unsafe AFX_MSGMAP *ohr(CBugReportDlg *dialog)
+	internal static unsafe AFX_MSGMAP *BugReportDlgGetMessageMap(CBugReportDlg *dialog)
 	{
 		return ohs();
 	}
@@ -222,7 +222,7 @@ internal partial class Module1 {
 	{
 		return vnd();
 	}
-	internal static unsafe AFX_MSGMAP *oiu(CCalendarView *view)
+	internal static unsafe AFX_MSGMAP *CalendarViewGetMessageMap(CCalendarView *view)
 	{
 		return oiv();
 	}
@@ -273,7 +273,7 @@ internal partial class Module1 {
 		DDX_Control(pDX, 5821, (CWnd *)((long)dialog + 5728));
 		DDX_DateTimeCtrl(pDX, 5821, (ATL.COleDateTime *)((long)dialog + 5856));
 	}
-	internal static unsafe AFX_MSGMAP *oki(CAddCapitalAsset *dialog)
+	internal static unsafe AFX_MSGMAP *AddCapitalAssetGetMessageMap(CAddCapitalAsset *dialog)
 	{
 		return okj();
 	}
@@ -315,7 +315,7 @@ internal partial class Module1 {
 		DDX_Radio(pDX, 5615, (int *)((long)view + 36496));
 		DDX_Control(pDX, 33056, (CWnd *)((long)view + 36504));
 	}
-	internal static unsafe AFX_MSGMAP *olv(CCatalogView *view)
+	internal static unsafe AFX_MSGMAP *CatalogViewGetMessageMap(CCatalogView *view)
 	{
 		return olw();
 	}
@@ -362,7 +362,7 @@ internal partial class Module1 {
 		DDX_Control(pDX, 1, (CWnd *)((long)dialog + 36624));
 		DDX_Text(pDX, 5974, (ATL.aa *)((long)dialog + 36612));
 	}
-	internal static unsafe AFX_MSGMAP *omy(CCatalogImport *dialog)
+	internal static unsafe AFX_MSGMAP *CatalogImportGetMessageMap(CCatalogImport *dialog)
 	{
 		return omz();
 	}
@@ -472,7 +472,7 @@ internal partial class Module1 {
 		DDX_Control(pDX, 5811, (CWnd *)((long)dialog + 33816));
 		DDX_Check(pDX, 5811, (int *)((long)dialog + 37288));
 	}
-	internal static unsafe AFX_MSGMAP *ooh(CCopyPlan *dialog)
+	internal static unsafe AFX_MSGMAP *CopyPlanGetMessageMap(CCopyPlan *dialog)
 	{
 		return ooi();
 	}
@@ -492,7 +492,7 @@ internal partial class Module1 {
 	{
 		return yag();
 	}
-	internal static unsafe AFX_MSGMAP *opg(CChildFrame *frame)
+	internal static unsafe AFX_MSGMAP *ChildFrameGetMessageMap(CChildFrame *frame)
 	{
 		return oph();
 	}
@@ -532,7 +532,7 @@ internal partial class Module1 {
 		DDX_Control(pDX, 5787, (CWnd *)((long)dialog + 19080));
 		DDX_DateTimeCtrl(pDX, 5787, (ATL.COleDateTime *)((long)dialog + 19208));
 	}
-	internal static unsafe AFX_MSGMAP *oqc(CClearItems *dialog)
+	internal static unsafe AFX_MSGMAP *ClearItemsGetMessageMap(CClearItems *dialog)
 	{
 		return oqd();
 	}
@@ -801,7 +801,7 @@ internal partial class Module1 {
 	{
 		return vnd();
 	}
-	internal static unsafe AFX_MSGMAP *ors(CColumnsView *view)
+	internal static unsafe AFX_MSGMAP *ColumnsViewGetMessageMap(CColumnsView *view)
 	{
 		return ort();
 	}

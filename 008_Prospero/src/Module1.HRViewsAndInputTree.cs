@@ -47,7 +47,7 @@ internal partial class Module1
         DDX_Control(pDX, 5888, (CWnd*)((nint)b + 54480));
     }
 
-    internal static unsafe AFX_MSGMAP* ree(CInputDefOptionsTab* b)
+    internal static unsafe AFX_MSGMAP* InputDefOptionsTabGetMessageMap(CInputDefOptionsTab* b)
     {
         return reg();
     }
@@ -94,7 +94,7 @@ internal partial class Module1
         DDX_Control(pDX, 5034, (CWnd*)((nint)b + 15584));
     }
 
-    internal static unsafe AFX_MSGMAP* rfi(CInputDefOverridesTab* b)
+    internal static unsafe AFX_MSGMAP* InputDefOverridesTabGetMessageMap(CInputDefOverridesTab* b)
     {
         return rfj();
     }
@@ -109,7 +109,7 @@ internal partial class Module1
         DDX_Control(pDX, 5034, (CWnd*)((nint)b + 15616));
     }
 
-    internal static unsafe AFX_MSGMAP* rgf(CInputDefSpreadMethodTab* b)
+    internal static unsafe AFX_MSGMAP* InputDefSpreadMethodTabGetMessageMap(CInputDefSpreadMethodTab* b)
     {
         return rgg();
     }
@@ -153,7 +153,7 @@ internal partial class Module1
         return vnd();
     }
 
-    internal static unsafe AFX_MSGMAP* rhd(CInputHRMasterView* b)
+    internal static unsafe AFX_MSGMAP* InputHRMasterViewGetMessageMap(CInputHRMasterView* b)
     {
         return rhe();
     }
@@ -417,7 +417,7 @@ internal partial class Module1
         return vnd();
     }
 
-    internal static unsafe AFX_MSGMAP* rlw(CInputHRView* b)
+    internal static unsafe AFX_MSGMAP* InputHRViewGetMessageMap(CInputHRView* b)
     {
         return rlx();
     }
@@ -576,7 +576,7 @@ internal partial class Module1
         return 1606u;
     }
 
-    internal static unsafe AFX_MSGMAP* rqz(CInputTreeBar* b)
+    internal static unsafe AFX_MSGMAP* InputTreeBarGetMessageMap(CInputTreeBar* b)
     {
         return rra();
     }
@@ -1032,7 +1032,7 @@ internal partial class Module1
         DDX_Check(pDX, 5819, (int*)((nint)b + 20424));
     }
 
-    internal static unsafe AFX_MSGMAP* rut(CIntegratePanelForm* b)
+    internal static unsafe AFX_MSGMAP* IntegratePanelFormGetMessageMap(CIntegratePanelForm* b)
     {
         return ruu();
     }
@@ -1074,7 +1074,7 @@ internal partial class Module1
         DDX_Control(pDX, 5036, (CWnd*)((nint)b + 15784));
     }
 
-    internal static unsafe AFX_MSGMAP* rvr(CIntegrationSettings* b)
+    internal static unsafe AFX_MSGMAP* IntegrationSettingsGetMessageMap(CIntegrationSettings* b)
     {
         return rvs();
     }

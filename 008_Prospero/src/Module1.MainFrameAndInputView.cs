@@ -574,7 +574,7 @@ internal partial class Module1
         return Module1.yoy();
     }
 
-    internal static AFX_MSGMAP uvg(CMainFrame pFrame)
+    internal static AFX_MSGMAP MainFrameGetMessageMap(CMainFrame pFrame)
     {
         return Module1.uvh();
     }
@@ -1084,7 +1084,7 @@ internal partial class Module1
         Module1.DDX_Check(pDX, 5138, ref pView.zoom_in);
     }
 
-    internal static AFX_MSGMAP vco(CGarvizaPreviewView pView)
+    internal static AFX_MSGMAP GarvizaPreviewViewGetMessageMap(CGarvizaPreviewView pView)
     {
         return Module1.vcp();
     }
@@ -1181,7 +1181,7 @@ internal partial class Module1
         return sslPolicyErrors == SslPolicyErrors.None;
     }
 
-    internal static AFX_MSGMAP vds(CGarvizaApp pApp)
+    internal static AFX_MSGMAP GarvizaAppGetMessageMap(CGarvizaApp pApp)
     {
         return Module1.vdt();
     }

@@ -57,7 +57,7 @@ internal partial class Module1
         DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
     }
 
-    internal static unsafe AFX_MSGMAP* nvq(CAssignmentsDlg* b)
+    internal static unsafe AFX_MSGMAP* AssignmentsDlgGetMessageMap(CAssignmentsDlg* b)
     {
         return nvr();
     }
@@ -332,7 +332,7 @@ internal partial class Module1
         DDX_Text(pDX, 5762, (ATL.aa*)(int*)((nint)b + 19336L));
     }
 
-    internal static unsafe AFX_MSGMAP* nxl(AttributeFilters* b)
+    internal static unsafe AFX_MSGMAP* AttributeFiltersGetMessageMap(AttributeFilters* b)
     {
         return nxm();
     }
@@ -385,7 +385,7 @@ internal partial class Module1
         DDX_Text(pDX, 5747, (ATL.aa*)(int*)((nint)b + 17272L));
     }
 
-    internal static unsafe AFX_MSGMAP* nyh(AttributeSearch* b)
+    internal static unsafe AFX_MSGMAP* AttributeSearchGetMessageMap(AttributeSearch* b)
     {
         return nyi();
     }
@@ -411,7 +411,7 @@ internal partial class Module1
         DDX_Control(pDX, 1160, (CWnd*)(int*)((nint)b + 67568L));
     }
 
-    internal static unsafe AFX_MSGMAP* nzc(CBackStagePagePrint* b)
+    internal static unsafe AFX_MSGMAP* BackStagePagePrintGetMessageMap(CBackStagePagePrint* b)
     {
         return nzd();
     }
@@ -499,7 +499,7 @@ internal partial class Module1
         DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 31768L));
     }
 
-    internal static unsafe AFX_MSGMAP* oaa(CBackStagePageHelp* b)
+    internal static unsafe AFX_MSGMAP* BackStagePageHelpGetMessageMap(CBackStagePageHelp* b)
     {
         return oab();
     }
@@ -656,7 +656,7 @@ internal partial class Module1
         return xxz();
     }
 
-    internal static unsafe AFX_MSGMAP* obn(CBCGPGanttDemoView* b)
+    internal static unsafe AFX_MSGMAP* BCGPGanttDemoViewGetMessageMap(CBCGPGanttDemoView* b)
     {
         return obo();
     }
@@ -873,7 +873,7 @@ internal partial class Module1
         DDV_MaxChars(pDX, (ATL.aa*)filterText, 24);
     }
 
-    internal static unsafe AFX_MSGMAP* odo(CBenefitFilterDlg* b)
+    internal static unsafe AFX_MSGMAP* BenefitFilterDlgGetMessageMap(CBenefitFilterDlg* b)
     {
         return odp();
     }
@@ -941,7 +941,7 @@ internal partial class Module1
         DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
     }
 
-    internal static unsafe AFX_MSGMAP* oeh(CBonusNamesDlg* b)
+    internal static unsafe AFX_MSGMAP* BonusNamesDlgGetMessageMap(CBonusNamesDlg* b)
     {
         return oei();
     }
@@ -1174,7 +1174,7 @@ internal partial class Module1
         return vnd();
     }
 
-    internal static unsafe AFX_MSGMAP* ogj(CBookCodesView* b)
+    internal static unsafe AFX_MSGMAP* BookCodesViewGetMessageMap(CBookCodesView* b)
     {
         return ogk();
     }

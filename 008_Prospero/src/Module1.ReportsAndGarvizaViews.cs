@@ -171,7 +171,7 @@ internal partial class Module1
       }
     }
     
-    internal unsafe static AFX_MSGMAP* vkx(CGarvizaPasswordEdit* self)
+    internal unsafe static AFX_MSGMAP* GarvizaPasswordEditGetMessageMap(CGarvizaPasswordEdit* self)
     {
       return Module1.vky();
     }
@@ -228,7 +228,7 @@ internal partial class Module1
       return Module1.xyd();
     }
     
-    internal unsafe static AFX_MSGMAP* vli(CGarvizaDoc* self)
+    internal unsafe static AFX_MSGMAP* GarvizaDocGetMessageMap(CGarvizaDoc* self)
     {
       return Module1.vlj();
     }
@@ -302,7 +302,7 @@ internal partial class Module1
       return Module1.ope();
     }
     
-    internal unsafe static AFX_MSGMAP* vmq(CGarvizaPreviewFrame* self)
+    internal unsafe static AFX_MSGMAP* GarvizaPreviewFrameGetMessageMap(CGarvizaPreviewFrame* self)
     {
       return Module1.vmr();
     }
@@ -369,7 +369,7 @@ internal partial class Module1
       return Module1.yqz();
     }
     
-    internal unsafe static AFX_MSGMAP* vnf(CGarvizaView* self)
+    internal unsafe static AFX_MSGMAP* GarvizaViewGetMessageMap(CGarvizaView* self)
     {
       return Module1.vng();
     }
@@ -642,7 +642,7 @@ internal partial class Module1
       return Module1.vnd();
     }
     
-    internal unsafe static AFX_MSGMAP* vsq(CReportsView* self)
+    internal unsafe static AFX_MSGMAP* ReportsViewGetMessageMap(CReportsView* self)
     {
       return Module1.vsr();
     }
@@ -1121,7 +1121,7 @@ internal partial class Module1
       return 178;
     }
     
-    internal unsafe static AFX_MSGMAP* vyd(CReportsTreeBar* self)
+    internal unsafe static AFX_MSGMAP* ReportsTreeBarGetMessageMap(CReportsTreeBar* self)
     {
       return Module1.vye();
     }

@@ -2,14 +2,14 @@ using System;
 
 internal partial class Module1
 {
-  internal static unsafe AFX_MSGMAP* tkp(CCollectionDefinitionFrame* b)
+  internal static unsafe AFX_MSGMAP* CollectionDefinitionFrameGetMessageMap(CCollectionDefinitionFrame* b)
   {
     return Module1.tkq();
   }
 
   internal static unsafe uint tks(CReportLibraryTreeBar* b) => 745;
 
-  internal static unsafe AFX_MSGMAP* tkt(CReportLibraryTreeBar* b)
+  internal static unsafe AFX_MSGMAP* ReportLibraryTreeBarGetMessageMap(CReportLibraryTreeBar* b)
   {
     return Module1.tku();
   }
@@ -93,7 +93,7 @@ internal partial class Module1
     Module1.DDX_Text(pDX, 5573, (ATL.aa*) ((IntPtr) (void*) b + 30552));
   }
 
-  internal static unsafe AFX_MSGMAP* tlz(CReportListDlg* b)
+  internal static unsafe AFX_MSGMAP* ReportListDlgGetMessageMap(CReportListDlg* b)
   {
     return Module1.tma();
   }
@@ -182,7 +182,7 @@ internal partial class Module1
     Module1.DDX_Check(pDX, 5828, (int*) ((IntPtr) (void*) b + 87440));
   }
 
-  internal static unsafe AFX_MSGMAP* tmx(CReportRuntimeOptions* b)
+  internal static unsafe AFX_MSGMAP* ReportRuntimeOptionsGetMessageMap(CReportRuntimeOptions* b)
   {
     return Module1.tmy();
   }
@@ -253,7 +253,7 @@ internal partial class Module1
     Module1.DDX_Check(pDX, 5828, (int*) ((IntPtr) (void*) b + 15992));
   }
 
-  internal static unsafe AFX_MSGMAP* tog(ReportRuntimeOutputTab* b)
+  internal static unsafe AFX_MSGMAP* ReportRuntimeOutputTabGetMessageMap(ReportRuntimeOutputTab* b)
   {
     return Module1.toh();
   }
@@ -295,7 +295,7 @@ internal partial class Module1
     Module1.DDX_Text(pDX, 5573, (ATL.aa*) ((IntPtr) (void*) b + 27308));
   }
 
-  internal static unsafe AFX_MSGMAP* tos(ReportRuntimePromptTab* b)
+  internal static unsafe AFX_MSGMAP* ReportRuntimePromptTabGetMessageMap(ReportRuntimePromptTab* b)
   {
     return Module1.tot();
   }
@@ -339,7 +339,7 @@ internal partial class Module1
     Module1.DDX_Check(pDX, 5586, (int*) ((IntPtr) (void*) b + 47328));
   }
 
-  internal static unsafe AFX_MSGMAP* tpl(ReportRuntimeViewTab* b)
+  internal static unsafe AFX_MSGMAP* ReportRuntimeViewTabGetMessageMap(ReportRuntimeViewTab* b)
   {
     return Module1.tpm();
   }
@@ -379,7 +379,7 @@ internal partial class Module1
     Module1.DDX_Check(pDX, 5768, (int*) ((IntPtr) (void*) b + 33088));
   }
 
-  internal static unsafe AFX_MSGMAP* tpw(CReportVisibility* b)
+  internal static unsafe AFX_MSGMAP* ReportVisibilityGetMessageMap(CReportVisibility* b)
   {
     return Module1.tpx();
   }
@@ -435,7 +435,7 @@ internal partial class Module1
     Module1.DDX_Check(pDX, 5768, (int*) ((IntPtr) (void*) b + 22672));
   }
 
-  internal static unsafe AFX_MSGMAP* tqr(CInputVisibility* b)
+  internal static unsafe AFX_MSGMAP* InputVisibilityGetMessageMap(CInputVisibility* b)
   {
     return Module1.tqs();
   }
@@ -587,7 +587,7 @@ internal partial class Module1
     return Module1.nog();
   }
 
-  internal static unsafe AFX_MSGMAP* tso(CRollupTreeView* b)
+  internal static unsafe AFX_MSGMAP* RollupTreeViewGetMessageMap(CRollupTreeView* b)
   {
     return Module1.tsp();
   }
@@ -765,7 +765,7 @@ internal partial class Module1
 
   internal static unsafe uint tvg(CRollupTreeBar* b) => 1157;
 
-  internal static unsafe AFX_MSGMAP* tvh(CRollupTreeBar* b)
+  internal static unsafe AFX_MSGMAP* RollupTreeBarGetMessageMap(CRollupTreeBar* b)
   {
     return Module1.tvi();
   }

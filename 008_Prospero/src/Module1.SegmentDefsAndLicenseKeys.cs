@@ -42,7 +42,7 @@ internal partial class Module1
         return xst();
     }
 
-    internal unsafe static AFX_MSGMAP* nes(CGarvizaGridTab* pThis)
+    internal unsafe static AFX_MSGMAP* GarvizaGridTabGetMessageMap(CGarvizaGridTab* pThis)
     {
         return net();
     }
@@ -831,7 +831,7 @@ internal partial class Module1
         return xtr();
     }
 
-    internal unsafe static AFX_MSGMAP* nie(CGarvizaBaseDialog* pThis)
+    internal unsafe static AFX_MSGMAP* GarvizaBaseDialogGetMessageMap(CGarvizaBaseDialog* pThis)
     {
         return nif();
     }
@@ -1143,7 +1143,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal unsafe static AFX_MSGMAP* nkb(CSplashScreen* pThis)
+    internal unsafe static AFX_MSGMAP* SplashScreenGetMessageMap(CSplashScreen* pThis)
     {
         return nkc();
     }
@@ -1178,7 +1178,7 @@ internal partial class Module1
         nkf();
     }
 
-    internal unsafe static AFX_MSGMAP* nkp(CTreeCtrlEx* pThis)
+    internal unsafe static AFX_MSGMAP* TreeCtrlExGetMessageMap(CTreeCtrlEx* pThis)
     {
         return nkq();
     }

@@ -237,7 +237,7 @@ internal partial class Module1
         xad((CWnd*)b);
     }
 
-    internal static unsafe AFX_MSGMAP* nlq(CWorkspaceTreeCtrl* b)
+    internal static unsafe AFX_MSGMAP* WorkspaceTreeCtrlGetMessageMap(CWorkspaceTreeCtrl* b)
     {
         return nlr();
     }
@@ -293,7 +293,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe AFX_MSGMAP* nmh(CTreePicker* b)
+    internal static unsafe AFX_MSGMAP* TreePickerGetMessageMap(CTreePicker* b)
     {
         return nmi();
     }
@@ -623,7 +623,7 @@ internal partial class Module1
         return xvl();
     }
 
-    internal static unsafe AFX_MSGMAP* nom(CTreeViewEx* b)
+    internal static unsafe AFX_MSGMAP* TreeViewExGetMessageMap(CTreeViewEx* b)
     {
         return non();
     }
@@ -988,7 +988,7 @@ internal partial class Module1
         DDX_Control(pDX, 0x13AC, (CWnd*)((nint)b + 23512));
     }
 
-    internal static unsafe AFX_MSGMAP* nrt(CAddRange* b)
+    internal static unsafe AFX_MSGMAP* AddRangeGetMessageMap(CAddRange* b)
     {
         return nru();
     }
@@ -1066,7 +1066,7 @@ internal partial class Module1
         DDX_Control(pDX, 0x1709, (CWnd*)((nint)b + 31200));
     }
 
-    internal static unsafe AFX_MSGMAP* nsp(CAddSecurityElement* b)
+    internal static unsafe AFX_MSGMAP* AddSecurityElementGetMessageMap(CAddSecurityElement* b)
     {
         return nsq();
     }
@@ -1085,7 +1085,7 @@ internal partial class Module1
         DDX_CBIndex(pDX, 0x1461, (int*)((nint)b + 5456));
     }
 
-    internal static unsafe AFX_MSGMAP* nth(CAddSummaryDlg* b)
+    internal static unsafe AFX_MSGMAP* AddSummaryDlgGetMessageMap(CAddSummaryDlg* b)
     {
         return nti();
     }
@@ -1119,7 +1119,7 @@ internal partial class Module1
         DDX_Control(pDX, 0x13AC, (CWnd*)((nint)b + 15736));
     }
 
-    internal static unsafe AFX_MSGMAP* ntt(CAdvancedCalcsDlg* b)
+    internal static unsafe AFX_MSGMAP* AdvancedCalcsDlgGetMessageMap(CAdvancedCalcsDlg* b)
     {
         return ntu();
     }
@@ -1172,7 +1172,7 @@ internal partial class Module1
         DDX_Control(pDX, 1, (CWnd*)((nint)b + 5456));
     }
 
-    internal static unsafe AFX_MSGMAP* nur(CAnnotateDlg* b)
+    internal static unsafe AFX_MSGMAP* AnnotateDlgGetMessageMap(CAnnotateDlg* b)
     {
         return nus();
     }

@@ -242,7 +242,7 @@ namespace Prospero
             DDX_Text(pDX, 5022, &pThis->m_csEntityDescription);
         }
 
-        internal static unsafe AFX_MSGMAP* uhi(CGanttDlg* pThis)
+        internal static unsafe AFX_MSGMAP* GanttDlgGetMessageMap(CGanttDlg* pThis)
         {
             return uhj();
         }
@@ -417,7 +417,7 @@ namespace Prospero
             DDX_Control(pDX, 738, &pThis->m_ctrReport);
         }
 
-        internal static unsafe AFX_MSGMAP* uiq(CChartView* pThis)
+        internal static unsafe AFX_MSGMAP* ChartViewGetMessageMap(CChartView* pThis)
         {
             return uir();
         }
@@ -776,7 +776,7 @@ namespace Prospero
             return vlg();
         }
 
-        internal static unsafe AFX_MSGMAP* ulq(CInputDoc* pThis)
+        internal static unsafe AFX_MSGMAP* InputDocGetMessageMap(CInputDoc* pThis)
         {
             return ulr();
         }
@@ -832,7 +832,7 @@ namespace Prospero
             return vlg();
         }
 
-        internal static unsafe AFX_MSGMAP* umg(CHRMasterDoc* pThis)
+        internal static unsafe AFX_MSGMAP* HRMasterDocGetMessageMap(CHRMasterDoc* pThis)
         {
             return umh();
         }
@@ -883,7 +883,7 @@ namespace Prospero
             return vlg();
         }
 
-        internal static unsafe AFX_MSGMAP* umw(CCustomEntryMasterDoc* pThis)
+        internal static unsafe AFX_MSGMAP* CustomEntryMasterDocGetMessageMap(CCustomEntryMasterDoc* pThis)
         {
             return umx();
         }
@@ -939,7 +939,7 @@ namespace Prospero
             ybu(pThis);
         }
 
-        internal static unsafe AFX_MSGMAP* unr(CInputFrame* pThis)
+        internal static unsafe AFX_MSGMAP* InputFrameGetMessageMap(CInputFrame* pThis)
         {
             return uns();
         }
@@ -987,7 +987,7 @@ namespace Prospero
             return ope();
         }
 
-        internal static unsafe AFX_MSGMAP* uog(CInputDefinitionFrame* pThis)
+        internal static unsafe AFX_MSGMAP* InputDefinitionFrameGetMessageMap(CInputDefinitionFrame* pThis)
         {
             return uoh();
         }
@@ -1020,7 +1020,7 @@ namespace Prospero
             return vnd();
         }
 
-        internal static unsafe AFX_MSGMAP* uoo(CInputView* pThis)
+        internal static unsafe AFX_MSGMAP* InputViewGetMessageMap(CInputView* pThis)
         {
             return uop();
         }

@@ -82,7 +82,7 @@ namespace Prospero
             DDX_Control(pDX, 5606, (CWnd*)((nint)self + 19536));
         }
 
-        internal static unsafe AFX_MSGMAP* txe(CRoundingAdjustments* self)
+        internal static unsafe AFX_MSGMAP* RoundingAdjustmentsGetMessageMap(CRoundingAdjustments* self)
         {
             return txf();
         }
@@ -140,7 +140,7 @@ namespace Prospero
             DDX_Control(pDX, 5034, (CWnd*)((nint)self + 5192));
         }
 
-        internal static unsafe AFX_MSGMAP* txu(CRuntimeDrillOrder* self)
+        internal static unsafe AFX_MSGMAP* RuntimeDrillOrderGetMessageMap(CRuntimeDrillOrder* self)
         {
             return txv();
         }
@@ -418,7 +418,7 @@ namespace Prospero
             return null;
         }
 
-        internal static unsafe AFX_MSGMAP* tzc(CSegmentBarPane* self)
+        internal static unsafe AFX_MSGMAP* SegmentBarPaneGetMessageMap(CSegmentBarPane* self)
         {
             return tzd();
         }
@@ -455,7 +455,7 @@ namespace Prospero
             return vnd();
         }
 
-        internal static unsafe AFX_MSGMAP* tzm(CSegmentMasterView* self)
+        internal static unsafe AFX_MSGMAP* SegmentMasterViewGetMessageMap(CSegmentMasterView* self)
         {
             return tzn();
         }
@@ -675,7 +675,7 @@ namespace Prospero
             DDX_Control(pDX, 5029, (CWnd*)((nint)self + 8776));
         }
 
-        internal static unsafe AFX_MSGMAP* ucf(CSetPasswordDlg* self)
+        internal static unsafe AFX_MSGMAP* SetPasswordDlgGetMessageMap(CSetPasswordDlg* self)
         {
             return ucg();
         }
@@ -691,7 +691,7 @@ namespace Prospero
             DDX_Text(pDX, 5056, (ATL.aa*)((nint)self + 8760));
         }
 
-        internal static unsafe AFX_MSGMAP* ucp(CSetPasswordEntryDlg* self)
+        internal static unsafe AFX_MSGMAP* SetPasswordEntryDlgGetMessageMap(CSetPasswordEntryDlg* self)
         {
             return ucq();
         }
@@ -818,7 +818,7 @@ namespace Prospero
             DDX_Check(pDX, 5138, (int*)((nint)self + 5728));
         }
 
-        internal static unsafe AFX_MSGMAP* udd(CDetailView* self)
+        internal static unsafe AFX_MSGMAP* DetailViewGetMessageMap(CDetailView* self)
         {
             return ude();
         }
