@@ -1099,17 +1099,17 @@ internal partial class Module1
 		SendMessageW(_this->m_hWnd, 352u, (uint)(systemMetrics + _this->m_iMouseScrollLines + 10), 0);
 	}
 
-	internal static unsafe void ndv(CProsperoData* _this)
+	internal static unsafe void MoveNext(CProsperoData* _this)
 	{
-		// The row advances only while data is present and not at end. Calling ndx also refreshes
+		// The row advances only while data is present and not at end. Calling IsEOF also refreshes
 		// m_bEOF.
-		if (nds(_this) != 0 && ndx(_this) == 0)
+		if (nds(_this) != 0 && IsEOF(_this) == 0)
 		{
 			_this->m_iRow++;
 		}
 	}
 
-	internal static unsafe int ndw(CProsperoData* _this)
+	internal static unsafe int MoveFirst(CProsperoData* _this)
 	{
 		// This returns -1 when nds reports no data. The row position is left unchanged in that
 		// case.
@@ -1121,7 +1121,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe int ndx(CProsperoData* _this)
+	internal static unsafe int IsEOF(CProsperoData* _this)
 	{
 		if (nds(_this) == 0)
 		{

@@ -732,10 +732,10 @@ internal partial class Module1 {
 		CColumnsObject *column;
 		bool constructed;
 
-		// Each record from the cursor becomes a new column object appended to pList; ndx is zero
+		// Each record from the cursor becomes a new column object appended to pList; IsEOF is zero
 		// while records remain, so an empty set adds nothing.
-		ndw((CProsperoData *)records);
-		if (ndx((CProsperoData *)records) == 0) {
+		MoveFirst((CProsperoData *)records);
+		if (IsEOF((CProsperoData *)records) == 0) {
 			do {
 				memory = (CColumnsObject *)@new(876);
 				constructed = false;
@@ -753,8 +753,8 @@ internal partial class Module1 {
 				}
 				oqx(records, column);
 				wzl((CObList *)pList, (CObject *)column);
-				ndv((CProsperoData *)records);
-			} while (ndx((CProsperoData *)records) == 0);
+				MoveNext((CProsperoData *)records);
+			} while (IsEOF((CProsperoData *)records) == 0);
 		}
 	}
 	[System.Security.SecuritySafeCritical]

@@ -619,8 +619,8 @@ internal partial class Module1
     internal static unsafe void rso(CInputTreeRecs* b, CTreeDataList* pList)
     {
         // Reads every record in the current result into the list. An empty result adds nothing.
-        ndw((CGarvizaData*)b);
-        if (ndx((CGarvizaData*)b) != 0)
+        MoveFirst((CGarvizaData*)b);
+        if (IsEOF((CGarvizaData*)b) != 0)
         {
             return;
         }
@@ -654,8 +654,8 @@ internal partial class Module1
             }
             rsf(b, ptr2);
             wzl((CObList*)pList, (CObject*)ptr2);
-            ndv((CGarvizaData*)b);
-        } while (ndx((CGarvizaData*)b) == 0);
+            MoveNext((CGarvizaData*)b);
+        } while (IsEOF((CGarvizaData*)b) == 0);
     }
 
     internal static unsafe void rsx(CInputTreeRecs* b, CInputDefinitionObject* pInput)

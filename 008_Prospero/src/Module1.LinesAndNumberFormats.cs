@@ -425,13 +425,13 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Reads records until ndx reports nonzero. Each record is loaded into a new tree object and
+	/// Reads records until IsEOF reports nonzero. Each record is loaded into a new tree object and
 	/// appended to pList in read order. pList is not cleared first, so existing entries stay.
 	/// </summary>
 	internal unsafe static void ReadLinesTreeRecords(CLinesTreeRecs* pThis, CTreeDataList* pList)
 	{
-		ndw((CGarvizaData*)pThis);
-		while (ndx((CGarvizaData*)pThis) == 0)
+		MoveFirst((CGarvizaData*)pThis);
+		while (IsEOF((CGarvizaData*)pThis) == 0)
 		{
 			CTreeDataObject* tObj = (CTreeDataObject*)@new(336u);
 			CTreeDataObject* result;
@@ -455,7 +455,7 @@ internal unsafe partial class Module1
 			wzl((CObList*)pList, (CObject*)result);
 			// Moves to the next record. Without this the loop would keep re-reading the same
 			// record.
-			ndv((CGarvizaData*)pThis);
+			MoveNext((CGarvizaData*)pThis);
 		}
 	}
 
@@ -925,8 +925,8 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal unsafe static void ReadNumberFormatsRecords(CNumberFormatsRecs* pThis, CNumberFormatsList* pNumberFormatsList)
 	{
-		ndw((CGarvizaData*)pThis);
-		while (ndx((CGarvizaData*)pThis) == 0)
+		MoveFirst((CGarvizaData*)pThis);
+		while (IsEOF((CGarvizaData*)pThis) == 0)
 		{
 			CNumberFormatsObject* tObj = (CNumberFormatsObject*)@new(220u);
 			CNumberFormatsObject* result;
@@ -948,7 +948,7 @@ internal unsafe partial class Module1
 			}
 			sjf(pThis, result);
 			wzl((CObList*)pNumberFormatsList, (CObject*)result);
-			ndv((CGarvizaData*)pThis);
+			MoveNext((CGarvizaData*)pThis);
 		}
 	}
 

@@ -548,14 +548,14 @@ internal partial class Module1
     }
     
     /// <summary>
-    /// Reads every record from the current query into pList. ndw moves to the start, ndx reports
-    /// the end, and ndv moves to the next record. When there are no records, the list is left
+    /// Reads every record from the current query into pList. MoveFirst moves to the start, IsEOF reports
+    /// the end, and MoveNext moves to the next record. When there are no records, the list is left
     /// unchanged and not cleared.
     /// </summary>
     internal unsafe static void vsb(CReportDataRecs* self, CReportDataList* pList)
     {
-      Module1.ndw((CGarvizaData*) self);
-      if (Module1.ndx((CGarvizaData*) self) != 0)
+      Module1.MoveFirst((CGarvizaData*) self);
+      if (Module1.IsEOF((CGarvizaData*) self) != 0)
         return;
       do
       {
@@ -578,9 +578,9 @@ internal partial class Module1
         // The record is filled before it is appended, so the list never holds a half-read record.
         Module1.vsc(self, record, 0);
         Module1.wzl((CObList*) pList, (CObject*) record);
-        Module1.ndv((CGarvizaData*) self);
+        Module1.MoveNext((CGarvizaData*) self);
       }
-      while (Module1.ndx((CGarvizaData*) self) == 0);
+      while (Module1.IsEOF((CGarvizaData*) self) == 0);
     }
     
     /// <summary>
@@ -588,8 +588,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void vsh(CReportDataRecs* self, CBatchDataList* pList)
     {
-      Module1.ndw((CGarvizaData*) self);
-      if (Module1.ndx((CGarvizaData*) self) != 0)
+      Module1.MoveFirst((CGarvizaData*) self);
+      if (Module1.IsEOF((CGarvizaData*) self) != 0)
         return;
       do
       {
@@ -611,9 +611,9 @@ internal partial class Module1
         }
         Module1.vsi(self, batch, 0);
         Module1.wzl((CObList*) pList, (CObject*) batch);
-        Module1.ndv((CGarvizaData*) self);
+        Module1.MoveNext((CGarvizaData*) self);
       }
-      while (Module1.ndx((CGarvizaData*) self) == 0);
+      while (Module1.IsEOF((CGarvizaData*) self) == 0);
     }
     
     internal unsafe static CObject* vsm()
@@ -1167,8 +1167,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void vzw(CReportsTreeRecs* self, CTreeDataList* pList)
     {
-      Module1.ndw((CGarvizaData*) self);
-      if (Module1.ndx((CGarvizaData*) self) != 0)
+      Module1.MoveFirst((CGarvizaData*) self);
+      if (Module1.IsEOF((CGarvizaData*) self) != 0)
         return;
       do
       {
@@ -1190,9 +1190,9 @@ internal partial class Module1
         }
         Module1.vzr(self, treeData);
         Module1.wzl((CObList*) pList, (CObject*) treeData);
-        Module1.ndv((CGarvizaData*) self);
+        Module1.MoveNext((CGarvizaData*) self);
       }
-      while (Module1.ndx((CGarvizaData*) self) == 0);
+      while (Module1.IsEOF((CGarvizaData*) self) == 0);
     }
     
     /// <summary>

@@ -88,10 +88,10 @@ namespace Prospero
 
         internal static unsafe void ufu(CEntitiesRecs* pThis, CColorList* pList)
         {
-            // ndw runs before the loop and ndx returning 0 means a record is available. An empty
+            // MoveFirst runs before the loop and IsEOF returning 0 means a record is available. An empty
             // record set adds nothing to the list.
-            ndw(pThis);
-            if (ndx(pThis) == 0)
+            MoveFirst(pThis);
+            if (IsEOF(pThis) == 0)
             {
                 do
                 {
@@ -115,18 +115,18 @@ namespace Prospero
                     }
                     ufv(pThis, colorObject);
                     wzl(pList, colorObject);
-                    ndv(pThis);
+                    MoveNext(pThis);
                 }
-                while (ndx(pThis) == 0);
+                while (IsEOF(pThis) == 0);
             }
         }
 
         internal static unsafe void ugb(CEntitiesRecs* pThis, CCurrencyList* pList)
         {
-            // This follows the same record loop as the colour loader: ndw first, then ndv after
-            // each row until ndx is nonzero.
-            ndw(pThis);
-            if (ndx(pThis) == 0)
+            // This follows the same record loop as the colour loader: MoveFirst first, then MoveNext after
+            // each row until IsEOF is nonzero.
+            MoveFirst(pThis);
+            if (IsEOF(pThis) == 0)
             {
                 do
                 {
@@ -156,9 +156,9 @@ namespace Prospero
                     {
                         pList->m_nBaseCurrencyCount = pList->m_nBaseCurrencyCount + 1;
                     }
-                    ndv(pThis);
+                    MoveNext(pThis);
                 }
-                while (ndx(pThis) == 0);
+                while (IsEOF(pThis) == 0);
             }
         }
 
@@ -166,8 +166,8 @@ namespace Prospero
         {
             // The first pass only builds the entity list. The two passes after it walk the
             // finished list, so every entity exists before ugg and ugi run for any of them.
-            ndw(pThis);
-            if (ndx(pThis) == 0)
+            MoveFirst(pThis);
+            if (IsEOF(pThis) == 0)
             {
                 do
                 {
@@ -191,14 +191,14 @@ namespace Prospero
                     }
                     ufl(pThis, entitiesObject);
                     wzl(pList, entitiesObject);
-                    ndv(pThis);
+                    MoveNext(pThis);
                 }
-                while (ndx(pThis) == 0);
+                while (IsEOF(pThis) == 0);
             }
 
-            // ndw is called again before each later pass, so each pass starts with the record set
+            // MoveFirst is called again before each later pass, so each pass starts with the record set
             // restarted.
-            ndw(pThis);
+            MoveFirst(pThis);
             CObList.CNode* node = pList->m_pNodeHead;
             while (node != null)
             {
@@ -209,7 +209,7 @@ namespace Prospero
 
             // ugi runs only after ugg has finished for every entity. The order of these passes
             // matters.
-            ndw(pThis);
+            MoveFirst(pThis);
             node = pList->m_pNodeHead;
             while (node != null)
             {

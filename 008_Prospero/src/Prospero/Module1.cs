@@ -6,17 +6,17 @@ namespace Prospero
     internal partial class Module1
     {
         /// <summary>
-        /// Fills pList with one 336-byte object per record. ndw runs once before the loop, and the
-        /// loop keeps going while ndx returns 0. If ndx is already nonzero on entry, pList gets
+        /// Fills pList with one 336-byte object per record. MoveFirst runs once before the loop, and the
+        /// loop keeps going while IsEOF returns 0. If IsEOF is already nonzero on entry, pList gets
         /// nothing added.
         /// </summary>
         internal static unsafe void tws(CRollupTreeRecs* self, CTreeDataList* pList, int bCopyDataTable)
         {
-            ndw((CProsperoData*)self);
-            if (ndx((CProsperoData*)self) == 0)
+            MoveFirst((CProsperoData*)self);
+            if (IsEOF((CProsperoData*)self) == 0)
             {
                 // Each pass builds one object, lets twr fill it from the current record, appends
-                // it, then calls ndv before the next ndx check. Skipping ndv would leave ndx to
+                // it, then calls MoveNext before the next IsEOF check. Skipping MoveNext would leave IsEOF to
                 // test the same position again.
                 do
                 {
@@ -50,9 +50,9 @@ namespace Prospero
                     // whether twr copies the table for every item.
                     twr(self, item, bCopyDataTable);
                     wzl((CObList*)pList, (CObject*)item);
-                    ndv((CProsperoData*)self);
+                    MoveNext((CProsperoData*)self);
                 }
-                while (ndx((CProsperoData*)self) == 0);
+                while (IsEOF((CProsperoData*)self) == 0);
             }
         }
 
@@ -527,14 +527,14 @@ namespace Prospero
                 // nfh runs before reading, so pList ends up holding only the records read in this
                 // pass.
                 nfh(pList);
-                ndw((CProsperoData*)self);
-                if (ndx((CProsperoData*)self) == 0)
+                MoveFirst((CProsperoData*)self);
+                if (IsEOF((CProsperoData*)self) == 0)
                 {
                     do
                     {
                         CAccountTypeObject* item;
                         // Each record becomes a 216-byte object that ubd fills before it is
-                        // appended. The loop ends when ndx returns nonzero.
+                        // appended. The loop ends when IsEOF returns nonzero.
                         CAccountTypeObject* allocated = (CAccountTypeObject*)@new(216u);
                         bool constructed = false;
                         try
@@ -558,9 +558,9 @@ namespace Prospero
                         }
                         ubd(self, item);
                         wzl((CObList*)pList, (CObject*)item);
-                        ndv((CProsperoData*)self);
+                        MoveNext((CProsperoData*)self);
                     }
-                    while (ndx((CProsperoData*)self) == 0);
+                    while (IsEOF((CProsperoData*)self) == 0);
                 }
             }
         }
@@ -572,11 +572,11 @@ namespace Prospero
         internal static unsafe void ubh(CSegmentDefinitionRecs* self, CSegmentDefinitionObjectList* pList)
         {
             nfq(pList);
-            ndw((CProsperoData*)self);
+            MoveFirst((CProsperoData*)self);
             CSegmentDefinitionObject* item;
             CSegmentDefinitionObject* allocated;
             int flaggedCount = 0;
-            if (ndx((CProsperoData*)self) == 0)
+            if (IsEOF((CProsperoData*)self) == 0)
             {
                 do
                 {
@@ -609,9 +609,9 @@ namespace Prospero
                         flaggedCount = flaggedCount + 1;
                     }
                     wzl((CObList*)pList, (CObject*)item);
-                    ndv((CProsperoData*)self);
+                    MoveNext((CProsperoData*)self);
                 }
-                while (ndx((CProsperoData*)self) == 0);
+                while (IsEOF((CProsperoData*)self) == 0);
             }
             *(int*)((nint)pList + 36) = flaggedCount;
         }
@@ -623,8 +623,8 @@ namespace Prospero
         internal static unsafe void ubo(CSegmentMasterRecs* self, CSegmentItemObjectList* pList)
         {
             ngl(pList);
-            ndw((CProsperoData*)self);
-            if (ndx((CProsperoData*)self) == 0)
+            MoveFirst((CProsperoData*)self);
+            if (IsEOF((CProsperoData*)self) == 0)
             {
                 do
                 {
@@ -652,9 +652,9 @@ namespace Prospero
                     }
                     ubm(self, item);
                     wzl((CObList*)pList, (CObject*)item);
-                    ndv((CProsperoData*)self);
+                    MoveNext((CProsperoData*)self);
                 }
-                while (ndx((CProsperoData*)self) == 0);
+                while (IsEOF((CProsperoData*)self) == 0);
             }
         }
 
