@@ -383,7 +383,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void msn(CIntArray* _this, CArchive* ar)
+	internal static unsafe void SerializeIntArray(CIntArray* _this, CArchive* ar)
 	{
 		if ((ar->m_nMode & 1) == 0)
 		{
@@ -728,7 +728,7 @@ internal partial class Module1
 		return returnValue;
 	}
 
-	internal static unsafe void mye(CProsperoBaseChartDoc* _this, CArchive* ar)
+	internal static unsafe void SerializeProsperoBaseChartDoc(CProsperoBaseChartDoc* _this, CArchive* ar)
 	{
 	}
 
@@ -840,7 +840,7 @@ internal partial class Module1
 		return CProsperoBaseChartView.GetThisMessageMap();
 	}
 
-	internal static unsafe int nab(CProsperoBaseChartView* _this, tagCREATESTRUCTW* cs)
+	internal static unsafe int ProsperoBaseChartViewPreCreateWindow(CProsperoBaseChartView* _this, tagCREATESTRUCTW* cs)
 	{
 		return ((CView*)_this)->PreCreateWindow(cs);
 	}
@@ -872,7 +872,7 @@ internal partial class Module1
 		nbg(_this);
 	}
 
-	internal static unsafe void nau(CProsperoBaseChartView* _this, uint nType, int cx, int cy)
+	internal static unsafe void ProsperoBaseChartViewOnSize(CProsperoBaseChartView* _this, uint nType, int cx, int cy)
 	{
 		((CBCGPChartView*)_this)->OnSize(nType, cx, cy);
 	}
@@ -988,7 +988,7 @@ internal partial class Module1
 		return CProsperoBaseFormView.GetThisMessageMap();
 	}
 
-	internal static unsafe int ncg(CProsperoBaseFormView* _this, tagCREATESTRUCTW* cs)
+	internal static unsafe int ProsperoBaseFormViewPreCreateWindow(CProsperoBaseFormView* _this, tagCREATESTRUCTW* cs)
 	{
 		return ((CView*)_this)->PreCreateWindow(cs);
 	}
@@ -998,17 +998,17 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe void nci(CProsperoBaseFormView* _this, CDC* pDC, CPrintInfo* pInfo)
+	internal static unsafe void ProsperoBaseFormViewOnBeginPrinting(CProsperoBaseFormView* _this, CDC* pDC, CPrintInfo* pInfo)
 	{
 		((CView*)_this)->OnBeginPrinting(pDC, pInfo);
 	}
 
-	internal static unsafe void ncj(CProsperoBaseFormView* _this, CDC* pDC, CPrintInfo* pInfo)
+	internal static unsafe void ProsperoBaseFormViewOnEndPrinting(CProsperoBaseFormView* _this, CDC* pDC, CPrintInfo* pInfo)
 	{
 		((CView*)_this)->OnEndPrinting(pDC, pInfo);
 	}
 
-	internal static unsafe void nck(CProsperoBaseFormView* _this, CDC* pDC, CPrintInfo* pInfo)
+	internal static unsafe void ProsperoBaseFormViewOnPrint(CProsperoBaseFormView* _this, CDC* pDC, CPrintInfo* pInfo)
 	{
 		((CView*)_this)->OnPrint(pDC, pInfo);
 	}

@@ -362,7 +362,7 @@ internal static unsafe partial class Module1
     /// <summary>
     /// The base resize runs first so the layout step below works with the new client size.
     /// </summary>
-    internal static unsafe void qow(CInputCapitalView* b, uint nType, int cx, int cy)
+    internal static unsafe void InputCapitalViewOnSize(CInputCapitalView* b, uint nType, int cx, int cy)
     {
         ycj(b, nType, cx, cy);
         qov(b);

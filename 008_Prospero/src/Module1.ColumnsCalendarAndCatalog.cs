@@ -230,7 +230,7 @@ internal partial class Module1 {
 	{
 		xgh((CObList *)list);
 	}
-	internal static unsafe void ojg(CCalendarView *view, CView *pSender, int lHint, CObject *pHint)
+	internal static unsafe void CalendarViewOnUpdate(CCalendarView *view, CView *pSender, int lHint, CObject *pHint)
 	{
 	}
 	internal static unsafe uint ojq(CCalendarView *view)
@@ -855,7 +855,7 @@ internal partial class Module1 {
 			oso(view, -1, -1);
 		}
 	}
-	internal static unsafe void osp(CColumnsView *view, CView *pSender, int lHint, CObject *pHint)
+	internal static unsafe void ColumnsViewOnUpdate(CColumnsView *view, CView *pSender, int lHint, CObject *pHint)
 	{
 		if (lHint == 1) {
 			osi(view);
@@ -880,7 +880,7 @@ internal partial class Module1 {
 			}
 		}
 	}
-	internal static unsafe int otb(CColumnsView *view, tagCREATESTRUCTW *lpCreateStruct)
+	internal static unsafe int ColumnsViewOnCreate(CColumnsView *view, tagCREATESTRUCTW *lpCreateStruct)
 	{
 		int result;
 

@@ -279,7 +279,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void rib(CInputHRMasterView* b, uint nType, int cx, int cy)
+    internal static unsafe void InputHRMasterViewOnSize(CInputHRMasterView* b, uint nType, int cx, int cy)
     {
         ycj((CBCGPGridView*)b, nType, cx, cy);
         ria(b);
@@ -500,7 +500,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void rmw(CInputHRView* b, uint nType, int cx, int cy)
+    internal static unsafe void InputHRViewOnSize(CInputHRView* b, uint nType, int cx, int cy)
     {
         ycj((CBCGPGridView*)b, nType, cx, cy);
         rmv(b);
@@ -581,7 +581,7 @@ internal partial class Module1
         return rra();
     }
 
-    internal static unsafe int rre(CInputTreeBar* b, tagCREATESTRUCTW* lpCreateStruct)
+    internal static unsafe int InputTreeBarOnCreate(CInputTreeBar* b, tagCREATESTRUCTW* lpCreateStruct)
     {
         if (ssg((CGarvizaBaseTreeBar*)b, lpCreateStruct) == -1)
         {

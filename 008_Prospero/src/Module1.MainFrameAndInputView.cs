@@ -338,7 +338,7 @@ internal partial class Module1
         }
     }
 
-    internal static void uqc(CInputView pView, uint nType, int cx, int cy)
+    internal static void InputViewOnSize(CInputView pView, uint nType, int cx, int cy)
     {
         Module1.ycj((CBCGPGridView)pView, nType, cx, cy);
         Module1.uqb(pView);
@@ -828,7 +828,7 @@ internal partial class Module1
         Module1.SendMessageW(pFrame.Get_m_hWndMDIClient(), 548u, 0u, 1);
     }
 
-    internal static void vap(CMainFrame pFrame, uint nType, int cx, int cy)
+    internal static void MainFrameOnSize(CMainFrame pFrame, uint nType, int cx, int cy)
     {
         Module1.ykw((CBCGPMDIFrameWnd)pFrame, nType, cx, cy);
         Module1.RedrawWindow(pFrame.Get_m_wndClientArea().Get_m_hWnd(), 0, 0, 261);

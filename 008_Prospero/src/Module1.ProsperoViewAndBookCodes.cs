@@ -1179,7 +1179,7 @@ internal partial class Module1
         return ogk();
     }
 
-    internal static unsafe void ogs(CBookCodesView* b, CView* pSender, int lHint, CObject* pHint)
+    internal static unsafe void BookCodesViewOnUpdate(CBookCodesView* b, CView* pSender, int lHint, CObject* pHint)
     {
     }
 

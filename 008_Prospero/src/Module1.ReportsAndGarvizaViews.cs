@@ -42,7 +42,7 @@ internal partial class Module1
     /// Lets the base edit create the window first. The mask text is applied only if creation
     /// succeeded, because -1 means the window does not exist.
     /// </summary>
-    internal unsafe static int vki(CGarvizaMaskEdit* self, tagCREATESTRUCTW* lpCreateStruct)
+    internal unsafe static int GarvizaMaskEditOnCreate(CGarvizaMaskEdit* self, tagCREATESTRUCTW* lpCreateStruct)
     {
       if (Module1.yqh((CBCGPEdit*) self, lpCreateStruct) == -1)
         return -1;
@@ -247,7 +247,7 @@ internal partial class Module1
     /// <summary>
     /// Serialization has no effect for this document.
     /// </summary>
-    internal unsafe static void vlu(CGarvizaDoc* self, CArchive* ar)
+    internal unsafe static void SerializeGarvizaDoc(CGarvizaDoc* self, CArchive* ar)
     {
     }
     
@@ -1090,7 +1090,7 @@ internal partial class Module1
     /// <summary>
     /// The base grid view is resized first, so vww works with the new size.
     /// </summary>
-    internal unsafe static void vwx(CReportsView* self, uint nType, int cx, int cy)
+    internal unsafe static void ReportsViewOnSize(CReportsView* self, uint nType, int cx, int cy)
     {
       Module1.ycj((CBCGPGridView*) self, nType, cx, cy);
       Module1.vww(self);
@@ -1129,7 +1129,7 @@ internal partial class Module1
     /// <summary>
     /// When the field at +6204 is zero after base creation, the field at +6068 is reset to 0.
     /// </summary>
-    internal unsafe static int vyi(CReportsTreeBar* self, tagCREATESTRUCTW* lpCreateStruct)
+    internal unsafe static int ReportsTreeBarOnCreate(CReportsTreeBar* self, tagCREATESTRUCTW* lpCreateStruct)
     {
       if (Module1.ssg((CGarvizaBaseTreeBar*) self, lpCreateStruct) == -1)
         return -1;

@@ -18,7 +18,7 @@ internal partial class Module1
   /// Base creation must succeed first, and -1 aborts window creation. The field at +6068 is reset
   /// only when +6204 is zero.
   /// </summary>
-  internal static unsafe int tky(CReportLibraryTreeBar* b, tagCREATESTRUCTW* lpCreateStruct)
+  internal static unsafe int ReportLibraryTreeBarOnCreate(CReportLibraryTreeBar* b, tagCREATESTRUCTW* lpCreateStruct)
   {
     if (Module1.ssg((CGarvizaBaseTreeBar*) b, lpCreateStruct) == -1)
       return -1;
@@ -773,7 +773,7 @@ internal partial class Module1
   /// <summary>
   /// Maps any base-creation result other than -1 to 0, so creation succeeds.
   /// </summary>
-  internal static unsafe int tvm(CRollupTreeBar* b, tagCREATESTRUCTW* lpCreateStruct)
+  internal static unsafe int RollupTreeBarOnCreate(CRollupTreeBar* b, tagCREATESTRUCTW* lpCreateStruct)
   {
     return Module1.ssg((CGarvizaBaseTreeBar*) b, lpCreateStruct) != -1 ? 0 : -1;
   }

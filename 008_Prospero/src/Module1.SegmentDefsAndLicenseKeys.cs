@@ -1153,7 +1153,7 @@ internal partial class Module1
     /// when bjg is non-zero, with bjg as the interval in milliseconds. With bjg at zero no timer
     /// runs, so the screen stays until it is closed some other way.
     /// </summary>
-    internal unsafe static int nkh(CSplashScreen* pThis, tagCREATESTRUCTW* lpCreateStruct)
+    internal unsafe static int SplashScreenOnCreate(CSplashScreen* pThis, tagCREATESTRUCTW* lpCreateStruct)
     {
         if (xad((CWnd*)pThis) == -1)
         {

@@ -357,7 +357,7 @@ namespace Prospero
             return result;
         }
 
-        internal static unsafe void uig(CChartDoc* pThis, CArchive* ar)
+        internal static unsafe void SerializeChartDoc(CChartDoc* pThis, CArchive* ar)
         {
         }
 
@@ -424,7 +424,7 @@ namespace Prospero
 
         internal static unsafe int uiw(CChartView* pThis, tagCREATESTRUCTW* cs)
         {
-            return nab(pThis, cs);
+            return ProsperoBaseChartViewPreCreateWindow(pThis, cs);
         }
 
         internal static unsafe void uix(CChartView* pThis, CDC* pDC)
@@ -797,7 +797,7 @@ namespace Prospero
             return result;
         }
 
-        internal static unsafe void ulz(CInputDoc* pThis, CArchive* ar)
+        internal static unsafe void SerializeInputDoc(CInputDoc* pThis, CArchive* ar)
         {
         }
 
@@ -851,7 +851,7 @@ namespace Prospero
             return result;
         }
 
-        internal static unsafe void ump(CHRMasterDoc* pThis, CArchive* ar)
+        internal static unsafe void SerializeHRMasterDoc(CHRMasterDoc* pThis, CArchive* ar)
         {
         }
 
@@ -902,7 +902,7 @@ namespace Prospero
             return result;
         }
 
-        internal static unsafe void unf(CCustomEntryMasterDoc* pThis, CArchive* ar)
+        internal static unsafe void SerializeCustomEntryMasterDoc(CCustomEntryMasterDoc* pThis, CArchive* ar)
         {
         }
 

@@ -480,7 +480,7 @@ namespace Prospero
             vnv((CProsperoView*)self, pDC, pInfo);
         }
 
-        internal static unsafe void uaa(CSegmentMasterView* self, CView* pSender, int lHint, CObject* pHint)
+        internal static unsafe void SegmentMasterViewOnUpdate(CSegmentMasterView* self, CView* pSender, int lHint, CObject* pHint)
         {
         }
 
@@ -863,7 +863,7 @@ namespace Prospero
             xsf((CView*)self, pDC, pInfo);
         }
 
-        internal static unsafe void udq(CDetailView* self, CWnd* pWnd, CPoint point)
+        internal static unsafe void DetailViewOnContextMenu(CDetailView* self, CWnd* pWnd, CPoint point)
         {
         }
 
