@@ -443,10 +443,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* ProsperoButtonGetMessageMap(CProsperoButton* button)
     {
-        AFX_MSGMAP* afx_msgmap;
-
-        afx_msgmap = vjh();
-        return(afx_msgmap);
+        return vjh();
     }
 
     /// <summary>
@@ -468,10 +465,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* ProsperoURLButtonGetMessageMap(CProsperoURLButton* button)
     {
-        AFX_MSGMAP* afx_msgmap;
-
-        afx_msgmap = vjq();
-        return(afx_msgmap);
+        return vjq();
     }
 
     /// <summary>
@@ -514,10 +508,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* ProsperoMaskEditGetMessageMap(CProsperoMaskEdit* edit)
     {
-        AFX_MSGMAP* afx_msgmap;
-
-        afx_msgmap = vjw();
-        return(afx_msgmap);
+        return vjw();
     }
 
     /// <summary>
