@@ -11,10 +11,10 @@ internal partial class Module1
         nij((CProsperoBaseDialog*)b);
         xnr((CWnd*)b, 0);
         nux(b);
-        xcx((CWnd*)(int*)((nint)b + 5200L));
+        xcx((CWnd*)((nint)b + 5200L));
         if (*(int*)((nint)b + 5196L) != 0)
         {
-            xoh((CWnd*)(int*)((nint)b + 5456L), 0);
+            xoh((CWnd*)((nint)b + 5456L), 0);
             SendMessageW(*(int*)((nint)b + 5232L), 207u, 1u, 0);
         }
         return 0;
@@ -24,7 +24,7 @@ internal partial class Module1
     {
         // The text of the control at +5200 is saved into the string at +5184 before the dialog
         // closes, so it is still available afterwards.
-        xfi((CWnd*)(int*)((nint)b + 5200L), (ATL.aa*)(int*)((nint)b + 5184L));
+        xfi((CWnd*)((nint)b + 5200L), (ATL.aa*)((nint)b + 5184L));
         xnq((CBCGPDialog*)b);
     }
 
@@ -54,7 +54,7 @@ internal partial class Module1
 
     internal static unsafe void AssignmentsDlgDoDataExchange(CAssignmentsDlg* b, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
+        DDX_Control(pDX, 5034, (CWnd*)((nint)b + 15552L));
     }
 
     internal static unsafe AFX_MSGMAP* AssignmentsDlgGetMessageMap(CAssignmentsDlg* b)
@@ -325,8 +325,8 @@ internal partial class Module1
 
     internal static unsafe void AttributeFiltersDoDataExchange(AttributeFilters* b, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
-        DDX_Control(pDX, 5762, (CWnd*)(int*)((nint)b + 15736L));
+        DDX_Control(pDX, 5034, (CWnd*)((nint)b + 15552L));
+        DDX_Control(pDX, 5762, (CWnd*)((nint)b + 15736L));
         // The control and the text are both bound to id 5762. The control must be subclassed
         // first, before its text is exchanged.
         DDX_Text(pDX, 5762, (ATL.aa*)(int*)((nint)b + 19336L));
@@ -378,10 +378,10 @@ internal partial class Module1
 
     internal static unsafe void AttributeSearchDoDataExchange(AttributeSearch* b, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
-        DDX_Control(pDX, 17070, (CWnd*)(int*)((nint)b + 17016L));
+        DDX_Control(pDX, 5034, (CWnd*)((nint)b + 15552L));
+        DDX_Control(pDX, 17070, (CWnd*)((nint)b + 17016L));
         DDX_Text(pDX, 17070, (ATL.aa*)(int*)((nint)b + 17012L));
-        DDX_Control(pDX, 5747, (CWnd*)(int*)((nint)b + 17144L));
+        DDX_Control(pDX, 5747, (CWnd*)((nint)b + 17144L));
         DDX_Text(pDX, 5747, (ATL.aa*)(int*)((nint)b + 17272L));
     }
 
@@ -408,7 +408,7 @@ internal partial class Module1
     internal static unsafe void BackStagePagePrintDoDataExchange(CBackStagePagePrint* b, CDataExchange* pDX)
     {
         xwt((CBCGPRibbonBackstagePagePrint*)b, pDX);
-        DDX_Control(pDX, 1160, (CWnd*)(int*)((nint)b + 67568L));
+        DDX_Control(pDX, 1160, (CWnd*)((nint)b + 67568L));
     }
 
     internal static unsafe AFX_MSGMAP* BackStagePagePrintGetMessageMap(CBackStagePagePrint* b)
@@ -489,14 +489,14 @@ internal partial class Module1
 
     internal static unsafe void BackStagePageHelpDoDataExchange(CBackStagePageHelp* b, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 5742, (CWnd*)(int*)((nint)b + 5184L));
-        DDX_Control(pDX, 17015, (CWnd*)(int*)((nint)b + 8696L));
-        DDX_Control(pDX, 17013, (CWnd*)(int*)((nint)b + 12208L));
-        DDX_Control(pDX, 17014, (CWnd*)(int*)((nint)b + 15720L));
-        DDX_Control(pDX, 1106, (CWnd*)(int*)((nint)b + 19232L));
-        DDX_Control(pDX, 1108, (CWnd*)(int*)((nint)b + 19360L));
-        DDX_Control(pDX, 1105, (CWnd*)(int*)((nint)b + 19488L));
-        DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 31768L));
+        DDX_Control(pDX, 5742, (CWnd*)((nint)b + 5184L));
+        DDX_Control(pDX, 17015, (CWnd*)((nint)b + 8696L));
+        DDX_Control(pDX, 17013, (CWnd*)((nint)b + 12208L));
+        DDX_Control(pDX, 17014, (CWnd*)((nint)b + 15720L));
+        DDX_Control(pDX, 1106, (CWnd*)((nint)b + 19232L));
+        DDX_Control(pDX, 1108, (CWnd*)((nint)b + 19360L));
+        DDX_Control(pDX, 1105, (CWnd*)((nint)b + 19488L));
+        DDX_Control(pDX, 5034, (CWnd*)((nint)b + 31768L));
     }
 
     internal static unsafe AFX_MSGMAP* BackStagePageHelpGetMessageMap(CBackStagePageHelp* b)
@@ -865,8 +865,8 @@ internal partial class Module1
 
     internal static unsafe void BenefitFilterDlgDoDataExchange(CBenefitFilterDlg* b, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
-        DDX_Control(pDX, 5743, (CWnd*)(int*)((nint)b + 15736L));
+        DDX_Control(pDX, 5034, (CWnd*)((nint)b + 15552L));
+        DDX_Control(pDX, 5743, (CWnd*)((nint)b + 15736L));
         CBenefitFilterDlg* filterText = (CBenefitFilterDlg*)((nint)b + 15864L);
         DDX_Text(pDX, 5743, (ATL.aa*)filterText);
         // The benefit filter text is limited to 24 characters during validation.
@@ -938,7 +938,7 @@ internal partial class Module1
 
     internal static unsafe void BonusNamesDlgDoDataExchange(CBonusNamesDlg* b, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 5034, (CWnd*)(int*)((nint)b + 15552L));
+        DDX_Control(pDX, 5034, (CWnd*)((nint)b + 15552L));
     }
 
     internal static unsafe AFX_MSGMAP* BonusNamesDlgGetMessageMap(CBonusNamesDlg* b)
