@@ -1549,7 +1549,7 @@ namespace DorraTra
             }
             catch (Exception ex)
             {
-                string cmd = "status: " + trackCommand + " " + ex.Message;
+                string errorString = "status: " + trackCommand + " " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
                 SqlCommand command = new SqlCommand(s, connection);
@@ -1562,7 +1562,7 @@ namespace DorraTra
                 command.Parameters["@entity_id"].Value = iGarvizaEntity;
                 command.Parameters["@user_id"].Value = iGarvizaUser;
                 command.Parameters["@command_string"].Value = new SqlString(strComm);
-                command.Parameters["@error_string"].Value = new SqlString(cmd);
+                command.Parameters["@error_string"].Value = new SqlString(errorString);
                 command.Parameters["@feature"].Value = new SqlString("D365");
                 dataAdapter.InsertCommand = command;
                 dataAdapter.InsertCommand.Connection = connection;
@@ -1639,7 +1639,7 @@ namespace DorraTra
             }
             catch (Exception ex)
             {
-                string cmd = "status: " + trackCommand + " " + ex.Message;
+                string errorString = "status: " + trackCommand + " " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
                 SqlCommand command = new SqlCommand(s, connection);
@@ -1652,7 +1652,7 @@ namespace DorraTra
                 command.Parameters["@entity_id"].Value = iGarvizaEntity;
                 command.Parameters["@user_id"].Value = iGarvizaUser;
                 command.Parameters["@command_string"].Value = new SqlString(strComm);
-                command.Parameters["@error_string"].Value = new SqlString(cmd);
+                command.Parameters["@error_string"].Value = new SqlString(errorString);
                 command.Parameters["@feature"].Value = new SqlString("D365");
                 dataAdapter.InsertCommand = command;
                 dataAdapter.InsertCommand.Connection = connection;
@@ -1671,7 +1671,7 @@ namespace DorraTra
             int iRefresh, bool bClosing, System.Data.SqlClient.SqlConnection connection)
         {
             string strComm = "";
-            string cmd = "";
+            string status = "";
             try
             {
                 // The fiscal year is inserted into the query in quotes. Results are staged under
@@ -1685,9 +1685,8 @@ namespace DorraTra
                 // next step.
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
-                    cmd = response.StatusCode.ToString();
-                    var xyz = response.ErrorMessage.ToString();
-                    string x= "status: " + cmd + " " + xyz;
+                    status = response.StatusCode.ToString();
+                    string errorString = "status: " + status + " " + response.ErrorMessage.ToString();
                     SqlDataAdapter dataAdapter = new SqlDataAdapter();
                     var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
                     SqlCommand command = new SqlCommand(s, connection);
@@ -1700,7 +1699,7 @@ namespace DorraTra
                     command.Parameters["@entity_id"].Value = iGarvizaEntity;
                     command.Parameters["@user_id"].Value = iGarvizaUser;
                     command.Parameters["@command_string"].Value = new SqlString(strComm);
-                    command.Parameters["@error_string"].Value = new SqlString(x);
+                    command.Parameters["@error_string"].Value = new SqlString(errorString);
                     command.Parameters["@feature"].Value = new SqlString("D365");
                     dataAdapter.InsertCommand = command;
                     dataAdapter.InsertCommand.Connection = connection;
@@ -1735,7 +1734,7 @@ namespace DorraTra
             }
             catch (Exception ex)
             {
-                string x = "status: " + cmd + " " + ex.Message;
+                string errorString = "status: " + status + " " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
                 SqlCommand command = new SqlCommand(s, connection);
@@ -1748,7 +1747,7 @@ namespace DorraTra
                 command.Parameters["@entity_id"].Value = iGarvizaEntity;
                 command.Parameters["@user_id"].Value = iGarvizaUser;
                 command.Parameters["@command_string"].Value = new SqlString(strComm);
-                command.Parameters["@error_string"].Value = new SqlString(x);
+                command.Parameters["@error_string"].Value = new SqlString(errorString);
                 command.Parameters["@feature"].Value = new SqlString("D365");
                 dataAdapter.InsertCommand = command;
                 dataAdapter.InsertCommand.Connection = connection;
@@ -1766,7 +1765,7 @@ namespace DorraTra
             int iRefresh, bool bClosing, System.Data.SqlClient.SqlConnection connection)
         {
             string strComm = "";
-            string cmd = "";
+            string status = "";
             try
             {
                 // Beginning balances are staged under step 992.
@@ -1777,9 +1776,8 @@ namespace DorraTra
                 IRestResponse response = ExecuteCommand(strComm, connection);
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
-                    cmd = response.StatusCode.ToString();
-                    var xyz = response.ErrorMessage.ToString();
-                    string x = "status: " + cmd + " " + xyz;
+                    status = response.StatusCode.ToString();
+                    string errorString = "status: " + status + " " + response.ErrorMessage.ToString();
                     SqlDataAdapter dataAdapter = new SqlDataAdapter();
                     var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
                     SqlCommand command = new SqlCommand(s, connection);
@@ -1792,7 +1790,7 @@ namespace DorraTra
                     command.Parameters["@entity_id"].Value = iGarvizaEntity;
                     command.Parameters["@user_id"].Value = iGarvizaUser;
                     command.Parameters["@command_string"].Value = new SqlString(strComm);
-                    command.Parameters["@error_string"].Value = new SqlString(x);
+                    command.Parameters["@error_string"].Value = new SqlString(errorString);
                     command.Parameters["@feature"].Value = new SqlString("D365");
                     dataAdapter.InsertCommand = command;
                     dataAdapter.InsertCommand.Connection = connection;
@@ -1827,7 +1825,7 @@ namespace DorraTra
             }
             catch (Exception ex)
             {
-                string x = "status: " + cmd + " " + ex.Message;
+                string errorString = "status: " + status + " " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
                 SqlCommand command = new SqlCommand(s, connection);
@@ -1840,7 +1838,7 @@ namespace DorraTra
                 command.Parameters["@entity_id"].Value = iGarvizaEntity;
                 command.Parameters["@user_id"].Value = iGarvizaUser;
                 command.Parameters["@command_string"].Value = new SqlString(strComm);
-                command.Parameters["@error_string"].Value = new SqlString(x);
+                command.Parameters["@error_string"].Value = new SqlString(errorString);
                 command.Parameters["@feature"].Value = new SqlString("D365");
                 dataAdapter.InsertCommand = command;
                 dataAdapter.InsertCommand.Connection = connection;
@@ -1858,7 +1856,7 @@ namespace DorraTra
             int iRefresh, bool bClosing, System.Data.SqlClient.SqlConnection connection)
         {
             string strComm = "";
-            string cmd = "";
+            string status = "";
             try
             {
                 // Budgets are staged under step 993.
@@ -1869,9 +1867,8 @@ namespace DorraTra
                 IRestResponse response = ExecuteCommand(strComm, connection);
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
-                    cmd = response.StatusCode.ToString();
-                    var xyz = response.ErrorMessage.ToString();
-                    string x = "status: " + cmd + " " + xyz;
+                    status = response.StatusCode.ToString();
+                    string errorString = "status: " + status + " " + response.ErrorMessage.ToString();
                     SqlDataAdapter dataAdapter = new SqlDataAdapter();
                     var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
                     SqlCommand command = new SqlCommand(s, connection);
@@ -1884,7 +1881,7 @@ namespace DorraTra
                     command.Parameters["@entity_id"].Value = iGarvizaEntity;
                     command.Parameters["@user_id"].Value = iGarvizaUser;
                     command.Parameters["@command_string"].Value = new SqlString(strComm);
-                    command.Parameters["@error_string"].Value = new SqlString(x);
+                    command.Parameters["@error_string"].Value = new SqlString(errorString);
                     command.Parameters["@feature"].Value = new SqlString("D365");
                     dataAdapter.InsertCommand = command;
                     dataAdapter.InsertCommand.Connection = connection;
@@ -1919,7 +1916,7 @@ namespace DorraTra
             }
             catch (Exception ex)
             {
-                string x = "status: " + cmd + " " + ex.Message;
+                string errorString = "status: " + status + " " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
                 SqlCommand command = new SqlCommand(s, connection);
@@ -1932,7 +1929,7 @@ namespace DorraTra
                 command.Parameters["@entity_id"].Value = iGarvizaEntity;
                 command.Parameters["@user_id"].Value = iGarvizaUser;
                 command.Parameters["@command_string"].Value = new SqlString(strComm);
-                command.Parameters["@error_string"].Value = new SqlString(x);
+                command.Parameters["@error_string"].Value = new SqlString(errorString);
                 command.Parameters["@feature"].Value = new SqlString("D365");
                 dataAdapter.InsertCommand = command;
                 dataAdapter.InsertCommand.Connection = connection;
