@@ -830,8 +830,7 @@ namespace DorraTra
                     break;
                 }
 
-                var jsonDataa = JsonConvert.DeserializeObject(jsonData.ToString());
-                var itemsArray = (JArray)(jsonDataa);
+                var itemsArray = (JArray)JsonConvert.DeserializeObject(jsonData);
                 for (var i = 0; i < itemsArray.Count; i++)
                 {
                     var serializer = new Newtonsoft.Json.JsonSerializer();
@@ -897,16 +896,10 @@ namespace DorraTra
             var request = GetRequestAuthBasic();
             IRestResponse response = client.Execute(request);
             string jsonData = "";
-            string sss = response.StatusCode.ToString();
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                var xxx = Newtonsoft.Json.Linq.JObject.Parse(response.Content);
-                jsonData = ((JObject)xxx).GetValue("data").ToString();
+                jsonData = Newtonsoft.Json.Linq.JObject.Parse(response.Content).GetValue("data").ToString();
                 theReturnedJson = jsonData;
-            }
-            else
-            {
-                var ss = response.StatusCode;
             }
         }
 
@@ -1062,8 +1055,7 @@ namespace DorraTra
                 int iThrottlePause = int.Parse(headerUseRetryAfter);   // Retry-After specifies seconds
 
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
-                var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
-                SqlCommand cmd = new SqlCommand(s, connection);
+                SqlCommand cmd = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
                 var detail2 = "Ethos Throttling Pause - Retry-After: " + headerUseRetryAfter;
                 cmd.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
@@ -1249,8 +1241,7 @@ namespace DorraTra
             {
                 string cmdStr = "status: " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
-                var sc = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
-                SqlCommand cmd1 = new SqlCommand(sc, connection);
+                SqlCommand cmd1 = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
                 cmd1.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
                 cmd1.Parameters.Add("@user_id", System.Data.SqlDbType.Int);
@@ -1551,8 +1542,7 @@ namespace DorraTra
             {
                 string errorString = "status: " + trackCommand + " " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
-                var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
-                SqlCommand command = new SqlCommand(s, connection);
+                SqlCommand command = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
                 command.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
                 command.Parameters.Add("@user_id", System.Data.SqlDbType.Int);
@@ -1641,8 +1631,7 @@ namespace DorraTra
             {
                 string errorString = "status: " + trackCommand + " " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
-                var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
-                SqlCommand command = new SqlCommand(s, connection);
+                SqlCommand command = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
                 command.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
                 command.Parameters.Add("@user_id", System.Data.SqlDbType.Int);
@@ -1688,8 +1677,7 @@ namespace DorraTra
                     status = response.StatusCode.ToString();
                     string errorString = "status: " + status + " " + response.ErrorMessage.ToString();
                     SqlDataAdapter dataAdapter = new SqlDataAdapter();
-                    var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
-                    SqlCommand command = new SqlCommand(s, connection);
+                    SqlCommand command = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
                     command.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
                     command.Parameters.Add("@user_id", System.Data.SqlDbType.Int);
@@ -1736,8 +1724,7 @@ namespace DorraTra
             {
                 string errorString = "status: " + status + " " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
-                var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
-                SqlCommand command = new SqlCommand(s, connection);
+                SqlCommand command = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
                 command.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
                 command.Parameters.Add("@user_id", System.Data.SqlDbType.Int);
@@ -1779,8 +1766,7 @@ namespace DorraTra
                     status = response.StatusCode.ToString();
                     string errorString = "status: " + status + " " + response.ErrorMessage.ToString();
                     SqlDataAdapter dataAdapter = new SqlDataAdapter();
-                    var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
-                    SqlCommand command = new SqlCommand(s, connection);
+                    SqlCommand command = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
                     command.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
                     command.Parameters.Add("@user_id", System.Data.SqlDbType.Int);
@@ -1827,8 +1813,7 @@ namespace DorraTra
             {
                 string errorString = "status: " + status + " " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
-                var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
-                SqlCommand command = new SqlCommand(s, connection);
+                SqlCommand command = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
                 command.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
                 command.Parameters.Add("@user_id", System.Data.SqlDbType.Int);
@@ -1870,8 +1855,7 @@ namespace DorraTra
                     status = response.StatusCode.ToString();
                     string errorString = "status: " + status + " " + response.ErrorMessage.ToString();
                     SqlDataAdapter dataAdapter = new SqlDataAdapter();
-                    var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
-                    SqlCommand command = new SqlCommand(s, connection);
+                    SqlCommand command = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
                     command.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
                     command.Parameters.Add("@user_id", System.Data.SqlDbType.Int);
@@ -1918,8 +1902,7 @@ namespace DorraTra
             {
                 string errorString = "status: " + status + " " + ex.Message;
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
-                var s = "insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)";
-                SqlCommand command = new SqlCommand(s, connection);
+                SqlCommand command = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
 
                 command.Parameters.Add("@entity_id", System.Data.SqlDbType.Int);
                 command.Parameters.Add("@user_id", System.Data.SqlDbType.Int);
