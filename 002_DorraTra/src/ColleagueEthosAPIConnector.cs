@@ -365,15 +365,15 @@ namespace DorraTra
         /// </summary>
         public DataTable GetYears(int iEntity, int iLink,SqlConnection connection)
         {
-            string carrotcommand = "select @gl_company_code=company_code from entities e inner join entity_gl_link l on e.entity_id = l.entity_id inner join gl_link g on l.gl_link_id = g.gl_link_id where e.entity_id = @garviza_entity_id and e.is_gl_linked = 1 and g.integration_installed = 1 and l.sequence = @link_seq";
-            SqlCommand command = new SqlCommand(carrotcommand, connection);
+            string companyCodeQuery = "select @gl_company_code=company_code from entities e inner join entity_gl_link l on e.entity_id = l.entity_id inner join gl_link g on l.gl_link_id = g.gl_link_id where e.entity_id = @garviza_entity_id and e.is_gl_linked = 1 and g.integration_installed = 1 and l.sequence = @link_seq";
+            SqlCommand command = new SqlCommand(companyCodeQuery, connection);
             command.Parameters.Add("@garviza_entity_id", SqlDbType.Int);
             command.Parameters["@garviza_entity_id"].Value = iEntity;
             command.Parameters.Add("@link_seq", SqlDbType.Int);
             command.Parameters["@link_seq"].Value = iLink;
             command.Parameters.Add("@gl_company_code", SqlDbType.NVarChar, 50);
             command.Parameters["@gl_company_code"].Direction = ParameterDirection.Output;
-            command.CommandText = carrotcommand;
+            command.CommandText = companyCodeQuery;
             command.CommandType = CommandType.Text;
             command.CommandTimeout = 0;
             if (connection.State == ConnectionState.Closed)
@@ -385,41 +385,41 @@ namespace DorraTra
 
         public DataTable GetYears(string d365Company,SqlConnection connection)
         {
-            DataTable y = new DataTable();
-            y.TableName = "gl_items_list";
+            DataTable dt = new DataTable();
+            dt.TableName = "gl_items_list";
             DataColumn column = new DataColumn();
             column.DataType = System.Type.GetType("System.String");
             column.ColumnName = "item";
             column.ReadOnly = false;
             column.Unique = false;
-            y.Columns.Add((DataColumn)column);
+            dt.Columns.Add((DataColumn)column);
             column = new DataColumn();
             column.DataType = System.Type.GetType("System.String");
             column.ColumnName = "info";
             column.ReadOnly = false;
             column.Unique = false;
-            y.Columns.Add((DataColumn)column);
+            dt.Columns.Add((DataColumn)column);
             string strCommand = theODataServerName + "api/fiscal-years";
             IRestResponse response = ExecuteCommand(strCommand, connection);
-            string stupidstring = response.Content.ToString();
-            JArray y2010 = JArray.Parse(stupidstring.ToString());
+            string fiscalYearsJson = response.Content.ToString();
+            JArray fiscalYears = JArray.Parse(fiscalYearsJson);
             // Integrate relies on this field being left holding the raw fiscal-years JSON for the
             // year staging step.
-            theReturnedJson = stupidstring;
-            foreach (JToken prop in y2010)
+            theReturnedJson = fiscalYearsJson;
+            foreach (JToken prop in fiscalYears)
             {
-                JObject yo = (JObject)prop;
+                JObject fiscalYear = (JObject)prop;
                 JsonSerializer serializer = new JsonSerializer();
-                ColleagueEthosFiscalYears cap = JsonConvert.DeserializeObject<ColleagueEthosFiscalYears>(yo.ToString());
+                ColleagueEthosFiscalYears cap = JsonConvert.DeserializeObject<ColleagueEthosFiscalYears>(fiscalYear.ToString());
                 // Each fiscal year is listed under the calendar year it ends in, so a year running
                 // July 2023 to June 2024 shows as 2024.
-                int dwhy = cap.endOn.Year;
-                var x = y.NewRow();
-                x["item"]= dwhy.ToString();
-                x["info"] = dwhy.ToString();
-                y.Rows.Add(x);
+                int endYear = cap.endOn.Year;
+                var row = dt.NewRow();
+                row["item"]= endYear.ToString();
+                row["info"] = endYear.ToString();
+                dt.Rows.Add(row);
             }
-            return y;
+            return dt;
         }
 
 
@@ -472,15 +472,15 @@ namespace DorraTra
 
         public DataTable GetSegmentDef(int iEntity, int iLink, SqlConnection connection)
         {
-            string carrotcommand = "select @gl_company_code=company_code from entities e inner join entity_gl_link l on e.entity_id = l.entity_id inner join gl_link g on l.gl_link_id = g.gl_link_id where e.entity_id = @garviza_entity_id and e.is_gl_linked = 1 and g.integration_installed = 1 and l.sequence = @link_seq";
-            SqlCommand command = new SqlCommand(carrotcommand, connection);
+            string companyCodeQuery = "select @gl_company_code=company_code from entities e inner join entity_gl_link l on e.entity_id = l.entity_id inner join gl_link g on l.gl_link_id = g.gl_link_id where e.entity_id = @garviza_entity_id and e.is_gl_linked = 1 and g.integration_installed = 1 and l.sequence = @link_seq";
+            SqlCommand command = new SqlCommand(companyCodeQuery, connection);
             command.Parameters.Add("@garviza_entity_id", SqlDbType.Int);
             command.Parameters["@garviza_entity_id"].Value = iEntity;
             command.Parameters.Add("@link_seq", SqlDbType.Int);
             command.Parameters["@link_seq"].Value = iLink;
             command.Parameters.Add("@gl_company_code", SqlDbType.NVarChar, 50);
             command.Parameters["@gl_company_code"].Direction = ParameterDirection.Output;
-            command.CommandText = carrotcommand;
+            command.CommandText = companyCodeQuery;
             command.CommandType = CommandType.Text;
             command.CommandTimeout = 0;
             if (connection.State == ConnectionState.Closed)
@@ -492,35 +492,35 @@ namespace DorraTra
 
         public DataTable GetSegmentDef(string d365Company,SqlConnection connection)
         {
-            DataTable y = new DataTable();
-            y.TableName = "gl_items_list";
+            DataTable dt = new DataTable();
+            dt.TableName = "gl_items_list";
             DataColumn column = new DataColumn();
             column.DataType = System.Type.GetType("System.String");
             column.ColumnName = "item";
             column.ReadOnly = false;
             column.Unique = false;
-            y.Columns.Add((DataColumn)column);
+            dt.Columns.Add((DataColumn)column);
             column = new DataColumn();
             column.DataType = System.Type.GetType("System.Int32");
             column.ColumnName = "info";
             column.ReadOnly = false;
             column.Unique = false;
-            y.Columns.Add((DataColumn)column);
+            dt.Columns.Add((DataColumn)column);
             string strCommand = this.theODataServerName + "api/configuration/general-ledger";
             IRestResponse response = this.ExecuteCommand(strCommand, connection);
             var jobject = (JObject)JsonConvert.DeserializeObject(response.Content.ToString());
             JsonSerializer serializer = new JsonSerializer();
-            ColleagueEthosGeneralLedgerConfig geli330 = JsonConvert.DeserializeObject<ColleagueEthosGeneralLedgerConfig>(jobject.ToString());
+            ColleagueEthosGeneralLedgerConfig glConfig = JsonConvert.DeserializeObject<ColleagueEthosGeneralLedgerConfig>(jobject.ToString());
             // Components are ordered by StartPosition, so row order gives the segment number used
             // elsewhere: the first row is segment 1.
-            foreach (ColleagueEthosGlComponent c in geli330.MajorComponents.OrderBy(c => c.StartPosition))
+            foreach (ColleagueEthosGlComponent c in glConfig.MajorComponents.OrderBy(c => c.StartPosition))
             {
-                DataRow row = y.NewRow();
+                DataRow row = dt.NewRow();
                 row["item"] = c.ComponentName.ToUpper();
                 row["info"] = c.ComponentLength.ToString();
-                y.Rows.Add(row);
+                dt.Rows.Add(row);
             }
-            return y;
+            return dt;
         }
 
         /// <summary>
@@ -556,15 +556,15 @@ namespace DorraTra
 
         public DataTable GetBooks(int iEntity, int iLink,SqlConnection connection)
         {
-            string carrotcommand = "select @gl_company_code=company_code from entities e inner join entity_gl_link l on e.entity_id = l.entity_id inner join gl_link g on l.gl_link_id = g.gl_link_id where e.entity_id = @garviza_entity_id and e.is_gl_linked = 1 and g.integration_installed = 1 and l.sequence = @link_seq";
-            SqlCommand command = new SqlCommand(carrotcommand, connection);
+            string companyCodeQuery = "select @gl_company_code=company_code from entities e inner join entity_gl_link l on e.entity_id = l.entity_id inner join gl_link g on l.gl_link_id = g.gl_link_id where e.entity_id = @garviza_entity_id and e.is_gl_linked = 1 and g.integration_installed = 1 and l.sequence = @link_seq";
+            SqlCommand command = new SqlCommand(companyCodeQuery, connection);
             command.Parameters.Add("@garviza_entity_id", SqlDbType.Int);
             command.Parameters["@garviza_entity_id"].Value = iEntity;
             command.Parameters.Add("@link_seq", SqlDbType.Int);
             command.Parameters["@link_seq"].Value = iLink;
             command.Parameters.Add("@gl_company_code", SqlDbType.NVarChar, 50);
             command.Parameters["@gl_company_code"].Direction = ParameterDirection.Output;
-            command.CommandText = carrotcommand;
+            command.CommandText = companyCodeQuery;
             command.CommandType = CommandType.Text;
             command.CommandTimeout = 0;
             if (connection.State == ConnectionState.Closed)
