@@ -101,7 +101,7 @@ namespace DorraTra
             var stringContent = response.Content.ToString();
             // The OData collection is read from the "value" array. A response without it, such as
             // an error body, throws here.
-            var stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString().ToString());
+            var stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString());
             foreach (JObject value in (JArray)stringResponse)
             {
                 JsonSerializer serializer = new JsonSerializer();
@@ -253,7 +253,7 @@ namespace DorraTra
             var request = GetRequestAuthBasic();
             IRestResponse response = client.Execute(request);
             var stringContent = response.Content.ToString();
-            var stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString().ToString());
+            var stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString());
             
            JArray jsonResponse = (JArray)stringResponse;
             foreach (JObject value in jsonResponse)
@@ -311,7 +311,7 @@ namespace DorraTra
             var request = GetRequestAuthBasic();
             IRestResponse response = client.Execute(request);
             var stringContent = response.Content.ToString();
-            var stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString().ToString());
+            var stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString());
             
            JArray jsonResponse = (JArray)stringResponse;
             foreach (JObject value in jsonResponse)
@@ -401,7 +401,7 @@ namespace DorraTra
             var request = GetRequestAuthBasic();
             IRestResponse response = client.Execute(request);
             var stringContent = response.Content.ToString();
-            var stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString().ToString());
+            var stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString());
  
             JArray jsonResponse = (JArray)stringResponse;
             foreach (JObject value in jsonResponse)
@@ -455,7 +455,7 @@ namespace DorraTra
             var request = GetRequestAuthBasic();
             IRestResponse response = client.Execute(request);
             var stringContent = response.Content.ToString();
-            var stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString().ToString());
+            var stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString());
             JArray jsonResponse = (JArray)stringResponse;
             DataRow drNew;
             // iSeg counts rows but is not used to order them, so row order follows the service's
@@ -487,7 +487,7 @@ namespace DorraTra
             request = GetRequestAuthBasic();
             response = client.Execute(request);
             stringContent = response.Content.ToString();
-            stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString().ToString());
+            stringResponse = JsonConvert.DeserializeObject(Newtonsoft.Json.Linq.JObject.Parse(stringContent)["value"].ToString());
 
             jsonResponse = (JArray)stringResponse;
             foreach (JObject value in jsonResponse)

@@ -199,7 +199,7 @@ namespace DorraTra
 
             // The response must be a JSON object with a "value" array, or the casts throw.
             JObject theJSONResponse = (JObject)JsonConvert.DeserializeObject(aResponse.Content.ToString());
-            JArray theOdataResult = (JArray)JsonConvert.DeserializeObject(theJSONResponse["value"].ToString().ToString());
+            JArray theOdataResult = (JArray)JsonConvert.DeserializeObject(theJSONResponse["value"].ToString());
 
             foreach (JToken record in theOdataResult)
             {
@@ -385,7 +385,7 @@ namespace DorraTra
             IRestResponse aResponse = ExecuteCommand(theCommand, connection);
 
             JObject theJSONResponse = (JObject)JsonConvert.DeserializeObject(aResponse.Content.ToString());
-            JArray theOdataResult = (JArray)JsonConvert.DeserializeObject(theJSONResponse["value"].ToString().ToString());
+            JArray theOdataResult = (JArray)JsonConvert.DeserializeObject(theJSONResponse["value"].ToString());
 
             foreach (JToken record in theOdataResult)
             {
@@ -710,7 +710,7 @@ namespace DorraTra
 
             IRestResponse aResponse = ExecuteCommand(theCommand, connection);
             JObject theJSONResponse = (JObject)JsonConvert.DeserializeObject(aResponse.Content.ToString());
-            JArray theOdataResult = (JArray)JsonConvert.DeserializeObject(theJSONResponse["value"].ToString().ToString());
+            JArray theOdataResult = (JArray)JsonConvert.DeserializeObject(theJSONResponse["value"].ToString());
 
             int iSetIDCur = -1;
             int iSetID = -1;

@@ -112,7 +112,7 @@ namespace DorraTra
 
             IRestResponse theRESTResponse = ExecuteCommand(strActionURL, connection);
             JObject responseJSONCompanyObj = (JObject)JsonConvert.DeserializeObject(theRESTResponse.Content.ToString());
-            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCompanyObj["value"].ToString().ToString());
+            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCompanyObj["value"].ToString());
 
             foreach (JObject company in lstValues)
             {
@@ -185,7 +185,7 @@ namespace DorraTra
 
             IRestResponse theRESTResponse = ExecuteCommand(strActionURL, connection);
             JObject responseJSONCompanyObj = (JObject)JsonConvert.DeserializeObject(theRESTResponse.Content.ToString());
-            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCompanyObj["value"].ToString().ToString());
+            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCompanyObj["value"].ToString());
 
             foreach (JObject theResult in lstValues)
             { 
@@ -266,7 +266,7 @@ namespace DorraTra
 
             IRestResponse theRESTResponse = ExecuteCommand(strActionURL, connection);
             JObject responseJSONCompanyObj = (JObject)JsonConvert.DeserializeObject(theRESTResponse.Content.ToString());
-            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCompanyObj["value"].ToString().ToString());
+            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCompanyObj["value"].ToString());
 
             foreach (JObject theResult in lstValues)
             {
@@ -380,7 +380,7 @@ namespace DorraTra
 
             IRestResponse theRESTResponse = ExecuteCommand(strActionURL, connection);
             JObject responseJSONYearObj = (JObject)JsonConvert.DeserializeObject(theRESTResponse.Content.ToString());
-            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONYearObj["value"].ToString().ToString());
+            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONYearObj["value"].ToString());
 
             ArrayList years = new ArrayList();
             foreach (JObject period in lstValues)
@@ -456,7 +456,7 @@ namespace DorraTra
 
             IRestResponse theRESTResponse = ExecuteCommand(strActionURL, connection);
             JObject responseJSONCurrencyObj = (JObject)JsonConvert.DeserializeObject(theRESTResponse.Content.ToString());
-            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCurrencyObj["value"].ToString().ToString());
+            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCurrencyObj["value"].ToString());
 
             foreach (JObject theResult in lstValues)
             {
@@ -575,7 +575,7 @@ namespace DorraTra
 
             IRestResponse theRESTResponse = ExecuteCommand(strActionURL, connection);
             JObject responseJSONObj = (JObject)JsonConvert.DeserializeObject(theRESTResponse.Content.ToString());
-            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONObj["value"].ToString().ToString());
+            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONObj["value"].ToString());
 
             string strResponse = "";
             foreach (JObject theResult in lstValues)
@@ -808,7 +808,7 @@ namespace DorraTra
 
              IRestResponse theRESTResponse = ExecuteCommand(strActionURL, connection);
             JObject responseJSONBudgetsObj = (JObject)JsonConvert.DeserializeObject(theRESTResponse.Content.ToString());
-            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONBudgetsObj["value"].ToString().ToString());
+            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONBudgetsObj["value"].ToString());
 
             DataRow newGenLdgrRow = dtGeneralItems.NewRow();
             newGenLdgrRow["item"] = "ACTUAL";
@@ -996,7 +996,7 @@ namespace DorraTra
 
             IRestResponse theRESTResponse = ExecuteCommand(strActionURL, connection);
             JObject responseJSONCompanyObj = (JObject)JsonConvert.DeserializeObject(theRESTResponse.Content.ToString());
-            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCompanyObj["value"].ToString().ToString());
+            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCompanyObj["value"].ToString());
 
             int iDimSetID = -1;
             int iLastDimSetID = -1;
@@ -1749,7 +1749,7 @@ namespace DorraTra
 
             IRestResponse theRESTResponse = ExecuteCommand(strActionURL, connection);
             JObject responseJSONCompanyObj = (JObject)JsonConvert.DeserializeObject(theRESTResponse.Content.ToString());
-            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCompanyObj["value"].ToString().ToString());
+            JArray lstValues = (JArray)JsonConvert.DeserializeObject(responseJSONCompanyObj["value"].ToString());
 
             foreach (JObject budgetEntry in lstValues)
             {

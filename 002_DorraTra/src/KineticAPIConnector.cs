@@ -100,7 +100,7 @@ namespace DorraTra
             var request = GetRequestAuthBasic();
             IRestResponse response = client.Execute(request);
 
-            JArray jsonResult = (JArray)JsonConvert.DeserializeObject(((JObject)JsonConvert.DeserializeObject(response.Content.ToString()))["value"].ToString().ToString());
+            JArray jsonResult = (JArray)JsonConvert.DeserializeObject(((JObject)JsonConvert.DeserializeObject(response.Content.ToString()))["value"].ToString());
             foreach (JObject root in jsonResult)
             {
                 // the following is how to parse all elements in the top level
@@ -281,7 +281,7 @@ namespace DorraTra
             var request = GetRequestAuthBasic();
             IRestResponse response = client.Execute(request);
 
-            JArray jsonResult = (JArray)JsonConvert.DeserializeObject(((JObject)JsonConvert.DeserializeObject(response.Content.ToString()))["value"].ToString().ToString());
+            JArray jsonResult = (JArray)JsonConvert.DeserializeObject(((JObject)JsonConvert.DeserializeObject(response.Content.ToString()))["value"].ToString());
             foreach (JObject root in jsonResult)
             {
                 // the following is how to parse all elements in the top level
@@ -420,7 +420,7 @@ namespace DorraTra
             var request = GetRequestAuthBasic();
             IRestResponse response = client.Execute(request);
 
-            JArray jsonResult = (JArray)JsonConvert.DeserializeObject(((JObject)JsonConvert.DeserializeObject(response.Content.ToString()))["value"].ToString().ToString());
+            JArray jsonResult = (JArray)JsonConvert.DeserializeObject(((JObject)JsonConvert.DeserializeObject(response.Content.ToString()))["value"].ToString());
             DataRow theDataRow;
             int count = 0;
             int seg_num = 0;

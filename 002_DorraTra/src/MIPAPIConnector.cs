@@ -125,7 +125,7 @@ namespace DorraTra
             string strComm = theODataServerName + "/AccountingPeriodsHandling.svc/Reference_AccPeriodLedgerInfo?$select=Company,AccountingYear,AccountingPeriod,LedgerId,Description,PeriodStatus,DateFrom,DateUntil&$filter=Company eq '" + companyCode + "'";
             IRestResponse response = ExecuteCommand(strComm, connection);
             dynamic objectReturn = JsonConvert.DeserializeObject(response.Content.ToString());
-            JArray array = JArray.Parse(objectReturn["value"].ToString().ToString());
+            JArray array = JArray.Parse(objectReturn["value"].ToString());
             foreach (JObject output in array)
             {
                 MIPAccountingPeriods ap = JsonConvert.DeserializeObject<MIPAccountingPeriods>(output.ToString());
@@ -444,7 +444,7 @@ namespace DorraTra
             string strComm = theODataServerName + "/CurrencyCodesHandling.svc/CurrencyCodeSet?$select=Company,CurrencyCode,Description,CurrencyRounding&$filter=Company eq '" + companyCode + "'";
             IRestResponse response = ExecuteCommand(strComm, connection);
             dynamic objectReturn = JsonConvert.DeserializeObject(response.Content.ToString());
-            JArray array = JArray.Parse(objectReturn["value"].ToString().ToString());
+            JArray array = JArray.Parse(objectReturn["value"].ToString());
             foreach (JObject output in array)
             {
                 MIPCurrencies mc = JsonConvert.DeserializeObject<MIPCurrencies>(output.ToString());
@@ -542,7 +542,7 @@ namespace DorraTra
             var serializer = new Newtonsoft.Json.JsonSerializer();
             IRestResponse response = ExecuteCommand(strComm, connection);
             dynamic objectReturn = JsonConvert.DeserializeObject(response.Content.ToString());
-            JArray array = JArray.Parse((objectReturn["data"].ToString().ToString()));
+            JArray array = JArray.Parse((objectReturn["data"].ToString()));
 
             DataRow newRow;
             newRow = dtResults.NewRow();
@@ -767,7 +767,7 @@ namespace DorraTra
             var serializer = new Newtonsoft.Json.JsonSerializer();
             IRestResponse response = ExecuteCommand(strComm, connection);
             dynamic objectReturn = JsonConvert.DeserializeObject(response.Content.ToString());
-            JArray array = JArray.Parse((objectReturn["data"].ToString().ToString()));
+            JArray array = JArray.Parse((objectReturn["data"].ToString()));
 
             DataRow newRow;
             newRow = dtResults.NewRow();
@@ -2000,8 +2000,8 @@ namespace DorraTra
                 connection.Open();
             }
             cmd.ExecuteNonQuery();
-            string gl_company_code = (string)cmd.Parameters["@gl_company_code"].Value.ToString();
-            string integration_code = (string)cmd.Parameters["@integration_code"].Value.ToString();
+            string gl_company_code = cmd.Parameters["@gl_company_code"].Value.ToString();
+            string integration_code = cmd.Parameters["@integration_code"].Value.ToString();
 
             DateTime last_run = (DateTime)cmd.Parameters["@last_run_date"].Value;
             // One more minute is taken off, so the window overlaps the previous run by 3 minutes.
