@@ -2090,8 +2090,8 @@ namespace DorraTra
             // A fresh password-grant token is requested for every call, so each data request costs
             // an extra round trip to the token endpoint.
             request1.AddParameter("application/x-www-form-urlencoded", "grant_type=password&scope=api&username=" + Uri.EscapeDataString(theUserName) + "&password=" + Uri.EscapeDataString(theAccessKey) + "&client_id=" + Uri.EscapeDataString(theClientID) + "&client_secret=" + Uri.EscapeDataString(theClientSecret), ParameterType.RequestBody);
-            dynamic temp = Newtonsoft.Json.Linq.JObject.Parse(client1.Execute(request1).Content);
-            string authToken = temp.access_token;
+            dynamic tokenResponse = Newtonsoft.Json.Linq.JObject.Parse(client1.Execute(request1).Content);
+            string authToken = tokenResponse.access_token;
             request1 = new RestSharp.RestRequest(Method.GET);
             request1.AddHeader("authorization", "Bearer " + authToken);
             request1.AddHeader("cache-control", "no-cache");

@@ -771,15 +771,14 @@ namespace DorraTra
             aResponse = aRequest.Execute(GetRequestAuthBasic());
             while (aResponse.StatusCode.Equals((System.Net.HttpStatusCode)429))
             {
-                var throtlein = aResponse.Headers.Where(x => x.Name == "Retry-After").Select(x => x.Value).FirstOrDefault();
-                var throtlein1 = throtlein.ToString();
+                var retryAfter = aResponse.Headers.Where(x => x.Name == "Retry-After").Select(x => x.Value).FirstOrDefault();
                 // Retry-After is parsed as a whole number of seconds. A date form of the header
                 // does not parse.
-                int throteid = int.Parse(throtlein1);
+                int retryAfterSeconds = int.Parse(retryAfter.ToString());
                 SqlDataAdapter theData = new SqlDataAdapter();
 
                 SqlCommand insertCommand = new SqlCommand("insert into events(entity_id,user_id,command_string,error_string,feature) values(@entity_id,@user_id,@command_string,@error_string,@feature)", connection);
-                string theErrorMessage = "D365 Throttling Pause - Retry-After: " + throtlein;
+                string theErrorMessage = "D365 Throttling Pause - Retry-After: " + retryAfter;
                 insertCommand.Parameters.Add("@entity_id", SqlDbType.Int);
                 insertCommand.Parameters.Add("@user_id", SqlDbType.Int);
                 insertCommand.Parameters.Add("@command_string", SqlDbType.NVarChar, 2000);
@@ -804,7 +803,7 @@ namespace DorraTra
                 // their next command.
                 theData.InsertCommand.Connection.Close();
 
-                System.Threading.Thread.Sleep(TimeSpan.FromSeconds(throteid));
+                System.Threading.Thread.Sleep(TimeSpan.FromSeconds(retryAfterSeconds));
                 // Each retry gets a new token, because GetRequestAuthBasic posts for one on every
                 // call.
                 aResponse = aRequest.Execute(GetRequestAuthBasic());

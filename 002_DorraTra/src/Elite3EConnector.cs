@@ -1696,27 +1696,27 @@ namespace DorraTra
             // off inside the loop.
             iRefresh = 1;
             integrateCommand.Parameters["@refresh"].Value = iRefresh;
-            foreach (var bk in theYears)
+            foreach (var year in theYears)
             {
                 if (bCheckUnposted)
                 {
-                    GetUnpostedTransactions(d365Company, dtSegDef, bk, last_run_date, iRefresh, false, connection);
-                    GetTransactions(d365Company, dtSegDef, bk, last_run_date, iRefresh, false, connection);
-                    GetBalances(d365Company, dtSegDef, bk, last_run_date, iRefresh, false, connection);
+                    GetUnpostedTransactions(d365Company, dtSegDef, year, last_run_date, iRefresh, false, connection);
+                    GetTransactions(d365Company, dtSegDef, year, last_run_date, iRefresh, false, connection);
+                    GetBalances(d365Company, dtSegDef, year, last_run_date, iRefresh, false, connection);
 
                     if (iRefresh == 0)
                         bCheckUnposted = false;
                 }
 
-                integrateCommand.Parameters["@year"].Value = bk;
+                integrateCommand.Parameters["@year"].Value = year;
                 // Each book is passed to GetBudgets on its own. "*" becomes an empty book name,
                 // which means no book filter.
-                foreach (var xkbk in xBooks)
+                foreach (var book in xBooks)
                 {
-                    string str_bk = xkbk;
+                    string str_bk = book;
                     if (str_bk.CompareTo("*") == 0)
                         str_bk = "";
-                    GetBudgets(d365Company, dtSegDef, null, bk, last_run_date, iRefresh, str_bk, connection);
+                    GetBudgets(d365Company, dtSegDef, null, year, last_run_date, iRefresh, str_bk, connection);
                 }
                 // Step 95 runs once per year, after that year's actuals and budgets have been
                 // staged.

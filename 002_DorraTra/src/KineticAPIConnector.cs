@@ -535,8 +535,8 @@ namespace DorraTra
             for (int i = 0; i < cycle; i++)
             {
                 theInfo = theBaseURL + "?$skip=";
-                int ss = (i * iThrottleLimit);
-                theInfo = theInfo + ss.ToString();
+                int skip = (i * iThrottleLimit);
+                theInfo = theInfo + skip.ToString();
                 theInfo = theInfo + "&$top=" + iThrottleLimit.ToString() + "& " + "";
                 theInfo = theInfo + "&$select=No,Name,Account_Category,Account_Type";
 
@@ -660,8 +660,8 @@ namespace DorraTra
             for (int i = 0; i < cycle; i++)
             {
                 strCommand = theBaseURL + "?$skip=";
-                int ss = (i * iThrottleLimit);
-                strCommand = strCommand + ss.ToString();
+                int skip = (i * iThrottleLimit);
+                strCommand = strCommand + skip.ToString();
                 // The filter is appended after "&", so the same text serves both the $count and
                 // paged URLs.
                 strCommand = strCommand + "&$top=" + iThrottleLimit.ToString() + "&" + theInfo;
@@ -849,10 +849,10 @@ namespace DorraTra
             int i = 0;
             while (continueLoop)
             {
-                int ss = (i * iThrottle);
+                int skip = (i * iThrottle);
 
                 // strCommand must already hold a "?" query, because paging is appended with "&".
-                var client = new RestClient(strCommand + "&$top=" + iThrottle.ToString() + "&$skip=" + ss.ToString()); ;
+                var client = new RestClient(strCommand + "&$top=" + iThrottle.ToString() + "&$skip=" + skip.ToString()); ;
                 var request = GetRequestAuthBasic();
                 IRestResponse response = client.Execute(request);
                 string result = JObject.Parse(response.Content)["value"].ToString();
@@ -1744,14 +1744,14 @@ namespace DorraTra
                 curDefs.Parameters["@code"].Value = book["code"].ToString();
                 curDefs.Parameters["@label"].Value = book["displayName"].ToString();
                 curDefs.Parameters["@symbol"].Value = book["symbol"].ToString();
-                string ss = book["amountDecimalPlaces"].ToString();
-                if (ss.Length == 0)
+                string decimalPlaces = book["amountDecimalPlaces"].ToString();
+                if (decimalPlaces.Length == 0)
                 {
                     iCurUnit = 0;
                 }
                 else
                 {
-                    iCurUnit = int.Parse(ss);
+                    iCurUnit = int.Parse(decimalPlaces);
                 }
                 curDefs.Parameters["@currency_unit"].Value = iCurUnit;
                 if (book["base"].ToString().CompareTo("1") == 0)
