@@ -1709,10 +1709,10 @@ namespace DorraTra
 
             command.ExecuteNonQuery();
 
-            string str995 = command.Parameters["@return_val"].Value.ToString();
-            if (str995.Length==0)
+            string segmentsLoaded = command.Parameters["@return_val"].Value.ToString();
+            if (segmentsLoaded.Length==0)
             {
-                str995 = "0";
+                segmentsLoaded = "0";
             }
 
             // The -9990 setting selects @seglabels: "0" sends 0, anything else sends 1 on every
@@ -1726,10 +1726,10 @@ namespace DorraTra
 
             command.ExecuteNonQuery();
 
-            string str990 = command.Parameters["@return_val"].Value.ToString();
-            if (str990.Length == 0)
+            string segLabels = command.Parameters["@return_val"].Value.ToString();
+            if (segLabels.Length == 0)
             {
-                str990 = "0";
+                segLabels = "0";
             }
 
             // All staging calls reuse command2. Each step changes only the parameters it needs, so
@@ -1757,7 +1757,7 @@ namespace DorraTra
             command2.Parameters["@garviza_entity_id"].Value = iEntity;
             // The Prepare step runs before any reads, with an empty JSON payload.
             command2.Parameters["@integrate_step"].Value = IntegrateStepPrepare;
-            if (str990.CompareTo("0") == 0)
+            if (segLabels.CompareTo("0") == 0)
             {
                 command2.Parameters["@seglabels"].Value = 0;
             }
@@ -1891,7 +1891,7 @@ namespace DorraTra
             {
                 // Segment labels are rebuilt only while setting -9995 is 0. Afterwards it is
                 // stored as 1, so this block does not run again for the entity.
-                if (str995.CompareTo("0") == 0)
+                if (segmentsLoaded.CompareTo("0") == 0)
                 {
                     // Every segment except segment 0 is first deactivated, so segments missing
                     // from the ERP definition stay inactive.
@@ -1984,7 +1984,7 @@ namespace DorraTra
 
                 command2.Parameters["@garviza_entity_id"].Value = iEntity;
                 command2.Parameters["@integrate_step"].Value = IntegrateStepAccountTypeLoad;
-                if (str990.CompareTo("0") == 0)
+                if (segLabels.CompareTo("0") == 0)
                 {
                     command2.Parameters["@seglabels"].Value = 0;
                 }
@@ -2015,7 +2015,7 @@ namespace DorraTra
 
                 command2.Parameters["@garviza_entity_id"].Value = iEntity;
                 command2.Parameters["@integrate_step"].Value = IntegrateStepAccountTypes;
-                if (str990.CompareTo("0") == 0)
+                if (segLabels.CompareTo("0") == 0)
                 {
                     command2.Parameters["@seglabels"].Value = 0;
                 }
@@ -2054,7 +2054,7 @@ namespace DorraTra
 
                     command2.Parameters["@garviza_entity_id"].Value = iEntity;
                     command2.Parameters["@integrate_step"].Value = iSeg;
-                    if (str990.CompareTo("0") == 0)
+                    if (segLabels.CompareTo("0") == 0)
                     {
                         command2.Parameters["@seglabels"].Value = 0;
                     }
@@ -2083,7 +2083,7 @@ namespace DorraTra
 
                 command2.Parameters["@garviza_entity_id"].Value = iEntity;
                 command2.Parameters["@integrate_step"].Value = IntegrateStepSegments;
-                if (str990.CompareTo("0") == 0)
+                if (segLabels.CompareTo("0") == 0)
                 {
                     command2.Parameters["@seglabels"].Value = 0;
                 }
@@ -2118,7 +2118,7 @@ namespace DorraTra
 
                 command2.Parameters["@garviza_entity_id"].Value = iEntity;
                 command2.Parameters["@integrate_step"].Value = IntegrateFullAccountLoad;
-                if (str990.CompareTo("0") == 0)
+                if (segLabels.CompareTo("0") == 0)
                 {
                     command2.Parameters["@seglabels"].Value = 0;
                 }
@@ -2170,7 +2170,7 @@ namespace DorraTra
 
                 command2.Parameters["@garviza_entity_id"].Value = iEntity;
                 command2.Parameters["@integrate_step"].Value = IntegrateStepLoadCalendar;
-                if (str990.CompareTo("0") == 0)
+                if (segLabels.CompareTo("0") == 0)
                 {
                     command2.Parameters["@seglabels"].Value = 0;
                 }
@@ -2275,7 +2275,7 @@ namespace DorraTra
 
                 command2.Parameters["@garviza_entity_id"].Value = iEntity;
                 command2.Parameters["@integrate_step"].Value = IntegrateStepCalendar;
-                if (str990.CompareTo("0") == 0)
+                if (segLabels.CompareTo("0") == 0)
                 {
                     command2.Parameters["@seglabels"].Value = 0;
                 }
@@ -2328,7 +2328,7 @@ namespace DorraTra
 
                     command2.Parameters["@garviza_entity_id"].Value = iEntity;
                     command2.Parameters["@integrate_step"].Value = IntegrateStepBookCodeLoad;
-                    if (str990.CompareTo("0") == 0)
+                    if (segLabels.CompareTo("0") == 0)
                     {
                         command2.Parameters["@seglabels"].Value = 0;
                     }
@@ -2457,7 +2457,7 @@ namespace DorraTra
 
                 command2.Parameters["@garviza_entity_id"].Value = iEntity;
                 command2.Parameters["@integrate_step"].Value = IntegrateStepCurrency;
-                if (str990.CompareTo("0") == 0)
+                if (segLabels.CompareTo("0") == 0)
                 {
                     command2.Parameters["@seglabels"].Value = 0;
                 }
@@ -2485,7 +2485,7 @@ namespace DorraTra
 
             command2.Parameters["@garviza_entity_id"].Value = iEntity;
             command2.Parameters["@integrate_step"].Value = IntegrateStepTransactionDetailFields;
-            if (str990.CompareTo("0") == 0)
+            if (segLabels.CompareTo("0") == 0)
             {
                 command2.Parameters["@seglabels"].Value = 0;
             }
@@ -2570,7 +2570,7 @@ namespace DorraTra
 
                     command2.Parameters["@garviza_entity_id"].Value = iEntity;
                     command2.Parameters["@integrate_step"].Value = IntegrateStepTransactionData;
-                    if (str990.CompareTo("0") == 0)
+                    if (segLabels.CompareTo("0") == 0)
                     {
                         command2.Parameters["@seglabels"].Value = 0;
                     }
@@ -2654,7 +2654,7 @@ namespace DorraTra
 
                     command2.Parameters["@garviza_entity_id"].Value = iEntity;
                     command2.Parameters["@integrate_step"].Value = IntegrateStepBudgetData;
-                    if (str990.CompareTo("0") == 0)
+                    if (segLabels.CompareTo("0") == 0)
                     {
                         command2.Parameters["@seglabels"].Value = 0;
                     }
