@@ -1646,7 +1646,6 @@ namespace DorraTra
             }
             integrateCommand.Parameters["@segSource"].Value = -1;
 
-            string strCommand1 = "p_rpt.gl_integration_Acumatica";
             integrateCommand.Parameters["@garviza_entity_id"].Value = iEntity;
             integrateCommand.Parameters["@integrate_step"].Value = IntegrateStepSegments;
             if (iSegLabels.CompareTo("0") == 0)

@@ -792,7 +792,6 @@ namespace DorraTra
                 insertCommand.Parameters["@error_string"].Value = new System.Data.SqlTypes.SqlString(theErrorMessage);
                 insertCommand.Parameters["@feature"].Value = "D365";
                 theData.InsertCommand = insertCommand;
-                Double recordsAffected = 0;
                 theData.InsertCommand.Connection = connection;
                 if (theData.InsertCommand.Connection.State != System.Data.ConnectionState.Open)
                 {

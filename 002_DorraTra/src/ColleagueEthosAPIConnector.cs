@@ -785,7 +785,6 @@ namespace DorraTra
                 command2.Parameters["@error_string"].Value = new SqlString(theerror);
                 command2.Parameters["@feature"].Value = "Ethos";
                 adapter2.InsertCommand = command2;
-                int j = 0;
                 adapter2.InsertCommand.Connection = connection;
                 if ((adapter2.InsertCommand.Connection.State != System.Data.ConnectionState.Open))
                 {

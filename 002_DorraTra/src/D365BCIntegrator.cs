@@ -2804,7 +2804,6 @@ namespace DorraTra
                 var theMsg = exc.Message;
             }
           
-            var iSegLen = 1;
 
             string[] theBooksArray = theBookList.Split(',');
 
@@ -2823,11 +2822,8 @@ namespace DorraTra
                     bGetData = true;
                 }
 
-                iSegLen = 1;
                 DateTime theStartDate = DateTime.Now;
                 DateTime theEndDate = DateTime.Now;
-                var thePeriod = "";
-                var theYear = "";
                 DateTime theBegin = DateTime.Now;
                 DateTime theEnd = DateTime.Now;
                 iNewYear = 0;
@@ -2835,7 +2831,6 @@ namespace DorraTra
                 
                 theCalendar.DefaultView.Sort = "Starting_Date ASC";
                 DataTable sortedDate = theCalendar.DefaultView.ToTable();
-                int ns = -1;
                 // A year missing from gl_year skips actuals, but its budgets still load with the
                 // DateTime.Now defaults for the dates.
                 if (CheckFiscalYear(iEntity, theFiscalYear, ref theStartDate, ref theEndDate, connection) == -1)
@@ -2848,7 +2843,6 @@ namespace DorraTra
                     // carries into the next year, so a later year can also trigger this branch.
                     foreach (DataRow R in sortedDate.Rows)
                     {
-                        ns++;
                         if ((DateTime)R["Starting_Date"] <= theStartDate)
                         {
                             bFirstPageCheck = false;

@@ -1071,7 +1071,6 @@ namespace DorraTra
                 cmdSQL.Parameters["@feature"].Value = "D365";
 
                 myCommand.InsertCommand = cmdSQL;
-                int iResponse = 0;
                 myCommand.InsertCommand.Connection = connection;
 
                 if (myCommand.InsertCommand.Connection.State != ConnectionState.Open)
@@ -2219,8 +2218,6 @@ namespace DorraTra
 
             // load books
                 DataTable dtBudgets = GetBooks(strCompanyCode, connection);
-                // This counter is never read. The book insert relies only on the row order.
-                int iBookCounter = 6;
             sqlQuery = "insert into p_rpt.gl_books_staging values(@garviza_entity_id,@name,substring(@description,1,80),@user)";
                 SqlCommand insBookCom = new SqlCommand(sqlQuery, connection);
                 insBookCom.Parameters.Add("@garviza_entity_id", System.Data.SqlDbType.Int);
@@ -2562,8 +2559,6 @@ namespace DorraTra
         /// </summary>
         public bool Configure(int iEntity, int iLink, int iLookupType, System.Data.SqlClient.SqlConnection  connection)
         {
-            SqlDataAdapter myWork = new SqlDataAdapter();
-
             string sqlQuery;
 
             sqlQuery = "select @return_val=COUNT(*) from entities where entity_id=@garviza_entity_id";

@@ -753,7 +753,6 @@ namespace DorraTra
                     theCommand.Parameters["@error_string"].Value = new SqlString(theWarning);
                     theCommand.Parameters["@feature"].Value = "Elite3E";
                     theThrottleCommand.InsertCommand = theCommand;
-                    int theLog = 0;
                     theThrottleCommand.InsertCommand.Connection = connection;
                     if (theThrottleCommand.InsertCommand.Connection.State != ConnectionState.Open)
                         theThrottleCommand.InsertCommand.Connection.Open();
@@ -816,7 +815,6 @@ namespace DorraTra
                 theCommand.Parameters["@error_string"].Value = new SqlString(theWarning);
                 theCommand.Parameters["@feature"].Value = "Elite3E";
                 theThrottleCommand.InsertCommand = theCommand;
-                int theLog = 0;
                 theThrottleCommand.InsertCommand.Connection = connection;
                 if (theThrottleCommand.InsertCommand.Connection.State != ConnectionState.Open)
                     theThrottleCommand.InsertCommand.Connection.Open();

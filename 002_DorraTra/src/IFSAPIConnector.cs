@@ -950,7 +950,6 @@ namespace DorraTra
                 insertCommand.Parameters["@feature"].Value = "D365";
 
                 theAdapter.InsertCommand = insertCommand;
-                int iResult = 0;
 
                 theAdapter.InsertCommand.Connection = connection;
                 if (theAdapter.InsertCommand.Connection.State != ConnectionState.Open) theAdapter.InsertCommand.Connection.Open();
@@ -1081,7 +1080,6 @@ namespace DorraTra
                             insertCommand.Parameters["@feature"].Value = "D365";
 
                             theAdapter.InsertCommand = insertCommand;
-                            int iResult = 0;
 
                             theAdapter.InsertCommand.Connection = connection;
                             if (theAdapter.InsertCommand.Connection.State != ConnectionState.Open) theAdapter.InsertCommand.Connection.Open();
@@ -1127,7 +1125,6 @@ namespace DorraTra
                 insertCommand.Parameters["@feature"].Value = "D365";
 
                 theAdapter.InsertCommand = insertCommand;
-                int iResult = 0;
 
                 theAdapter.InsertCommand.Connection = connection;
                 if (theAdapter.InsertCommand.Connection.State != ConnectionState.Open) theAdapter.InsertCommand.Connection.Open();
@@ -1279,7 +1276,6 @@ namespace DorraTra
                 insertCommand.Parameters["@feature"].Value = "D365";
 
                 theAdapter.InsertCommand = insertCommand;
-                int iResult = 0;
 
                 theAdapter.InsertCommand.Connection = connection;
                 if (theAdapter.InsertCommand.Connection.State != ConnectionState.Open) theAdapter.InsertCommand.Connection.Open();
@@ -1431,7 +1427,6 @@ namespace DorraTra
                 insertCommand.Parameters["@feature"].Value = "D365";
 
                 theAdapter.InsertCommand = insertCommand;
-                int iResult = 0;
 
                 theAdapter.InsertCommand.Connection = connection;
                 if (theAdapter.InsertCommand.Connection.State != ConnectionState.Open) theAdapter.InsertCommand.Connection.Open();
