@@ -216,10 +216,6 @@ namespace DalsaNex
 			// "p_rpt.gl_list_items_ledger". Only the fallback branch at the end runs this name.
 			text = text.Replace("_integration_", "_list_items_");
 
-			// The title is field 1 of the integration code. An empty code from a failed or empty
-			// lookup yields a single field, and the title is then empty.
-			string title = spName.Length > 1 ? spName[1] : "";
-
 			var interrimSet = new DataSet();
 
 			// Branches are tested in order with Contains, so a proc_name holding several of these
