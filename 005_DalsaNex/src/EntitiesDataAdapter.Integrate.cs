@@ -154,10 +154,10 @@ namespace DalsaNex
                                     LogActivity(dSessionSet, "Integrate(I)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
                                 else
                                     LogActivity(dSessionSet, "Integrate(F)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
-                                // -100 marks a link whose code string has an empty second part, so
-                                // nothing is posted for it.
+                                // IntegrationNotEnabled marks a link whose code string has an empty second
+                                // part, so nothing is posted for it.
                                 if (integrationCode == "")
-                                    returnVal = -100;
+                                    returnVal = IntegrationNotEnabled;
                                 else
                                 {
                                     Row["integration_code"] = integrationCode;
@@ -183,11 +183,11 @@ namespace DalsaNex
                                     // counts as success. -1 and any other non-zero code become
                                     // IntegrationPostFailed.
                                     if (returnVal == 0)
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else if (returnVal == -1) //old batch still exists, was not deleted
                                         returnVal = IntegrationPostFailed;
                                     else if (returnVal == -2) //there was nothing to post
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else
                                         returnVal = IntegrationPostFailed;
 
@@ -196,11 +196,11 @@ namespace DalsaNex
                                     // result was.
                                     ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                     if (ret == 0)
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (ret == -1) //post failed
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (returnVal == 0)
                                         returnVal = ret;
                                 }
@@ -235,7 +235,7 @@ namespace DalsaNex
                                 else
                                     LogActivity(dSessionSet, "Integrate(F)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
                                 if (integrationCode == "")
-                                    returnVal = -100;
+                                    returnVal = IntegrationNotEnabled;
                                 else
                                 {
                                     Row["integration_code"] = integrationCode;
@@ -250,22 +250,22 @@ namespace DalsaNex
                                     returnVal = PostData(dSessionSet, batchName, integrationCode, clearPosted, reverseSigns, 0, -1, false, 0, "", "", "", connection);
 
                                     if (returnVal == 0)
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else if (returnVal == -1) //old batch still exists, was not deleted
                                         returnVal = IntegrationPostFailed;
                                     else if (returnVal == -2) //there was nothing to post
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else
                                         returnVal = IntegrationPostFailed;
 
                                     int ret = 0;
                                     ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                     if (ret == 0)
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (ret == -1) //post failed
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (returnVal == 0)
                                         returnVal = ret;
                                 }
@@ -298,7 +298,7 @@ namespace DalsaNex
                                 else
                                     LogActivity(dSessionSet, "Integrate(F)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
                                 if (integrationCode == "")
-                                    returnVal = -100;
+                                    returnVal = IntegrationNotEnabled;
                                 else
                                 {
                                     Row["integration_code"] = integrationCode;
@@ -313,22 +313,22 @@ namespace DalsaNex
                                     returnVal = PostData(dSessionSet, batchName, integrationCode, clearPosted, reverseSigns, 0, -1, false, 0, "", "", "", connection);
 
                                     if (returnVal == 0)
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else if (returnVal == -1) //old batch still exists, was not deleted
                                         returnVal = IntegrationPostFailed;
                                     else if (returnVal == -2) //there was nothing to post
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else
                                         returnVal = IntegrationPostFailed;
 
                                     int ret = 0;
                                     ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                     if (ret == 0)
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (ret == -1) //post failed
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (returnVal == 0)
                                         returnVal = ret;
                                 }
@@ -373,7 +373,7 @@ namespace DalsaNex
                                         else
                                             LogActivity(dSessionSet, "Integrate(F)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
                                         if (integrationCode == "")
-                                            returnVal = -100;
+                                            returnVal = IntegrationNotEnabled;
                                         else
                                         {
                                             Row["integration_code"] = integrationCode;
@@ -392,22 +392,22 @@ namespace DalsaNex
                                             returnVal = PostData(dSessionSet, batchName, integrationCode, clearPosted, reverseSigns, 0, -1, false, 0, "", "", "", connection);
 
                                             if (returnVal == 0)
-                                                returnVal = 0;
+                                                returnVal = IntegrationOK;
                                             else if (returnVal == -1) //old batch still exists, was not deleted
                                                 returnVal = IntegrationPostFailed;
                                             else if (returnVal == -2) //there was nothing to post
-                                                returnVal = 0;
+                                                returnVal = IntegrationOK;
                                             else
                                                 returnVal = IntegrationPostFailed;
 
                                             int ret = 0;
                                             ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                             if (ret == 0)
-                                                ret = 0;
+                                                ret = IntegrationOK;
                                             if (ret == -1) //post failed
                                                 ret = IntegrationPostFailed;
                                             if (ret == -2) //there was nothing to post
-                                                ret = 0;
+                                                ret = IntegrationOK;
                                             if (returnVal == 0)
                                                 returnVal = ret;
                                         }
@@ -443,7 +443,7 @@ namespace DalsaNex
                                 else
                                     LogActivity(dSessionSet, "Integrate(F)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
                                 if (integrationCode == "")
-                                    returnVal = -100;
+                                    returnVal = IntegrationNotEnabled;
                                 else
                                 {
                                     Row["integration_code"] = integrationCode;
@@ -458,22 +458,22 @@ namespace DalsaNex
                                     returnVal = PostData(dSessionSet, batchName, integrationCode, clearPosted, reverseSigns, 0, -1, false, 0, "", "", "", connection);
 
                                     if (returnVal == 0)
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else if (returnVal == -1) //old batch still exists, was not deleted
                                         returnVal = IntegrationPostFailed;
                                     else if (returnVal == -2) //there was nothing to post
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else
                                         returnVal = IntegrationPostFailed;
 
                                     int ret = 0;
                                     ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                     if (ret == 0)
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (ret == -1) //post failed
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (returnVal == 0)
                                         returnVal = ret;
                                 }
@@ -505,7 +505,7 @@ namespace DalsaNex
                                 else
                                     LogActivity(dSessionSet, "Integrate(F)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
                                 if (integrationCode == "")
-                                    returnVal = -100;
+                                    returnVal = IntegrationNotEnabled;
                                 else
                                 {
                                     Row["integration_code"] = integrationCode;
@@ -520,22 +520,22 @@ namespace DalsaNex
                                     returnVal = PostData(dSessionSet, batchName, integrationCode, clearPosted, reverseSigns, 0, -1, false, 0, "", "", "", connection);
 
                                     if (returnVal == 0)
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else if (returnVal == -1) //old batch still exists, was not deleted
                                         returnVal = IntegrationPostFailed;
                                     else if (returnVal == -2) //there was nothing to post
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else
                                         returnVal = IntegrationPostFailed;
 
                                     int ret = 0;
                                     ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                     if (ret == 0)
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (ret == -1) //post failed
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (returnVal == 0)
                                         returnVal = ret;
                                 }
@@ -567,7 +567,7 @@ namespace DalsaNex
                                 else
                                     LogActivity(dSessionSet, "Integrate(F)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
                                 if (integrationCode == "")
-                                    returnVal = -100;
+                                    returnVal = IntegrationNotEnabled;
                                 else
                                 {
                                     Row["integration_code"] = integrationCode;
@@ -582,22 +582,22 @@ namespace DalsaNex
                                     returnVal = PostData(dSessionSet, batchName, integrationCode, clearPosted, reverseSigns, 0, -1, false, 0, "", "", "", connection);
 
                                     if (returnVal == 0)
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else if (returnVal == -1) //old batch still exists, was not deleted
                                         returnVal = IntegrationPostFailed;
                                     else if (returnVal == -2) //there was nothing to post
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else
                                         returnVal = IntegrationPostFailed;
 
                                     int ret = 0;
                                     ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                     if (ret == 0)
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (ret == -1) //post failed
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (returnVal == 0)
                                         returnVal = ret;
                                 }
@@ -629,7 +629,7 @@ namespace DalsaNex
                                 else
                                     LogActivity(dSessionSet, "Integrate(F)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
                                 if (integrationCode == "")
-                                    returnVal = -100;
+                                    returnVal = IntegrationNotEnabled;
                                 else
                                 {
                                     Row["integration_code"] = integrationCode;
@@ -644,22 +644,22 @@ namespace DalsaNex
                                     returnVal = PostData(dSessionSet, batchName, integrationCode, clearPosted, reverseSigns, 0, -1, false, 0, "", "", "", connection);
 
                                     if (returnVal == 0)
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else if (returnVal == -1) //old batch still exists, was not deleted
                                         returnVal = IntegrationPostFailed;
                                     else if (returnVal == -2) //there was nothing to post
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else
                                         returnVal = IntegrationPostFailed;
 
                                     int ret = 0;
                                     ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                     if (ret == 0)
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (ret == -1) //post failed
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (returnVal == 0)
                                         returnVal = ret;
                                 }
@@ -691,7 +691,7 @@ namespace DalsaNex
                                 else
                                     LogActivity(dSessionSet, "Integrate(F)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
                                 if (integrationCode == "")
-                                    returnVal = -100;
+                                    returnVal = IntegrationNotEnabled;
                                 else
                                 {
                                     Row["integration_code"] = integrationCode;
@@ -706,22 +706,22 @@ namespace DalsaNex
                                     returnVal = PostData(dSessionSet, batchName, integrationCode, clearPosted, reverseSigns, 0, -1, false, 0, "", "", "", connection);
 
                                     if (returnVal == 0)
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else if (returnVal == -1) //old batch still exists, was not deleted
                                         returnVal = IntegrationPostFailed;
                                     else if (returnVal == -2) //there was nothing to post
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else
                                         returnVal = IntegrationPostFailed;
 
                                     int ret = 0;
                                     ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                     if (ret == 0)
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (ret == -1) //post failed
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (returnVal == 0)
                                         returnVal = ret;
                                 }
@@ -753,7 +753,7 @@ namespace DalsaNex
                                 else
                                     LogActivity(dSessionSet, "Integrate(F)", (int)LOG_ACTIVITIES.INTEGRATE, connection, false);
                                 if (integrationCode == "")
-                                    returnVal = -100;
+                                    returnVal = IntegrationNotEnabled;
                                 else
                                 {
                                     Row["integration_code"] = integrationCode;
@@ -768,22 +768,22 @@ namespace DalsaNex
                                     returnVal = PostData(dSessionSet, batchName, integrationCode, clearPosted, reverseSigns, 0, -1, false, 0, "", "", "", connection);
 
                                     if (returnVal == 0)
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else if (returnVal == -1) //old batch still exists, was not deleted
                                         returnVal = IntegrationPostFailed;
                                     else if (returnVal == -2) //there was nothing to post
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     else
                                         returnVal = IntegrationPostFailed;
 
                                     int ret = 0;
                                     ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                     if (ret == 0)
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (ret == -1) //post failed
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
-                                        ret = 0;
+                                        ret = IntegrationOK;
                                     if (returnVal == 0)
                                         returnVal = ret;
                                 }
@@ -844,15 +844,15 @@ namespace DalsaNex
                                     returnVal = (int)cmd.Parameters["@return_val"].Value;
 
                                     if (returnVal == 0)
-                                        returnVal = 0;
+                                        returnVal = IntegrationOK;
                                     // Procedure statuses are mapped as follows: -1 becomes
-                                    // IntegrationError, -2 becomes -200, and -3 becomes
-                                    // IntegrationInvalidOptions. Any other non-zero value passes
+                                    // IntegrationError, -2 becomes IntegrationNotConfigured, and -3
+                                    // becomes IntegrationInvalidOptions. Any other non-zero value passes
                                     // through as it is and stops posting.
                                     if (returnVal == -1)
                                         returnVal = IntegrationError;
                                     if (returnVal == -2)
-                                        returnVal = -200;
+                                        returnVal = IntegrationNotConfigured;
                                     if (returnVal == -3)
                                         returnVal = IntegrationInvalidOptions;
                                     // Posting happens only when the procedure reports success. Any
@@ -861,7 +861,7 @@ namespace DalsaNex
                                     if (returnVal == 0)
                                     {
                                         if (integrationCode == "")
-                                            returnVal = -100;
+                                            returnVal = IntegrationNotEnabled;
                                         else
                                         {
                                             Row["integration_code"] = integrationCode;
@@ -876,22 +876,22 @@ namespace DalsaNex
                                             returnVal = PostData(dSessionSet, batchName, integrationCode, clearPosted, reverseSigns, 0, -1, false, 0, "", "", "", connection);
 
                                             if (returnVal == 0)
-                                                returnVal = 0;
+                                                returnVal = IntegrationOK;
                                             else if (returnVal == -1) //old batch still exists, was not deleted
                                                 returnVal = IntegrationPostFailed;
                                             else if (returnVal == -2) //there was nothing to post
-                                                returnVal = 0;
+                                                returnVal = IntegrationOK;
                                             else
                                                 returnVal = IntegrationPostFailed;
 
                                             int ret = 0;
                                             ret = PostTransactions(dSessionSet, Row, company_item, rebuildDataMart, connection);
                                             if (ret == 0)
-                                                ret = 0;
+                                                ret = IntegrationOK;
                                             if (ret == -1) //post failed
                                                 ret = IntegrationPostFailed;
                                             if (ret == -2) //there was nothing to post
-                                                ret = 0;
+                                                ret = IntegrationOK;
                                             if (returnVal == 0)
                                                 returnVal = ret;
                                         }
