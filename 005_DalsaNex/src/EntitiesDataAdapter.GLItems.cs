@@ -127,7 +127,6 @@ namespace DalsaNex
 				dataAdapter.SelectCommand.Connection.Open();
 			}
 
-			DataSet dataSet = new DataSet();
 			dataAdapter.MissingSchemaAction = System.Data.MissingSchemaAction.AddWithKey;
 
 			try

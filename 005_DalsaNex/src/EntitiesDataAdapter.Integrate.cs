@@ -57,7 +57,6 @@ namespace DalsaNex
 
             // These start out as placeholders. Each link's own integration code and year set
             // replace them inside the loop.
-            SqlDataAdapter sqlDataAdapter = new SqlDataAdapter();
             string sqlSelect = "";
             string[] integrationNameCode = sqlSelect.Split(';');
 

@@ -63,7 +63,6 @@ namespace DalsaNex
       string sql = "insert into period_data_holding (entity_id,user_id";
       string sqlvalues = ",integration_type) values( @entity,@user_id";
 
-      SqlDataAdapter myCommand = new SqlDataAdapter();
       SqlCommand insertCommand = new SqlCommand(sql,connection);
       insertCommand.Parameters.Add("@entity",SqlDbType.Int);
       int iInserted = 0;
@@ -504,8 +503,6 @@ namespace DalsaNex
         iUser = -1;
       }
       
-      SqlDataAdapter myCommand = new SqlDataAdapter();
-
       string sql_delete = "delete gl_mapping where entity_id=@entity and gl_link_id=@link";
 
       string insert_sql = "insert into gl_mapping values(" +
@@ -705,8 +702,6 @@ namespace DalsaNex
         iUser = -1;
       }
       
-      SqlDataAdapter myCommand = new SqlDataAdapter();
-
       string sqlDelete = "delete gl_integration_settings where entity_id=@entity and gl_link_id=@link";
       string sqlInsert = "insert into gl_integration_settings values(@entity,@link,@setting_type,@numeric_value,@string_value)";
 

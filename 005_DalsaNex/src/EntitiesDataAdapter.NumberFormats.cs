@@ -358,7 +358,6 @@ namespace DalsaNex
 			int iDeletedRows=0;
 
 			// Prepare the delete command
-			SqlDataAdapter dataAdapter	= new SqlDataAdapter();
 			string commandString		= "DeleteItem";
 			SqlCommand sqlDeleteCommand	= new SqlCommand(commandString, connection);
 
@@ -507,7 +506,6 @@ namespace DalsaNex
 		/// </summary>
 		public static void Reindex(DataSet dSessionSet, SqlConnection connection)
 		{
-			SqlDataAdapter dataAdapter	= new SqlDataAdapter();
 			string		   strCommand	="";
 						
 			try  

@@ -841,8 +841,6 @@ namespace DalsaNex
         iUser = -1;
       }
 
-      SqlDataAdapter d = new SqlDataAdapter();
-
       string strComm = "p_pln.import_line_items";
       SqlCommand theCommand = new SqlCommand(strComm, connection);
 
@@ -936,7 +934,6 @@ namespace DalsaNex
         iEntity = 0;
         iUser = -1;
       }
-      SqlDataAdapter d = new SqlDataAdapter();
 
       string strComm = "p_base.GLTransactionPost";
       SqlCommand theCommand = new SqlCommand(strComm, connection);
