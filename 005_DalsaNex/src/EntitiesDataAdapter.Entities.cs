@@ -368,7 +368,7 @@ namespace DalsaNex
             mysqlCommand.Parameters["@custom_separator"].Size=1;
 
             int iRowsAffected = 0;
-            string foobar123 = "";
+            string updateCommandText = "";
             foreach (System.Data.DataRow myRow in updateSet.Tables[EntitiesTableName].Rows) 
             {
                 try 
@@ -394,7 +394,7 @@ namespace DalsaNex
                     myDataAdapter.UpdateCommand = mysqlCommand;
                     myDataAdapter.UpdateCommand.Connection = connection;
                     myDataAdapter.UpdateCommand.Connection.Open();
-                    foobar123=myDataAdapter.UpdateCommand.CommandText;
+                    updateCommandText=myDataAdapter.UpdateCommand.CommandText;
 
                     iRowsAffected += myDataAdapter.UpdateCommand.ExecuteNonQuery();
                     myDataAdapter.UpdateCommand.Connection.Close();
@@ -414,7 +414,7 @@ namespace DalsaNex
                 catch (System.Data.SqlClient.SqlException SQLe) 
                 {
                     string strEx = SQLe.Message;
-                    LogEvent(dSessionSet,foobar123,strEx,"UpdateEntity",connection);
+                    LogEvent(dSessionSet,updateCommandText,strEx,"UpdateEntity",connection);
                     iRowsAffected = SQLe.Number;
                 }
                 catch (System.Exception e) 
