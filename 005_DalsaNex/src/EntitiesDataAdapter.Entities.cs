@@ -524,7 +524,6 @@ namespace DalsaNex
             myinsCommand.Parameters.Add("@company_code", System.Data.SqlDbType.NVarChar, 24);
 
             int iRowsAffected=0;
-            string foobar1 = "";
             try 
             {
                 // Delete all of the entity links
@@ -545,7 +544,7 @@ namespace DalsaNex
             catch (System.Data.SqlClient.SqlException SQLe) 
             {
                 string strEx = SQLe.Message;
-                LogEvent(dSessionSet,foobar1,strEx,"UpdateEntityGLLink",connection);
+                LogEvent(dSessionSet,"",strEx,"UpdateEntityGLLink",connection);
                 iRowsAffected = SQLe.Number;
             }
             catch (System.Exception e) 
@@ -615,7 +614,7 @@ namespace DalsaNex
                 catch (System.Data.SqlClient.SqlException SQLe) 
                 {
                     string strEx = SQLe.Message;
-                    LogEvent(dSessionSet,foobar1,strEx,"UpdateEntityGLLink",connection);
+                    LogEvent(dSessionSet,"",strEx,"UpdateEntityGLLink",connection);
                     iRowsAffected = SQLe.Number;
                 }
                 catch (System.Exception e) 
@@ -657,7 +656,6 @@ namespace DalsaNex
             mysetCommand.Parameters.Add("@currencyCode", System.Data.SqlDbType.NVarChar, 24);
 
             int iRowsAffected=0;
-            string foobar2 = "";
                             
             try 
             {
@@ -679,7 +677,7 @@ namespace DalsaNex
             catch (System.Data.SqlClient.SqlException SQLe) 
             {
                 string strEx = SQLe.Message;
-                LogEvent(dSessionSet,foobar2,strEx,"UpdateEntityDefaultCurrency",connection);
+                LogEvent(dSessionSet,"",strEx,"UpdateEntityDefaultCurrency",connection);
                 iRowsAffected = SQLe.Number;
             }
             catch (System.Exception e) 
@@ -722,7 +720,7 @@ namespace DalsaNex
                 catch (System.Data.SqlClient.SqlException SQLe) 
                 {
                     string strEx = SQLe.Message;
-                    LogEvent(dSessionSet,foobar2,strEx,"UpdateEntityDefaultCurrency",connection);
+                    LogEvent(dSessionSet,"",strEx,"UpdateEntityDefaultCurrency",connection);
                     iRowsAffected = SQLe.Number;
                 }
                 catch (System.Exception e) 
