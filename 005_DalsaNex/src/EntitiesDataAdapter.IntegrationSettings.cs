@@ -330,7 +330,7 @@ namespace DalsaNex
           // integration_code is written back into the caller's options row, which makes the code
           // visible to the caller after return.
           optionsrow["integration_code"] = sIntegrationCode;
-          string sBatchName = (string) optionsrow["batch_name"].ToString();
+          string sBatchName = optionsrow["batch_name"].ToString();
           // Both flags must be parseable as Int16. Otherwise the exception skips posting and
           // logging and falls into the catch blocks.
           short iClearPosted = System.Int16.Parse(optionsrow[IntegrationOptionsClearPosted].ToString());
