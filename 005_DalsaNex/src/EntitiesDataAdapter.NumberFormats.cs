@@ -366,7 +366,7 @@ namespace DalsaNex
 			sqlDeleteCommand.Parameters.Add("@item_type",SqlDbType.Int);
 			// Item type 12 is passed to DeleteItem for number formats; the procedure decides what
 			// that deletes.
-			sqlDeleteCommand.Parameters["@item_type"].Value=12;
+			sqlDeleteCommand.Parameters["@item_type"].Value=DeleteItemNumberFormat;
 			sqlDeleteCommand.Parameters.Add("@item_id",SqlDbType.Int);
 			sqlDeleteCommand.Parameters.Add("@session_id",SqlDbType.Decimal);
 			sqlDeleteCommand.Parameters["@session_id"].Value = sessionID;
