@@ -52,7 +52,7 @@ namespace DalsaNex
             // iSegment 3 gives column segment_id03 and parameter @seg3, and iSegment 10 gives
             // segment_id10 and @seg10. The column list and the values list must stay in the same
             // order.
-            for (int iSegment = 0; iSegment < 11; ++iSegment)
+            for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
             {
                 insHrInput += ",segment_id";
                 if (iSegment < 10)
@@ -76,7 +76,7 @@ namespace DalsaNex
             insHrInput += ",bonus_amount1,bonus_amount2,bonus_amount3,bonus_amount4,bonus_periods1,bonus_periods2,bonus_periods3,bonus_periods4";
             insHrInput += ",use_default_bonus1,use_default_bonus2,use_default_bonus3,use_default_bonus4,profit_share_rate1,profit_share_limit1,profit_share_rate2,profit_share_limit2,profit_share_rate3,profit_share_limit3,use_default_profit_share,profit_share_delay) " ;
             insHrInput += "values(@entity_id,@input_def_id,@hr_id,@name,@comment";
-            for (int iSegment = 0; iSegment < 11; ++iSegment)
+            for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
                 insHrInput += ",@seg" + iSegment.ToString();
             insHrInput += ",@pay_grade_id,@start_per,@end_per,@allocation,@pay_rate,@increase1,@increase_period1,@increase2,@increase_period2,@bonus,@bonus_periods,@bonus_accrued,@bonus_even_spread,@use_default_salary,@use_default_increase,@use_default_bonus,@hr_unique_id,@user_id";
             for (int iField = 0; iField < 20; ++iField)
@@ -107,7 +107,7 @@ namespace DalsaNex
                     updHrInput += "0";
                 updHrInput += iField.ToString();
             }
-            for (int iSegment = 0; iSegment < 11; ++iSegment)
+            for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
             {
                 updHrInput += ",segment_id";
                 if (iSegment < 10)
@@ -132,7 +132,7 @@ namespace DalsaNex
                     insMasterHrInput += "0";
                 insMasterHrInput += iField.ToString();
             }
-            for (int iSegment = 0; iSegment < 11; ++iSegment)
+            for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
             {
                 insMasterHrInput += ",segment_id";
                 if (iSegment < 10)
@@ -151,7 +151,7 @@ namespace DalsaNex
                     insMasterHrInput += "0";
                 insMasterHrInput += iField.ToString();
             }
-            for (int iSegment = 0; iSegment < 11; ++iSegment)
+            for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
                 insMasterHrInput += ",@seg" + iSegment.ToString();
             insMasterHrInput += ",@revenue_portion,@commission_rate,@use_default_commission,@overtime_percent,@use_default_overtime,@paygrade_uid,@hr_main_uid,@info2,@position_hc";
             insMasterHrInput += ",@bonus_amount1,@bonus_amount2,@bonus_amount3,@bonus_amount4,@bonus_periods1,@bonus_periods2,@bonus_periods3,@bonus_periods4";
@@ -358,7 +358,7 @@ namespace DalsaNex
 
                                     daMasterInput.InsertCommand.Parameters.Add("@comment", SqlDbType.NVarChar, 250);
                                     daMasterInput.InsertCommand.Parameters.Add("@info2", SqlDbType.NVarChar, 250);
-                                    for (int iSegment = 0; iSegment < 11; ++iSegment)
+                                    for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
                                     {
                                         string sParamName = "@seg" + iSegment.ToString();
                                         daMasterInput.InsertCommand.Parameters.Add(sParamName, SqlDbType.Int);
@@ -501,7 +501,7 @@ namespace DalsaNex
                                 daMasterInput.InsertCommand.Parameters["@comment"].Value = new SqlString(row["comment"].ToString());
                                 daMasterInput.InsertCommand.Parameters["@info2"].Value = new SqlString(row["info2"].ToString());
 
-                                for (int iSegment = 0; iSegment < 11; ++iSegment)
+                                for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
                                 {
                                     string sParamName = "@seg" + iSegment.ToString();
                                     string sFieldName = InputScreenCustomSegmentSegmentField;
@@ -645,7 +645,7 @@ namespace DalsaNex
                             daHR.InsertCommand.Parameters.Add("@user_id", SqlDbType.Int);
                             daHR.InsertCommand.Parameters.Add("@position_hc", SqlDbType.Int);
 
-                            for (int iSegment = 0; iSegment < 11; ++iSegment)
+                            for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
                             {
                                 string sParamName = "@seg" + iSegment.ToString();
                                 daHR.InsertCommand.Parameters.Add(sParamName, SqlDbType.Int);
@@ -726,7 +726,7 @@ namespace DalsaNex
                         daHR.InsertCommand.Parameters["@hr_main_uid"].Value = SqlGuid.Parse(row["hr_main_inp_id"].ToString());
                         daHR.InsertCommand.Parameters["@user_id"].Value = iUser;
 
-                        for (int iSegment = 0; iSegment < 11; ++iSegment)
+                        for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
                         {
                             string sParamName = "@seg" + iSegment.ToString();
                             string sFieldName = InputScreenCustomSegmentSegmentField;
@@ -817,7 +817,7 @@ namespace DalsaNex
                             daHR.UpdateCommand.Parameters.Add("@paygrade_uid", SqlDbType.UniqueIdentifier);
                             daHR.UpdateCommand.Parameters.Add("@user_id", SqlDbType.Int);
                             daHR.UpdateCommand.Parameters.Add("@position_hc", SqlDbType.Int);
-                            for (int iSegment = 0; iSegment < 11; ++iSegment)
+                            for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
                             {
                                 string sParamName = "@seg" + iSegment.ToString();
                                 daHR.UpdateCommand.Parameters.Add(sParamName, SqlDbType.Int);
@@ -890,7 +890,7 @@ namespace DalsaNex
                         daHR.UpdateCommand.Parameters["@paygrade_uid"].Value = SqlGuid.Parse(row["paygrade_uid"].ToString());
                         daHR.UpdateCommand.Parameters["@user_id"].Value = iUser;
 
-                        for (int iSegment = 0; iSegment < 11; ++iSegment)
+                        for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
                         {
                             string sParamName = "@seg" + iSegment.ToString();
                             string sFieldName = InputScreenCustomSegmentSegmentField;
@@ -1059,7 +1059,7 @@ namespace DalsaNex
                                 daMasterInput.InsertCommand.Parameters.Add("@comment", SqlDbType.NVarChar, 250);
                                 daMasterInput.InsertCommand.Parameters.Add("@info2", SqlDbType.NVarChar, 250);
 
-                                for (int iSegment = 0; iSegment < 11; ++iSegment)
+                                for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
                                 {
                                     string sParamName = "@seg" + iSegment.ToString();
                                     daMasterInput.InsertCommand.Parameters.Add(sParamName, SqlDbType.Int);
@@ -1148,7 +1148,7 @@ namespace DalsaNex
                             daMasterInput.InsertCommand.Parameters["@info2"].Value = new SqlString(row["info2"].ToString());
 
                             daMasterInput.InsertCommand.Connection = connection;
-                            for (int iSegment = 0; iSegment < 11; ++iSegment)
+                            for (int iSegment = 0; iSegment < SEGMENT_MAX; ++iSegment)
                             {
                                 string sParamName = "@seg" + iSegment.ToString();
                                 string sFieldName = InputScreenCustomSegmentSegmentField;
