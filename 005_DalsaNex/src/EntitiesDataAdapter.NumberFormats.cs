@@ -199,7 +199,7 @@ namespace DalsaNex
 					// Only rows with status 2 are updated; others are skipped. A status that is
 					// not an integer, including DBNull, makes int.Parse throw, so the row is
 					// logged and skipped.
-					if (int.Parse(dr["status"].ToString())!=2)
+					if (int.Parse(dr["status"].ToString())!=OBJ_MODIFIED)
 						continue;
 
 					sqlUpdateCommand.Parameters["@comment"].Value			= new SqlString(dr["comment"].ToString());
@@ -291,7 +291,7 @@ namespace DalsaNex
 				{
 					// Only rows with status 1 are inserted. format_id is not sent, so the database
 					// must assign it.
-					if (int.Parse(dr["status"].ToString())!=1)
+					if (int.Parse(dr["status"].ToString())!=OBJ_ADDED)
 						continue;
 
 					sqlUpdateCommand.Parameters["@comment"].Value			= new SqlString(dr["comment"].ToString());
@@ -378,7 +378,7 @@ namespace DalsaNex
 				{
 					// Only rows with status 3 are deleted, one stored procedure call per row,
 					// reusing the command with just @item_id changed.
-					if (int.Parse(dr["status"].ToString())!=3)
+					if (int.Parse(dr["status"].ToString())!=OBJ_REMOVED)
 						continue;
 
 					sqlDeleteCommand.Parameters["@item_id"].Value			= SqlInt32.Parse(dr[NumberFormatsIDField].ToString());

@@ -247,7 +247,7 @@ namespace DalsaNex
 
                     // Status is parsed again in every comparison. A value that is not an integer
                     // throws and is handled by the catch blocks as a failed row.
-                    if (int.Parse(row["status"].ToString()) == 3)
+                    if (int.Parse(row["status"].ToString()) == OBJ_REMOVED)
                     {
                         daMaster.DeleteCommand.CommandText = lastQuery = delMaster;
                         if (iFlag_MasterDelete++ == 0)
@@ -265,7 +265,7 @@ namespace DalsaNex
                             daMaster.DeleteCommand.Connection.Open();
                         iRowCount += daMaster.DeleteCommand.ExecuteNonQuery();
                     }
-                    else if (int.Parse(row["status"].ToString()) == 1)
+                    else if (int.Parse(row["status"].ToString()) == OBJ_ADDED)
                     {
                         // An internal id of -1 marks an employee with no hr_master record yet.
                         // Only such rows reach the hr_master insert. Other status 1 rows go
@@ -522,7 +522,7 @@ namespace DalsaNex
 
                         }
                     }
-                    else if (int.Parse(row["status"].ToString()) == 2)
+                    else if (int.Parse(row["status"].ToString()) == OBJ_MODIFIED)
                     {
                         // A status 2 row always updates hr_master by entity and default_hr_uid. It
                         // then updates hr_input in the second switch below.
@@ -567,7 +567,7 @@ namespace DalsaNex
                     // Second switch, on the same status, for hr_input. It runs after the master
                     // step so that a new hr_master identity is already in hr_index when the
                     // hr_input row is inserted.
-                    if (int.Parse(row["status"].ToString()) == 3)
+                    if (int.Parse(row["status"].ToString()) == OBJ_REMOVED)
                     {
                         daHR.DeleteCommand.CommandText = lastQuery = delHrInput;
                         if (iFlag_HRDelete++ == 0)
@@ -587,7 +587,7 @@ namespace DalsaNex
 
 
                     }
-                    else if (int.Parse(row["status"].ToString()) == 1)
+                    else if (int.Parse(row["status"].ToString()) == OBJ_ADDED)
                     {
                         daHR.InsertCommand.CommandText = lastQuery = insHrInput;
                         if (iFlag_HRInsert++ == 0)
@@ -761,7 +761,7 @@ namespace DalsaNex
                         LogActivity(dSessionSet, "HR Save", 1, connection, false);
 
                     }
-                    else if (int.Parse(row["status"].ToString()) == 2)
+                    else if (int.Parse(row["status"].ToString()) == OBJ_MODIFIED)
                     {
                         daHR.UpdateCommand.CommandText = lastQuery = updHrInput;
                         if (iFlag_HRUpdate++ == 0)
@@ -970,7 +970,7 @@ namespace DalsaNex
                         }
 
 
-                        if (int.Parse(row["status"].ToString()) == 3)
+                        if (int.Parse(row["status"].ToString()) == OBJ_REMOVED)
                         {
                             daMasterInput.DeleteCommand.CommandText = lastQuery = delMasterHrInput;
                             if (iFlag_HRDelete++ == 0)
@@ -991,7 +991,7 @@ namespace DalsaNex
                             LogActivity(dSessionSet, "Save HR Management", 3, connection, false);
 
                         }
-                        else if (int.Parse(row["status"].ToString()) == 1)
+                        else if (int.Parse(row["status"].ToString()) == OBJ_ADDED)
                         {
                             if (iFlag_HRInsert++ == 0)
                             {
@@ -1164,7 +1164,7 @@ namespace DalsaNex
                             LogActivity(dSessionSet, "Save HR Management", 1, connection, false);
 
                         }
-                        else if (int.Parse(row["status"].ToString()) == 2)
+                        else if (int.Parse(row["status"].ToString()) == OBJ_MODIFIED)
                         {
                             daMasterInput.UpdateCommand.CommandText = lastQuery = updMasterHrInput;
                             if (iFlag_HRUpdate++ == 0)
