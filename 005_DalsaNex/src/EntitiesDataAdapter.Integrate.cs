@@ -36,15 +36,15 @@ namespace DalsaNex
             if (!bAuto)
                 KeepAlive(dSessionSet, connection);
 
-            decimal subforum_id;
-            int site_id;
+            decimal session_id;
+            int entity_id;
             int user_id;
-            // If the session cannot be parsed, the run still goes ahead as site 0 with user -1.
-            // Every later lookup then uses site 0.
-            if (!ParseSessionSet(dSessionSet, out subforum_id, out site_id, out user_id))
+            // If the session cannot be parsed, the run still goes ahead as entity 0 with user -1.
+            // Every later lookup then uses entity 0.
+            if (!ParseSessionSet(dSessionSet, out session_id, out entity_id, out user_id))
             {
-                subforum_id = 0;
-                site_id = 0;
+                session_id = 0;
+                entity_id = 0;
                 user_id = -1;
             }
 
@@ -108,8 +108,8 @@ namespace DalsaNex
                         // connector or procedure, part 1 is the code stored on the row, and parts
                         // 2 and 4 are shown in the activity log. It needs at least five parts, or
                         // the indexing below throws.
-                        sqlSelect = GetGLIntegrationCode(site_id, linkSeq, connection);
-                        yearSet = GetGLIntegrationYears(site_id, linkSeq, connection);
+                        sqlSelect = GetGLIntegrationCode(entity_id, linkSeq, connection);
+                        yearSet = GetGLIntegrationYears(entity_id, linkSeq, connection);
                         int rebuildDataMart = int.Parse(Row[IntegrationOptionsRebuildDataMart].ToString());
                         // When the data mart is not being rebuilt, only the current calendar year
                         // is pulled, whatever years are configured for the link.
@@ -136,11 +136,11 @@ namespace DalsaNex
                                 // If the connector cannot be configured, the whole run returns at
                                 // once. The links after this one are not processed, and the
                                 // finally still closes the connection.
-                                if (!oIntegrationConnector.Configure(site_id, linkSeq, -1, connection))
+                                if (!oIntegrationConnector.Configure(entity_id, linkSeq, -1, connection))
                                     return IntegrationError;
                                 // The connector receives the full year set in one call. Any return
                                 // value from this call is not checked.
-                                oIntegrationConnector.Integrate(Row, user_id, site_id, linkSeq, yearSet, rebuildDataMart, connection);
+                                oIntegrationConnector.Integrate(Row, user_id, entity_id, linkSeq, yearSet, rebuildDataMart, connection);
                                 // The session activity fields are filled in before LogActivity,
                                 // which reads them from the session set.
                                 DataRow sessionRow = dSessionSet.Tables[SessionTableName].Rows[0];
@@ -222,9 +222,9 @@ namespace DalsaNex
                             try
                             {
                                 KineticAPIConnector oIntegrationConnector = new KineticAPIConnector();
-                                if (!oIntegrationConnector.Configure(site_id, linkSeq, -1, connection))
+                                if (!oIntegrationConnector.Configure(entity_id, linkSeq, -1, connection))
                                     return IntegrationError;
-                                oIntegrationConnector.Integrate(Row, user_id, site_id, linkSeq, yearSet, rebuildDataMart, connection);
+                                oIntegrationConnector.Integrate(Row, user_id, entity_id, linkSeq, yearSet, rebuildDataMart, connection);
                                 DataRow sessionRow = dSessionSet.Tables[SessionTableName].Rows[0];
                                 sessionRow[SessionActivityInfo1Field] = Row["batch_name"].ToString();
                                 sessionRow[SessionActivityInfo2Field] = integrationNameCode[2] + "(" + integrationNameCode[4] + ")";
@@ -285,9 +285,9 @@ namespace DalsaNex
                             try
                             {
                                 Elite3EConnector oIntegrationConnector = new Elite3EConnector();
-                                if (!oIntegrationConnector.Configure(site_id, linkSeq, -1, connection))
+                                if (!oIntegrationConnector.Configure(entity_id, linkSeq, -1, connection))
                                     return IntegrationError;
-                                oIntegrationConnector.Integrate(Row, user_id, site_id, linkSeq, yearSet, rebuildDataMart, connection);
+                                oIntegrationConnector.Integrate(Row, user_id, entity_id, linkSeq, yearSet, rebuildDataMart, connection);
                                 DataRow sessionRow = dSessionSet.Tables[SessionTableName].Rows[0];
                                 sessionRow[SessionActivityInfo1Field] = Row["batch_name"].ToString();
                                 sessionRow[SessionActivityInfo2Field] = integrationNameCode[2] + "(" + integrationNameCode[4] + ")";
@@ -355,9 +355,9 @@ namespace DalsaNex
                                         LannetorEpicor7Connector oEpicor7Connector = new LannetorEpicor7Connector();
                                         // A configure failure in any year ends the whole run
                                         // straight away.
-                                        if (!oEpicor7Connector.Configure(site_id, linkSeq, -1, connection))
+                                        if (!oEpicor7Connector.Configure(entity_id, linkSeq, -1, connection))
                                             return IntegrationError;
-                                        returnVal = oEpicor7Connector.Integrate(Row, user_id, site_id, linkSeq, year, rebuildDataMart, connection);
+                                        returnVal = oEpicor7Connector.Integrate(Row, user_id, entity_id, linkSeq, year, rebuildDataMart, connection);
                                         // A negative result from the connector skips posting and
                                         // logging for that year only. The next year is still
                                         // tried.
@@ -430,9 +430,9 @@ namespace DalsaNex
                             try
                             {
                                 D365BCIntegrator oIntegrationConnector = new D365BCIntegrator();
-                                if (!oIntegrationConnector.Configure(site_id, linkSeq, -1, connection))
+                                if (!oIntegrationConnector.Configure(entity_id, linkSeq, -1, connection))
                                     return IntegrationError;
-                                oIntegrationConnector.Integrate(Row, user_id, site_id, linkSeq, yearSet, rebuildDataMart, connection);
+                                oIntegrationConnector.Integrate(Row, user_id, entity_id, linkSeq, yearSet, rebuildDataMart, connection);
                                 DataRow sessionRow = dSessionSet.Tables[SessionTableName].Rows[0];
                                 sessionRow[SessionActivityInfo1Field] = Row["batch_name"].ToString();
                                 sessionRow[SessionActivityInfo2Field] = integrationNameCode[2] + "(" + integrationNameCode[4] + ")";
@@ -492,9 +492,9 @@ namespace DalsaNex
                             try
                             {
                                 D365FOIntegrator oIntegrationConnector = new D365FOIntegrator();
-                                if (!oIntegrationConnector.Configure(site_id, linkSeq, -1, connection))
+                                if (!oIntegrationConnector.Configure(entity_id, linkSeq, -1, connection))
                                     return IntegrationError;
-                                oIntegrationConnector.Integrate(Row, user_id, site_id, linkSeq, yearSet, rebuildDataMart, connection);
+                                oIntegrationConnector.Integrate(Row, user_id, entity_id, linkSeq, yearSet, rebuildDataMart, connection);
                                 DataRow sessionRow = dSessionSet.Tables[SessionTableName].Rows[0];
                                 sessionRow[SessionActivityInfo1Field] = Row["batch_name"].ToString();
                                 sessionRow[SessionActivityInfo2Field] = integrationNameCode[2] + "(" + integrationNameCode[4] + ")";
@@ -554,9 +554,9 @@ namespace DalsaNex
                             try
                             {
                                 IFSAPIConnector oIntegrationConnector = new IFSAPIConnector();
-                                if (!oIntegrationConnector.Configure(site_id, linkSeq, -1, connection))
+                                if (!oIntegrationConnector.Configure(entity_id, linkSeq, -1, connection))
                                     return IntegrationError;
-                                oIntegrationConnector.Integrate(Row, user_id, site_id, linkSeq, yearSet, rebuildDataMart, connection);
+                                oIntegrationConnector.Integrate(Row, user_id, entity_id, linkSeq, yearSet, rebuildDataMart, connection);
                                 DataRow sessionRow = dSessionSet.Tables[SessionTableName].Rows[0];
                                 sessionRow[SessionActivityInfo1Field] = Row["batch_name"].ToString();
                                 sessionRow[SessionActivityInfo2Field] = integrationNameCode[2] + "(" + integrationNameCode[4] + ")";
@@ -616,9 +616,9 @@ namespace DalsaNex
                             try
                             {
                                 ColleagueAPIConnector oIntegrationConnector = new ColleagueAPIConnector();
-                                if (!oIntegrationConnector.Configure(site_id, linkSeq, -1, connection))
+                                if (!oIntegrationConnector.Configure(entity_id, linkSeq, -1, connection))
                                     return IntegrationError;
-                                oIntegrationConnector.Integrate(Row, user_id, site_id, linkSeq, yearSet, rebuildDataMart, connection);
+                                oIntegrationConnector.Integrate(Row, user_id, entity_id, linkSeq, yearSet, rebuildDataMart, connection);
                                 DataRow sessionRow = dSessionSet.Tables[SessionTableName].Rows[0];
                                 sessionRow[SessionActivityInfo1Field] = Row["batch_name"].ToString();
                                 sessionRow[SessionActivityInfo2Field] = integrationNameCode[2] + "(" + integrationNameCode[4] + ")";
@@ -678,9 +678,9 @@ namespace DalsaNex
                             try
                             {
                                 ColleagueEthosAPIConnector oIntegrationConnector = new ColleagueEthosAPIConnector();
-                                if (!oIntegrationConnector.Configure(site_id, linkSeq, -1, connection))
+                                if (!oIntegrationConnector.Configure(entity_id, linkSeq, -1, connection))
                                     return IntegrationError;
-                                oIntegrationConnector.Integrate(Row, user_id, site_id, linkSeq, yearSet, rebuildDataMart, connection);
+                                oIntegrationConnector.Integrate(Row, user_id, entity_id, linkSeq, yearSet, rebuildDataMart, connection);
                                 DataRow sessionRow = dSessionSet.Tables[SessionTableName].Rows[0];
                                 sessionRow[SessionActivityInfo1Field] = Row["batch_name"].ToString();
                                 sessionRow[SessionActivityInfo2Field] = integrationNameCode[2] + "(" + integrationNameCode[4] + ")";
@@ -740,9 +740,9 @@ namespace DalsaNex
                             try
                             {
                                 MIPAPIConnector oIntegrationConnector = new MIPAPIConnector();
-                                if (!oIntegrationConnector.Configure(site_id, linkSeq, -1, connection))
+                                if (!oIntegrationConnector.Configure(entity_id, linkSeq, -1, connection))
                                     return IntegrationError;
-                                oIntegrationConnector.Integrate(Row, user_id, site_id, linkSeq, yearSet, rebuildDataMart, connection);
+                                oIntegrationConnector.Integrate(Row, user_id, entity_id, linkSeq, yearSet, rebuildDataMart, connection);
                                 DataRow sessionRow = dSessionSet.Tables[SessionTableName].Rows[0];
                                 sessionRow[SessionActivityInfo1Field] = Row["batch_name"].ToString();
                                 sessionRow[SessionActivityInfo2Field] = integrationNameCode[2] + "(" + integrationNameCode[4] + ")";
@@ -813,7 +813,7 @@ namespace DalsaNex
                                     sql = "p_rpt." + integrationNameCode[0];
                                     integrationCode = integrationNameCode[1];
                                     cmd.CommandText = sql;
-                                    cmd.Parameters["@garviza_entity_id"].Value = site_id;
+                                    cmd.Parameters["@garviza_entity_id"].Value = entity_id;
                                     cmd.Parameters["@user_id"].Value = user_id;
                                     // These option values are parsed with SqlInt32.Parse, which
                                     // throws on empty text. The outer catch then ends the run.
