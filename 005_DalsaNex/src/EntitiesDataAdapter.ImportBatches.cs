@@ -523,16 +523,16 @@ namespace DalsaNex
 			selectCommand.Parameters["@name"].Value=strName;
 
 			adapDel.SelectCommand=selectCommand;
-			DataSet dsCustomerOrders = new DataSet();
+			DataSet dsBatches = new DataSet();
 			// AddWithKey brings the key and column metadata from the server. This can mark the
 			// computed status column read-only.
 			adapDel.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 			try
 			{
-				adapDel.Fill(dsCustomerOrders,BatchTableName);
+				adapDel.Fill(dsBatches,BatchTableName);
 				// status is made writable so callers can set a status on each row in the returned
 				// set.
-				dsCustomerOrders.Tables[BatchTableName].Columns["status"].ReadOnly = false;
+				dsBatches.Tables[BatchTableName].Columns["status"].ReadOnly = false;
 			}
 			catch (SqlException sqlexcp)
 			{
@@ -554,7 +554,7 @@ namespace DalsaNex
 				connection.Close();
 			}
 
-			return dsCustomerOrders;
+			return dsBatches;
 		}
 
 		/// <summary>
@@ -584,11 +584,11 @@ namespace DalsaNex
 			selectCommand.Parameters["@entity"].Value=iEntity;
 
 			adapSel.SelectCommand=selectCommand;
-			DataSet dsCustomerOrders = new DataSet();
+			DataSet dsBatches = new DataSet();
 			adapSel.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 			try
 			{
-				adapSel.Fill(dsCustomerOrders,BatchTableName);
+				adapSel.Fill(dsBatches,BatchTableName);
 			}
 			catch (SqlException sqlexcp)
 			{
@@ -610,7 +610,7 @@ namespace DalsaNex
 				connection.Close();
 			}
 
-			return dsCustomerOrders;
+			return dsBatches;
 		}
 
 		#endregion
