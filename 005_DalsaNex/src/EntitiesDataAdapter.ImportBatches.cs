@@ -435,14 +435,14 @@ namespace DalsaNex
 		{
 			KeepAlive(dSessionSet,connection);
 
-			decimal dSubscriber;
+			decimal dSessionID;
 			int iEntity;
-			int iEnvironment;
-			if(ParseSessionSet(dSessionSet,out dSubscriber,out iEntity,out iEnvironment) == false)
+			int iUser;
+			if(ParseSessionSet(dSessionSet,out dSessionID,out iEntity,out iUser) == false)
 			{
-				dSubscriber = new Decimal(0);
+				dSessionID = new Decimal(0);
 				iEntity = 0;
-				iEnvironment = -1;
+				iUser = -1;
 			}
 			int iReturn = 0;
 			SqlDataAdapter adapDel = new SqlDataAdapter();
@@ -494,14 +494,14 @@ namespace DalsaNex
 		{
 			KeepAlive(dSessionSet,connection);
 
-			decimal dSubscriber;
+			decimal dSessionID;
 			int iEntity;
-			int iEnvironment;
-			if(ParseSessionSet(dSessionSet,out dSubscriber,out iEntity,out iEnvironment) == false)
+			int iUser;
+			if(ParseSessionSet(dSessionSet,out dSessionID,out iEntity,out iUser) == false)
 			{
-				dSubscriber = new Decimal(0);
+				dSessionID = new Decimal(0);
 				iEntity = 0;
-				iEnvironment = -1;
+				iUser = -1;
 			}
 
 			SqlDataAdapter adapDel = new SqlDataAdapter();
@@ -565,14 +565,14 @@ namespace DalsaNex
 		{
 			KeepAlive(dSessionSet,connection);
 
-			decimal dSubscriber;
+			decimal dSessionID;
 			int iEntity;
-			int iEnvironment;
-			if(ParseSessionSet(dSessionSet,out dSubscriber,out iEntity,out iEnvironment) == false)
+			int iUser;
+			if(ParseSessionSet(dSessionSet,out dSessionID,out iEntity,out iUser) == false)
 			{
-				dSubscriber = new Decimal(0);
+				dSessionID = new Decimal(0);
 				iEntity = 0;
-				iEnvironment = -1;
+				iUser = -1;
 			}
 
 			SqlDataAdapter adapSel = new SqlDataAdapter();
@@ -627,14 +627,14 @@ namespace DalsaNex
 
 			DataSet dsSpecs = new DataSet();
 
-			decimal dSubscriber;
+			decimal dSessionID;
 			int iEntity=-1;
-			int iEnvironment;
-			if(ParseSessionSet(dSessionSet,out dSubscriber,out iEntity,out iEnvironment) == false)
+			int iUser;
+			if(ParseSessionSet(dSessionSet,out dSessionID,out iEntity,out iUser) == false)
 			{
-				dSubscriber = new Decimal(0);
+				dSessionID = new Decimal(0);
 				iEntity = 0;
-				iEnvironment = -1;
+				iUser = -1;
 			}
 
 			SqlDataAdapter adapSpec = new SqlDataAdapter();
@@ -696,14 +696,14 @@ namespace DalsaNex
 
 			DataSet dsSpecs = new DataSet();
 
-			decimal dSubscriber;
+			decimal dSessionID;
 			int iEntity=-1;
-			int iEnvironment;
-			if(ParseSessionSet(dSessionSet,out dSubscriber,out iEntity,out iEnvironment) == false)
+			int iUser;
+			if(ParseSessionSet(dSessionSet,out dSessionID,out iEntity,out iUser) == false)
 			{
-				dSubscriber = new Decimal(0);
+				dSessionID = new Decimal(0);
 				iEntity = 0;
-				iEnvironment = -1;
+				iUser = -1;
 			}
 
 			SqlDataAdapter adapSpec = new SqlDataAdapter();
@@ -756,14 +756,14 @@ namespace DalsaNex
 		{
 			SqlDataAdapter adapCopy = new SqlDataAdapter();
 
-			decimal dSubscriber;
+			decimal dSessionID;
 			int iEntity;
-			int iEnvironment;
-			if(ParseSessionSet(dSessionSet,out dSubscriber,out iEntity,out iEnvironment) == false)
+			int iUser;
+			if(ParseSessionSet(dSessionSet,out dSessionID,out iEntity,out iUser) == false)
 			{
-				dSubscriber = new Decimal(0);
+				dSessionID = new Decimal(0);
 				iEntity = 0;
-				iEnvironment = -1;
+				iUser = -1;
 			}
 
 			string strDelSQL = "delete import_specifications where entity_id=@entity and specification_set_id=@specification_set_id";
