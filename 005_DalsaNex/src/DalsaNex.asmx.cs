@@ -81,9 +81,9 @@ namespace DalsaNex
             // Finally, the calculation engine
             DataRow theRow = theTable.NewRow();
             theRow["Bit"] = "Calculation Engine";
-            StringBuilder sbTest = new StringBuilder("", 5000);
-            NativeMethods.Calculate("About", sbTest, 5000);
-            theRow["About"] = sbTest.ToString();
+            StringBuilder sbResult = new StringBuilder("", 5000);
+            NativeMethods.Calculate("About", sbResult, 5000);
+            theRow["About"] = sbResult.ToString();
             theTable.Rows.Add(theRow);
             return dPass;
         }
@@ -556,9 +556,9 @@ namespace DalsaNex
         [WebMethod]
         public String RunCalculation(String strFormula)
         {
-            StringBuilder sbTest = new StringBuilder("", 5000);
-            NativeMethods.Calculate(strFormula, sbTest, 5000);
-            return sbTest.ToString();
+            StringBuilder sbResult = new StringBuilder("", 5000);
+            NativeMethods.Calculate(strFormula, sbResult, 5000);
+            return sbResult.ToString();
         }
 
         [WebMethod(Description = "Publish Report Data", EnableSession = false)]
