@@ -611,7 +611,7 @@ namespace DalsaNex
                 {
                     while (r.Read())
                     {
-                        iReturnValue = r.IsDBNull(0)? (decimal)0:(decimal)r.GetDecimal(0);
+                        iReturnValue = r.IsDBNull(0)? (decimal)0:r.GetDecimal(0);
                     }
                 }
                 catch(SqlException sqlexc) 
