@@ -46,16 +46,16 @@ namespace DalsaNex
 			KeepAlive(dSessionSet, connection);
 
 			// Parse session SET
-			decimal			iFinancialSessionRef;
+			decimal			dSessionId;
 			int				iEntity;
-			int				iSessionId;
+			int				iUser;
 			
-			if ( ParseSessionSet(dSessionSet, out iFinancialSessionRef, out iEntity, out iSessionId)	== false )
+			if ( ParseSessionSet(dSessionSet, out dSessionId, out iEntity, out iUser)	== false )
 			{		// Stop...
 				// If the session set cannot be parsed, no query runs and an empty set is returned.
-				iFinancialSessionRef = 0;
+				dSessionId = 0;
 				iEntity = 0;					
-				iSessionId = -1;				
+				iUser = -1;				
 				return new System.Data.DataSet();
 			}
 			
@@ -100,13 +100,13 @@ namespace DalsaNex
 			catch ( ArgumentException argError)
 			{
 				string strMessage = argError.Message;
-				LogEvent(iEntity, iSessionId, sqlCommand, strMessage, "GetBookCodes", connection);	
+				LogEvent(iEntity, iUser, sqlCommand, strMessage, "GetBookCodes", connection);	
 			}
 
 			catch ( Exception error )
 			{
 				string strMessage = error.Message;
-				LogEvent(iEntity, iSessionId, sqlCommand, strMessage, "GetBookCodes", connection);	
+				LogEvent(iEntity, iUser, sqlCommand, strMessage, "GetBookCodes", connection);	
 			}
 			finally
 			{
@@ -135,15 +135,15 @@ namespace DalsaNex
 			KeepAlive(dSessionSet, connection);
 
 			// Parse session SET
-			decimal			iFinancialSessionRef;
+			decimal			dSessionId;
 			int				iEntity;
-			int				iSessionId;
+			int				iUser;
 			
-			if ( ParseSessionSet(dSessionSet, out iFinancialSessionRef, out iEntity, out iSessionId)	== false )
+			if ( ParseSessionSet(dSessionSet, out dSessionId, out iEntity, out iUser)	== false )
 			{		// Stop...
-				iFinancialSessionRef	= 0;
+				dSessionId	= 0;
 				iEntity					= 0;					
-				iSessionId				= -1;				
+				iUser				= -1;				
 				return 0;
 			}
 
@@ -231,13 +231,13 @@ namespace DalsaNex
 				catch ( ArgumentException argError)
 				{
 					string strMessage = argError.Message;
-					LogEvent(iEntity, iSessionId, updBookCode, strMessage, "UpdateBookCodes", connection);		
+					LogEvent(iEntity, iUser, updBookCode, strMessage, "UpdateBookCodes", connection);		
 				}
 				
 				catch ( Exception error )
 				{
 					string strMessage = error.Message;
-					LogEvent(iEntity, iSessionId, updBookCode, strMessage, "UpdateBookCodes", connection);	
+					LogEvent(iEntity, iUser, updBookCode, strMessage, "UpdateBookCodes", connection);	
 				}
 				finally
 				{	
@@ -284,13 +284,13 @@ namespace DalsaNex
                 catch (ArgumentException argError)
                 {
                     string strMessage = argError.Message;
-                    LogEvent(iEntity, iSessionId, updBookCode, strMessage, "UpdateBookCodes", connection);
+                    LogEvent(iEntity, iUser, updBookCode, strMessage, "UpdateBookCodes", connection);
                 }
 
                 catch (Exception error)
                 {
                     string strMessage = error.Message;
-                    LogEvent(iEntity, iSessionId, updBookCode, strMessage, "UpdateBookCodes", connection);
+                    LogEvent(iEntity, iUser, updBookCode, strMessage, "UpdateBookCodes", connection);
                 }
                 finally
                 {
@@ -314,15 +314,15 @@ namespace DalsaNex
 			KeepAlive(dSessionSet, connection);
 
 			// Parse session SET
-			decimal			iFinancialSessionRef;
+			decimal			dSessionId;
 			int				iEntity;
-			int				iSessionId;
+			int				iUser;
 			
-			if ( ParseSessionSet(dSessionSet, out iFinancialSessionRef, out iEntity, out iSessionId)	== false )
+			if ( ParseSessionSet(dSessionSet, out dSessionId, out iEntity, out iUser)	== false )
 			{		// Stop...
-				iFinancialSessionRef	= 0;
+				dSessionId	= 0;
 				iEntity					= 0;					
-				iSessionId				= -1;					
+				iUser				= -1;					
 				return 0;
 			}
 
@@ -390,13 +390,13 @@ namespace DalsaNex
 				catch ( ArgumentException argError)
 				{
 					string strMessage = argError.Message;
-					LogEvent(iEntity, iSessionId, updBookCode, strMessage, "InsertBookCodes", connection);		
+					LogEvent(iEntity, iUser, updBookCode, strMessage, "InsertBookCodes", connection);		
 				}
 				
 				catch ( Exception error )
 				{
 					string strMessage = error.Message;
-					LogEvent(iEntity, iSessionId, updBookCode, strMessage, "InsertBookCodes", connection);	
+					LogEvent(iEntity, iUser, updBookCode, strMessage, "InsertBookCodes", connection);	
 				}
 				finally
 				{	
@@ -435,13 +435,13 @@ namespace DalsaNex
                 catch (ArgumentException argError)
                 {
                     string strMessage = argError.Message;
-                    LogEvent(iEntity, iSessionId, updBookCode, strMessage, "InsertBookCodes", connection);
+                    LogEvent(iEntity, iUser, updBookCode, strMessage, "InsertBookCodes", connection);
                 }
 
                 catch (Exception error)
                 {
                     string strMessage = error.Message;
-                    LogEvent(iEntity, iSessionId, updBookCode, strMessage, "InsertBookCodes", connection);
+                    LogEvent(iEntity, iUser, updBookCode, strMessage, "InsertBookCodes", connection);
                 }
                 finally
                 {
@@ -468,15 +468,15 @@ namespace DalsaNex
 			KeepAlive(dSessionSet, connection);
 
 			// Parse session SET
-			decimal			iFinancialSessionRef;
+			decimal			dSessionId;
 			int				iEntity;
-			int				iSessionId;
+			int				iUser;
 			
-			if ( ParseSessionSet(dSessionSet, out iFinancialSessionRef, out iEntity, out iSessionId)	== false )
+			if ( ParseSessionSet(dSessionSet, out dSessionId, out iEntity, out iUser)	== false )
 			{		// Stop...
-				iFinancialSessionRef	= 0;
+				dSessionId	= 0;
 				iEntity					= 0;					
-				iSessionId				= -1;					
+				iUser				= -1;					
 				return 0;
 			}
 
@@ -494,7 +494,7 @@ namespace DalsaNex
 			paramDeleteBookCode.Parameters["@item_type"].Value	= (int) ItemType.BookCode;
 			paramDeleteBookCode.Parameters.Add("@item_id",			System.Data.SqlDbType.Int);
 			paramDeleteBookCode.Parameters.Add("@session_id",		System.Data.SqlDbType.Decimal);
-			paramDeleteBookCode.Parameters["@session_id"].Value	= iFinancialSessionRef;
+			paramDeleteBookCode.Parameters["@session_id"].Value	= dSessionId;
 			paramDeleteBookCode.CommandType = System.Data.CommandType.StoredProcedure;
 
 			foreach(System.Data.DataRow dataRowBookCode in deleteSet.Tables[BookCodesTableName].Rows)
@@ -575,13 +575,13 @@ namespace DalsaNex
                 catch (ArgumentException argError)
                 {
                     string strMessage = argError.Message;
-                    LogEvent(iEntity, iSessionId, deleteitemProc, strMessage, "DeleteBookCodes", connection);
+                    LogEvent(iEntity, iUser, deleteitemProc, strMessage, "DeleteBookCodes", connection);
                 }
 
                 catch (Exception error)
                 {
                     string strMessage = error.Message;
-                    LogEvent(iEntity, iSessionId, deleteitemProc, strMessage, "DeleteBookCodes", connection);
+                    LogEvent(iEntity, iUser, deleteitemProc, strMessage, "DeleteBookCodes", connection);
                 }
                 finally
                 {
