@@ -15,14 +15,14 @@ namespace DalsaNex
         public static System.Data.DataSet GetGLEntityLinks(System.Data.DataSet dSessionSet, bool bEnabledOnly, System.Data.SqlClient.SqlConnection connection) 
         {
             KeepAlive(dSessionSet, connection);
-            decimal userID;
+            decimal sessionID;
             int entityID;
-            int resultCode;
-            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out userID, out entityID, out resultCode)) 
+            int userID;
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionID, out entityID, out userID)) 
             {
-                userID = 0;
+                sessionID = 0;
                 entityID = 0;
-                resultCode = -1;
+                userID = -1;
             }
             SqlDataAdapter myDataAdapter = new SqlDataAdapter();
             string sqlText = "select e.entity_id,sequence,e.gl_link_id,gl_entity_code,";
@@ -84,14 +84,14 @@ namespace DalsaNex
         {
             KeepAlive(dSessionSet, connection);
             UserDataAdapter.UpdateEncryption(connection);
-            decimal userID;
+            decimal sessionID;
             int entityID;
-            int resultCode;
-            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out userID, out entityID, out resultCode)) 
+            int userID;
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionID, out entityID, out userID)) 
             {
-                userID = 0;
+                sessionID = 0;
                 entityID = 0;
-                resultCode = -1;
+                userID = -1;
             }
             SqlDataAdapter myDataAdapter = new SqlDataAdapter();
             string strLookupValue = strLookupUser;
@@ -231,14 +231,14 @@ namespace DalsaNex
             }
 
             KeepAlive(dSessionSet, connection);
-            decimal userID;
+            decimal sessionID;
             int entityID;
-            int resultCode;
-            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out userID, out entityID, out resultCode)) 
+            int userID;
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionID, out entityID, out userID)) 
             {
-                userID = 0;	
+                sessionID = 0;	
                 entityID = 0;
-                resultCode = -1;
+                userID = -1;
             }
 
             SqlDataAdapter myDataAdapter = new SqlDataAdapter();
@@ -298,7 +298,7 @@ namespace DalsaNex
                     myprocCommand.Parameters.Add("@adminUser", SqlDbType.Int);
                     myprocCommand.Parameters["@newEntity"].Value=SqlInt32.Parse(newEntityIdentity.ToString());
                     myprocCommand.Parameters["@sourceEntity"].Value=SqlInt32.Parse(iCopyFromEntity.ToString());
-                    myprocCommand.Parameters["@adminUser"].Value=resultCode;
+                    myprocCommand.Parameters["@adminUser"].Value=userID;
                     connection.Open();
                     myprocCommand.ExecuteNonQuery();
                     myprocCommand.Connection.Close();
