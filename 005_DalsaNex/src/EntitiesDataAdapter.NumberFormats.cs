@@ -28,14 +28,14 @@ namespace DalsaNex
 
 			decimal sessionID;
 			int entityID;
-			int editSession;
+			int userID;
 			// If the session set cannot be parsed, entity 0, session 0 and edit session -1 are
 			// used instead of stopping.
-			if (!ParseSessionSet(dSessionSet,out sessionID,out entityID,out editSession))
+			if (!ParseSessionSet(dSessionSet,out sessionID,out entityID,out userID))
 			{
 				sessionID	= 0;
 				entityID	= 0;
-				editSession	= -1;
+				userID	= -1;
 			}
 
 			string commandString = "";
@@ -95,12 +95,12 @@ namespace DalsaNex
 			GarvizaDataAdapter.KeepAlive(dSessionSet,connection);
 			decimal sessionID;
 			int entityID;
-			int editSession;
-			if(!ParseSessionSet(dSessionSet,out sessionID,out entityID,out editSession))
+			int userID;
+			if(!ParseSessionSet(dSessionSet,out sessionID,out entityID,out userID))
 			{
 				sessionID	= 0;
 				entityID	= 0;
-				editSession	= -1;
+				userID	= -1;
 			}
 
 			SqlDataAdapter dataAdapter	= new SqlDataAdapter();
@@ -167,12 +167,12 @@ namespace DalsaNex
 			GarvizaDataAdapter.KeepAlive(dSessionSet,connection);
 			decimal sessionID;
 			int entityID;
-			int editSession;
-			if(!ParseSessionSet(dSessionSet,out sessionID,out entityID,out editSession))
+			int userID;
+			if(!ParseSessionSet(dSessionSet,out sessionID,out entityID,out userID))
 			{
 				sessionID	= 0;
 				entityID	= 0;
-				editSession	= -1;
+				userID	= -1;
 			}
 
 			int iChangedRows=0;
@@ -263,12 +263,12 @@ namespace DalsaNex
 			GarvizaDataAdapter.KeepAlive(dSessionSet,connection);
 			decimal sessionID;
 			int entityID;
-			int editSession;
-			if(!ParseSessionSet(dSessionSet,out sessionID,out entityID,out editSession))
+			int userID;
+			if(!ParseSessionSet(dSessionSet,out sessionID,out entityID,out userID))
 			{
 				sessionID	= 0;
 				entityID	= 0;
-				editSession	= -1;
+				userID	= -1;
 			}
 
 			int iChangedRows=0;
@@ -347,12 +347,12 @@ namespace DalsaNex
 			GarvizaDataAdapter.KeepAlive(dSessionSet,connection);
 			decimal sessionID;
 			int entityID;
-			int editSession;
-			if(!ParseSessionSet(dSessionSet,out sessionID,out entityID,out editSession))
+			int userID;
+			if(!ParseSessionSet(dSessionSet,out sessionID,out entityID,out userID))
 			{
 				sessionID	= 0;
 				entityID	= 0;
-				editSession	= -1;
+				userID	= -1;
 			}
 
 			int iDeletedRows=0;
@@ -434,12 +434,12 @@ namespace DalsaNex
 			GarvizaDataAdapter.KeepAlive(dSessionSet,connection);
 			decimal sessionID;
 			int entityID;
-			int editSession;
-			if(!ParseSessionSet(dSessionSet,out sessionID,out entityID,out editSession))
+			int userID;
+			if(!ParseSessionSet(dSessionSet,out sessionID,out entityID,out userID))
 			{
 				sessionID	= 0;
 				entityID	= 0;
-				editSession	= -1;
+				userID	= -1;
 			}
 
 			string strCommand="";

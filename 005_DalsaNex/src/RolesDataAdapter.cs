@@ -108,16 +108,16 @@ namespace DalsaNex
 			// Parse session set to get relevant information needed for Select Query
 			decimal sessionID;
 			int entityID;
-			int authEntityID;
+			int userID;
 
 			// If parsing fails, the query still runs, with entity 0 and auth entity -1. The result
 			// is whatever the procedure returns for entity 0, not an exception.
-			if (!ParseSessionSet(dSessionSet, out sessionID, out entityID, out authEntityID))
+			if (!ParseSessionSet(dSessionSet, out sessionID, out entityID, out userID))
 			{
 				// if the session set was not parsed correctly return no records
 				sessionID = 0;
 				entityID = 0;
-				authEntityID = -1;
+				userID = -1;
 			}
 
 			// Created outside the try block so the caller always gets a DataSet back. After a
@@ -254,9 +254,9 @@ namespace DalsaNex
 			// the roles belong to the entity of the session
 			decimal sessionID;
 			int entityID;
-			int authEntityID;
+			int userID;
 
-			if (!ParseSessionSet(dSessionSet, out sessionID, out entityID, out authEntityID))
+			if (!ParseSessionSet(dSessionSet, out sessionID, out entityID, out userID))
 			{
 				// An unparsable session writes nothing and reports 0, the same result as "no rows
 				// to insert".
@@ -550,9 +550,9 @@ namespace DalsaNex
 			// the roles belong to the entity of the session
 			decimal sessionID;
 			int entityID;
-			int authEntityID;
+			int userID;
 
-			if (!ParseSessionSet(dSessionSet, out sessionID, out entityID, out authEntityID))
+			if (!ParseSessionSet(dSessionSet, out sessionID, out entityID, out userID))
 			{
 				return 0;
 			}
@@ -779,9 +779,9 @@ namespace DalsaNex
 			// the roles belong to the entity of the session
 			decimal sessionID;
 			int entityID;
-			int authEntityID;
+			int userID;
 
-			if (!ParseSessionSet(dSessionSet, out sessionID, out entityID, out authEntityID))
+			if (!ParseSessionSet(dSessionSet, out sessionID, out entityID, out userID))
 			{
 				return 0;
 			}
