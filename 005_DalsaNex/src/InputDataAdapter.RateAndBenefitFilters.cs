@@ -221,12 +221,12 @@ namespace DalsaNex {
                         // The key values are parsed from the row's text form, so filter_id must be
                         // a valid GUID string and input_def_id and filter_field must be integers.
                         // Otherwise a FormatException is logged and the row is skipped.
-                        dbAdapter.DeleteCommand.Parameters["@filter_id"].Value = SqlGuid.Parse((string)drIF["filter_id"].ToString());
+                        dbAdapter.DeleteCommand.Parameters["@filter_id"].Value = SqlGuid.Parse(drIF["filter_id"].ToString());
                         // The entity always comes from the session, never from the row, so rows
                         // cannot be written under another entity.
                         dbAdapter.DeleteCommand.Parameters["@entity_id"].Value = entityID;
-                        dbAdapter.DeleteCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse((string)drIF["input_def_id"].ToString());
-                        dbAdapter.DeleteCommand.Parameters["@filter_field"].Value = SqlInt32.Parse((string)drIF["filter_field"].ToString());
+                        dbAdapter.DeleteCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse(drIF["input_def_id"].ToString());
+                        dbAdapter.DeleteCommand.Parameters["@filter_field"].Value = SqlInt32.Parse(drIF["filter_field"].ToString());
                         dbAdapter.DeleteCommand.Connection = connection;
                         // The finally block closes the connection after every row, so it has to be
                         // reopened here for each row that is executed.
@@ -263,14 +263,14 @@ namespace DalsaNex {
                         }
 
                         dbAdapter.InsertCommand.Parameters["@entity_id"].Value = entityID;
-                        dbAdapter.InsertCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse((string)drIF["input_def_id"].ToString());
+                        dbAdapter.InsertCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse(drIF["input_def_id"].ToString());
                         // ToString turns a DBNull column into an empty string, so a missing code,
                         // label or comment is saved as empty text, not as NULL.
                         dbAdapter.InsertCommand.Parameters["@code"].Value = new SqlString(drIF["code"].ToString());
                         dbAdapter.InsertCommand.Parameters["@label"].Value = new SqlString(drIF["label"].ToString());
                         dbAdapter.InsertCommand.Parameters["@comment"].Value = new SqlString(drIF["comment"].ToString());
-                        dbAdapter.InsertCommand.Parameters["@filter_id"].Value = SqlGuid.Parse((string)drIF["filter_id"].ToString());
-                        dbAdapter.InsertCommand.Parameters["@filter_field"].Value = SqlInt32.Parse((string)drIF["filter_field"].ToString());
+                        dbAdapter.InsertCommand.Parameters["@filter_id"].Value = SqlGuid.Parse(drIF["filter_id"].ToString());
+                        dbAdapter.InsertCommand.Parameters["@filter_field"].Value = SqlInt32.Parse(drIF["filter_field"].ToString());
                         dbAdapter.InsertCommand.Connection = connection;
                         if (dbAdapter.InsertCommand.Connection.State != ConnectionState.Open)
                         {
@@ -298,12 +298,12 @@ namespace DalsaNex {
                         }
 
                         dbAdapter.UpdateCommand.Parameters["@entity_id"].Value = entityID;
-                        dbAdapter.UpdateCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse((string)drIF["input_def_id"].ToString());
+                        dbAdapter.UpdateCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse(drIF["input_def_id"].ToString());
                         dbAdapter.UpdateCommand.Parameters["@code"].Value = new SqlString(drIF["code"].ToString());
                         dbAdapter.UpdateCommand.Parameters["@label"].Value = new SqlString(drIF["label"].ToString());
                         dbAdapter.UpdateCommand.Parameters["@comment"].Value = new SqlString(drIF["comment"].ToString());
-                        dbAdapter.UpdateCommand.Parameters["@filter_id"].Value = SqlGuid.Parse((string)drIF["filter_id"].ToString());
-                        dbAdapter.UpdateCommand.Parameters["@filter_field"].Value = SqlInt32.Parse((string)drIF["filter_field"].ToString());
+                        dbAdapter.UpdateCommand.Parameters["@filter_id"].Value = SqlGuid.Parse(drIF["filter_id"].ToString());
+                        dbAdapter.UpdateCommand.Parameters["@filter_field"].Value = SqlInt32.Parse(drIF["filter_field"].ToString());
                         dbAdapter.UpdateCommand.Connection = connection;
                         if (dbAdapter.UpdateCommand.Connection.State != ConnectionState.Open)
                         {
@@ -600,10 +600,10 @@ namespace DalsaNex {
                             iDelete++;
                         }
 
-                        dbAdapter.DeleteCommand.Parameters["@filter_id"].Value = SqlGuid.Parse((string)drIF["filter_id"].ToString());
+                        dbAdapter.DeleteCommand.Parameters["@filter_id"].Value = SqlGuid.Parse(drIF["filter_id"].ToString());
                         dbAdapter.DeleteCommand.Parameters["@entity_id"].Value = entityID;
-                        dbAdapter.DeleteCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse((string)drIF["input_def_id"].ToString());
-                        dbAdapter.DeleteCommand.Parameters["@filter_field"].Value = SqlInt32.Parse((string)drIF["filter_field"].ToString());
+                        dbAdapter.DeleteCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse(drIF["input_def_id"].ToString());
+                        dbAdapter.DeleteCommand.Parameters["@filter_field"].Value = SqlInt32.Parse(drIF["filter_field"].ToString());
                         dbAdapter.DeleteCommand.Connection = connection;
                         if(dbAdapter.DeleteCommand.Connection.State != ConnectionState.Open) {
                             dbAdapter.DeleteCommand.Connection.Open();
@@ -630,12 +630,12 @@ namespace DalsaNex {
                         }
 
                         dbAdapter.InsertCommand.Parameters["@entity_id"].Value = entityID;
-                        dbAdapter.InsertCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse((string)drIF["input_def_id"].ToString());
+                        dbAdapter.InsertCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse(drIF["input_def_id"].ToString());
                         dbAdapter.InsertCommand.Parameters["@code"].Value = new SqlString(drIF["code"].ToString());
                         dbAdapter.InsertCommand.Parameters["@label"].Value = new SqlString(drIF["label"].ToString());
                         dbAdapter.InsertCommand.Parameters["@comment"].Value = new SqlString(drIF["comment"].ToString());
-                        dbAdapter.InsertCommand.Parameters["@filter_id"].Value = SqlGuid.Parse((string)drIF["filter_id"].ToString());
-                        dbAdapter.InsertCommand.Parameters["@filter_field"].Value = SqlInt32.Parse((string)drIF["filter_field"].ToString());
+                        dbAdapter.InsertCommand.Parameters["@filter_id"].Value = SqlGuid.Parse(drIF["filter_id"].ToString());
+                        dbAdapter.InsertCommand.Parameters["@filter_field"].Value = SqlInt32.Parse(drIF["filter_field"].ToString());
                         dbAdapter.InsertCommand.Connection = connection;
                         if(dbAdapter.InsertCommand.Connection.State != ConnectionState.Open) {
                             dbAdapter.InsertCommand.Connection.Open();
@@ -660,12 +660,12 @@ namespace DalsaNex {
                         }
 
                         dbAdapter.UpdateCommand.Parameters["@entity_id"].Value = entityID;
-                        dbAdapter.UpdateCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse((string)drIF["input_def_id"].ToString());
+                        dbAdapter.UpdateCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse(drIF["input_def_id"].ToString());
                         dbAdapter.UpdateCommand.Parameters["@code"].Value = new SqlString(drIF["code"].ToString());
                         dbAdapter.UpdateCommand.Parameters["@label"].Value = new SqlString(drIF["label"].ToString());
                         dbAdapter.UpdateCommand.Parameters["@comment"].Value = new SqlString(drIF["comment"].ToString());
-                        dbAdapter.UpdateCommand.Parameters["@filter_id"].Value = SqlGuid.Parse((string)drIF["filter_id"].ToString());
-                        dbAdapter.UpdateCommand.Parameters["@filter_field"].Value = SqlInt32.Parse((string)drIF["filter_field"].ToString());
+                        dbAdapter.UpdateCommand.Parameters["@filter_id"].Value = SqlGuid.Parse(drIF["filter_id"].ToString());
+                        dbAdapter.UpdateCommand.Parameters["@filter_field"].Value = SqlInt32.Parse(drIF["filter_field"].ToString());
                         dbAdapter.UpdateCommand.Connection = connection;
                         if(dbAdapter.UpdateCommand.Connection.State != ConnectionState.Open) {
                             dbAdapter.UpdateCommand.Connection.Open();
@@ -761,11 +761,11 @@ namespace DalsaNex {
                 }
 
                 dbAdapter.DeleteCommand.Parameters["@entity_id"].Value = entityID;
-                dbAdapter.DeleteCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse((string)dBenefitRow["input_def_id"].ToString());
+                dbAdapter.DeleteCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse(dBenefitRow["input_def_id"].ToString());
                 // The benefit ID must be a GUID string; if it cannot be parsed, the delete is
                 // skipped, but the inserts below still run and may add duplicates of the map rows
                 // already stored.
-                dbAdapter.DeleteCommand.Parameters["@benefit_id"].Value = SqlGuid.Parse((string)dBenefitRow[InputBenefitUniqueIDField].ToString());
+                dbAdapter.DeleteCommand.Parameters["@benefit_id"].Value = SqlGuid.Parse(dBenefitRow[InputBenefitUniqueIDField].ToString());
                 dbAdapter.DeleteCommand.Connection = connection;
                 if(dbAdapter.DeleteCommand.Connection.State != ConnectionState.Open) {
                     dbAdapter.DeleteCommand.Connection.Open();
@@ -821,10 +821,10 @@ namespace DalsaNex {
                         dbAdapter.InsertCommand.Parameters["@entity_id"].Value = entityID;
                         // input_def_id and filter_field come from each map row, while entity_id
                         // comes from the session and benefit_id from dBenefitRow.
-                        dbAdapter.InsertCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse((string)dr["input_def_id"].ToString());
-                        dbAdapter.InsertCommand.Parameters["@filter_id"].Value = SqlGuid.Parse((string)dr["filter_id"].ToString());
-                        dbAdapter.InsertCommand.Parameters["@benefit_id"].Value = SqlGuid.Parse((string)dBenefitRow[InputBenefitUniqueIDField].ToString());
-                        dbAdapter.InsertCommand.Parameters["@filter_field"].Value = SqlInt32.Parse((string)dr["filter_field"].ToString());
+                        dbAdapter.InsertCommand.Parameters["@input_def_id"].Value = SqlInt32.Parse(dr["input_def_id"].ToString());
+                        dbAdapter.InsertCommand.Parameters["@filter_id"].Value = SqlGuid.Parse(dr["filter_id"].ToString());
+                        dbAdapter.InsertCommand.Parameters["@benefit_id"].Value = SqlGuid.Parse(dBenefitRow[InputBenefitUniqueIDField].ToString());
+                        dbAdapter.InsertCommand.Parameters["@filter_field"].Value = SqlInt32.Parse(dr["filter_field"].ToString());
                         dbAdapter.InsertCommand.Connection = connection;
 
                         if(dbAdapter.InsertCommand.Connection.State != ConnectionState.Open) {

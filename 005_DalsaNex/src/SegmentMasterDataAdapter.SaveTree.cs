@@ -342,7 +342,7 @@ namespace DalsaNex
             // This builds "select *,0 Status from account_types ...", which adds a Status column
             // set to 0 on every row.
             string sQuery = "select *,";
-            sQuery+= ((int)0).ToString();
+            sQuery+= 0.ToString();
             sQuery+= " "; 
             sQuery+= "Status";
             sQuery+= " from account_types where entity_id=@Entity";
