@@ -228,7 +228,7 @@ namespace DalsaNex
                 try
                 {
                     // Delete record
-                    if (int.Parse(r["status"].ToString()) == 3 /* deleted */)
+                    if (int.Parse(r["status"].ToString()) == OBJ_REMOVED)
                     {
                         strExceptionQuery = daInputDefBenefitTypes.DeleteCommand.CommandText = strInputDefBenefitTypesDelete;
                         if (iDelete_Parameters == 0)
@@ -258,7 +258,7 @@ namespace DalsaNex
                         //Log it
                         LogActivity(dSessionSet, "Benefit Types", 3 /* delete */ ,connection);
                     }
-                    else if (int.Parse(r["status"].ToString()) == 1 /* new */)
+                    else if (int.Parse(r["status"].ToString()) == OBJ_ADDED)
                     {
                         strExceptionQuery = daInputDefBenefitTypes.InsertCommand.CommandText = strInputDefBenefitTypesInsert;
                         if (iInsert_Parameters == 0)
@@ -310,7 +310,7 @@ namespace DalsaNex
                         LogActivity(dSessionSet, "Benefit Types", 1 /* insert */
                                     , connection);
                     }
-                    else if (int.Parse(r["status"].ToString()) == 2 /* changed */)
+                    else if (int.Parse(r["status"].ToString()) == OBJ_MODIFIED)
                     {
                         // The update changes name, the pay flags and comment only. The three key
                         // columns are never rewritten.
@@ -444,7 +444,7 @@ namespace DalsaNex
                 try
                 {
                     // Delete record
-                    if (int.Parse(r["status"].ToString()) == 3 /* deleted */)
+                    if (int.Parse(r["status"].ToString()) == OBJ_REMOVED)
                     {
                         strExceptionQuery = daInputSpreadMethods.DeleteCommand.CommandText = strInputSpreadMethodsDelete;
                         if (iDelete_Parameters == 0)
@@ -471,7 +471,7 @@ namespace DalsaNex
                         //Log it
                         LogActivity(dSessionSet, "Input Spread Method", 3 /* delete */ ,connection);
                     }
-                    else if (int.Parse(r["status"].ToString()) == 1 /* new */)
+                    else if (int.Parse(r["status"].ToString()) == OBJ_ADDED)
                     {
                         strExceptionQuery = daInputSpreadMethods.InsertCommand.CommandText = strInputSpreadMethodsInsert;
                         if (iInsert_Parameters == 0)
@@ -517,7 +517,7 @@ namespace DalsaNex
                         //Log it
                         LogActivity(dSessionSet, "Input Spread Method", 1 /* insert */ , connection);
                     }
-                    else if (int.Parse(r["status"].ToString()) == 2 /* changed */)
+                    else if (int.Parse(r["status"].ToString()) == OBJ_MODIFIED)
                     {
                         // The update keeps spread_method_uid, entity, input definition and col_seq
                         // as the key, and rewrites only the other five columns.

@@ -118,7 +118,7 @@ namespace DalsaNex
 				{
 					// The status is parsed from its string form. A missing or non-numeric status
 					// throws, falls into the general catch, is logged, and the row is skipped.
-					if( int.Parse(row["status"].ToString() ) == 3 )
+					if( int.Parse(row["status"].ToString() ) == OBJ_REMOVED )
 					{
 						//here we assigned the delete sql to change the DB
 						currentSql = da.DeleteCommand.CommandText = deleteSql;
@@ -150,7 +150,7 @@ namespace DalsaNex
 						//we log the save event
 						LogActivity( dSessionSet, "Save Custom Entry", 3, connection, false );
 					}
-					else if( int.Parse( row["status"].ToString() ) == 1 )
+					else if( int.Parse( row["status"].ToString() ) == OBJ_ADDED )
 					{
 						//here we assigned the insert sql to change the DB
 						currentSql = da.InsertCommand.CommandText = insertSql;
@@ -235,7 +235,7 @@ namespace DalsaNex
 						//we log the save event
 						LogActivity( dSessionSet, "Custom Entry Save", 1, connection, false );
 					}
-					else if( int.Parse( row["status"].ToString() ) == 2 )
+					else if( int.Parse( row["status"].ToString() ) == OBJ_MODIFIED )
 					{
 						//here we assigned the update sql to change the DB
 						currentSql = da.UpdateCommand.CommandText = updateSql;

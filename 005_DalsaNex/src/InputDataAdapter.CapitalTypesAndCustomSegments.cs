@@ -100,7 +100,7 @@ namespace DalsaNex
         try
         {
           string stringParam = "";
-          if (Int32.Parse(drData["status"].ToString()) == 3) //mark for delete
+          if (Int32.Parse(drData["status"].ToString()) == OBJ_REMOVED) //mark for delete
           {
             sqlString = adapter.DeleteCommand.CommandText = deleteSql;
             if (iParamValueCount == 0)
@@ -115,7 +115,7 @@ namespace DalsaNex
             iRowsAffected += adapter.DeleteCommand.ExecuteNonQuery();
             LogActivity(dSessionSet, "Capital Types", 3, connection);
           }
-          else if (Int32.Parse(drData["status"].ToString()) == 1) //new
+          else if (Int32.Parse(drData["status"].ToString()) == OBJ_ADDED) //new
           {
             sqlString = adapter.InsertCommand.CommandText = insertSql;
             if (iParamNewCount == 0)
@@ -174,7 +174,7 @@ namespace DalsaNex
             iRowsAffected += adapter.InsertCommand.ExecuteNonQuery();
             LogActivity(dSessionSet, "Capital Types", 1, connection);
           }
-          else if (Int32.Parse(drData["status"].ToString()) == 2) //modify
+          else if (Int32.Parse(drData["status"].ToString()) == OBJ_MODIFIED) //modify
           {
             sqlString = adapter.UpdateCommand.CommandText = updateSql;
             if (iParamModifyCount == 0)
@@ -307,7 +307,7 @@ namespace DalsaNex
       {
         try
         {
-          if (Int32.Parse(drData["status"].ToString()) == 3) //mark for delete
+          if (Int32.Parse(drData["status"].ToString()) == OBJ_REMOVED) //mark for delete
           {
             sqlString = adapter.DeleteCommand.CommandText = deleteSql;
             if (iParamValueCount == 0)
@@ -324,7 +324,7 @@ namespace DalsaNex
             LogActivity(dSessionSet, "Custom Segment " + iCustomSegment.ToString(),
                3, connection);
           }
-          else if (Int32.Parse(drData["status"].ToString()) == 1) //new
+          else if (Int32.Parse(drData["status"].ToString()) == OBJ_ADDED) //new
           {
             sqlString = adapter.InsertCommand.CommandText = insertSql;
             if (iParamNewCount == 0)
@@ -355,7 +355,7 @@ namespace DalsaNex
             LogActivity(dSessionSet, "Custom Segment " + iCustomSegment.ToString(),
                1, connection);
           }
-          else if (Int32.Parse(drData["status"].ToString()) == 2) //modify
+          else if (Int32.Parse(drData["status"].ToString()) == OBJ_MODIFIED) //modify
           {
             sqlString = adapter.UpdateCommand.CommandText = updateSql;
             if (iParamModifyCount == 0)

@@ -99,7 +99,7 @@ namespace DalsaNex
                 try
                 {
                     //Delete operation
-                    if (int.Parse(dr["status"].ToString()) == 3)
+                    if (int.Parse(dr["status"].ToString()) == OBJ_REMOVED)
                     {
                         qrylog = sqlAdapter.DeleteCommand.CommandText = deleteCreditQuery;
                         // Parameters are added only the first time a delete is seen. Adding the
@@ -134,7 +134,7 @@ namespace DalsaNex
 
                     }
                     ///Insert operation
-                    else if (int.Parse(dr["status"].ToString()) == 1)
+                    else if (int.Parse(dr["status"].ToString()) == OBJ_ADDED)
                     {
                         qrylog = sqlAdapter.InsertCommand.CommandText = insertCreditQuery;
                         if (inplus == 0)
@@ -193,7 +193,7 @@ namespace DalsaNex
 
                     }
                     ///Update operation
-                    else if (int.Parse(dr["status"].ToString()) == 2)
+                    else if (int.Parse(dr["status"].ToString()) == OBJ_MODIFIED)
                     {
                         qrylog = sqlAdapter.UpdateCommand.CommandText = updateCreditQuery;
                         if (upplus == 0)
@@ -371,7 +371,7 @@ namespace DalsaNex
                 try
                 {
                     //Delete operation
-                    if (int.Parse(dr["status"].ToString()) == 3)
+                    if (int.Parse(dr["status"].ToString()) == OBJ_REMOVED)
                     {
                         qrylog = sqlAdapter.DeleteCommand.CommandText = deleteCreditQuery;
                         // The parameters are created once, on the first delete. Later rows only
@@ -398,7 +398,7 @@ namespace DalsaNex
 
                     }
                     ///Insert operation
-                    else if (int.Parse(dr["status"].ToString()) == 1)
+                    else if (int.Parse(dr["status"].ToString()) == OBJ_ADDED)
                     {
                         qrylog = sqlAdapter.InsertCommand.CommandText = insertCreditQuery;
                         if (inplus == 0)
@@ -459,7 +459,7 @@ namespace DalsaNex
 
                     }
                     ///Update operation
-                    else if (int.Parse(dr["status"].ToString()) == 2)
+                    else if (int.Parse(dr["status"].ToString()) == OBJ_MODIFIED)
                     {
                         qrylog = sqlAdapter.UpdateCommand.CommandText = updateCreditQuery;
                         if (upplus == 0)

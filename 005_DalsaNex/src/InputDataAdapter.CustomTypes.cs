@@ -81,7 +81,7 @@ namespace DalsaNex
 					// Status 3 removes, 1 inserts and 2 updates. Any other value writes nothing
 					// and adds nothing to the count. A status that does not parse as an int
 					// throws, and the row is logged and skipped.
-					if(int.Parse(row["status"].ToString())==3)// remove
+					if(int.Parse(row["status"].ToString())==OBJ_REMOVED)// remove
 					{
 						// strSQL holds the statement of the branch being run, so the error log
 						// below records the statement that failed.
@@ -112,7 +112,7 @@ namespace DalsaNex
 						
 						LogActivity(dSessionSet, "Custom Input Types Definition", 3,  connection,true);
 					}
-					else if(int.Parse(row["status"].ToString())==1)// insert
+					else if(int.Parse(row["status"].ToString())==OBJ_ADDED)// insert
 					{
 						strSQL=dTypes.InsertCommand.CommandText=insertSQL; 
 
@@ -177,7 +177,7 @@ namespace DalsaNex
 						LogActivity(dSessionSet, "Custom Input Types Definition", 1,  connection,true);
 
 					}
-					else if(int.Parse(row["status"].ToString())==2)// update
+					else if(int.Parse(row["status"].ToString())==OBJ_MODIFIED)// update
 					{
 						strSQL=dTypes.UpdateCommand.CommandText=updateSQL; 
 
@@ -373,7 +373,7 @@ namespace DalsaNex
 			{
 				try
 				{
-					if(int.Parse(row["status"].ToString())==3)// remove
+					if(int.Parse(row["status"].ToString())==OBJ_REMOVED)// remove
 					{
 						strSQL=dValueDef.DeleteCommand.CommandText=deleteSQL; 
 						if(i==0)
@@ -394,7 +394,7 @@ namespace DalsaNex
 						
 						LogActivity(dSessionSet, "Custom Input Value Definitions", 3,  connection,true);
 					}
-					else if(int.Parse(row["status"].ToString())==1)// insert
+					else if(int.Parse(row["status"].ToString())==OBJ_ADDED)// insert
 					{
 						strSQL=dValueDef.InsertCommand.CommandText=insertSQL; 
 						if(m==0)
@@ -461,7 +461,7 @@ namespace DalsaNex
 						LogActivity(dSessionSet, "Custom Input Value Definitions", 1,  connection,true);
 
 					}
-					else if(int.Parse(row["status"].ToString())==2)// update
+					else if(int.Parse(row["status"].ToString())==OBJ_MODIFIED)// update
 					{
 						strSQL=dValueDef.UpdateCommand.CommandText=updateSQL; 
 

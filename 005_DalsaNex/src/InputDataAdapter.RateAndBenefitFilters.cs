@@ -204,7 +204,7 @@ namespace DalsaNex {
                     // any other value leaves the row untouched. A row with no status column, or a
                     // value that is not a number, throws and is only logged.
                     int status1 = int.Parse(drIF["status"].ToString());
-                    if (status1 == 3)
+                    if (status1 == OBJ_REMOVED)
                     {
                         // Now setup the parameters.
                         sqlString = dbAdapter.DeleteCommand.CommandText = deleteString;
@@ -243,7 +243,7 @@ namespace DalsaNex {
                         // 1 and 2 to match the status values.
                         GarvizaDataAdapter.LogActivity(dSessionSet, "HR Benefit Filter", 3, connection, false);
                     }
-                    else if (int.Parse(drIF["status"].ToString()) == 1)
+                    else if (int.Parse(drIF["status"].ToString()) == OBJ_ADDED)
                     {
                         // Now setup the parameters.
                         sqlString = dbAdapter.InsertCommand.CommandText = insertString;
@@ -280,7 +280,7 @@ namespace DalsaNex {
                         iReturnCode += dbAdapter.InsertCommand.ExecuteNonQuery();
                         GarvizaDataAdapter.LogActivity(dSessionSet, "HR Benefit Filter", 1, connection, false);
                     }
-                    else if (int.Parse(drIF["status"].ToString()) == 2)
+                    else if (int.Parse(drIF["status"].ToString()) == OBJ_MODIFIED)
                     {
                         // Now setup the parameters.
                         sqlString = dbAdapter.UpdateCommand.CommandText = updateString;
@@ -588,7 +588,7 @@ namespace DalsaNex {
                     // The status is read as text and parsed, so a DBNull or non-numeric status
                     // throws, is logged, and the row is skipped.
                     int status1 = int.Parse(drIF["status"].ToString());
-                    if(status1 == 3) {
+                    if(status1 == OBJ_REMOVED) {
                         // Now setup the parameters.
                         sqlString = dbAdapter.DeleteCommand.CommandText = deleteString;
 
@@ -614,7 +614,7 @@ namespace DalsaNex {
                         // status values.
                         GarvizaDataAdapter.LogActivity(dSessionSet, "Rate Filter", 3, connection, false);
                     }
-                    else if(int.Parse(drIF["status"].ToString()) == 1) {
+                    else if(int.Parse(drIF["status"].ToString()) == OBJ_ADDED) {
                         // Now setup the parameters.
                         sqlString = dbAdapter.InsertCommand.CommandText = insertString;
 
@@ -644,7 +644,7 @@ namespace DalsaNex {
                         iReturnCode += dbAdapter.InsertCommand.ExecuteNonQuery();
                         GarvizaDataAdapter.LogActivity(dSessionSet, "Rate Filter", 1, connection, false);
                     }
-                    else if(int.Parse(drIF["status"].ToString()) == 2) {
+                    else if(int.Parse(drIF["status"].ToString()) == OBJ_MODIFIED) {
                         // Now setup the parameters.
                         sqlString = dbAdapter.UpdateCommand.CommandText = updateString;
 
@@ -806,7 +806,7 @@ namespace DalsaNex {
                     }
 
                     // perform the insert
-                    if(iStatus != 3) {
+                    if(iStatus != OBJ_REMOVED) {
                         // Now setup the parameters.
                         sqlString = dbAdapter.InsertCommand.CommandText = insertString;
                         if(iInsert == 0) {

@@ -390,7 +390,7 @@ namespace DalsaNex
 
 				try
 				{     
-					if (int.Parse(dr["status"].ToString()) == 3)
+					if (int.Parse(dr["status"].ToString()) == OBJ_REMOVED)
 					{
 						// strSQLCommand keeps the text of the statement being run, so the log
 						// entry for a failure names it.
@@ -423,7 +423,7 @@ namespace DalsaNex
 
 						LogActivity(dSessionSet, "Report Overrides", 3, connection, false);
 					}
-					else if (int.Parse(dr["status"].ToString()) == 1)
+					else if (int.Parse(dr["status"].ToString()) == OBJ_ADDED)
 					{
 						strSQLCommand=myCommand.InsertCommand.CommandText=strInsert;
 
@@ -486,7 +486,7 @@ namespace DalsaNex
 						// code. That happens before the next row starts.
 						LogActivity(dSessionSet, "Report Overrides", 1, connection, false);
 					}
-					else if (int.Parse(dr["status"].ToString()) == 2)
+					else if (int.Parse(dr["status"].ToString()) == OBJ_MODIFIED)
 					{
 						strSQLCommand=myCommand.UpdateCommand.CommandText=strUpdate;
 

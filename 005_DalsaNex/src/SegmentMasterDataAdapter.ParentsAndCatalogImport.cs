@@ -73,7 +73,7 @@ namespace DalsaNex
 					//	Status can be 0 no change, 1 insert, 2 update and 3 delete
 					if (SqlInt32.Parse(row["status"].ToString()) == 0)
 						continue;
-					else if (SqlInt32.Parse(row["status"].ToString()) == 1) //	new item
+					else if (SqlInt32.Parse(row["status"].ToString()) == OBJ_ADDED) //	new item
 					{
 						comm.Parameters["@code"].Value = new SqlString(row["code"].ToString());
 						comm.Parameters["@label"].Value = new SqlString(row["name"].ToString());
@@ -104,7 +104,7 @@ namespace DalsaNex
 						row["parent_id"] = new_id;
 						myAdapter.InsertCommand.Connection.Close();
 					}
-					else if (SqlInt32.Parse(row["status"].ToString()) == 2) //  edited item
+					else if (SqlInt32.Parse(row["status"].ToString()) == OBJ_MODIFIED) //  edited item
 					{
 						comm.Parameters["@code"].Value = new SqlString(row["code"].ToString());
 						comm.Parameters["@label"].Value = new SqlString(row["name"].ToString());
@@ -125,7 +125,7 @@ namespace DalsaNex
 						iRowsAffected += myAdapter.UpdateCommand.ExecuteNonQuery();
 						myAdapter.UpdateCommand.Connection.Close();
 					}
-					else if (SqlInt32.Parse(row["status"].ToString()) == 3) //  deleted item
+					else if (SqlInt32.Parse(row["status"].ToString()) == OBJ_REMOVED) //  deleted item
 					{
 						// For a delete the procedure gets only entity, scenario, segment,
 						// parent_id, @new_item and @crudop, so the data parameters are taken off

@@ -282,7 +282,7 @@ namespace DalsaNex
 				{
 					// Rows with any other status are skipped. A status that is not an integer
 					// throws, and that row is logged and skipped.
-					if(int.Parse(rw[SegmentsRecordStatusField].ToString())==2)
+					if(int.Parse(rw[SegmentsRecordStatusField].ToString())==OBJ_MODIFIED)
 					{
 						myUpdateCommand.Parameters["@code"].Value =		new SqlString(rw["code"].ToString());
 						myUpdateCommand.Parameters["@label"].Value =	new SqlString(rw["label"].ToString());
