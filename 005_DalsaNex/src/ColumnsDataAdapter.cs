@@ -203,14 +203,14 @@ namespace DalsaNex {
 
             SqlDataAdapter dataAdapter = new SqlDataAdapter();
             string commandString = "select c.set_id,";
-            string temp = "";
+            string pad = "";
             for(int i=0;i<11;i++)
             {
-                temp = "";
+                pad = "";
 	            if(i<10)
-		            temp = "0";
-                commandString +=  "c.segment_id" + temp + i.ToString();
-                commandString += ",ISNULL(s" + temp + i.ToString() + ".code,'') segment_code" + temp + i.ToString();
+		            pad = "0";
+                commandString +=  "c.segment_id" + pad + i.ToString();
+                commandString += ",ISNULL(s" + pad + i.ToString() + ".code,'') segment_code" + pad + i.ToString();
 
                 commandString +=",";
             }
@@ -220,17 +220,17 @@ namespace DalsaNex {
             sCommandString += " left join (select entity_id,4 attr_col,col_num,name from transaction_attr where entity_id=@entity_id and attr_type=0 union all select @entity_id,6 attr_col,col_num,name from p_pln.budget_attr where entity_id=0 and attr_type=1 union all select @entity_id,7 attr_col,col_num,name from p_pln.budget_attr where entity_id=0 and attr_type=2 union all select @entity_id,8 attr_col,col_num,name from p_pln.budget_attr where entity_id=0 and attr_type=3) ta on ta.entity_id=d.entity_id and ta.col_num=c.detail_col and c.col_type=ta.attr_col";
             for(int i=0;i<11;i++)
             {
-                temp = "";
+                pad = "";
 	            if(i<10)
-		            temp = "0";
+		            pad = "0";
                 if (i>0)
                     commandString +="*";
-                commandString +=  "ISNULL(s" + temp + i.ToString() +".acct_bal_type,1)";
+                commandString +=  "ISNULL(s" + pad + i.ToString() +".acct_bal_type,1)";
                 
                 sCommandString += " left join (";
-	            sCommandString += "select entity_id, item_id,code,label,acct_bal_type from segment" + temp + i.ToString() + " where entity_id=@entity_id union all "; 
+	            sCommandString += "select entity_id, item_id,code,label,acct_bal_type from segment" + pad + i.ToString() + " where entity_id=@entity_id union all "; 
 	            sCommandString += "select entity_id,parent_id,code,label,acct_bal_type from raw_tree_summary where entity_id=@entity_id and segment_id=" + i.ToString();
-	            sCommandString += ") s" + temp + i.ToString() +" on s" + temp + i.ToString() +".item_id=c.segment_id" + temp + i.ToString() + " and s" + temp + i.ToString() + ".entity_id=d.entity_id";
+	            sCommandString += ") s" + pad + i.ToString() +" on s" + pad + i.ToString() +".item_id=c.segment_id" + pad + i.ToString() + " and s" + pad + i.ToString() + ".entity_id=d.entity_id";
 
             }
 
@@ -1317,13 +1317,13 @@ namespace DalsaNex {
                     cmdInsert.Parameters["@column_id"].Value = iSetID;
 
                     commandString = @"insert into columns select @column_id ";
-                    string temp = "";
+                    string pad = "";
                     for (int i = 0; i < 11; i++)
                     {
-                        temp = "";
+                        pad = "";
                         if (i < 10)
-                            temp = "0";
-                        commandString += ",segment_id" + temp + i.ToString();
+                            pad = "0";
+                        commandString += ",segment_id" + pad + i.ToString();
                     }
                     commandString += ",[book_code],[year],[period],[sequence],[code],[label],[width],[suppress],[col_font],[forecolor],[backcolor],[justification],[sort],[comment],[inactive],[col_type],[bal_type],[number_format],[decimals],[uses_base_period],[uses_base_year],[col_formula],[reverse],[use_default_font],[start_date_flag],[end_date_flag],[start_date_period],[end_date_period],[start_date],[end_date],[left_vert_line_type],[left_vert_line_color],[per_start],[per_end],[start_per_base],[end_per_base],[vertline_position],[right_vert_line_type],[right_vert_line_color],[suppress_on_chart],[extra_space],[detail_col],[curr_code],[curr_field],[end_per_year],[left_vert_line_style],[right_vert_line_style],[read_only_input],[hr_input]";
                     commandString += " from columns where set_id=@source";
@@ -1742,13 +1742,13 @@ namespace DalsaNex {
 			string commandString = "";
 			string deleteCommandString = "delete columns where set_id=@set_id and exists (select 1 from column_definitions d where d.set_id=@set_id and d.entity_id=@entity_id)";
 			string insertCommandString = @"insert into columns select @set_id";
-			string temp = "";
+			string pad = "";
 			for(int i=0;i<11;i++)
 			{
-				temp = "";
+				pad = "";
 				if(i<10)
-					temp = "0";
-				insertCommandString +=",@segment_id" + temp + i.ToString();
+					pad = "0";
+				insertCommandString +=",@segment_id" + pad + i.ToString();
 			}
 			insertCommandString += ",@book_code,@year,@period,@sequence,@code,@label,@width,@suppress,@col_font,@forecolor,@backcolor,@justification,@sort,@comment,@inactive,@col_type,@bal_type,@number_format,@decimals,@uses_base_period,@uses_base_year,@col_formula,@reverse,@use_default_font,@start_date_flag,@end_date_flag,@start_date_period,@end_date_period,@start_date,@end_date,@left_vert_line_type,@left_vert_line_color,@per_start,@per_end,@start_per_base,@end_per_base,@vertline_position,@right_vert_line_type,@right_vert_line_color,@suppress_on_chart,@extra_space,@detail_col,@curr_code,@curr_field,@end_per_year,@left_vert_line_style,@right_vert_line_style,@read_only_input,@hr_input where exists (select 1 from column_definitions d where d.set_id=@set_id and d.entity_id=@entity_id)";
 
@@ -1757,10 +1757,10 @@ namespace DalsaNex {
 			deleteCommand.Parameters.Add("@set_id",SqlDbType.Int);
 			for(int i=0;i<11;i++)
 			{
-				temp = "";
+				pad = "";
 				if(i<10)
-					temp = "0";
-				string strParam = "@segment_id" + temp + i.ToString();
+					pad = "0";
+				string strParam = "@segment_id" + pad + i.ToString();
 				deleteCommand.Parameters.Add(strParam,SqlDbType.Int);
 			}
 
@@ -1830,11 +1830,11 @@ namespace DalsaNex {
 					deleteCommand.Parameters["@set_id"].Value = System.Data.SqlTypes.SqlInt32.Parse(rowCurrent[ColumnsSetIDField].ToString());
 					for(int i=0;i<11;i++)
 					{
-						temp = "";
+						pad = "";
 						if(i<10)
-							temp = "0";
-						string strParam = "@segment_id" + temp + i.ToString();
-						string strField = "segment_id" + temp + i.ToString();
+							pad = "0";
+						string strParam = "@segment_id" + pad + i.ToString();
+						string strField = "segment_id" + pad + i.ToString();
 						deleteCommand.Parameters[strParam].Value = System.Data.SqlTypes.SqlInt32.Parse(rowCurrent[strField].ToString());
 					}
 					

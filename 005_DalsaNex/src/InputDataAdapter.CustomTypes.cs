@@ -294,7 +294,7 @@ namespace DalsaNex
 			int p=0;
 			int RecordsAffected=0;
 			int nInputDefID=0;
-			string aString;
+			string strParamName;
 			int ii;
 
 			if(!ParseSessionSet(dSessionSet, out dSession, out dEntityID, out dUser))
@@ -312,31 +312,31 @@ namespace DalsaNex
 
 			string insertSQL="insert into p_pln.customvalue_def(entity_id, input_def_id, cstm_value_uid,code,label";
 
-			string strTemp="";
+			string strPad="";
 			// Builds result_account_00 to result_account_10. Indexes below 10 get a leading zero,
 			// so ii=3 gives result_account_03 and ii=10 gives result_account_10. The three loops
 			// that build column names, parameter names and values must use the same 0..10 range
 			// and padding, or the names will not line up.
 			for(ii=0;ii<11;ii++)
 			{
-				strTemp="";
+				strPad="";
 				if(ii<10)
 				{
-					strTemp="0";
+					strPad="0";
 				}
-				insertSQL=insertSQL+",result_account_"+strTemp+ii.ToString();
+				insertSQL=insertSQL+",result_account_"+strPad+ii.ToString();
 			}
 
 			insertSQL=insertSQL+",created_by,inactive, comment,rate) values(@entity_id,@input_def_id,@cstm_value_uid,@code,@label";
 
 			for(ii=0;ii<11;ii++)
 			{
-				strTemp="";
+				strPad="";
 				if(ii<10)
 				{
-					strTemp="0";
+					strPad="0";
 				}
-				insertSQL=insertSQL+",@result_account_"+strTemp+ii.ToString();
+				insertSQL=insertSQL+",@result_account_"+strPad+ii.ToString();
 			}
 
 
@@ -345,15 +345,15 @@ namespace DalsaNex
 
 			string updateSQL="update p_pln.customvalue_def set code=@code,label=@label";
 
-			strTemp="";
+			strPad="";
 			for(ii=0;ii<11;ii++)
 			{
-				strTemp="";
+				strPad="";
 				if(ii<10)
 				{
-					strTemp="0";
+					strPad="0";
 				}
-				updateSQL=updateSQL+",result_account_"+strTemp+ii.ToString()+"=@result_account_"+strTemp+ii.ToString();
+				updateSQL=updateSQL+",result_account_"+strPad+ii.ToString()+"=@result_account_"+strPad+ii.ToString();
 			}
 
 			// modify_date comes from the database clock through GETDATE(), not from the caller.
@@ -413,13 +413,13 @@ namespace DalsaNex
 							dValueDef.InsertCommand.Parameters.Add("@rate", SqlDbType.Decimal);
 							for(ii=0;ii<11;ii++)
 							{
-								strTemp="";
+								strPad="";
 								if(ii<10)
 								{
-									strTemp="0";
+									strPad="0";
 								}
-								aString="@result_account_"+strTemp+ii.ToString();
-								dValueDef.InsertCommand.Parameters.Add(aString, SqlDbType.Int);
+								strParamName="@result_account_"+strPad+ii.ToString();
+								dValueDef.InsertCommand.Parameters.Add(strParamName, SqlDbType.Int);
 							}
 							m++;
 						}
@@ -437,17 +437,17 @@ namespace DalsaNex
 
 						for(ii=0;ii<11;ii++)
 						{
-							strTemp="";
+							strPad="";
 							if(ii<10)
 							{
-								strTemp="0";
+								strPad="0";
 							}
-							aString="@result_account_"+strTemp+ii.ToString();
-							string bString="result_account_"+strTemp+ii.ToString();
+							strParamName="@result_account_"+strPad+ii.ToString();
+							string strFieldName="result_account_"+strPad+ii.ToString();
 							// The DataRow column name is the parameter name without the @. A row
 							// missing any of the eleven result_account columns throws, and the row
 							// is logged and skipped.
-							dValueDef.InsertCommand.Parameters[aString].Value=System.Data.SqlTypes.SqlInt32.Parse(row[bString].ToString()); 
+							dValueDef.InsertCommand.Parameters[strParamName].Value=System.Data.SqlTypes.SqlInt32.Parse(row[strFieldName].ToString()); 
 						}
 					
 
@@ -477,13 +477,13 @@ namespace DalsaNex
 							dValueDef.UpdateCommand.Parameters.Add("@rate", SqlDbType.Decimal);
 							for(ii=0;ii<11;ii++)
 							{
-								strTemp="";
+								strPad="";
 								if(ii<10)
 								{
-									strTemp="0";
+									strPad="0";
 								}
-								aString="@result_account_"+strTemp+ii.ToString();
-								dValueDef.UpdateCommand.Parameters.Add(aString, SqlDbType.Int);
+								strParamName="@result_account_"+strPad+ii.ToString();
+								dValueDef.UpdateCommand.Parameters.Add(strParamName, SqlDbType.Int);
 							}
 							p++;
 						}
@@ -499,14 +499,14 @@ namespace DalsaNex
 
 						for(ii=0;ii<11;ii++)
 						{
-							strTemp="";
+							strPad="";
 							if(ii<10)
 							{
-								strTemp="0";
+								strPad="0";
 							}
-							aString="@result_account_"+strTemp+ii.ToString();
-							string bString="result_account_"+strTemp+ii.ToString();
-							dValueDef.UpdateCommand.Parameters[aString].Value=System.Data.SqlTypes.SqlInt32.Parse(row[bString].ToString()); 
+							strParamName="@result_account_"+strPad+ii.ToString();
+							string strFieldName="result_account_"+strPad+ii.ToString();
+							dValueDef.UpdateCommand.Parameters[strParamName].Value=System.Data.SqlTypes.SqlInt32.Parse(row[strFieldName].ToString()); 
 						}
 
 						dValueDef.UpdateCommand.Connection=connection;

@@ -44,7 +44,7 @@ namespace DalsaNex
 			try
 			{
 				strSQL += "select @folder_id=fid from " + strMaster + " m inner join " + strTable + " r on m.entity_id=r.entity_id and m.fid=r.child where m.entity_id=@entity and child_is_folder=1 and parent=@parent and name=@name";
-				SqlDataAdapter dreamAdapter = new SqlDataAdapter();
+				SqlDataAdapter adapter = new SqlDataAdapter();
 				SqlCommand command = new SqlCommand(strSQL, connection);
 				command.Parameters.Add("@name", SqlDbType.NVarChar, 80);
 				command.Parameters.Add("@entity", SqlDbType.Int);
@@ -57,10 +57,10 @@ namespace DalsaNex
 				command.Parameters["@entity"].Value = iSourceEntity;
 				try
 				{
-					dreamAdapter.SelectCommand = command;
-					dreamAdapter.SelectCommand.Connection = connection;
-					dreamAdapter.SelectCommand.Connection.Open();
-					iRecordsAffected += dreamAdapter.SelectCommand.ExecuteNonQuery();
+					adapter.SelectCommand = command;
+					adapter.SelectCommand.Connection = connection;
+					adapter.SelectCommand.Connection.Open();
+					iRecordsAffected += adapter.SelectCommand.ExecuteNonQuery();
 					// The output parameter stays DBNull when no row matches, so -1 means "not
 					// found". When several folders with the same name share the parent, the select
 					// keeps one of the fids.
@@ -137,7 +137,7 @@ namespace DalsaNex
 				// SCOPE_IDENTITY() returns the id produced by this insert in this batch. Unlike
 				// @@IDENTITY, it is not affected by triggers on the table.
 				strSQL += "insert into " + strMaster + "(entity_id,name) values(@entity,@name) select @folder_id=SCOPE_IDENTITY()";
-				SqlDataAdapter dreamAdapter = new SqlDataAdapter();
+				SqlDataAdapter adapter = new SqlDataAdapter();
 				SqlCommand command = new SqlCommand(strSQL, connection);
 				command.Parameters.Add("@name", SqlDbType.NVarChar, 80);
 				command.Parameters.Add("@entity", SqlDbType.Int);
@@ -148,10 +148,10 @@ namespace DalsaNex
 				command.Parameters["@entity"].Value = iSourceEntity;
 				try
 				{
-					dreamAdapter.InsertCommand = command;
-					dreamAdapter.InsertCommand.Connection = connection;
-					dreamAdapter.InsertCommand.Connection.Open();
-					iRecordsAffected += dreamAdapter.InsertCommand.ExecuteNonQuery();
+					adapter.InsertCommand = command;
+					adapter.InsertCommand.Connection = connection;
+					adapter.InsertCommand.Connection.Open();
+					iRecordsAffected += adapter.InsertCommand.ExecuteNonQuery();
 					// A failure in the insert skips this line, so the method returns -1. If only
 					// the relationship insert fails, the new folder id is still returned, even
 					// though the folder has no parent link.
@@ -228,7 +228,7 @@ namespace DalsaNex
 				// link. As a result, an item keeps at most the single parent given here, even if
 				// it had several before.
 				strSQL += "delete " + strTable + " where child=@child and child_is_folder=@isFolder and entity_id=@entity";
-				SqlDataAdapter dreamAdapter = new SqlDataAdapter();
+				SqlDataAdapter adapter = new SqlDataAdapter();
 				SqlCommand command = new SqlCommand(strSQL, connection);
 				command.Parameters.Add("@child", SqlDbType.Int);
 				command.Parameters.Add("@entity", SqlDbType.Int);
@@ -239,12 +239,12 @@ namespace DalsaNex
 				command.Parameters["@isFolder"].Value = isChildFolder;
 				try
 				{
-					dreamAdapter.DeleteCommand = command;
-					dreamAdapter.DeleteCommand.Connection = connection;
-					dreamAdapter.DeleteCommand.Connection.Open();
+					adapter.DeleteCommand = command;
+					adapter.DeleteCommand.Connection = connection;
+					adapter.DeleteCommand.Connection.Open();
 					// The delete runs before the new link is inserted. If the insert fails, the
 					// item is left with no parent row at all.
-					iRecordsAffected += dreamAdapter.DeleteCommand.ExecuteNonQuery();
+					iRecordsAffected += adapter.DeleteCommand.ExecuteNonQuery();
 					bool bIsFolder = false;
 					if (isChildFolder != 0)
 						bIsFolder = true;
@@ -307,7 +307,7 @@ namespace DalsaNex
 			try
 			{
 				strSQL += "insert into " + strTable + "(entity_id,parent,child,child_is_folder) values(@entity,@parent,@child,@isFolder)";
-				SqlDataAdapter dreamAdapter = new SqlDataAdapter();
+				SqlDataAdapter adapter = new SqlDataAdapter();
 				SqlCommand command = new SqlCommand(strSQL, connection);
 				command.Parameters.Add("@entity", SqlDbType.Int);
 				command.Parameters.Add("@parent", SqlDbType.Int);
@@ -323,12 +323,12 @@ namespace DalsaNex
 					command.Parameters["@isFolder"].Value = 0;
 				try
 				{
-					dreamAdapter.InsertCommand = command;
-					dreamAdapter.InsertCommand.Connection = connection;
+					adapter.InsertCommand = command;
+					adapter.InsertCommand.Connection = connection;
 					// No Open() here: the command runs on the connection the caller left open.
 					// InsertFolder, UpdateFolder, InsertInputDefinition and Duplicate all call
 					// this inside their own try block, before their finally closes the connection.
-					iRecordsAffected += dreamAdapter.InsertCommand.ExecuteNonQuery();
+					iRecordsAffected += adapter.InsertCommand.ExecuteNonQuery();
 					// Any relationship row whose parent is not a folder of this entity is
 					// re-pointed to -1. This runs after every insert, so a link to a missing or
 					// deleted parent folder ends up under -1 rather than keeping the stale id.
@@ -337,8 +337,8 @@ namespace DalsaNex
 					// The same command object is reused, so @entity keeps its value for the
 					// update. The @parent, @child and @isFolder parameters are still attached but
 					// unused by the new text.
-					dreamAdapter.InsertCommand.CommandText = strSQL;
-					dreamAdapter.InsertCommand.ExecuteNonQuery();
+					adapter.InsertCommand.CommandText = strSQL;
+					adapter.InsertCommand.ExecuteNonQuery();
 				}
 				catch (SqlException E)
 				{
@@ -422,7 +422,7 @@ namespace DalsaNex
 				strSQL += "@label,";
 				strSQL += "@user,";
 				strSQL += "@user,@inactive,GETDATE(),-1) select @input_def_id=SCOPE_IDENTITY()";
-				SqlDataAdapter dreamAdapter = new SqlDataAdapter();
+				SqlDataAdapter adapter = new SqlDataAdapter();
 				SqlCommand command = new SqlCommand(strSQL, connection);
 				// The name is capped at 24 characters and the label at 80. SqlClient truncates
 				// longer values to the declared size instead of raising an error.
@@ -441,10 +441,10 @@ namespace DalsaNex
 				command.Parameters["@inactive"].Value = 0;
 				try
 				{
-					dreamAdapter.InsertCommand = command;
-					dreamAdapter.InsertCommand.Connection = connection;
-					dreamAdapter.InsertCommand.Connection.Open();
-					iRecordsAffected += dreamAdapter.InsertCommand.ExecuteNonQuery();
+					adapter.InsertCommand = command;
+					adapter.InsertCommand.Connection = connection;
+					adapter.InsertCommand.Connection.Open();
+					iRecordsAffected += adapter.InsertCommand.ExecuteNonQuery();
 					iInput = Convert.ToInt32(command.Parameters["@input_def_id"].Value);
 					InsertFolderRelationship(iSourceEntity, iUserId, iInput, iParentFolder, false, connection);
 				}
@@ -521,7 +521,7 @@ namespace DalsaNex
 					// which is the reverse of the folder statement.
 					strSQL = "update p_pln.input_def set name=@id, label=@name where entity_id=@entity and input_def_id=@item_id";
 				}
-				SqlDataAdapter dreamAdapter = new SqlDataAdapter();
+				SqlDataAdapter adapter = new SqlDataAdapter();
 				SqlCommand command = new SqlCommand(strSQL, connection);
 				command.Parameters.Add("@name", SqlDbType.NVarChar, 80);
 				command.Parameters.Add("@entity", SqlDbType.Int);
@@ -539,10 +539,10 @@ namespace DalsaNex
 				}
 				try
 				{
-					dreamAdapter.InsertCommand = command;
-					dreamAdapter.InsertCommand.Connection = connection;
-					dreamAdapter.InsertCommand.Connection.Open();
-					iRecordsAffected += dreamAdapter.InsertCommand.ExecuteNonQuery();
+					adapter.InsertCommand = command;
+					adapter.InsertCommand.Connection = connection;
+					adapter.InsertCommand.Connection.Open();
+					iRecordsAffected += adapter.InsertCommand.ExecuteNonQuery();
 				}
 				catch (SqlException E)
 				{
@@ -619,7 +619,7 @@ namespace DalsaNex
 				strSQL = @"p_pln.CopyInputDefinition";
 				
 
-				SqlDataAdapter dreamAdapter = new SqlDataAdapter();
+				SqlDataAdapter adapter = new SqlDataAdapter();
 				SqlCommand command = new SqlCommand(strSQL, connection);
 				// The procedure receives @user but no entity. Only the folder link uses the
 				// session entity.
@@ -637,10 +637,10 @@ namespace DalsaNex
 				command.Parameters["@source"].Value = iInputToCopy;
 				try
 				{
-					dreamAdapter.InsertCommand = command;
-					dreamAdapter.InsertCommand.Connection = connection;
-					dreamAdapter.InsertCommand.Connection.Open();
-					iRecordsAffected += dreamAdapter.InsertCommand.ExecuteNonQuery();
+					adapter.InsertCommand = command;
+					adapter.InsertCommand.Connection = connection;
+					adapter.InsertCommand.Connection.Open();
+					iRecordsAffected += adapter.InsertCommand.ExecuteNonQuery();
 					// If the procedure leaves @input_def_id as DBNull, Convert.ToInt32 returns 0.
 					// That 0 is then linked as a child under the parent folder.
 					iInput = Convert.ToInt32(command.Parameters["@input_def_id"].Value);

@@ -133,11 +133,11 @@ namespace DalsaNex
 			// The procedure takes a smallint flag, so the bool is mapped to 1 for master and 0 for
 			// detail rather than passed directly.
 			myCommand.Parameters.Add("@is_master", SqlDbType.SmallInt);
-			int tempInt = 0;
+			int isMaster = 0;
 			if(bLoadMaster)
-				tempInt = 1;
+				isMaster = 1;
 
-			myCommand.Parameters["@is_master"].Value = tempInt;
+			myCommand.Parameters["@is_master"].Value = isMaster;
 
 			myCommand.CommandType = CommandType.StoredProcedure;
 			// A timeout of zero means the command waits indefinitely; a long lookup is never cut

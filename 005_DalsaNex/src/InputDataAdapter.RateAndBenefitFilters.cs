@@ -203,8 +203,8 @@ namespace DalsaNex {
                     // The status column decides the action: 3 deletes, 1 inserts, 2 updates, and
                     // any other value leaves the row untouched. A row with no status column, or a
                     // value that is not a number, throws and is only logged.
-                    int status1 = int.Parse(drIF["status"].ToString());
-                    if (status1 == OBJ_REMOVED)
+                    int rowStatus = int.Parse(drIF["status"].ToString());
+                    if (rowStatus == OBJ_REMOVED)
                     {
                         // Now setup the parameters.
                         sqlString = dbAdapter.DeleteCommand.CommandText = deleteString;
@@ -587,8 +587,8 @@ namespace DalsaNex {
                 try {
                     // The status is read as text and parsed, so a DBNull or non-numeric status
                     // throws, is logged, and the row is skipped.
-                    int status1 = int.Parse(drIF["status"].ToString());
-                    if(status1 == OBJ_REMOVED) {
+                    int rowStatus = int.Parse(drIF["status"].ToString());
+                    if(rowStatus == OBJ_REMOVED) {
                         // Now setup the parameters.
                         sqlString = dbAdapter.DeleteCommand.CommandText = deleteString;
 

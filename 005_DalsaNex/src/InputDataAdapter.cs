@@ -508,12 +508,12 @@ namespace DalsaNex
 		{
 			// This stays 0 unless ExecuteNonQuery completes, so every early return and every
 			// failure reports 0.
-			int recsafected = 0;
+			int recsAffected = 0;
 
 			// Negative ids are rejected without a database call and return 0. Zero is not rejected
 			// and goes through to the update.
 			if (iSetID < 0)
-				return recsafected;
+				return recsAffected;
 
 			// Refreshes the session before any lock work, so a negative id returns early without
 			// touching the session or the database.
@@ -558,7 +558,7 @@ namespace DalsaNex
 				// ends up closed, so a caller's open connection does not stay open after this
 				// call.
 				sqlDA.UpdateCommand.Connection.Open();
-				recsafected += sqlDA.UpdateCommand.ExecuteNonQuery();
+				recsAffected += sqlDA.UpdateCommand.ExecuteNonQuery();
 			}
 			catch (SqlException ex)
 			{
@@ -592,7 +592,7 @@ namespace DalsaNex
 			// The number of input_def rows whose hold was cleared. It is 0 for a negative id, for
 			// a hold not owned by this session, and for any failure, since failures are logged and
 			// never thrown.
-			return recsafected;
+			return recsAffected;
 		}
 
 
@@ -600,12 +600,12 @@ namespace DalsaNex
 		public static int ReleaseLock(DataSet dSessionSet, int iLockID, SqlConnection connection)
 		{
 			// This stays 0 unless the delete completes.
-			int recsafected = 0;
+			int recsAffected = 0;
 
 			// Negative lock ids return 0 before the session is refreshed or the database is
 			// touched.
 			if (iLockID < 0)
-				return recsafected;
+				return recsAffected;
 
 			// Refreshes the session before the delete is attempted.
 			GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
@@ -641,7 +641,7 @@ namespace DalsaNex
 				// Same connection rule as ReleaseInputDefLock: the connection must arrive closed.
 				// It is closed again in finally whether or not the delete succeeds.
 				sqlDA.UpdateCommand.Connection.Open();
-				recsafected += sqlDA.UpdateCommand.ExecuteNonQuery();
+				recsAffected += sqlDA.UpdateCommand.ExecuteNonQuery();
 			}
 			catch (SqlException ex)
 			{
@@ -667,7 +667,7 @@ namespace DalsaNex
 			}
 
 			// Deleting an id that is already gone is not an error; it simply returns 0.
-			return recsafected;
+			return recsAffected;
 		}
 	}
 }

@@ -806,7 +806,7 @@ namespace DalsaNex
 			deleteCommand.Parameters.Add("@code", System.Data.SqlDbType.NVarChar, 24);
 
 
-			SqlDataAdapter davel = new SqlDataAdapter(sQuery, connection);
+			SqlDataAdapter deleteAdapter = new SqlDataAdapter(sQuery, connection);
 
 
 			foreach (DataRow drSummary in dSummaries.Rows)
@@ -815,12 +815,12 @@ namespace DalsaNex
 				{
 
 
-					davel.DeleteCommand = deleteCommand;
-					davel.DeleteCommand.CommandText = sQuery;
-					davel.DeleteCommand.Connection = connection;
-					if (davel.DeleteCommand.Connection.State != System.Data.ConnectionState.Open)
+					deleteAdapter.DeleteCommand = deleteCommand;
+					deleteAdapter.DeleteCommand.CommandText = sQuery;
+					deleteAdapter.DeleteCommand.Connection = connection;
+					if (deleteAdapter.DeleteCommand.Connection.State != System.Data.ConnectionState.Open)
 					{
-						davel.DeleteCommand.Connection.Open();
+						deleteAdapter.DeleteCommand.Connection.Open();
 					}
 
 
@@ -828,7 +828,7 @@ namespace DalsaNex
 					deleteCommand.Parameters["@code"].Value = new SqlString(drSummary["code"].ToString());
 
 					
-					int iTemp = davel.DeleteCommand.ExecuteNonQuery();
+					int iTemp = deleteAdapter.DeleteCommand.ExecuteNonQuery();
 
 					iRC +=iTemp;
 				}

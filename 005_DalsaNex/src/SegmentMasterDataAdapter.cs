@@ -595,7 +595,7 @@ namespace DalsaNex
 
 
 			string strCodeSql="select @counter=count(*) from "+strSegmentTable+" where entity_id=@entity and code=@code";
-			SqlDataAdapter __da = new SqlDataAdapter(strCodeSql, connection);
+			SqlDataAdapter adapter = new SqlDataAdapter(strCodeSql, connection);
 
 			SqlCommand cmd=new SqlCommand(strCodeSql,connection);
 			cmd.Parameters.Add("@entity",SqlDbType.Int);
@@ -609,16 +609,16 @@ namespace DalsaNex
 				try
 				{
 					strSql=strCodeSql;
-					__da.SelectCommand=cmd;
-					__da.SelectCommand.CommandText=strSql;
-					__da.SelectCommand.Connection=connection;
+					adapter.SelectCommand=cmd;
+					adapter.SelectCommand.CommandText=strSql;
+					adapter.SelectCommand.Connection=connection;
 					// The finally block closes the connection after every row, so it is reopened
 					// here on each pass.
-					if(__da.SelectCommand.Connection.State!=ConnectionState.Open)
-						__da.SelectCommand.Connection.Open();
+					if(adapter.SelectCommand.Connection.State!=ConnectionState.Open)
+						adapter.SelectCommand.Connection.Open();
 
 					cmd.Parameters["@code"].Value=new SqlString(rw["code"].ToString());
-					__da.SelectCommand.ExecuteNonQuery();
+					adapter.SelectCommand.ExecuteNonQuery();
 
 					// A code already present for this entity is skipped silently and does not add
 					// to the return value.
@@ -647,10 +647,10 @@ namespace DalsaNex
 						}
 				
 						strSql=strInsertSql;
-						__da.InsertCommand=myInsertCommand;
-						__da.InsertCommand.CommandText=strSql;
-						__da.InsertCommand.Connection=connection;
-						ret+=__da.InsertCommand.ExecuteNonQuery();
+						adapter.InsertCommand=myInsertCommand;
+						adapter.InsertCommand.CommandText=strSql;
+						adapter.InsertCommand.Connection=connection;
+						ret+=adapter.InsertCommand.ExecuteNonQuery();
 						int iSegmentID=(int)myInsertCommand.Parameters["@NewSegmentID"].Value;
 
                         // The activity log reads the item code from the session row, so it is set
@@ -699,23 +699,23 @@ namespace DalsaNex
 					// FlatAssignments then runs for the whole entity on the connection opened
 					// here.
 					strSql="p_base.FlattenTree";
-					SqlCommand __cmd=new SqlCommand(strSql,connection);
+					SqlCommand flattenCmd=new SqlCommand(strSql,connection);
 				
-					__cmd.Parameters.Add("@entity_id",SqlDbType.Int);
-					__cmd.Parameters["@entity_id"].Value=iEntity;
-					__cmd.Parameters.Add("@scenario_id",SqlDbType.Int);
-					__cmd.Parameters["@scenario_id"].Value=-1;
-					__cmd.Parameters.Add("@segment_id",SqlDbType.Int);
-					__cmd.Parameters["@segment_id"].Value=iSegment;
-					__cmd.CommandType=CommandType.StoredProcedure;
+					flattenCmd.Parameters.Add("@entity_id",SqlDbType.Int);
+					flattenCmd.Parameters["@entity_id"].Value=iEntity;
+					flattenCmd.Parameters.Add("@scenario_id",SqlDbType.Int);
+					flattenCmd.Parameters["@scenario_id"].Value=-1;
+					flattenCmd.Parameters.Add("@segment_id",SqlDbType.Int);
+					flattenCmd.Parameters["@segment_id"].Value=iSegment;
+					flattenCmd.CommandType=CommandType.StoredProcedure;
 					// A timeout of 0 lets the flattening procedures run without a time limit.
-					__cmd.CommandTimeout=0;
+					flattenCmd.CommandTimeout=0;
 					
-					__da.SelectCommand=__cmd;
-					__da.SelectCommand.Connection=connection;
-					__da.SelectCommand.Connection.Open();
+					adapter.SelectCommand=flattenCmd;
+					adapter.SelectCommand.Connection=connection;
+					adapter.SelectCommand.Connection.Open();
 
-					__da.SelectCommand.ExecuteNonQuery();
+					adapter.SelectCommand.ExecuteNonQuery();
 
 					strSql="p_base.FlatAssignments";
 					SqlCommand flatcmd=new SqlCommand(strSql,connection);
@@ -724,9 +724,9 @@ namespace DalsaNex
 					flatcmd.CommandType=CommandType.StoredProcedure;
 					flatcmd.CommandTimeout=0;
 
-					__da.SelectCommand=flatcmd;
-					__da.SelectCommand.Connection=connection;
-					__da.SelectCommand.ExecuteNonQuery();
+					adapter.SelectCommand=flatcmd;
+					adapter.SelectCommand.Connection=connection;
+					adapter.SelectCommand.ExecuteNonQuery();
 				}
 				catch (SqlException e)
 				{
