@@ -417,7 +417,6 @@ namespace DalsaNex
                                     suffix = "0";
                                 }
                                 string p = "@segment_id" + suffix + i.ToString();
-                                string qq = InputScreenCustomSegmentSegmentField + suffix + i.ToString();
                                 sqlAdapter.InsertCommand.Parameters.Add(p, SqlDbType.Int);
                             }
                             inplus++;

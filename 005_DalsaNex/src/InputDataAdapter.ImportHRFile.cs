@@ -180,7 +180,6 @@ namespace DalsaNex
 
 			int errorNumber = 0;
 
-			SqlDataAdapter sqlDAdapter = new SqlDataAdapter();
 			SqlCommand sqlCommand = new SqlCommand(strSql, connection);
 
 			try

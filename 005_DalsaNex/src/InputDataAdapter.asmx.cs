@@ -41,7 +41,6 @@ namespace DalsaNex
             }
 
             SqlDataAdapter cmdAdapter = new SqlDataAdapter();
-            SqlDataAdapter cmdAdapter2 = new SqlDataAdapter();
 
             // The delete has no col_seq condition, so one deleted row removes every period column
             // stored for that hr_unique_id.

@@ -828,9 +828,8 @@ namespace DalsaNex
 					deleteCommand.Parameters["@code"].Value = new SqlString(drSummary["code"].ToString());
 
 					
-					int iTemp = deleteAdapter.DeleteCommand.ExecuteNonQuery();
+					iRC += deleteAdapter.DeleteCommand.ExecuteNonQuery();
 
-					iRC +=iTemp;
 				}
 				catch (SqlException objExcep)
 				{
