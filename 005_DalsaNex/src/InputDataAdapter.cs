@@ -282,7 +282,7 @@ namespace DalsaNex
 		private const string InputSaveCommissionRateField = "commission_rate";
 		private const string InputSaveUseDefaultCommissionField = "use_default_commission";
 		private const string InputSaveHREmployeeOvertimePercentField = "overtime_percent";
-		private const string InputSAveHRUseDefaultOvertimeField = "use_default_overtime";
+		private const string InputSaveHRUseDefaultOvertimeField = "use_default_overtime";
 
 		private const string InputSaveHRPayGradeUniqueIDField = "paygrade_uid";
 		private const string InputSaveHRInfo2Field = "info2";
@@ -333,7 +333,7 @@ namespace DalsaNex
 		private const string InputSaveCapitalDepreciationStart = "depreciation_start";
 		private const string InputSaveCapitalPurchaseNum = "purchase_num";
 		private const string InputSaveCapitalUseDefault = "use_default";
-		private const string InptuSaveCapitalTypeUniqueId = "capital_type_uid";
+		private const string InputSaveCapitalTypeUniqueId = "capital_type_uid";
 
 		/* Custom Save fields */
 		private const string InputSaveCustomEntryDetailTableName = "InputSaveCustomData";
