@@ -27,14 +27,14 @@ namespace DalsaNex {
             // The session is kept alive before any writes, so that the work below runs under a
             // live session.
             KeepAlive(dSessionSet, connection);
-            decimal fConnectionGuid;
+            decimal dSessionID;
             int iEntityId;
             int iUserId;
             // When the session set cannot be parsed, the method still goes on with entity 0 and
             // user -1. Rows are then written under entity 0, with -1 as the creating or modifying
             // user.
-            if (ParseSessionSet(dSessionSet, out fConnectionGuid, out iEntityId, out iUserId) == false) {
-                fConnectionGuid = 0;
+            if (ParseSessionSet(dSessionSet, out dSessionID, out iEntityId, out iUserId) == false) {
+                dSessionID = 0;
                 iEntityId = 0;
                 iUserId = -1;
             }

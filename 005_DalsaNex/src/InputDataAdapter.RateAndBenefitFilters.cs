@@ -51,14 +51,14 @@ namespace DalsaNex {
             GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
-            int entityID = 0, status = -1;
+            int entityID = 0, userID = -1;
 
             // When the session set cannot be parsed the values are reset to entity 0, so the query
             // returns only rows stored under entity 0 rather than failing.
-            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status)) {
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out userID)) {
                 sessionId = 0;
                 entityID = 0;
-                status = -1;
+                userID = -1;
             }
 
             // The iFilterField argument is never used; the query filters only by entity and input
@@ -161,13 +161,13 @@ namespace DalsaNex {
             GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
-            int entityID = 0, status = -1;
+            int entityID = 0, userID = -1;
 
-            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out userID))
             {
                 sessionId = 0;
                 entityID = 0;
-                status = -1;
+                userID = -1;
             }
 
             SqlDataAdapter dbAdapter = new SqlDataAdapter();
@@ -381,13 +381,13 @@ namespace DalsaNex {
             GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
-            int entityID = 0, status = -1;
+            int entityID = 0, userID = -1;
 
-            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out userID))
             {
                 sessionId = 0;
                 entityID = 0;
-                status = -1;
+                userID = -1;
             }
 
             SqlDataAdapter dbAdapter = new SqlDataAdapter();
@@ -479,13 +479,13 @@ namespace DalsaNex {
             GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
-            int entityID = 0, status = -1;
+            int entityID = 0, userID = -1;
 
-            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status))
+            if (!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out userID))
             {
                 sessionId = 0;
                 entityID = 0;
-                status = -1;
+                userID = -1;
             }
 
             SqlDataAdapter dbAdapter = new SqlDataAdapter();
@@ -554,12 +554,12 @@ namespace DalsaNex {
             GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
-            int entityID = 0, status = -1;
+            int entityID = 0, userID = -1;
 
-            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status)) {
+            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out userID)) {
                 sessionId = 0;
                 entityID = 0;
-                status = -1;
+                userID = -1;
             }
 
             SqlDataAdapter dbAdapter = new SqlDataAdapter();
@@ -717,12 +717,12 @@ namespace DalsaNex {
             GarvizaDataAdapter.KeepAlive(dSessionSet, connection);
 
             decimal sessionId = 0M;
-            int entityID = 0, status = -1;
+            int entityID = 0, userID = -1;
 
-            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out status)) {
+            if(!GarvizaDataAdapter.ParseSessionSet(dSessionSet, out sessionId, out entityID, out userID)) {
                 sessionId = 0;
                 entityID = 0;
-                status = -1;
+                userID = -1;
             }
 
             SqlDataAdapter dbAdapter = new SqlDataAdapter();
