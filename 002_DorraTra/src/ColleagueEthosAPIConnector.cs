@@ -230,12 +230,9 @@ namespace DorraTra
                         newCommand = strCommand + "?offset=" + iStart.ToString() + "&limit=" + iLimit.ToString();
                         response = this.ExecuteCommand(newCommand, connection);
                     }
-                    else if ((int)response.StatusCode >= 400 && (int)response.StatusCode < 500)
-                    {
-                        throw new Exception("Ethos request failed with status " + response.StatusCode.ToString());
-                    }
                     else
                     {
+                        ThrowIfFailed(response, false);
                         Thread.Sleep(TimeSpan.FromSeconds(10));
                         response = this.ExecuteCommand(newCommand, connection);
                     }
@@ -321,12 +318,9 @@ namespace DorraTra
                         newCommand = strCommand + "?offset=" + iStart.ToString() + "&limit=" + iLimit.ToString();
                         response = ExecuteCommand(newCommand, connection);
                     }
-                    else if ((int)response.StatusCode >= 400 && (int)response.StatusCode < 500)
-                    {
-                        throw new Exception("Ethos request failed with status " + response.StatusCode.ToString());
-                    }
                     else
                     {
+                        ThrowIfFailed(response, false);
                         Thread.Sleep(TimeSpan.FromSeconds(10));
                         response = ExecuteCommand(newCommand, connection);
                     }
@@ -827,12 +821,9 @@ namespace DorraTra
                         newCommand = strCommand + "?offset=" + iStart.ToString() + "&limit=" + iLimit.ToString();
                         response = ExecuteCommand(newCommand, connection);
                     }
-                    else if ((int)response.StatusCode >= 400 && (int)response.StatusCode < 500)
-                    {
-                        throw new Exception("Ethos request failed with status " + response.StatusCode.ToString());
-                    }
                     else
                     {
+                        ThrowIfFailed(response, false);
                         Thread.Sleep(TimeSpan.FromSeconds(10));
                         response = ExecuteCommand(newCommand, connection);
                     }
@@ -1074,14 +1065,23 @@ namespace DorraTra
             // it out.
             while (r.StatusCode != HttpStatusCode.OK && r.StatusCode != HttpStatusCode.BadRequest)
             {
-                if (((int)r.StatusCode >= 400 && (int)r.StatusCode < 500) || tries == 20)
-                    throw new Exception("Ethos request failed with status " + r.StatusCode.ToString());
+                ThrowIfFailed(r, tries == 20);
                 Thread.Sleep(delay);
                 delay = Math.Min(delay * 2, 8000);
                 r = ExecuteCommand(url, conn);
                 tries++;
             }
             return r;
+        }
+
+        /// <summary>
+        /// Throws for a 4xx answer, which asking again will not change, and for any answer on the
+        /// last try.
+        /// </summary>
+        private static void ThrowIfFailed(IRestResponse response, bool lastTry)
+        {
+            if (lastTry || ((int)response.StatusCode >= 400 && (int)response.StatusCode < 500))
+                throw new Exception("Ethos request failed with status " + response.StatusCode.ToString());
         }
 
         /// <summary>
@@ -1197,12 +1197,9 @@ namespace DorraTra
                             newCommand = strCommand + "&offset=" + iStart.ToString() + "&limit=" + iLimit.ToString();
                             response = ExecuteCommand(newCommand, connection);
                         }
-                        else if ((int)response.StatusCode >= 400 && (int)response.StatusCode < 500)
-                        {
-                            throw new Exception("Ethos request failed with status " + response.StatusCode.ToString());
-                        }
                         else
                         {
+                            ThrowIfFailed(response, false);
                             Thread.Sleep(TimeSpan.FromSeconds(10));
                             response = ExecuteCommand(newCommand, connection);
                         }
