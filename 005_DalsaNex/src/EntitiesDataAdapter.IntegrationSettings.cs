@@ -403,21 +403,6 @@ namespace DalsaNex
     {
       return Regex.IsMatch(sColumnName, "^[A-Za-z0-9_]+$");
     }
-
-    private static void RollbackQuietly(SqlTransaction transaction)
-    {
-      if (transaction == null || transaction.Connection == null)
-      {
-        return;
-      }
-      try
-      {
-        transaction.Rollback();
-      }
-      catch (Exception)
-      {
-      }
-    }
     #endregion
 
     #region Get/Save integration mapping

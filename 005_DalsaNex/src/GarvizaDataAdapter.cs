@@ -1116,6 +1116,25 @@ namespace DalsaNex
     }
 
     /// <summary>
+    /// Rolls back a transaction that is still open, before the caller logs its error on the same
+    /// connection. A failed rollback is dropped, so the caller's own error is the one reported.
+    /// </summary>
+    protected static void RollbackQuietly(SqlTransaction transaction)
+    {
+      if (transaction == null || transaction.Connection == null)
+      {
+        return;
+      }
+      try
+      {
+        transaction.Rollback();
+      }
+      catch (Exception)
+      {
+      }
+    }
+
+    /// <summary>
     /// Rolls back the command's transaction only when the caller asks and a transaction is
     /// attached. A failed rollback is rethrown, while the original exception is neither rethrown
     /// nor logged here.

@@ -173,8 +173,7 @@ namespace DalsaNex
 				}
 				catch
 				{
-					if (trans.Connection != null)
-						trans.Rollback();
+					RollbackQuietly(trans);
 					throw;
 				}
 

@@ -847,7 +847,7 @@ namespace DalsaNex
 					{
 						// Rolled back before the error is logged on this connection.
 						iNewReportID = -1;
-						try { tx.Rollback(); } catch (Exception) { }
+						RollbackQuietly(tx);
 						throw;
 					}
 

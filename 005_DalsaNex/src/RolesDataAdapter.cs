@@ -490,7 +490,7 @@ namespace DalsaNex
 				catch(SqlException sqlEx)
 				{
 					string message = sqlEx.Message;
-					if (transaction != null && transaction.Connection != null) transaction.Rollback();
+					RollbackQuietly(transaction);
 					LogEvent(dSessionSet, strSQL, message, "InsertRoles", connection);
 					// A SQL error replaces the running total with the server's error number. Later
 					// rows keep adding to that value, so callers cannot tell a count from an error
@@ -502,13 +502,13 @@ namespace DalsaNex
 					// Argument and other errors leave the count unchanged, so their rows simply
 					// contribute nothing.
 					string message = argEx.Message;
-					if (transaction != null && transaction.Connection != null) transaction.Rollback();
+					RollbackQuietly(transaction);
 					LogEvent(dSessionSet, strSQL, message, "InsertRoles", connection);
 				}
 				catch(Exception ex)
 				{
 					string message = ex.Message;
-					if (transaction != null && transaction.Connection != null) transaction.Rollback();
+					RollbackQuietly(transaction);
 					LogEvent(dSessionSet, strSQL, message, "InsertRoles", connection);
 				}
 				finally

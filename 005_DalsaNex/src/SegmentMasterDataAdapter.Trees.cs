@@ -855,8 +855,7 @@ namespace DalsaNex
 			{
 				string strErrMessage= SQLexceptionErr.Message;
 				iInsert= -1;
-				if (transaction != null && transaction.Connection != null)
-					transaction.Rollback();
+				RollbackQuietly(transaction);
 				LogEvent(dSessionSet, directSql, strErrMessage, "RangeExceptions", connection);
 			}
 				// Illegal Argument
@@ -864,8 +863,7 @@ namespace DalsaNex
 			{
 				string strErrMessage= ArgumentexceptionErr.Message;
 				iInsert= -1;
-				if (transaction != null && transaction.Connection != null)
-					transaction.Rollback();
+				RollbackQuietly(transaction);
 				LogEvent(dSessionSet, directSql, strErrMessage, "RangeExceptions", connection);
 			}
 				// Generic Exception
@@ -873,8 +871,7 @@ namespace DalsaNex
 			{
 				string strErrMessage= exceptionErr.Message;
 				iInsert= -1;
-				if (transaction != null && transaction.Connection != null)
-					transaction.Rollback();
+				RollbackQuietly(transaction);
 				LogEvent(dSessionSet, directSql, strErrMessage, "RangeExceptions", connection);
 			}
 			finally
