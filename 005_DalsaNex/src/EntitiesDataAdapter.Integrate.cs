@@ -200,7 +200,7 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = IntegrationOK;
-                                    if (returnVal == 0)
+                                    if (returnVal == IntegrationOK)
                                         returnVal = ret;
                                 }
                             }
@@ -265,7 +265,7 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = IntegrationOK;
-                                    if (returnVal == 0)
+                                    if (returnVal == IntegrationOK)
                                         returnVal = ret;
                                 }
                             }
@@ -328,7 +328,7 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = IntegrationOK;
-                                    if (returnVal == 0)
+                                    if (returnVal == IntegrationOK)
                                         returnVal = ret;
                                 }
                             }
@@ -407,7 +407,7 @@ namespace DalsaNex
                                                 ret = IntegrationPostFailed;
                                             if (ret == -2) //there was nothing to post
                                                 ret = IntegrationOK;
-                                            if (returnVal == 0)
+                                            if (returnVal == IntegrationOK)
                                                 returnVal = ret;
                                         }
                                     }
@@ -473,7 +473,7 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = IntegrationOK;
-                                    if (returnVal == 0)
+                                    if (returnVal == IntegrationOK)
                                         returnVal = ret;
                                 }
                             }
@@ -535,7 +535,7 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = IntegrationOK;
-                                    if (returnVal == 0)
+                                    if (returnVal == IntegrationOK)
                                         returnVal = ret;
                                 }
                             }
@@ -597,7 +597,7 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = IntegrationOK;
-                                    if (returnVal == 0)
+                                    if (returnVal == IntegrationOK)
                                         returnVal = ret;
                                 }
                             }
@@ -659,7 +659,7 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = IntegrationOK;
-                                    if (returnVal == 0)
+                                    if (returnVal == IntegrationOK)
                                         returnVal = ret;
                                 }
                             }
@@ -721,7 +721,7 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = IntegrationOK;
-                                    if (returnVal == 0)
+                                    if (returnVal == IntegrationOK)
                                         returnVal = ret;
                                 }
                             }
@@ -783,7 +783,7 @@ namespace DalsaNex
                                         ret = IntegrationPostFailed;
                                     if (ret == -2) //there was nothing to post
                                         ret = IntegrationOK;
-                                    if (returnVal == 0)
+                                    if (returnVal == IntegrationOK)
                                         returnVal = ret;
                                 }
                             }
@@ -857,7 +857,7 @@ namespace DalsaNex
                                     // Posting happens only when the procedure reports success. Any
                                     // mapped failure skips both PostData and PostTransactions for
                                     // this year.
-                                    if (returnVal == 0)
+                                    if (returnVal == IntegrationOK)
                                     {
                                         if (integrationCode == "")
                                             returnVal = IntegrationNotEnabled;
@@ -891,7 +891,7 @@ namespace DalsaNex
                                                 ret = IntegrationPostFailed;
                                             if (ret == -2) //there was nothing to post
                                                 ret = IntegrationOK;
-                                            if (returnVal == 0)
+                                            if (returnVal == IntegrationOK)
                                                 returnVal = ret;
                                         }
                                     }
