@@ -339,25 +339,18 @@ namespace System.Data.SqlClient
 				case 987:   // posted budget lines
 					MipLines(call, rows, step == 987);
 					break;
-				case 990:   // the staged lines summed into figures: actual (kind 0) and budget (kind 1)
-				case 991:   // end balances (GetPeriodBalances): the staged lines summed again
-					MipFigures(call);
+				case 990:   // posted lines and
+				case 991:   // end balances (GetPeriodBalances): all are summed at step 95, once the budget's lines are staged too
 					break;
-				case 95:    // the staged lines (the budget's too) summed and held, the posted lines staged for p_base.GLTransactionPost
-					MipFigures(call);
+				case 95:    // the staged lines summed into figures, actual (kind 0) and budget (kind 1), and held; the posted lines staged for p_base.GLTransactionPost
+					call.Execute("delete p_rpt.gl_account_figure_staging" + MineErp);
+					call.Execute("insert into p_rpt.gl_account_figure_staging(entity_id,user_id,kind,book,account_index,fin_year,period,amount,currency_code) select entity_id,user_id,case when module='BUDGET' then 1 else 0 end,book,account_index,fin_year,period,sum(debit-credit),'' from p_rpt.gl_account_detail_staging" + MineErp + " group by entity_id,user_id,module,book,account_index,fin_year,period");
 					foreach (DataRow y in call.Query("select distinct fin_year from p_rpt.gl_account_figure_staging" + MineErp).Rows)
 						HoldFigures(call, key => key.Split('|'), Convert.ToInt32(y[0]));
 					call.Execute("delete p_rpt.gl_account_detail_staging" + MineErp + " and module='BUDGET'");
 					ToTransactionStaging(call, key => key.Split('|'), t => Convert.ToInt32(t["fin_year"]).ToString("0000") + Convert.ToInt32(t["period"]).ToString("00"));
 					break;
 			}
-		}
-
-		// Steps 990, 991 and 95: the staged lines summed into figures, actual (kind 0) and budget (kind 1).
-		static void MipFigures(SqlProcedureCall call)
-		{
-			call.Execute("delete p_rpt.gl_account_figure_staging" + MineErp);
-			call.Execute("insert into p_rpt.gl_account_figure_staging(entity_id,user_id,kind,book,account_index,fin_year,period,amount,currency_code) select entity_id,user_id,case when module='BUDGET' then 1 else 0 end,book,account_index,fin_year,period,sum(debit-credit),'' from p_rpt.gl_account_detail_staging" + MineErp + " group by entity_id,user_id,module,book,account_index,fin_year,period");
 		}
 
 		// Steps 985 and 987: each line once (by session, document and line id), with its account's
