@@ -1779,7 +1779,7 @@ namespace DorraTra
                 connection.Close();
             }
 
-            if (bResult != 0) return bResult;
+            if (bResult != IntegrationOK) return bResult;
 
             // The transaction post's outcome decides the return value. Here only -1 and an
             // exception are mapped to a failure and -2 to success, while other nonzero values
