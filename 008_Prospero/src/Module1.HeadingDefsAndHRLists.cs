@@ -37,29 +37,22 @@ internal partial class Module1
 
     internal static unsafe void OnCheckFirstDate(CHeadingDefDateTab* tab)
     {
-        // Save the check value before xnr(tab, 1) can overwrite it; it is written back in both
-        // branches below.
-        int previousValue = tab->field_19540;
         xnr((CWnd*)tab, 1);
         if (tab->field_19540 != 0)
         {
             xoh((CWnd*)&tab->field_5224, 1);
-            // The check value read by xnr is put back to its value before the click, so qce sees
-            // the old state rather than the new one. When checked, field_5224 gets flag 1 before
-            // qce runs; when unchecked (line 52), qce runs first and field_5224 gets flag 0 last.
-            // Keep this per-branch order if the steps are moved.
-            tab->field_19540 = previousValue;
+            // qce sees the check value that xnr has just read. When checked, field_5224 gets
+            // flag 1 before qce runs; when unchecked, qce runs first and field_5224 gets flag 0
+            // last. Keep this per-branch order if the steps are moved.
             qce(tab);
         }
         else
         {
-            tab->field_19540 = previousValue;
             qce(tab);
             xoh((CWnd*)&tab->field_5224, 0);
         }
 
-        // The write-back restores field_19540 after xnr(tab, 1) has run, and field_19540 is not
-        // touched again before this second xnr call.
+        // field_19540 is not touched between the two xnr calls, so the check stays as clicked.
         xnr((CWnd*)tab, 0);
         // The parent dialog pointer may be null, for example before the tab is attached; then only
         // the tab itself is updated.
@@ -72,19 +65,16 @@ internal partial class Module1
 
     internal static unsafe void OnCheckSecondDate(CHeadingDefDateTab* tab)
     {
-        int previousValue = tab->field_19528;
         xnr((CWnd*)tab, 1);
         if (tab->field_19528 != 0)
         {
             xoh((CWnd*)&tab->field_9992, 1);
-            // Same pattern as OnCheckFirstDate: the old value is restored before qcf, and the
-            // control flag order depends on the branch.
-            tab->field_19528 = previousValue;
+            // Same pattern as OnCheckFirstDate: qcf sees the new value, and the control flag
+            // order depends on the branch.
             qcf(tab);
         }
         else
         {
-            tab->field_19528 = previousValue;
             qcf(tab);
             xoh((CWnd*)&tab->field_9992, 0);
         }
@@ -99,18 +89,15 @@ internal partial class Module1
 
     internal static unsafe void OnCheckThirdDate(CHeadingDefDateTab* tab)
     {
-        int previousValue = tab->field_19544;
         xnr((CWnd*)tab, 1);
         if (tab->field_19544 != 0)
         {
             xoh((CWnd*)&tab->field_14760, 1);
             // Same pattern as the other date checks, using field_19544, field_14760 and qcg.
-            tab->field_19544 = previousValue;
             qcg(tab);
         }
         else
         {
-            tab->field_19544 = previousValue;
             qcg(tab);
             xoh((CWnd*)&tab->field_14760, 0);
         }
@@ -260,19 +247,16 @@ internal partial class Module1
 
     internal static unsafe void OnCheckFirstPeriod(CHeadingDefPeriodTab* tab)
     {
-        int previousValue = tab->field_34208;
         xnr((CWnd*)tab, 1);
         if (tab->field_34208 != 0)
         {
             xoh((CWnd*)&tab->field_6000, 1);
-            tab->field_34208 = previousValue;
-            // Same rule as the date tab: the check value is restored before qet runs, and control
-            // field_6000 gets its flag before qet when checked but after it when unchecked.
+            // Same rule as the date tab: qet sees the check value that xnr has just read, and
+            // control field_6000 gets its flag before qet when checked but after it when unchecked.
             qet(tab);
         }
         else
         {
-            tab->field_34208 = previousValue;
             qet(tab);
             xoh((CWnd*)&tab->field_6000, 0);
         }
@@ -289,18 +273,15 @@ internal partial class Module1
 
     internal static unsafe void OnCheckSecondPeriod(CHeadingDefPeriodTab* tab)
     {
-        int previousValue = tab->field_34192;
         xnr((CWnd*)tab, 1);
         if (tab->field_34192 != 0)
         {
             xoh((CWnd*)&tab->field_10768, 1);
-            // Same restore-then-qeu order as the first period check, for control field_10768.
-            tab->field_34192 = previousValue;
+            // Same order as the first period check, for control field_10768.
             qeu(tab);
         }
         else
         {
-            tab->field_34192 = previousValue;
             qeu(tab);
             xoh((CWnd*)&tab->field_10768, 0);
         }
@@ -315,18 +296,15 @@ internal partial class Module1
 
     internal static unsafe void OnCheckThirdPeriod(CHeadingDefPeriodTab* tab)
     {
-        int previousValue = tab->field_34196;
         xnr((CWnd*)tab, 1);
         if (tab->field_34196 != 0)
         {
             xoh((CWnd*)&tab->field_15536, 1);
-            // Same restore-then-qev order, for control field_15536.
-            tab->field_34196 = previousValue;
+            // Same order, for control field_15536.
             qev(tab);
         }
         else
         {
-            tab->field_34196 = previousValue;
             qev(tab);
             xoh((CWnd*)&tab->field_15536, 0);
         }
