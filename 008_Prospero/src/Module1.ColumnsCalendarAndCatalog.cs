@@ -256,7 +256,7 @@ internal partial class Module1 {
 		if (node == null) {
 			AfxThrowInvalidArgException();
 		}
-		*(int *)rPosition = *(int *)((long)node + 4);
+		*(int *)rPosition = *(int *)node;
 		return (CObject **)((long)node + 8);
 	}
 	internal static unsafe CRuntimeClass *okc()
