@@ -714,6 +714,8 @@ internal partial class Module1 {
 			*(int *)((long)copy + 8) = *(int *)((long)source + 8);
 			wzd((ATL.aa *)((long)copy + 12), (ATL.aa *)((long)source + 12));
 			wzd((ATL.aa *)((long)copy + 16), (ATL.aa *)((long)source + 16));
+			*(int *)((long)copy + 212) = *(int *)((long)source + 212);
+			*(int *)((long)copy + 216) = *(int *)((long)source + 216);
 			*(int *)((long)copy + 220) = *(int *)((long)source + 220);
 			// The source table is copied only when the source has built one; the flag is copied
 			// next so the copy does not claim a table it lacks.
