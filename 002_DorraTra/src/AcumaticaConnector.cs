@@ -1683,8 +1683,8 @@ namespace DorraTra
             cmdProcLookup.Parameters["@re_account"].Value = theRetainedEarningsAccount;
             cmdProcLookup.Parameters.Add("@ytd_account", System.Data.SqlDbType.NVarChar, -1);
             cmdProcLookup.Parameters["@ytd_account"].Value = theYTDIncomeAccount;
-            // This lookup runs before the account ids are known, so the two inserts below still
-            // write the initial -1 ids on the first run.
+            // The segment step above has recorded the ERP's account ids, which this lookup reads
+            // for the two map rows below.
             cmdProcLookup.CommandText = strText = "select item_id,code from p_rpt.gl_ac_dimension_lookup where entity_id = @garviza_entity_id and seg_num=1 and code in (@re_account,@ytd_account)";
             dataAdapter.SelectCommand = cmdProcLookup;
             DataSet ds4=new DataSet();
@@ -1705,14 +1705,8 @@ namespace DorraTra
             {
                 string msg = ex.Message;
             }
-            // Both map rows are inserted on every run with no check for an existing row, so
-            // repeated runs add duplicate map_type 2 and 3 rows.
-            cmdProcLookup.CommandText=strText="insert into p_rpt.gl_d365companymap(entity_id,d365ID,name,map_type,company_id,company_code) values ("+iGarvizaEntity.ToString()+",@ytd_account,'YTD Net Income Account',2,"+theYTDIncomeAcctID.ToString()+",@ytd_account)";
-            cmdProcLookup.ExecuteNonQuery();
-            cmdProcLookup.CommandText=strText="insert into p_rpt.gl_d365companymap(entity_id,d365ID,name,map_type,company_id,company_code) values ("+iGarvizaEntity.ToString()+",@re_account,'Retained Earnings Account',3,"+theRetainedEarningsAcctID.ToString()+",@re_account)";
-            cmdProcLookup.ExecuteNonQuery();
             // The account ids found here are what GetBalances uses to filter GLHistory down to the
-            // retained-earnings and YTD accounts.
+            // retained-earnings and YTD accounts, and what the map rows below record.
             foreach (DataRow row in ds4.Tables["accounts"].Rows)
             {
                 if(String.Compare(row["code"].ToString(),theRetainedEarningsAccount,true)==0)
@@ -1720,6 +1714,14 @@ namespace DorraTra
                 if(String.Compare(row["code"].ToString(),theYTDIncomeAccount,true)==0)
                     theYTDIncomeAcctID=int.Parse(row["item_id"].ToString());
             }
+            // The entity's map_type 2 and 3 rows of an earlier run are replaced, so each run
+            // leaves one row of each.
+            cmdProcLookup.CommandText=strText="delete p_rpt.gl_d365companymap where entity_id=@garviza_entity_id and map_type in (2,3)";
+            cmdProcLookup.ExecuteNonQuery();
+            cmdProcLookup.CommandText=strText="insert into p_rpt.gl_d365companymap(entity_id,d365ID,name,map_type,company_id,company_code) values ("+iGarvizaEntity.ToString()+",@ytd_account,'YTD Net Income Account',2,"+theYTDIncomeAcctID.ToString()+",@ytd_account)";
+            cmdProcLookup.ExecuteNonQuery();
+            cmdProcLookup.CommandText=strText="insert into p_rpt.gl_d365companymap(entity_id,d365ID,name,map_type,company_id,company_code) values ("+iGarvizaEntity.ToString()+",@re_account,'Retained Earnings Account',3,"+theRetainedEarningsAcctID.ToString()+",@re_account)";
+            cmdProcLookup.ExecuteNonQuery();
 
 
             // As with the calendar, the ledger JSON is passed on through theReturnedJson rather

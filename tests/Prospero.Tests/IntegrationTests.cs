@@ -95,6 +95,8 @@ namespace Prospero.Tests
 			Assert.Equal(0, service.Integrate(admin, Options("2024")));
 			Assert.Equal(1250m, Figure("ACTUAL", "6000", "200", 1));
 			Assert.Equal(4, Sql("select * from gl_transactions where entity_id=0").Rows.Count);
+			// The retained-earnings account is mapped once, with the id that the ERP gives it.
+			Assert.Equal(new object[] { 30 }, Column(Sql("select company_id from p_rpt.gl_d365companymap where entity_id=0 and map_type=3"), "company_id"));
 		}
 
 		// The scheduler's run: AutoIntegrate imports the scheduled entity's links with their saved settings.
