@@ -987,6 +987,7 @@ namespace DorraTra
 		        }
                 iReturn += dataAdapter.InsertCommand.ExecuteNonQuery();
 		        dataAdapter.InsertCommand.Connection.Close();
+                throw;
             }
         }
         public DataTable GetTransactions(string companyCode, DataTable dtSegDef, string year, DateTime last_run, int iRefresh, bool bClosing, SqlConnection connection)
@@ -1168,6 +1169,7 @@ namespace DorraTra
 		        }
                 iReturn += dataAdapter.InsertCommand.ExecuteNonQuery();
 		        dataAdapter.InsertCommand.Connection.Close();
+                throw;
             }
             // Rows are staged on the server through the stored procedure, so the returned table is
             // always empty.

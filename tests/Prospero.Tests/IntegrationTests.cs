@@ -99,6 +99,27 @@ namespace Prospero.Tests
 			Assert.Equal(new object[] { 30 }, Column(Sql("select company_id from p_rpt.gl_d365companymap where entity_id=0 and map_type=3"), "company_id"));
 		}
 
+		// A transaction of the second period whose amount is not a number: the run stops with the
+		// error in the event log and posts nothing, not the other periods; the same for a balance.
+		[Fact]
+		public void FailedTransactionOrBalancePostsNothing()
+		{
+			Write("GLTransaction", "[{'BranchID':1,'Module':'GL','BatchNbr':'GL001','LineNbr':1,'LedgerID':1,'AccountID':60,'SubID':2,'RefNbr':'R1','DebitAmt':1200,'CreditAmt':0,'TranType':'GLE','TranClass':'N','TranDesc':'Rent','TranDate':'2024-01-15T00:00:00','FinPeriodID':'202401','TranPeriodID':'202401'}," +
+				"{'BranchID':1,'Module':'AR','BatchNbr':'AR001','LineNbr':1,'LedgerID':1,'AccountID':10,'SubID':1,'RefNbr':'INV1','DebitAmt':'5,000.00 USD','CreditAmt':0,'TranType':'INV','TranClass':'N','TranDesc':'Invoice','TranDate':'2024-02-10T00:00:00','FinPeriodID':'202402','TranPeriodID':'202402'}]");
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "Ledger#1"));
+			service.Integrate(admin, Options("2024"));
+			Assert.Empty(Sql("select * from period_data").Rows);
+			Assert.Empty(Sql("select * from gl_transactions").Rows);
+			Assert.NotEmpty(Sql("select * from events where feature='Integrate'").Rows);
+
+			Transactions(1200m);
+			Write("GLHistory", "[{'LedgerID':1,'BranchID':1,'AccountID':30,'SubID':2,'FinPtdCredit':'n/a','FinPtdDebit':0,'FinBegBalance':-4100,'FinPeriodID':'202401','FinYear':'2024','CuryID':'USD'}]");
+			service.Integrate(admin, Options("2024"));
+			Assert.Empty(Sql("select * from period_data").Rows);
+			Assert.Empty(Sql("select * from gl_transactions").Rows);
+		}
+
 		// The scheduler's run: AutoIntegrate imports the scheduled entity's links with their saved settings.
 		[Fact]
 		public void AutoIntegrateRunsTheScheduledLinks()
