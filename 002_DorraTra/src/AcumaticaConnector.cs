@@ -1828,6 +1828,7 @@ namespace DorraTra
 	        // also makes the reset of bActual below dead.
 	        iRefresh=1;	// for transactions and balances period range is provided.
 	        integrateCommand.Parameters["@refresh"].Value = iRefresh;
+            int iPostFailure = IntegrationOK;
 	        foreach(string year in years)
 	        {
                 if (bActual) // from blank books on down
@@ -1881,8 +1882,8 @@ namespace DorraTra
                     if (connection.State == System.Data.ConnectionState.Closed)
                         connection.Open();
                     cmdProcLookup4.ExecuteNonQuery();
-                    // The posting result is overwritten by GLTransactionPost below, so only the
-                    // last year's second post decides the return value.
+                    // A failed post of any year is kept in iPostFailure, so a later post's
+                    // success does not hide it.
                     iReturn = (int)cmdProcLookup4.Parameters["@return_val"].Value;
                     if (iReturn == 0) // success
                     {
@@ -1918,6 +1919,7 @@ namespace DorraTra
                     // it through the closed-state checks.
                     connection.Close();
                 }
+                if (iReturn != IntegrationOK) iPostFailure = iReturn;
 
                 strText = "p_base.GLTransactionPost";
                 SqlCommand cmdProcLookup5 = new SqlCommand(strText, connection);
@@ -1975,7 +1977,9 @@ namespace DorraTra
                 {
                     connection.Close();
                 }
+                if (iReturn != IntegrationOK) iPostFailure = iReturn;
             } // foreach fiscal year
+            if (iPostFailure != IntegrationOK) iReturn = iPostFailure;
             return iReturn;
         }
 
