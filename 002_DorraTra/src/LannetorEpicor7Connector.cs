@@ -442,9 +442,10 @@ namespace DorraTra
             command.ExecuteNonQuery();
 
             theRefCode = command.Parameters["@ref_type"].Value.ToString();
-            // The cast throws when no e7_glref_usage row exists for the entity, because the output
-            // stays DBNull.
-            use = (Int32)command.Parameters["@use"].Value;
+            // When no e7_glref_usage row exists for the entity, the output stays DBNull and use
+            // stays 0, so no reference segment is added.
+            if (command.Parameters["@use"].Value != DBNull.Value)
+                use = (Int32)command.Parameters["@use"].Value;
 
             DataTable dt = new DataTable();
             dt.TableName = "gl_items_list";

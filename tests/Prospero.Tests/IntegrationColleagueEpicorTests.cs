@@ -162,6 +162,20 @@ namespace Prospero.Tests
 			Assert.Empty(Sql("select * from events").Rows);
 		}
 
+		// Epicor 7 for an entity with no reference-usage settings row (only entity 0 is given one at
+		// install): its segments are listed without a reference segment and its run brings the figures.
+		[Fact]
+		public void Epicor7WithoutReferenceUsageRow()
+		{
+			Epicor7Company(1200m);
+			Sql("delete from p_rpt.e7_glref_usage where entity_id=0");
+			DataSet admin = MiddleTierTests.LogOn(service, "admin", "admin");
+			LinkEntity(admin, CreateLink(admin, "gl_integration_Lannetor", "Acme 7", erpUrl + "epicor7/query", "ewcontrol", "E7READER", "Ledger#7", "", ""), "ACME7");
+			Assert.Equal(new object[] { "Account", "seg2" }, Column(service.GetGLItems(admin, 1, 0).Tables["gl_items_list"], "item"));
+			Assert.Equal(0, service.Integrate(admin, Options("ACME7", "2024")));
+			Assert.Equal(1200m, Figure("Actuals", 1, "6000", "100"));
+		}
+
 		// A wrong client secret: the ERP gives no token, the items and the run fail with the error in
 		// the event log, and nothing is posted.
 		[Fact]
