@@ -401,9 +401,12 @@ namespace DorraTra
 
             content =PrepareResult(content);
 
-            var JsonData = JsonConvert.DeserializeObject(content);
-            JObject obj = (JObject)JsonData;
-            returnedJson = obj["value"].ToString();
+            if (content.Length>0)
+            {
+                var JsonData = JsonConvert.DeserializeObject(content);
+                JObject obj = (JObject)JsonData;
+                returnedJson = obj["value"].ToString();
+            }
             
 
             return returnedJson;

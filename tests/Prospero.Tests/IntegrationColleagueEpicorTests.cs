@@ -143,7 +143,8 @@ namespace Prospero.Tests
 		}
 
 		// An incremental run (reload_data_mart 0, as AutoIntegrate makes it) after a full one: the
-		// journal entered since then joins the posted lines held from before in its period's figure.
+		// journal entered since then joins the posted lines held from before in its period's figure;
+		// so it does when a later incremental run reads the chart again and finds no account changed.
 		[Fact]
 		public void IncrementalEpicor7()
 		{
@@ -159,6 +160,15 @@ namespace Prospero.Tests
 			Assert.Equal(0, service.Integrate(admin, options));
 			Assert.Equal(1240m, Figure("Actuals", 1, "6000", "100"));
 			Assert.Equal(4, Sql("select * from gl_transactions where entity_id=0 and integration_id='E7'").Rows.Count);
+			Assert.Empty(Sql("select * from events").Rows);
+
+			// Over an hour after the chart was read, the next incremental run reads it again; the
+			// audit has logged no change to this company's accounts, and the changed journal arrives.
+			Sql("update entity_gl_link set last_meta_run=dateadd(hour,-2,last_meta_run)");
+			Write("epicor7", "glc/gb_Audit_glchart_new_vw", "[{'account_code':'9000100','seg1_code':'9000','seg2_code':'100','seg3_code':'','seg4_code':'','database_name':'OTHER','tran_date':'" + DateTime.Today.ToString("yyyy-MM-dd") + "'}]");
+			Epicor7Company(1200m, figureYear, 60m);
+			Assert.Equal(0, service.Integrate(admin, options));
+			Assert.Equal(1260m, Figure("Actuals", 1, "6000", "100"));
 			Assert.Empty(Sql("select * from events").Rows);
 		}
 
