@@ -492,7 +492,7 @@ namespace DalsaNex
 		public static int UpdateCurrencyDef(DataSet dSessionSet,DataSet updateSet,SqlConnection connection)
 		{
 			// Saving replaces the whole set: every currency of the session entity is deleted and
-			// each row is inserted again.
+			// each row is inserted again, in one transaction.
 			if (updateSet.Tables[0].TableName!=CurrencyTableName)
 			{
 				return 0;
@@ -517,17 +517,16 @@ namespace DalsaNex
 
 			updateCommand.Parameters.Add("@entityid",SqlDbType.Int);
 			updateCommand.Parameters["@entityid"].Value=iEntity_id;		
+			SqlTransaction transaction=null;
 			try
 			{
 				updateDataAdapter.UpdateCommand=updateCommand;
 				updateDataAdapter.UpdateCommand.Connection=connection;
 				if (updateDataAdapter.UpdateCommand.Connection.State!=ConnectionState.Open)
 				{updateDataAdapter.UpdateCommand.Connection.Open();}
+				transaction=connection.BeginTransaction();
+				updateCommand.Transaction=transaction;
 				recordsAffected +=updateDataAdapter.UpdateCommand.ExecuteNonQuery();
-				updateDataAdapter.UpdateCommand.Connection.Close();
-
-				/* log activity*/
-				LogActivity(dSessionSet,"Currency Definition",2,connection,false);
 
 				//create parameters at once since they don't change
 				updateCommand.Parameters.Add("@code",SqlDbType.NVarChar, 10);
@@ -547,8 +546,8 @@ namespace DalsaNex
 
 				foreach (DataRow thisCurrency in updateSet.Tables[CurrencyTableName].Rows)
 				{
-					// Each row is inserted on its own. A failing row is logged and skipped, and
-					// the rows already deleted are not restored.
+					// A failing row rolls the delete and the rows before it back, is logged, and
+					// ends the save.
 					try
 					{
 
@@ -565,46 +564,51 @@ namespace DalsaNex
 						if (updateDataAdapter.UpdateCommand.Connection.State!=ConnectionState.Open)
 						{updateDataAdapter.UpdateCommand.Connection.Open();}
 						recordsAffected +=updateDataAdapter.UpdateCommand.ExecuteNonQuery();
-						updateDataAdapter.UpdateCommand.Connection.Close();
 
 
 					}
 					catch (System.ArgumentException ae)
 					{
 						string strError=ae.Message;
+						RollbackQuietly(transaction);
 						//log error to notify admin
 						//notify admin about last error
 						LogEvent(dSessionSet,deleteStr,strError,"UpdateCurrencyDef",connection);
+						return 0;
 					}
 					catch (System.Data.SqlClient.SqlException sqle2)
 					{
 						string strError=sqle2.Message;
+						RollbackQuietly(transaction);
 						//log error to notify admin
 						//notify admin about last error
 						LogEvent(dSessionSet,deleteStr,strError,"UpdateCurrencyDef",connection);
 						// A SQL error replaces the running count with the SQL error number. The
-						// caller then sees the error number of the last failing row rather than a
-						// row count.
+						// caller then sees the error number of the failing row rather than a row
+						// count.
 						recordsAffected=sqle2.Number;
+						return recordsAffected;
 					}
 					catch (System.Exception e)
 					{
 						string strError=e.Message;
+						RollbackQuietly(transaction);
 						//log error to notify admin
 						//notify admin about last error
 						LogEvent(dSessionSet,deleteStr,strError,"UpdateCurrencyDef",connection);
-
-					}
-					finally
-					{
-						connection.Close();
+						return 0;
 					}
 				}
+				transaction.Commit();
+
+				/* log activity*/
+				LogActivity(dSessionSet,"Currency Definition",2,connection,false);
 
 			}
 			catch (System.ArgumentException ae)
 			{
 				string strError=ae.Message;
+				RollbackQuietly(transaction);
 				//log error to notify admin
 				//notify admin about last error
 				LogEvent(dSessionSet,deleteStr,strError,"UpdateCurrencyDef",connection);
@@ -613,6 +617,7 @@ namespace DalsaNex
 			catch (System.Data.SqlClient.SqlException sqle)
 			{
 				string strError=sqle.Message;
+				RollbackQuietly(transaction);
 				//log error to notify admin
 				//notify admin about last error
 				LogEvent(dSessionSet,deleteStr,strError,"UpdateCurrencyDef",connection);
@@ -622,6 +627,7 @@ namespace DalsaNex
 			catch (System.Exception e)
 			{
 				string strError=e.Message;
+				RollbackQuietly(transaction);
 				//log error to notify admin
 				//notify admin about last error
 				LogEvent(dSessionSet,deleteStr,strError,"UpdateCurrencyDef",connection);

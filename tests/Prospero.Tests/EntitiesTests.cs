@@ -145,7 +145,8 @@ namespace Prospero.Tests
             Assert.Single(service.GetUserMapping(admin, lee).Tables[0].Select("entity_id=" + east));
         }
         // A modified entity row updates the entity, its default currency and its logo; a taken
-        // currency code fails the save with SQL Server's duplicate-key number (the rows before it stay).
+        // currency code fails the save with SQL Server's duplicate-key number, and a unit that is not
+        // a number fails it with 0, neither keeping any row of it nor losing the stored currencies.
         [Fact]
         public void EntityChangesAndCurrencyRules()
         {
@@ -154,9 +155,12 @@ namespace Prospero.Tests
             string[] columns = { "code", "label", "currency_symbol", "currency_default", "currency_unit", "inactive" };
             Assert.Equal(2627, service.UpdateCurrencyDef(nw, Table("currency_definition", columns,
                 new object[] { "EUR", "Euro", "€", 0, 1, 0 }, new object[] { "EUR", "Euro again", "€", 0, 1, 0 })));
-            Assert.Equal(1 + 2, service.UpdateCurrencyDef(nw, Table("currency_definition", columns,
+            Assert.Equal(2, service.UpdateCurrencyDef(nw, Table("currency_definition", columns,
                 new object[] { "EUR", "Euro", "€", 0, 1, 0 }, new object[] { "GBP", "Pound", "£", 0, 1, 1 })));
             Assert.Single(service.GetCurrencyDef(nw, true).Tables[0].Rows);
+            Assert.Equal(0, service.UpdateCurrencyDef(nw, Table("currency_definition", columns,
+                new object[] { "EUR", "Euro", "€", 0, 1, 0 }, new object[] { "CHF", "Franc", "F", 0, "x", 0 })));
+            Assert.Equal(new[] { "EUR", "GBP" }, service.GetCurrencyDef(nw, false).Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["code"]).OrderBy(c => c));
 
             DataSet change = EntityRow(2, id, "NWT", "Northwind Traders");
             change.Tables[0].Rows[0]["currency_default"] = "GBP";
