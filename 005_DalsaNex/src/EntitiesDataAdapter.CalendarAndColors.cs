@@ -377,17 +377,22 @@ namespace DalsaNex {
 
 			trUpdateCommand.Parameters.Add("@entityid", SqlDbType.Int);
 			trUpdateCommand.Parameters["@entityid"].Value = nEntityID;
+			SqlTransaction transaction = null;
 
 			try {
 				cpUpdateCommand.UpdateCommand = trUpdateCommand;
 				cpUpdateCommand.UpdateCommand.Connection = connection;
 				if(cpUpdateCommand.UpdateCommand.Connection.State != ConnectionState.Open) cpUpdateCommand.UpdateCommand.Connection.Open();
+				// The delete and the periods' inserts are saved together or not at all.
+				transaction = connection.BeginTransaction();
+				trUpdateCommand.Transaction = transaction;
 				iRowsAffected += cpUpdateCommand.UpdateCommand.ExecuteNonQuery();
-				cpUpdateCommand.UpdateCommand.Connection.Close();
 
-				LogActivity(dSessionSet, "Calendar", 2, connection);
-
-				if(bHasRows) return 0;
+				if(bHasRows) {
+					transaction.Commit();
+					LogActivity(dSessionSet, "Calendar", 2, connection);
+					return 0;
+				}
 
 				trUpdateCommand.Parameters.Add("@period", SqlDbType.Int);
 				trUpdateCommand.Parameters.Add("@year", SqlDbType.Int);
@@ -414,25 +419,29 @@ namespace DalsaNex {
 					cpUpdateCommand.UpdateCommand.Connection = connection;
 					if(cpUpdateCommand.UpdateCommand.Connection.State != ConnectionState.Open) cpUpdateCommand.UpdateCommand.Connection.Open();
 					iRowsAffected += cpUpdateCommand.UpdateCommand.ExecuteNonQuery();
-					cpUpdateCommand.UpdateCommand.Connection.Close(); 
 				}
 				catch(ArgumentException e) {
 					String sMessage = trUpdateCommand.Parameters["@enddate"].Value.ToString() + " " + e.Message;
+					RollbackQuietly(transaction);
 					LogEvent(dSessionSet, update, sMessage, "UpdateCalendar", connection);
+					return 0;
 				}
 				catch(SqlException sqle) {
 					String sMessage = trUpdateCommand.Parameters["@enddate"].Value.ToString() + " " + sqle.Message;
+					RollbackQuietly(transaction);
 					LogEvent(dSessionSet, update, sMessage, "UpdateCalendar", connection);
 					iRowsAffected = sqle.Number;
+					return iRowsAffected;
 				}
 				catch( Exception e ) {
 					string sMessage = trUpdateCommand.Parameters["@enddate"].Value.ToString() + " " + e.Message;
+					RollbackQuietly(transaction);
 					LogEvent(dSessionSet, update, sMessage, "UpdateCalendar", connection);
-				}
-				finally {
-					connection.Close();
+					return 0;
 				}
 			}
+			transaction.Commit();
+			LogActivity(dSessionSet, "Calendar", 2, connection);
 
 			update="insert into gl_year select m.entity_id,m.fiscal_year,"
 				+ "CONVERT(datetime,convert(nvarchar(4),m.fiscal_year)+'-01-01')"
@@ -470,15 +479,18 @@ namespace DalsaNex {
 			}
 			catch(ArgumentException e) {
 				String sMessage = e.Message;
+				RollbackQuietly(transaction);
 				LogEvent(dSessionSet, update, sMessage, "UpdateCalendar", connection);
 			}
 			catch(SqlException sqle) {
 				String sMessage = sqle.Message;
+				RollbackQuietly(transaction);
 				LogEvent(dSessionSet, update, sMessage, "UpdateCalendar", connection);
 				iRowsAffected = sqle.Number;
 			}
 			catch( Exception e ) {
 				string sMessage = e.Message;
+				RollbackQuietly(transaction);
 				LogEvent(dSessionSet, update, sMessage, "UpdateCalendar", connection);
 			}
 			finally {

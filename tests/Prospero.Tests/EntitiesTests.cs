@@ -190,15 +190,19 @@ namespace Prospero.Tests
         }
 
         // Saving the calendar (or the exchange-rate dates) replaces it, also as read back; the year and its default
-        // period outlive RemoveAllCalendarItems; a period given twice fails with the duplicate-key number
-        // (to which the year's row adds one).
+        // period outlive RemoveAllCalendarItems; a period given twice fails with the duplicate-key number,
+        // and a period that is not a number with 0, each keeping the calendar as it was.
         [Fact]
         public void CalendarRules()
         {
             DataSet nw = LogOnTo(CreateEntity("NW", "Northwind", null));
-            Assert.Equal(2627 + 1, service.UpdateCalendar(nw, Table("calendar", CalendarColumns,
+            Assert.Equal(2627, service.UpdateCalendar(nw, Table("calendar", CalendarColumns,
                 new object[] { 1, 2026, "Jan", "2026-01-31", 46051 }, new object[] { 1, 2026, "Jan", "2026-01-31", 46051 })));
             Assert.Equal(13, service.UpdateCalendar(nw, Calendar(2026)));
+            DataSet unparsable = Calendar(2027);
+            unparsable.Tables[0].Rows[5]["fiscal_period"] = "x";
+            Assert.Equal(0, service.UpdateCalendar(nw, unparsable));
+            Assert.Equal(Enumerable.Repeat(2026, 12), service.GetCalendar(nw).Tables["calendar"].Rows.Cast<DataRow>().Select(r => (int)r["fiscal_year"]));
             Assert.Equal(2, service.UpdateDefaultPeriod(nw, 6, 2026));
             Assert.Equal(12, service.RemoveAllCalendarItems(nw));
             Assert.Empty(service.GetCalendar(nw).Tables["calendar"].Rows);
