@@ -730,24 +730,23 @@ namespace DalsaNex
 			};
 			SqlDataAdapter updateDataAdapter=new SqlDataAdapter();
 			// Saving replaces the whole calendar of the session entity: delete everything, then
-			// insert each row.
+			// insert each row, in one transaction.
 			string deleteStr="delete gl_calendar where entity_id=@entityid";
 			SqlCommand updateCommand=new SqlCommand(deleteStr,connection);
 			int recordsAffected=0;
 
 			updateCommand.Parameters.Add("@entityid",SqlDbType.Int);
 			updateCommand.Parameters["@entityid"].Value=iEntity_id;		
+			SqlTransaction transaction=null;
 			try
 			{
 				updateDataAdapter.UpdateCommand=updateCommand;
 				updateDataAdapter.UpdateCommand.Connection=connection;
 				if (updateDataAdapter.UpdateCommand.Connection.State!=ConnectionState.Open)
 				{updateDataAdapter.UpdateCommand.Connection.Open();}
+				transaction=connection.BeginTransaction();
+				updateCommand.Transaction=transaction;
 				recordsAffected +=updateDataAdapter.UpdateCommand.ExecuteNonQuery();
-				updateDataAdapter.UpdateCommand.Connection.Close();
-
-				/* log activity*/
-				LogActivity(dSessionSet,"Calendar",2,connection,false);
 
 				//create parameters at once since they don't change
 				updateCommand.Parameters.Add("@period",SqlDbType.Int);
@@ -764,8 +763,8 @@ namespace DalsaNex
 
 				foreach (DataRow thisCalendar in updateSet.Tables[CalendarTableName].Rows)
 				{
-					// Each period is inserted on its own. Failures are logged, and a SQL error
-					// sets the result to the error number as in UpdateCurrencyDef.
+					// A failing period rolls the whole save back, is logged and ends it; a SQL error
+					// returns the error number as in UpdateCurrencyDef, any other error 0.
 					try
 					{
 						updateCommand.Parameters["@description"].Value=new SqlString(thisCalendar["description"].ToString());
@@ -779,43 +778,48 @@ namespace DalsaNex
 						if (updateDataAdapter.UpdateCommand.Connection.State!=ConnectionState.Open)
 						{updateDataAdapter.UpdateCommand.Connection.Open();}
 						recordsAffected +=updateDataAdapter.UpdateCommand.ExecuteNonQuery();
-						updateDataAdapter.UpdateCommand.Connection.Close();
 
 
 					}
 					catch (System.ArgumentException ae)
 					{
 						string strError=ae.Message;
+						RollbackQuietly(transaction);
 						//log error to notify admin
 						//notify admin about last error
 						LogEvent(dSessionSet,deleteStr,strError,"UpdateExchangeRates",connection);
+						return 0;
 					}
 					catch (System.Data.SqlClient.SqlException sqle2)
 					{
 						string strError=sqle2.Message;
+						RollbackQuietly(transaction);
 						//log error to notify admin
 						//notify admin about last error
 						LogEvent(dSessionSet,deleteStr,strError,"UpdateExchangeRates",connection);
 						recordsAffected=sqle2.Number;
+						return recordsAffected;
 					}
 					catch (System.Exception e)
 					{
 						string strError=e.Message;
+						RollbackQuietly(transaction);
 						//log error to notify admin
 						//notify admin about last error
 						LogEvent(dSessionSet,deleteStr,strError,"UpdateExchangeRates",connection);
-
-					}
-					finally
-					{
-						connection.Close();
+						return 0;
 					}
 				}
+				transaction.Commit();
+
+				/* log activity*/
+				LogActivity(dSessionSet,"Calendar",2,connection,false);
 
 			}
 			catch (System.ArgumentException ae)
 			{
 				string strError=ae.Message;
+				RollbackQuietly(transaction);
 				//log error to notify admin
 				//notify admin about last error
 				LogEvent(dSessionSet,deleteStr,strError,"UpdateExchangeRates",connection);
@@ -824,6 +828,7 @@ namespace DalsaNex
 			catch (System.Data.SqlClient.SqlException sqle)
 			{
 				string strError=sqle.Message;
+				RollbackQuietly(transaction);
 				//log error to notify admin
 				//notify admin about last error
 				LogEvent(dSessionSet,deleteStr,strError,"UpdateExchangeRates",connection);
@@ -833,6 +838,7 @@ namespace DalsaNex
 			catch (System.Exception e)
 			{
 				string strError=e.Message;
+				RollbackQuietly(transaction);
 				//log error to notify admin
 				//notify admin about last error
 				LogEvent(dSessionSet,deleteStr,strError,"UpdateExchangeRates",connection);

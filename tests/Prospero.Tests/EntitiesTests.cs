@@ -202,6 +202,7 @@ namespace Prospero.Tests
             DataSet unparsable = Calendar(2027);
             unparsable.Tables[0].Rows[5]["fiscal_period"] = "x";
             Assert.Equal(0, service.UpdateCalendar(nw, unparsable));
+            Assert.Equal(0, service.UpdateExchangeRates(nw, unparsable));
             Assert.Equal(Enumerable.Repeat(2026, 12), service.GetCalendar(nw).Tables["calendar"].Rows.Cast<DataRow>().Select(r => (int)r["fiscal_year"]));
             Assert.Equal(2, service.UpdateDefaultPeriod(nw, 6, 2026));
             Assert.Equal(12, service.RemoveAllCalendarItems(nw));
