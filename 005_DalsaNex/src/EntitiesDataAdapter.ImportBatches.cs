@@ -748,9 +748,10 @@ namespace DalsaNex
 
 		/// <summary>
 		/// Replaces a whole specification set. Existing detail rows and the header are deleted
-		/// first, then the header is written from the first row and the detail rows are inserted.
-		/// The method returns 1 whenever it gets past the deletes, even when an error was logged.
-		/// It returns 0 when nothing was left to store.
+		/// first, then the header is written from the first row and the detail rows are inserted,
+		/// all in one transaction. The method returns 1 when the set is stored. It returns 0 when
+		/// nothing was left to store, and 0 after an error, which is logged and leaves the stored
+		/// set as it was.
 		/// </summary>
 		static public int StoreImportSpec(DataSet dSessionSet,DataSet dOptionsSet,Guid pgUID,int iType,SqlConnection connection)
 		{
@@ -782,6 +783,7 @@ namespace DalsaNex
 			// The Guid is passed as SqlGuid so the parameter carries a uniqueidentifier value.
 			cmdDeleteCommand.Parameters["@specification_set_id"].Value = System.Data.SqlTypes.SqlGuid.Parse(pgUID.ToString());
 
+			SqlTransaction transaction = null;
 			try
 			{
 				strSQL=strDelSQL;
@@ -792,6 +794,8 @@ namespace DalsaNex
 				{
 					connection.Open();
 				}
+				transaction = connection.BeginTransaction();
+				cmdDeleteCommand.Transaction = transaction;
 				cmdDeleteCommand.ExecuteNonQuery();
 				strSQL=strPrfDel;
 				cmdDeleteCommand.CommandText=strSQL;
@@ -805,16 +809,19 @@ namespace DalsaNex
 				// options set therefore removes the stored specification and stores nothing.
 				if(dOptionsSet.Tables.Count==0)
 				{
+					transaction.Commit();
 					return 0;
 				}
 
 				if(dOptionsSet.Tables[0].TableName!= ImportSpecificationTableName)
 				{
+					transaction.Commit();
 					return 0;
 				}
 
 				if(dOptionsSet.Tables[ImportSpecificationTableName].Rows.Count==0)
 				{
+					transaction.Commit();
 					return 0;
 				}
 
@@ -851,7 +858,7 @@ namespace DalsaNex
                         cmdDeleteCommand.Parameters.Add("@item_type", SqlDbType.SmallInt);
 					}
 					// Each field is parsed from its string form. A null or non-numeric value makes
-					// Parse throw, which stops the loop; the rows already inserted are kept.
+					// Parse throw, which stops the loop and rolls the whole set back.
 					cmdDeleteCommand.Parameters["@specification_item"].Value = System.Data.SqlTypes.SqlInt32.Parse(dr[ImportSpecItemField].ToString());
 					cmdDeleteCommand.Parameters["@specification_subitem"].Value = System.Data.SqlTypes.SqlInt32.Parse(dr[ImportSpecSubItemField].ToString());
 					cmdDeleteCommand.Parameters["@numeric_value"].Value = System.Data.SqlTypes.SqlInt32.Parse(dr[ImportSpecNumericValueField].ToString());
@@ -879,22 +886,29 @@ namespace DalsaNex
 					cmdDeleteCommand.ExecuteNonQuery();
 				}
 
+				transaction.Commit();
 				cmdDeleteCommand.Connection.Close();
 			}
 			catch (SqlException sqlexcp)
 			{
 				string strSQLErr=sqlexcp.Message;
+				RollbackQuietly(transaction);
                 LogEvent(dSessionSet, strSQL, strSQLErr, "StoreImportSpec", connection);
+				return 0;
 			}
 			catch (ArgumentException argexcp)
 			{
 				string strArgErr=argexcp.Message;
+				RollbackQuietly(transaction);
                 LogEvent(dSessionSet, strSQL, strArgErr, "StoreImportSpec", connection);
+				return 0;
 			}
 			catch (Exception excp)
 			{
 				string strGenErr=excp.Message;
+				RollbackQuietly(transaction);
                 LogEvent(dSessionSet, strSQL, strGenErr, "StoreImportSpec", connection);
+				return 0;
 			}
 			finally
 			{

@@ -114,7 +114,8 @@ GO
             return (decimal)form.Tables["InputData"].Select("line_code='" + line + "' and col_code='" + column + "'").Single()["amount"];
         }
 
-        // A specification stored, read back and looked up by name.
+        // A specification stored, read back and looked up by name; storing it again with an item
+        // that is not a number fails with 0 and keeps the stored one.
         [Fact]
         public void StoreReadAndLookUpSpecification()
         {
@@ -131,6 +132,10 @@ GO
             Assert.Equal(id, found["specification_set_id"]);
             Assert.Equal(1, service.GetImportSpecificationList(admin, 3).Tables["import_spec_header"].Rows.Count);
             Assert.Equal(0, service.GetImportSpecificationList(admin, 4).Tables["import_spec_header"].Rows.Count);
+
+            rows.Rows[0]["numeric_value"] = "x";
+            Assert.Equal(0, service.StoreImportSpecification(admin, spec, id, 3));
+            Assert.Equal(2, service.GetImportSpecification(admin, id).Tables["import_specifications"].Rows.Count);
         }
 
         // A ledger file of three accounts and two periods posts its figures, which the form
