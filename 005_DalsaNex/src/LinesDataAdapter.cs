@@ -1908,6 +1908,7 @@ namespace DalsaNex
 			updateSetCommand.Parameters.Add("@attribute_link", SqlDbType.UniqueIdentifier);
 			updateSetCommand.Parameters.Add("@suppress_underline_when_zero", SqlDbType.SmallInt);
 			updateSetCommand.Parameters.Add("@rounding", SqlDbType.SmallInt);
+			SqlTransaction t = null;
 			int icount = 0;
 			int icount1 = 0;
 			foreach (DataRow dRow in dLines.Tables[LinesTableName].Rows)
@@ -2013,11 +2014,14 @@ namespace DalsaNex
 					updateSetCommand.Parameters["@rounding"].Value = System.Convert.ToInt16(dRow[LinesRoundingField].ToString());
 					if (icount == 0)
 					{
-						// need to delete existing lines then add new set of lines
+						// need to delete existing lines then add new set of lines, in one transaction
+						// so that a row that fails leaves the stored lines, calcs and attributes as they were
 						cmd = insertCmd;
 						adapter.DeleteCommand = updateSetCommand;
 						adapter.DeleteCommand.Connection = connection;
 						adapter.DeleteCommand.Connection.Open();
+						t = connection.BeginTransaction();
+						updateSetCommand.Transaction = t;
 						adapter.DeleteCommand.ExecuteNonQuery();
 						cmd = calcCmd;
 						adapter.DeleteCommand = updateSetCommand;
@@ -2037,7 +2041,6 @@ namespace DalsaNex
 							adapter.DeleteCommand.Connection.Open();
 						}
 						adapter.DeleteCommand.ExecuteNonQuery();
-						LogActivityNew(dSessionSet, LinesTableName, (int)TRANSACTION_ACTION.SAVE, connection);
 					}
 					icount++;
 					try
@@ -2056,44 +2059,53 @@ namespace DalsaNex
 					catch (SqlException se)
 					{
 						string strError = se.Message;
+						RollbackQuietly(t);
 						LogEvent(dSessionSet, cmd, strError, "UpdateLines", connection);
+						break;
 
 					}
 					catch(System.ArgumentException argex)
 					{
 						string strError = argex.Message;
+						RollbackQuietly(t);
 						LogEvent(dSessionSet, cmd, strError, "UpdateLines", connection);
+						break;
 					}
 					catch (Exception e)
 					{
 						string strError = e.Message;
+						RollbackQuietly(t);
 						LogEvent(dSessionSet, cmd, strError, "UpdateLines", connection);
-					}
-					finally
-					{
-						connection.Close();
+						break;
 					}
 				}
 				catch (SqlException se)
 				{
 					string strError = se.Message;
+					RollbackQuietly(t);
 					LogEvent(dSessionSet, cmd, strError, "UpdateLines", connection);
+					break;
 				}
 				catch(System.ArgumentException argex)
 				{
 					string strError = argex.Message;
+					RollbackQuietly(t);
 					LogEvent(dSessionSet, cmd, strError, "UpdateLines", connection);
+					break;
 				}
 				catch (Exception e)
 				{
 					string strError = e.Message;
+					RollbackQuietly(t);
 					LogEvent(dSessionSet, cmd, strError, "UpdateLines", connection);
-				}
-				finally
-				{
-					connection.Close();
+					break;
 				}
 			}
+			if (t == null || t.Connection == null)
+				return 0;
+			t.Commit();
+			connection.Close();
+			LogActivityNew(dSessionSet, LinesTableName, (int)TRANSACTION_ACTION.SAVE, connection);
 			UpdateLineCalcs(dSessionSet, dLines, connection);
 			UpdateLineAttributes(dSessionSet, dLines, connection);
 

@@ -310,6 +310,32 @@ namespace Prospero.Tests
             Assert.Equal(copy, service.LookupLineHeader(admin, "PL2"));
         }
 
+        // A save in which one line's height is empty stores nothing: the set keeps the lines,
+        // formulas and attribute filters it had, the save returns 0 and the error is logged once.
+        [Fact]
+        public void LinesSaveWithAnEmptyNumberKeepsTheStoredSet()
+        {
+            int set = service.InsertLinesHeader(admin, -1, "PL", "Profit and loss");
+            DataSet lines = service.GetLines(admin, set, 0);
+            Guid link = Guid.NewGuid();
+            Row(lines.Tables["Lines"], "set_id", set, "sequence", 1, "code", "R10", "attribute_link", link);
+            Row(lines.Tables["Lines"], "set_id", set, "sequence", 2, "code", "R20");
+            Row(lines.Tables["line_calcs"], "set_id", set, "line_sequence", 1, "calc_sequence", 1, "column_code", "C3", "formula", "C1*2");
+            Row(lines.Tables["line_attributes"], "set_id", set, "attribute_link", link, "filter_sequence", 1, "attribute_start", "A", "attribute_end", "M");
+            Assert.Equal(2, service.UpdateLines(admin, lines, 0));
+
+            lines = service.GetLines(admin, set, 0);
+            lines.Tables["Lines"].Rows[0]["label"] = "Sales";
+            lines.Tables["Lines"].Rows[1]["height"] = DBNull.Value;
+            Row(lines.Tables["Lines"], "set_id", set, "sequence", 3, "code", "R30");
+            Assert.Equal(0, service.UpdateLines(admin, lines, 0));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from events where feature='UpdateLines'")));
+            DataSet read = service.GetLines(admin, set, 0);
+            Assert.Equal(new[] { "R10 ", "R20 " }, read.Tables["Lines"].Rows.Cast<DataRow>().Select(r => r["code"] + " " + r["label"]));
+            Assert.Equal("C1*2", read.Tables["line_calcs"].Rows.Cast<DataRow>().Single()["formula"]);
+            Assert.Equal("M", read.Tables["line_attributes"].Rows.Cast<DataRow>().Single()["attribute_end"]);
+        }
+
         // A formula typed into a line over accounts and a range is stored as a tree node of the set
         // (scenario -1) that the line names and expansion follows; storing it again rebuilds it.
         // A converted account set is found by its conversion comment.
