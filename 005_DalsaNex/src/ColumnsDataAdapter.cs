@@ -1821,6 +1821,7 @@ namespace DalsaNex {
 
 			
 
+			SqlTransaction t = null;
 			int iDeleteCalled = 0;
 			int iRecordsChanged = 0;
 			foreach (DataRow rowCurrent in dColumns.Tables[ColumnsTableName].Rows) 
@@ -1894,8 +1895,11 @@ namespace DalsaNex {
 						dataAdapter.DeleteCommand = deleteCommand;
 						dataAdapter.DeleteCommand.Connection = connection;
 						dataAdapter.DeleteCommand.Connection.Open();
+						// the delete and the inserts run in one transaction, so a row that fails
+						// leaves the stored columns as they were
+						t = connection.BeginTransaction();
+						deleteCommand.Transaction = t;
 						dataAdapter.DeleteCommand.ExecuteNonQuery();
-						LogActivityNew(dSessionSet, ColumnsTableName, (int)TransactionType.Update, connection);
 					}// end if we are deleting
 
 					iDeleteCalled++;
@@ -1915,48 +1919,56 @@ namespace DalsaNex {
 					catch (SqlException se)
 					{
 						string strMessage = se.Message;
+						RollbackQuietly(t);
 						LogEvent(dSessionSet, commandString, strMessage, "UpdateColumns", connection);
+						break;
 					} //end of catch
 					catch (System.ArgumentException ae)
 					{
 						string strMessage = ae.Message;
+						RollbackQuietly(t);
 						LogEvent(dSessionSet, commandString, strMessage, "UpdateColumns", connection);
+						break;
 					} //end of catch
 					catch (Exception e)
 					{
 						string strMessage = e.Message;
+						RollbackQuietly(t);
 						LogEvent(dSessionSet, commandString, strMessage, "UpdateColumns", connection);
+						break;
 					} //end of catch
-					finally
-					{
-						//always close your connection.
-						connection.Close();
-					}
 				}
 
 				//end of try
 				catch (SqlException se)
 				{
 					string strMessage = se.Message;
+					RollbackQuietly(t);
 					LogEvent(dSessionSet, commandString, strMessage, "UpdateColumns", connection);
+					break;
 				} //end of catch
 				catch (System.ArgumentException ae)
 				{
 					string strMessage = ae.Message;
+					RollbackQuietly(t);
 					LogEvent(dSessionSet, commandString, strMessage, "UpdateColumns", connection);
+					break;
 				} //end of catch
 				catch (Exception e)
 				{
 					string strMessage = e.Message;
+					RollbackQuietly(t);
 					LogEvent(dSessionSet, commandString, strMessage, "UpdateColumns", connection);
+					break;
 				} //end of catch
-				finally
-				{
-					//always close your connection.
-					connection.Close();
-				}
 			} //end of foreach currentRow in table
 
+			if (t == null || t.Connection == null)
+				return 0;
+			t.Commit();
+			//always close your connection.
+			connection.Close();
+			LogActivityNew(dSessionSet, ColumnsTableName, (int)TransactionType.Update, connection);
 			return iRecordsChanged;
 		}
 

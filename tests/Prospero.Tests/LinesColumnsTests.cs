@@ -336,6 +336,25 @@ namespace Prospero.Tests
             Assert.Equal("M", read.Tables["line_attributes"].Rows.Cast<DataRow>().Single()["attribute_end"]);
         }
 
+        // Likewise a save in which one column's year is empty: the set keeps the columns it had.
+        [Fact]
+        public void ColumnsSaveWithAnEmptyNumberKeepsTheStoredSet()
+        {
+            int set = service.InsertColumnHeader(admin, -1, "M12", "Two months");
+            DataSet columns = service.GetColumns(admin, set);
+            Row(columns.Tables["Columns"], "set_id", set, "sequence", 1, "code", "C1", "label", "January", "year", 2026);
+            Row(columns.Tables["Columns"], "set_id", set, "sequence", 2, "code", "C2", "label", "February", "year", 2026);
+            Assert.Equal(2, service.UpdateColumns(admin, columns));
+
+            columns = service.GetColumns(admin, set);
+            columns.Tables["Columns"].Rows[0]["label"] = "Jan";
+            columns.Tables["Columns"].Rows[1]["year"] = DBNull.Value;
+            Row(columns.Tables["Columns"], "set_id", set, "sequence", 3, "code", "C3", "label", "March", "year", 2026);
+            Assert.Equal(0, service.UpdateColumns(admin, columns));
+            Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from events where feature='UpdateColumns'")));
+            Assert.Equal(new[] { "C1 January", "C2 February" }, service.GetColumns(admin, set).Tables["Columns"].Rows.Cast<DataRow>().Select(r => r["code"] + " " + r["label"]));
+        }
+
         // A formula typed into a line over accounts and a range is stored as a tree node of the set
         // (scenario -1) that the line names and expansion follows; storing it again rebuilds it.
         // A converted account set is found by its conversion comment.
