@@ -1551,6 +1551,7 @@ namespace DalsaNex {
 			deleteCommand.Parameters.Add("@entity_id",SqlDbType.Int);
 			deleteCommand.Parameters["@entity_id"].Value = iEntityID;
 
+			SqlTransaction t = null;
 			int iDeleteCalled = 0;
 			int iRecordsChanged = 0;
 			int iRowNumber = -1;
@@ -1591,6 +1592,10 @@ namespace DalsaNex {
 						dataAdapter.DeleteCommand = deleteCommand;
 						dataAdapter.DeleteCommand.Connection = connection;
 						dataAdapter.DeleteCommand.Connection.Open();
+						// the delete and the inserts run in one transaction, so a row that fails
+						// leaves the stored headers as they were
+						t = connection.BeginTransaction();
+						deleteCommand.Transaction = t;
 						dataAdapter.DeleteCommand.ExecuteNonQuery();
 					}// end if we are deleting
 
@@ -1616,48 +1621,55 @@ namespace DalsaNex {
 					catch (SqlException se)
 					{
 						string strMessage = se.Message;
+						RollbackQuietly(t);
 						LogEvent(dSessionSet, commandString, strMessage, "UpdateColumnHeaders", connection);
+						break;
 					} //end of catch
 					catch (System.ArgumentException ae)
 					{
 						string strMessage = ae.Message;
+						RollbackQuietly(t);
 						LogEvent(dSessionSet, commandString, strMessage, "UpdateColumnHeaders", connection);
+						break;
 					} //end of catch
 					catch (Exception e)
 					{
 						string strMessage = e.Message;
+						RollbackQuietly(t);
 						LogEvent(dSessionSet, commandString, strMessage, "UpdateColumnHeaders", connection);
+						break;
 					} //end of catch
-					finally
-					{
-						//always close your connection.
-						connection.Close();
-					}
 				}
 
 				//end of try
 				catch (SqlException se)
 				{
 					string strMessage = se.Message;
+					RollbackQuietly(t);
 					LogEvent(dSessionSet, commandString, strMessage, "UpdateColumnHeaders", connection);
+					break;
 				} //end of catch
 				catch (System.ArgumentException ae)
 				{
 					string strMessage = ae.Message;
+					RollbackQuietly(t);
 					LogEvent(dSessionSet, commandString, strMessage, "UpdateColumnHeaders", connection);
+					break;
 				} //end of catch
 				catch (Exception e)
 				{
 					string strMessage = e.Message;
+					RollbackQuietly(t);
 					LogEvent(dSessionSet, commandString, strMessage, "UpdateColumnHeaders", connection);
+					break;
 				} //end of catch
-				finally
-				{
-					//always close your connection.
-					connection.Close();
-				}
 			} //end of foreach currentRow in table
 
+			if (t == null || t.Connection == null)
+				return 0;
+			t.Commit();
+			//always close your connection.
+			connection.Close();
 			return iRecordsChanged;
 		}
 		public static int RemoveAllColumns(DataSet dSessionSet, int iSetID, SqlConnection connection) {

@@ -336,7 +336,8 @@ namespace Prospero.Tests
             Assert.Equal("M", read.Tables["line_attributes"].Rows.Cast<DataRow>().Single()["attribute_end"]);
         }
 
-        // Likewise a save in which one column's year is empty: the set keeps the columns it had.
+        // Likewise a save in which one column's year or one header's span is empty: the set keeps
+        // the columns and headers it had.
         [Fact]
         public void ColumnsSaveWithAnEmptyNumberKeepsTheStoredSet()
         {
@@ -353,6 +354,15 @@ namespace Prospero.Tests
             Assert.Equal(0, service.UpdateColumns(admin, columns));
             Assert.Equal(1, Convert.ToInt32(Sql("select count(*) from events where feature='UpdateColumns'")));
             Assert.Equal(new[] { "C1 January", "C2 February" }, service.GetColumns(admin, set).Tables["Columns"].Rows.Cast<DataRow>().Select(r => r["code"] + " " + r["label"]));
+
+            DataSet headers = service.GetColumnHeaders(admin, set);
+            Row(headers.Tables["Column_Headers"], "set_id", set, "header_row_num", 1, "column_num", 1, "col_span_start", 1, "col_span_end", 2, "label", "Actual");
+            Assert.Equal(1, service.UpdateColumnHeaders(admin, headers));
+            headers = service.GetColumnHeaders(admin, set);
+            headers.Tables["Column_Headers"].Rows[0]["label"] = "Budget";
+            Row(headers.Tables["Column_Headers"], "set_id", set, "header_row_num", 2, "column_num", 1, "col_span_start", 1, "label", "Months")["col_span_end"] = DBNull.Value;
+            Assert.Equal(0, service.UpdateColumnHeaders(admin, headers));
+            Assert.Equal("Actual", service.GetColumnHeaders(admin, set).Tables["Column_Headers"].Rows.Cast<DataRow>().Single()["label"]);
         }
 
         // A formula typed into a line over accounts and a range is stored as a tree node of the set
