@@ -146,14 +146,15 @@ namespace DalsaNex
             // Never reassigned, so callers always get -1 whether or not the move worked.
             int iResult = -1;
             int iSize = 0;
+            SqlTransaction t = null;
             string strRelationshipFolder = "reportgroupfolders";
             string strSQL = "";
 
             try
             {
                 // Removes the child's current parent link before a new one is added, so the child
-                // has one parent after the move. If the insert that follows fails, the child is
-                // left with no parent link and only a log entry.
+                // has one parent after the move. The delete and the insert that follows run in one
+                // transaction, so if the insert fails the child keeps its old parent link.
                 strSQL = "delete " + strRelationshipFolder + " where child=@child and child_is_folder=@isFolder and entity_id=@entity";
                 SqlDataAdapter sqlDataAdapter = new SqlDataAdapter();
                 SqlCommand deleteCmd = new SqlCommand(strSQL, connection);
@@ -171,6 +172,8 @@ namespace DalsaNex
                     sqlDataAdapter.DeleteCommand = deleteCmd;
                     sqlDataAdapter.DeleteCommand.Connection = connection;
                     sqlDataAdapter.DeleteCommand.Connection.Open();
+                    t = connection.BeginTransaction();
+                    deleteCmd.Transaction = t;
                     iSize += sqlDataAdapter.DeleteCommand.ExecuteNonQuery();
 
                     bool bIsFolder;
@@ -184,21 +187,24 @@ namespace DalsaNex
                     {
                         bIsFolder = true;
                     }
-                    InsertCollectionFolderRelationship(iEntity, iRequestingUser, iNewChildFolder, iNewParentFolder, bIsFolder, connection);
+                    InsertCollectionFolderRelationship(iEntity, iRequestingUser, iNewChildFolder, iNewParentFolder, bIsFolder, connection, t);
                 }
                 catch (System.Data.SqlClient.SqlException e)
                 {
                     string error = e.Message;
+                    RollbackQuietly(t);
                     LogEvent(dSessionSet, strSQL, error, "UpdateCollectionFolder", connection);
                 }
                 catch (System.ArgumentException e)
                 {
                     string err = e.Message;
+                    RollbackQuietly(t);
                     LogEvent(dSessionSet, strSQL, err, "UpdateCollectionFolder", connection);
                 }
                 catch (System.Exception e)
                 {
                     string exc = e.Message;
+                    RollbackQuietly(t);
                     LogEvent(dSessionSet, strSQL, exc, "UpdateCollectionFolder", connection);
                 }
                 finally
@@ -238,9 +244,10 @@ namespace DalsaNex
         /// <param name="iParentFolder"></param>
         /// <param name="bIsFolder"></param>
         /// <param name="connection"></param>
+        /// <param name="transaction">the caller's open transaction, committed here with the new link, or null</param>
         /// <returns></returns>
         private static void InsertCollectionFolderRelationship(int iEntity, int iRequestingUser, int iNewFolder, int iParentFolder,
-                                bool bIsFolder, SqlConnection connection)
+                                bool bIsFolder, SqlConnection connection, SqlTransaction transaction = null)
         {
             int iSize = 0;
             string strSQL = "";
@@ -269,6 +276,7 @@ namespace DalsaNex
                 {
                     insertCmd.Parameters["@isFolder"].Value = 0;
                 }
+                insertCmd.Transaction = transaction;
                 try
                 {
                     sqlDataAdapter.InsertCommand = insertCmd;
@@ -288,20 +296,27 @@ namespace DalsaNex
                     // was deleted first is reattached at -1.
                     sqlDataAdapter.InsertCommand.CommandText = strSQL;
                     sqlDataAdapter.InsertCommand.ExecuteNonQuery();
+                    if (transaction != null)
+                    {
+                        transaction.Commit();
+                    }
                 }
                 catch (System.Data.SqlClient.SqlException e)
                 {
                     string error = e.Message;
+                    RollbackQuietly(transaction);
                     LogEvent(iEntity, iRequestingUser, strSQL, error, "InsertCollectionFolderRelationship", connection);
                 }
                 catch (System.ArgumentException e)
                 {
                     string err = e.Message;
+                    RollbackQuietly(transaction);
                     LogEvent(iEntity, iRequestingUser, strSQL, err, "InsertCollectionFolderRelationship", connection);
                 }
                 catch (System.Exception e)
                 {
                     string exc = e.Message;
+                    RollbackQuietly(transaction);
                     LogEvent(iEntity, iRequestingUser, strSQL, exc, "InsertCollectionFolderRelationship", connection);
                 }
                 finally
