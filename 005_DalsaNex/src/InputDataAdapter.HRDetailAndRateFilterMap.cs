@@ -214,7 +214,8 @@ namespace DalsaNex
         //dInput - The input XML
         //iInput - active input
         //bHist - save history (not used)
-        // Outputs:Returns the number of hr_detail records which were inserted or deleted.
+        // Outputs:Returns the number of hr_detail records which were inserted or deleted, or
+        // IntegrationError when a row fails and nothing is changed.
 
         /// <summary>
         /// Save the hr_detail_item data to the database
@@ -308,6 +309,12 @@ namespace DalsaNex
 			string[] ArrRowGuids = new string[iMax];
 			int iDeleteCount = 0;
 
+			// The deletes and inserts run in one transaction, committed after the last row.
+			if (connection.State != ConnectionState.Open)
+				connection.Open();
+			SqlTransaction trans = connection.BeginTransaction();
+			dataAdapter.DeleteCommand.Transaction = trans;
+			dataAdapter.InsertCommand.Transaction = trans;
 			foreach (DataRow row in dInput.Tables[InputSaveHRDetailTable].Rows)
             {
                 try
@@ -404,7 +411,7 @@ namespace DalsaNex
 
 					// The row field name is the segment field constant plus a two-digit index,
 					// matching the column names. Each of the 11 fields must be present and
-					// numeric, or the row is skipped.
+					// numeric, or the save fails.
 					for(i=0;i<11;i++)
 					{
 						string strParamName = "@seg"+i.ToString();
@@ -427,31 +434,31 @@ namespace DalsaNex
 				catch (SqlException e14)
 				{
 					string strErrorMessage = e14.Message;
+					RollbackQuietly(trans);
 					GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "SaveHRData", connection);
-					// A failing row is logged and skipped. If its delete already ran, the earlier
-					// rows for that id stay removed.
-					continue;
+					// A failing row takes back every delete and insert of this save, so the old
+					// rows stay, and the save reports IntegrationError.
+					return IntegrationError;
 				}
                 catch (System.ArgumentException e15)
 				{
 					string strErrorMessage = e15.Message;
+					RollbackQuietly(trans);
 					GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "SaveHRData", connection);
-					continue;
+					return IntegrationError;
 				}
 				catch (System.Exception e16)
 				{
 					string strErrorMessage = e16.Message;
+					RollbackQuietly(trans);
 					GarvizaDataAdapter.LogEvent(dSessionSet, strActiveCommand, strErrorMessage, "SaveHRData", connection);
-					continue;
-				}
-				finally
-				{
-					// The connection is closed after every row, successful or not, so the next row
-					// reopens it.
-					connection.Close();
+					return IntegrationError;
 				}
 
             }
+			trans.Commit();
+			// The connection is closed once, after the commit.
+			connection.Close();
 
             // The result is deleted plus inserted row counts. For example, 2 old rows removed and
             // 3 new ones inserted returns 5.
