@@ -440,9 +440,11 @@ namespace DalsaNex
 			int updateParams = 0;
 			int insertParams = 0;
 			int result = 0; 
+			Exception failure = null;
 
 			// Rows are handled one at a time with no transaction; a failing row is logged under
-			// the text of the command it was using and the loop continues.
+			// the text of the command it was using and the loop continues. The failure is raised
+			// to the caller after the last row.
 			foreach (DataRow row in dSave.Tables[InputSaveCustomEntryDetailTableName].Rows)
 			{
 				try
@@ -634,16 +636,19 @@ namespace DalsaNex
 				{
 					string str_error = ex.Message;
 					LogEvent(dSessionSet,sql,str_error,"SaveCustomManagement",connection);
+					failure = ex;
 				}
 				catch (ArgumentException ex)
 				{
 					string str_error = ex.Message;
 					LogEvent(dSessionSet,sql,str_error,"SaveCustomManagement",connection);
+					failure = ex;
 				}
 				catch (Exception ex)
 				{
 					string str_error = ex.Message;
 					LogEvent(dSessionSet,sql,str_error,"SaveCustomManagement",connection);
+					failure = ex;
 				}
 				finally
 				{
@@ -652,6 +657,8 @@ namespace DalsaNex
 					connection.Close();
 				}
 			}
+			if (failure != null)
+				throw failure;
 		}
 
 		/// <summary>Loads data tabel of current HR matrix for an Input ID</summary>
