@@ -692,7 +692,10 @@ namespace DalsaNex
                     connection.Open();
                     int rowsAffected = 0;
                     int iValid;
-
+                    SqlTransaction trans = connection.BeginTransaction();
+                    command.Transaction = trans;
+                    try
+                    {
                     foreach (System.Data.DataRow row in dInput.Tables[InputSaveDataTable].Rows)
                     {
                         // Segment codes are read as text and segment ids must parse as integers,
@@ -735,9 +738,16 @@ namespace DalsaNex
                             new SqlString(row[InputSaveCurrencyCodeField].ToString());
                         command.Parameters["@status_flag"].Value =
                             System.Data.SqlTypes.SqlInt32.Parse(row["status"].ToString());
-                        // Rows are inserted one by one with no transaction; a failure leaves rows
-                        // staged earlier in the holding table with nothing posted.
+                        // Rows are staged in one transaction; a failure takes back the rows staged
+                        // earlier, so none is left in the holding table for a later save to post.
                         rowsAffected += command.ExecuteNonQuery();
+                    }
+                    trans.Commit();
+                    }
+                    catch
+                    {
+                        RollbackQuietly(trans);
+                        throw;
                     }
                     // Posting only happens if at least one row was staged; with none, the result
                     // stays 0 as if it had succeeded.
@@ -784,19 +794,20 @@ namespace DalsaNex
                 {
                     string strError = sqle.Message;
                     GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, strError, InputSaveDataTable, connection);
-                    // Only SQL errors set IntegrationError; argument and other exceptions are
-                    // logged but leave the result at its last value, which is usually 0.
+                    // Any exception is logged and sets IntegrationError.
                     result = IntegrationError;
                 }
                 catch (System.ArgumentException argex)
                 {
                     string strError = argex.Message;
                     GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, strError, InputSaveDataTable, connection);
+                    result = IntegrationError;
                 }
                 catch (Exception e)
                 {
                     string strError = e.Message;
                     GarvizaDataAdapter.LogEvent(dSessionSet, sQuery, strError, InputSaveDataTable, connection);
+                    result = IntegrationError;
                 }
                 finally
                 {

@@ -340,5 +340,37 @@ GO
             Assert.Equal(new object[] { "R40", 130m, 1 }, new[] { total["line_code"], total["amount"], total["read_only"] });
             Assert.Equal(-1, service.PreCheckInputData(admin, 1, 2, 2026, 1, 0, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1));
         }
+
+        // A row with a number that does not parse among good ones: the figures' save reports an
+        // error and stages nothing for the next save; an employee's detail lines keep their old
+        // rows; a custom entry save raises the error after storing the good rows.
+        [Fact]
+        public void BadNumberAmongGoodRows()
+        {
+            Open(1, true);
+            Assert.Equal(-99999, service.InputSave(admin, Options(), Figures(new object[] { 1, 1, 2026, 1, 100 }, new object[] { 1, 1, 2026, 2, "12x" }), 1, false));
+            Assert.Equal(0, service.InputSave(admin, Options(), Figures(new object[] { 2, 1, 2026, 1, 30 }), 1, false));
+            Assert.Equal(new[] { 0m, 30m }, new[] { "R10", "R20" }.Select(l => Cell(Open(1, false), l, "C1")));
+
+            Guid employee = Guid.NewGuid();
+            Func<object, object[]> detail = amount => new object[] { employee, 1, 2026, 1, 1, "Salary", "", amount }.Concat(Accounts(2)).ToArray();
+            string[] details = new[] { "hr_unique_id", "BookID", "year", "period", "detail_type", "detail_name", "detail_desc", "amount" }.Concat(Segments).ToArray();
+            Func<object[][], DataSet> save = rows =>
+            {
+                DataSet input = Figures(new object[] { 1, 1, 2026, 1, 5 });
+                DataTable table = Table(input, "InputSaveHRDetailItems", details);
+                foreach (object[] row in rows)
+                    table.Rows.Add(row);
+                return input;
+            };
+            service.InputSave(admin, Options(), save(new[] { detail(1000), detail(200) }), 1, false);
+            service.InputSave(admin, Options(), save(new[] { detail(1100), detail("2x0") }), 1, false);
+            Assert.Equal(new[] { 200m, 1000m }, IntegrationTests.Sql(MiddleTierTests.DatabaseFile, "select amount from p_pln.hr_detail_item order by amount").Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r[0])));
+
+            string[] custom = { "status", "custom_id", "custom_type_uid", "field_uid", "name", "label", "information1", "information2", "start_per", "end_per", "field_amount", "count", "year" };
+            Func<string, object, object[]> entry = (name, year) => new object[] { 1, Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid(), name, name, "", "", 1, 6, 450, 4, year }.Concat(Accounts(2)).ToArray();
+            Assert.Throws<FormatException>(() => service.SaveCustomManagement(admin, Details(6, "InputSaveCustomData", custom.Concat(Segments).ToArray(), entry("TRV", "20x6"), entry("HOT", 2026)), false, false, 1));
+            Assert.Equal(new object[] { "HOT" }, IntegrationTests.Sql(MiddleTierTests.DatabaseFile, "select name from p_pln.custom_input").Rows.Cast<DataRow>().Select(r => r[0]));
+        }
     }
 }
