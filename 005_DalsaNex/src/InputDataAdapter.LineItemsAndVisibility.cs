@@ -254,7 +254,7 @@ namespace DalsaNex
 		/// <param name="dSessionSet">Garviza session set containing key KeepAlive() values</param>
 		/// <param name="dInputVisibility">dataset of input visibility records to be stored</param>
 		/// <param name="connection">the DB connection to use when storing data</param>
-		/// <returns>number of records affected</returns>
+		/// <returns>number of records affected; 0 when a row fails and nothing is changed</returns>
 		public static int StoreInputVisibility(DataSet dSessionSet, DataSet dInputVisibility, SqlConnection connection)
 		{
 			// The first table of the set must be named "Visibility"; otherwise nothing is cleared
@@ -296,14 +296,15 @@ namespace DalsaNex
 			// iClear counts rows that got past parameter binding. While it is 0 the clear step has
 			// not yet run.
 			int iClear=0, iResult = 0;
+			// The clear and the inserts run in one transaction, committed after the last row.
+			SqlTransaction trans = null;
 
 			foreach(DataRow r in dInputVisibility.Tables[InputVisibilityTableName].Rows)
 			{
 				try
 				{
-					// Values are bound before the clear step. A row whose fields fail to parse
-					// throws before iClear is incremented, so the next row retries the delete
-					// using its own input_id.
+					// Values are bound before the clear step, so a first row whose fields fail to
+					// parse stops the save before anything is cleared.
 					cmdDeleteVisibility.Parameters["@entity_id"].Value = iEntityID;
 					cmdDeleteVisibility.Parameters["@input_id"].Value = SqlInt32.Parse(r[InputVisibilityInputIDField].ToString());
 					cmdDeleteVisibility.Parameters["@user_id"].Value = SqlInt32.Parse(r[InputVisibilityUserIDField].ToString());
@@ -317,9 +318,10 @@ namespace DalsaNex
 						strSQL = strVisibilityClear;
 						myCommand.DeleteCommand = cmdDeleteVisibility;
 						myCommand.DeleteCommand.Connection = connection;
-						// Open is called unconditionally, because the connection is closed at the
-						// end of every row.
+						// Open is called unconditionally, because the connection arrives closed.
 						myCommand.DeleteCommand.Connection.Open();			
+						trans = connection.BeginTransaction();
+						cmdDeleteVisibility.Transaction = trans;
 						myCommand.DeleteCommand.ExecuteNonQuery();
 					}
 					iClear++;
@@ -333,9 +335,8 @@ namespace DalsaNex
 						myCommand.UpdateCommand = cmdDeleteVisibility;
 						myCommand.UpdateCommand.CommandText = strSQL;
 						myCommand.UpdateCommand.Connection = connection;
-						// After the delete on the first row the connection is still open; on later
-						// rows it was closed by the previous row's finally block, so it is
-						// reopened here.
+						// The delete on the first row left the connection open, and it stays open
+						// until the commit after the last row.
 						if (myCommand.UpdateCommand.Connection.State != ConnectionState.Open)
 							myCommand.UpdateCommand.Connection.Open();
 						// Only inserted rows are counted; rows removed by the clear step are not
@@ -345,50 +346,51 @@ namespace DalsaNex
 					catch (SqlException ex)
 					{
 						String strError = ex.Message;
+						RollbackQuietly(trans);
 						LogEvent(dSessionSet, strSQL, strError, "StoreInputVisibility", connection);
+						return 0;
 					}
 					catch (ArgumentException ex)
 					{
 						String strError = ex.Message;
+						RollbackQuietly(trans);
 						LogEvent(dSessionSet, strSQL, strError, "StoreInputVisibility", connection);
+						return 0;
 					}
 					catch (Exception ex)
 					{
 						String strError = ex.Message;
+						RollbackQuietly(trans);
 						LogEvent(dSessionSet, strSQL, strError, "StoreInputVisibility", connection);
-					}
-					finally
-					{
-						// Closes after every row, so each row's insert runs on a fresh open. The
-						// outer finally block closes again, which is a no-op when the connection
-						// is already closed.
-						connection.Close();
+						return 0;
 					}
 				}
 				catch (SqlException ex)
 				{
 					string strError = ex.Message;
+					RollbackQuietly(trans);
 					LogEvent(dSessionSet, strSQL, strError, "StoreInputVisibility", connection);
-					// A failing row is logged and skipped; the remaining rows are still processed.
-					continue;
+					// A failing row takes back the clear and the rows stored before it, so the
+					// old assignments stay, and 0 is returned.
+					return 0;
 				}
 				catch (ArgumentException ex)
 				{
 					string strError = ex.Message;
+					RollbackQuietly(trans);
 					LogEvent(dSessionSet, strSQL, strError, "StoreInputVisibility", connection);
-					continue;
+					return 0;
 				}
 				catch (Exception ex)
 				{
 					string strError = ex.Message;
+					RollbackQuietly(trans);
 					LogEvent(dSessionSet, strSQL, strError, "StoreInputVisibility", connection);
-					continue;
-				}
-				finally
-				{
-					connection.Close();
+					return 0;
 				}
 			}
+			trans.Commit();
+			connection.Close();
 			return iResult;
 		}
 

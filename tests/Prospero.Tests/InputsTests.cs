@@ -173,6 +173,11 @@ namespace Prospero.Tests
             DataSet visibilitySet = new DataSet();
             visibilitySet.Tables.Add(visibility);
             Assert.Equal(1, service.UpdateInputVisibility(admin, visibilitySet));
+            DataSet badSet = visibilitySet.Copy();
+            badSet.Tables[0].Rows[0]["user_id"] = -6;
+            badSet.Tables[0].Rows.Add(hr, -7, "role 7", "yes");
+            Assert.Equal(0, service.UpdateInputVisibility(admin, badSet));
+            Assert.Equal(new[] { -5 }, IntegrationTests.Sql(MiddleTierTests.DatabaseFile, "select user_id from p_pln.input_assign").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
             DataSet definition = service.GetInputDefinitions(admin, 0, hr, false, 0);
             definition.Tables["InputDef"].Rows[0]["use_hr"] = 1;
             DataSet update = new DataSet();
