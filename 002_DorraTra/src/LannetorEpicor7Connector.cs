@@ -391,7 +391,7 @@ namespace DorraTra
             {
                 // An incremental run keeps only accounts that the audit view logged since the last
                 // metadata run.
-                query = query + " where c.account_code in (select distinct account_code from glc.dbo.gb_Audit_glchart_new_vw where database_name='" + theCompanyCode.Replace("'", "''") + "' and tran_date>='" + last_meta_run.ToString()+"')";
+                query = query + " where c.account_code in (select distinct account_code from glc.dbo.gb_Audit_glchart_new_vw where database_name='" + theCompanyCode.Replace("'", "''") + "' and tran_date>='" + last_meta_run.ToString("s", CultureInfo.InvariantCulture)+"')";
             }
 
             StreamReader streamReader = new StreamReader(GetWebResponse(query, theCompanyDatabase).GetResponseStream());
@@ -576,7 +576,7 @@ namespace DorraTra
 
             if (iRefresh == 0)
             {
-                query = query + " where seg_code in (select distinct seg"+iSegment.ToString()+"_code from glc.dbo.gb_Audit_glchart_new_vw where database_name='"+theCompanyCode.Replace("'", "''")+"' and tran_date>='" + last_meta_run.ToString() + "')";
+                query = query + " where seg_code in (select distinct seg"+iSegment.ToString()+"_code from glc.dbo.gb_Audit_glchart_new_vw where database_name='"+theCompanyCode.Replace("'", "''")+"' and tran_date>='" + last_meta_run.ToString("s", CultureInfo.InvariantCulture) + "')";
             }
 
             if (strRefCode.Length>0)
@@ -1416,7 +1416,7 @@ namespace DorraTra
                 }
                 else
                 {
-                    query = query + " convert(datetime,t.date_entered-693596)>='" + last_run.ToString() + "'";
+                    query = query + " convert(datetime,t.date_entered-693596)>='" + last_run.ToString("s", CultureInfo.InvariantCulture) + "'";
                 }
 
 

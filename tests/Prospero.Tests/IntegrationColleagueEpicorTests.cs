@@ -1,8 +1,10 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 using static Prospero.Tests.IntegrationTests;
 
@@ -163,11 +165,15 @@ namespace Prospero.Tests
 			Assert.Empty(Sql("select * from events").Rows);
 
 			// Over an hour after the chart was read, the next incremental run reads it again; the
-			// audit has logged no change to this company's accounts, and the changed journal arrives.
+			// audit has logged no change to this company's accounts, and the changed journal arrives,
+			// also in a day-first culture.
 			Sql("update entity_gl_link set last_meta_run=dateadd(hour,-2,last_meta_run)");
 			Write("epicor7", "glc/gb_Audit_glchart_new_vw", "[{'account_code':'9000100','seg1_code':'9000','seg2_code':'100','seg3_code':'','seg4_code':'','database_name':'OTHER','tran_date':'" + DateTime.Today.ToString("yyyy-MM-dd") + "'}]");
 			Epicor7Company(1200m, figureYear, 60m);
-			Assert.Equal(0, service.Integrate(admin, options));
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try { Assert.Equal(0, service.Integrate(admin, options)); }
+			finally { Thread.CurrentThread.CurrentCulture = culture; }
 			Assert.Equal(1260m, Figure("Actuals", 1, "6000", "100"));
 			Assert.Empty(Sql("select * from events").Rows);
 		}
