@@ -1482,9 +1482,8 @@ namespace DorraTra
                     int seg = 1;
                     foreach (var aRow in theSegDef.Rows)
                     {
-                        // The first segment definition is marked as the natural account here,
-                        // while the step call below uses the position of "OB".
-                        if (seg == 1)
+                        // The "OB" segment is the natural account, as in the step call below.
+                        if (((DataRow)aRow)["codepart"].ToString().CompareTo("OB") == 0)
                             theCommand = "update segments set label=@name,max_length=@len,active=1,acct_drill_label=1,natural_account=1 where entity_id=@garviza_entity_id and segment_id=@seg";
                         else
                             theCommand = "update segments set label=@name,max_length=@len,active=1,acct_drill_label=1 where entity_id=@garviza_entity_id and segment_id=@seg";

@@ -52,6 +52,7 @@ namespace Prospero.Tests
 			Assert.Equal(0, service.Integrate(admin, Options("Zalsatia", "2024")));
 			Assert.Equal(new object[] { "10", "20" }, Column(Sql("select code from segment01 where entity_id=0 order by code"), "code"));
 			Assert.Equal("Object", Sql("select label from segments where entity_id=0 and segment_id=3").Rows[0][0]);
+			Assert.Equal(3, Convert.ToInt32(Sql("select segment_id from segments where entity_id=0 and natural_account=1").Rows.Cast<DataRow>().Single()[0]));
 			Assert.Equal(1200m, Figure("ACTUAL", 1, "10", "100000", "51000"));
 			Assert.Equal(-5000m, Figure("ACTUAL", 2, "20", "200000", "40000"));
 			Assert.Equal(300m, Figure("ACTUAL", 0, "10", "100000", "51000"));
